@@ -1,0 +1,76 @@
+/*
+ * Holds the choices recorded for a concrete test: how results are evaluated, how a part came to
+ * exist, and the side, environment, finish and angle that one test state combines.
+ */
+using System;
+
+namespace DataModule
+{
+    // 测试结果定义
+    public enum PartEvaluation
+    {
+        BY_PART = 0,
+        BY_AREA = 1,
+    }
+
+    [Serializable]
+    public enum PartState
+    {
+        CREATE_NEW = 0,      //手动测试项 点击“新建”创建 
+        CREATED_BY_MANU = 1, //手动测试项 初始化创建
+        CREATED_BY_AUTO = 2, //自动测试项 测试完后创建
+        IS_INPORT = 3,
+    }
+
+    // 构件 所选测试结果的面
+    public enum TestSide : int
+    {
+        top = 0,       //顶面
+        side = 1,      //侧面
+        bottom = 2     //底面    
+    }
+
+    // 构件所选面的环境状态
+    public enum TestEnvironment : int
+    {
+        dry = 0,      //干燥环境
+        wet = 1       //潮湿环境
+    }
+
+    // 构件所选面的表面是否打磨
+    public enum TestSur : int
+    {
+        smooth = 0,   //打磨
+        rough = 1     //未打磨
+    }
+
+    // 构件模拟碳化测试角度
+    public enum TestAngle : int
+    {
+        /// <summary>
+        /// Values run from +90 degrees down to -90 in order, so zero sits at 4 and each mirrored
+        /// pair sums to 8, for example sixty (1) and _sixty (7).
+        /// </summary>
+        ninety = 0,     //正90度
+        sixty = 1,      //正60度
+        forty_five = 2, //正45度
+        thirty = 3,      //正30度
+        zero = 4,        //零度
+        _thirty = 5,      //负30度
+        _forty_five = 6,  //负45度
+        _sixty = 7,       //负60度
+        _ninety = 8       //负90度
+    }
+
+    // 构件碳化测试所选状态
+    public struct TestSurState
+    {
+        /// <summary>
+        /// A default TestSurState holds all zeros, which reads as ninety, top, dry and smooth.
+        /// </summary>
+        public TestAngle angle;      //测试角度
+        public TestSide side;        //测试面
+        public TestEnvironment enviroment;    //环境
+        public TestSur surface;      //是否打磨
+    }
+}
