@@ -1653,9 +1653,10 @@ namespace DataBaseModule
                 {
 
                     CAreaData tmparea = tmppart.GetArea(k);
-                    // Unchanged areas keep their rows as they are. A changed area beyond the
-                    // existing rows gets a new ID, which maxAreaId hands out one at a time.
-                    if (!tmparea.IsChaned)
+                    // Unchanged areas keep their rows as they are. An area beyond the existing
+                    // rows (changed, or come with a part moved in) gets a new ID, which maxAreaId
+                    // hands out one at a time.
+                    if (!tmparea.IsChaned && drs.Length > k)
                         continue;
 
                     DataRow dr = null;

@@ -275,11 +275,11 @@ namespace DataBaseModule
             try
             {
                 string error = null;
-                // The temporary project is loaded only so that an open failure stops the method.
-                // Unlike in InsertNewProject and MergeProject, its DataSet is not copied into
-                // project.
+                // As in InsertNewProject and MergeProject, the stored DataSet is given to project,
+                // which OpenProject's close left without one.
                 CProject tmpPrj = new CProject();
                 _database.OpenProject(project.PrjName, tmpPrj, ref error);
+                project.DataSet = tmpPrj.DataSet;
                 if (!String.IsNullOrEmpty(error))                               
                     throw new Exception("建立临时工程：" + project.PrjName + "错误。错误信息：" + error);
                  
