@@ -127,6 +127,18 @@ namespace Tests
         }
 
         [Fact]
+        public void DuplicateOrMissingProjectIsRefused()
+        {
+            DatabaseControl control = CreateAndOpen();
+            control.InsertNewProject(NewProject("南楼", 1));
+            Exception dup = Assert.ThrowsAny<Exception>(() => control.InsertNewProject(NewProject("南楼", 2)));
+            Assert.Contains("已存在", dup.Message);
+            Assert.Equal(1, control.OpenProject("南楼").PartCount);
+            Exception missing = Assert.ThrowsAny<Exception>(() => control.OpenProject("北楼"));
+            Assert.Contains("不存在", missing.Message);
+        }
+
+        [Fact]
         public void ProjectsFoundMergedMovedAndDeleted()
         {
             DatabaseControl control = CreateAndOpen();
