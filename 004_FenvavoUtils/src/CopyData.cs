@@ -13,7 +13,7 @@ namespace Fenvavo.Utils
 {
     public static class CopyData
     {
-        internal const int WM_COPYDATA = 0x004A;
+        public const int WM_COPYDATA = 0x004A;
 
         public static bool SendCopyDataMessage(IntPtr fromWnd, IntPtr toWnd, int msgType, string msgContent)
         {

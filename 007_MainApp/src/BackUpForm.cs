@@ -85,7 +85,7 @@ namespace MainApp
                 this.BackUpPath.Text = folderBrowser.SelectedPath;
                 // This writes to the executable's .config file and expects the BackUpPath key to
                 // already exist in appSettings.
-                Configuration myConfig = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
+                System.Configuration.Configuration myConfig = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
                 myConfig.AppSettings.Settings["BackUpPath"].Value = folderBrowser.SelectedPath;
                 // 保存更改
                 myConfig.Save(ConfigurationSaveMode.Modified);
@@ -112,7 +112,7 @@ namespace MainApp
                 XtraMessageBox.Show("请设置备份路径!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            Configuration myConfig = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
+            System.Configuration.Configuration myConfig = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
             // Like BackUpPath, the IsNeedBackUp key must already be present in appSettings.
             myConfig.AppSettings.Settings["IsNeedBackUp"].Value = "1";
             // 保存更改
@@ -124,7 +124,7 @@ namespace MainApp
 
         private void Close_Click(object sender, EventArgs e)
         {
-            Configuration myConfig = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
+            System.Configuration.Configuration myConfig = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
             myConfig.AppSettings.Settings["IsNeedBackUp"].Value = "0";
             // 保存更改
             myConfig.Save(ConfigurationSaveMode.Modified);
@@ -137,7 +137,7 @@ namespace MainApp
             // An empty selection is ignored, so the stored BackUpTime is never overwritten with an
             // empty value.
             if (String.IsNullOrEmpty(time)) return;
-            Configuration myConfig = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
+            System.Configuration.Configuration myConfig = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
             myConfig.AppSettings.Settings["BackUpTime"].Value = time;
             // 保存更改
             myConfig.Save(ConfigurationSaveMode.Modified);

@@ -22,7 +22,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraBars;
 using DevExpress.XtraNavBar;
-using Utils;
 using System.Drawing.Printing;
 using System.Linq;
 

@@ -20,7 +20,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraEditors.DXErrorProvider;
-using Utils;
 using DevExpress.XtraGrid.Registrator;
 using DeviceModule;
 using DataBaseModule;

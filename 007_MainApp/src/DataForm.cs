@@ -584,7 +584,7 @@ namespace MainApp
             MyProject.DoSave();
             //保存工程信息
             MyDB.ImportDataSet(MyProject);
-            MyDB.SaveProject(MyProject, ref strSaveTag);
+            MyDB.SaveProject(MyProject, out strSaveTag);
 
             MyProject.setIsModifyFalse();
             CloseDlg(dlg);

@@ -22,7 +22,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraNavBar;
 
 using DataProcessModule;
-using Utils;
 using DeviceModule;
 using DataModule;
 using System.Drawing.Printing;

@@ -10,23 +10,13 @@ using DataModule;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Layout;
 
-using VVI;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 using DevExpress.XtraLayout;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars.Helpers;
-using WELLADOR.DAL;
 using MainApp.Properties;
-using WELLADOR.Model;
-using WELLADOR.MODEL;
-using WELLADOR.BLL;
 using DevExpress.XtraTabbedMdi;
-using VVI.ModelBus;
-using WELLADOR.Ultility;
-using WELLADOR.View;
-using WELLADOR.PCSC.HJTInterface;
-using WELLADOR.CCTControl;
 
 namespace MainApp
 {

@@ -23,7 +23,6 @@ using DataProcessModule;
 using PrintModule;
 
 using DataBaseModule;
-using Utils;
 using VersionModule;
 using DeviceModule;
 

@@ -27,18 +27,11 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraBars;
 
 using DataModule;
-using Utils;
 
 namespace MainApp
 {
     public partial class ReportForm : System.Windows.Forms.Form
     {
-        /// <summary>
-        /// Signature of the double-click jump: the tab is 0 for a structural part and 1 for a
-        /// batch, and the index is that member's position in the project.
-        /// </summary>
-        public delegate void ChangeView(int nTabIndex, int nIndex);
-        public delegate void UpdateMenu();
         /// <summary>
         /// Invoked by gridView1_DoubleClick with no null check, so the owner must assign it before
         /// report content rows can be double-clicked.

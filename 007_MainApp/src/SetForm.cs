@@ -11,7 +11,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.Skins;
 
 using DataModule;
-using Utils;
 
 namespace MainApp
 {
@@ -182,8 +181,8 @@ namespace MainApp
             {
                 if (dlg.IsAdmin)
                 {
-                    Configuration cono = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
-                    cono.AppSettings.Settings["passWord"].Value = Account.passWord;
+                    System.Configuration.Configuration cono = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
+                    cono.AppSettings.Settings["PassWord"].Value = Account.passWord;
                     cono.Save(ConfigurationSaveMode.Modified);
                 }
                 else
