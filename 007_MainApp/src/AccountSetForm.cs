@@ -14,26 +14,14 @@ using DataModule;
 
 namespace MainApp
 {
-    /// <summary>
-    /// Rights the data forms test through Account.GetOperation. Indices 0 to 3 are tested by number:
-    /// 0 statistics tab, 1 account page, 2 backup page, 3 instrument tab.
-    /// </summary>
-    public enum PermissonType
-    {
-        NewModifyPrj = 4,
-        NewModifyPart = 5,
-        MoveDelPart = 6,
-        ModifyPartData = 7,
-        NewModifyDelRebound = 8
-    }
-
     public partial class AccountSetForm : DevExpress.XtraEditors.XtraForm
     {
         /// <summary>
-        /// Caption of each right, by right index.
+        /// Caption of each right, by right index: 0 to 3 are tested by number (statistics tab,
+        /// account page, backup page, instrument tab), 4 to 8 through PermissonType.
         /// </summary>
         private static readonly string[] RightNames = { "历史统计", "账户管理", "数据备份", "仪器设置",
-            "工程管理", "添加构件", "移动删除构件", "修改构件数据", "批量报告管理" };
+            "新建修改工程", "新建修改构件", "移动删除构件", "修改构件数据", "批量报告管理" };
 
         private const string AccountSql = "SELECT * FROM 账户表";
         private DataBaseModule.Database MyDB = null;
