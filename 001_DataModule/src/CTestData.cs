@@ -20,6 +20,10 @@ namespace DataModule
         CREATED_BY_MANU = 1, //手动测试项 初始化创建
         CREATED_BY_AUTO = 2, //自动测试项 测试完后创建
         IS_INPORT = 3,
+        // 回弹仪导入的构件（各型号驱动所用的名称）
+        AcceptPart = IS_INPORT,
+        UnKnown = IS_INPORT,
+        H = IS_INPORT,
     }
 
     // 构件 所选测试结果的面
@@ -27,7 +31,11 @@ namespace DataModule
     {
         top = 0,       //顶面
         side = 1,      //侧面
-        bottom = 2     //底面    
+        bottom = 2,     //底面    
+        // 回弹仪上传的测试面字节
+        B_Down = top,
+        A_Front = side,
+        D_Side = bottom
     }
 
     // 构件所选面的环境状态
@@ -59,7 +67,17 @@ namespace DataModule
         _thirty = 5,      //负30度
         _forty_five = 6,  //负45度
         _sixty = 7,       //负60度
-        _ninety = 8       //负90度
+        _ninety = 8,       //负90度
+        // 回弹仪上传的角度字节（0xA6、0xC4、0xD3、0xE2为有符号的-90、-60、-45、-30）
+        A_90 = ninety,
+        A_60 = sixty,
+        A___45 = forty_five,
+        A___30 = thirty,
+        A__0 = zero,
+        A226 = _thirty,
+        A211 = _forty_five,
+        A196 = _sixty,
+        A166 = _ninety
     }
 
     // 构件碳化测试所选状态

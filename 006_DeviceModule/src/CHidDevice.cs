@@ -252,7 +252,7 @@ namespace DeviceModule
                 {
                     // The path is a UTF-16 string that begins right after the 4-byte cbSize.
                     // PtrToStringAuto reads it up to its terminating null.
-                    IntPtr devicePathPtr = (IntPtr)((int)strDetID + 4);  // devicePath是结构体的第二个变量，其地址=strDetID+4
+                    IntPtr devicePathPtr = (IntPtr)((long)strDetID + 4);  // devicePath是结构体的第二个变量，其地址=strDetID+4
                     string devicePath = Marshal.PtrToStringAuto(devicePathPtr);  //得到设备名字符串
                     if (CheckVidPid(wVID, wPID, devicePath))//如果vid，pid是往找的值
                     {
