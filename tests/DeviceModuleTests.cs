@@ -163,6 +163,15 @@ namespace Tests
         }
 
         [Fact]
+        public void C550OfCommandVersion1ImportsSelectedPartIntoProject()
+        {
+            var dev = Series(C550HTDevice.getInstance(), "550V1");
+            CPartData part = ImportFirst(dev, () => dev.SetPartInforAt(0, true));
+            Assert.Equal(dev.GetAreaCountFromPartInforAt(0), part.AreaCount);
+            Assert.InRange(part.GetArea(part.AreaCount - 1).GetRebondDataAt(15), 20, 60);
+        }
+
+        [Fact]
         public void BY2012HTConnectsAndListsParts()
         {
             var dev = By2012();

@@ -6,7 +6,8 @@
  * Window calls find no window, console and shell calls do nothing, bug reports are accepted.
  *
  * Instruments: WINSTUB_DEVICE chooses the USB HID instrument the HID/setupapi/kernel32 calls
- * present: BY2012HT (VID 0680 PID 0111), BY2012HTSC (PID 0112), 225 (PID 0180) or 550 (PID 0170).
+ * present: BY2012HT (VID 0680 PID 0111), BY2012HTSC (PID 0112), 225 (PID 0180), 550 (PID 0170) or
+ * 550V1 (an older 550 knowing command version 1 only).
  * It answers the driver's own report protocol with parts made from a few readings, keeps the
  * settings and the clock it is given, and deletes parts on request. WINSTUB_ADB_DIR is the SD
  * card of the debugging-bridge instrument: /mnt/sdcard/... is read from that folder. With neither
@@ -65,7 +66,7 @@ static struct {
     time_t since;                 /* power-on, for the run time */
     int64_t clock_offset;         /* device clock - host clock, seconds */
     uint8_t settings[61];         /* series: user settings block as last written */
-    uint8_t version;              /* series: command version in use */
+    uint8_t version, max_version; /* series: command version in use, highest known */
     uint8_t param[16];            /* BY2012HT: DEVICE_PARAM block */
     uint8_t cursor_list, opened, data[MAXDATA];
     int data_len, data_pos;
@@ -89,7 +90,6 @@ static void default_settings(void)
     uint8_t *s = dev.settings;
     s[0] = 5; put16(s + 1, 30); put16(s + 3, 120); put16(s + 5, 600); put16(s + 7, 10);
     s[9] = 20; s[10] = 60; put16(s + 11, 1); put16(s + 13, 99); s[15] = 1; s[16] = 5; s[17] = 3;
-    dev.version = 2;
     /* BY2012HT DEVICE_PARAM: backlight, allow delete, backlight timeout, areas, rebound range,
        sleep timeout, power off timeout, area range */
     uint8_t *d = dev.param;
@@ -105,8 +105,9 @@ static void make_instrument(const char *name)
     if (!strcmp(name, "BY2012HT")) { dev.kind = KIND_BY2012; dev.pid = 0x0111; }
     else if (!strcmp(name, "BY2012HTSC")) { dev.kind = KIND_BY2012; dev.pid = 0x0112; }
     else if (!strcmp(name, "225")) { dev.kind = KIND_225; dev.pid = 0x0180; }
-    else if (!strcmp(name, "550")) { dev.kind = KIND_550; dev.pid = 0x0170; }
+    else if (!strcmp(name, "550") || !strcmp(name, "550V1")) { dev.kind = KIND_550; dev.pid = 0x0170; }
     else return;
+    dev.version = dev.max_version = strcmp(name, "550V1") ? 2 : 1;
     dev.since = time(NULL);
     dev.nparts = 3;
     for (int p = 0; p < dev.nparts; p++) {
@@ -198,7 +199,7 @@ static void series_command(const uint8_t *in, uint8_t *out)
     uint8_t *o = out + 3;
     part_t *pt;
     switch (in[1]) {
-    case 1: o[0] = dev.version; o[1] = 2; break;
+    case 1: o[0] = dev.version; o[1] = dev.max_version; break;
     case 2: dev.version = arg[0]; break;
     case 3:
         put16(o, dev.kind == KIND_225 ? 225 : 550);
