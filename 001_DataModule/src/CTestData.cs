@@ -11,6 +11,9 @@ namespace DataModule
     {
         BY_PART = 0,
         BY_AREA = 1,
+        PartEva_TestCarb = BY_PART,
+        PartEva_EveryAreaCaut = BY_AREA, TP_CAR = BY_AREA, Single = BY_AREA, CCMathod = BY_AREA, AreaEva = BY_AREA,
+        ByArea = BY_AREA, ONE_AREA_ONE_SMALLEST = BY_AREA, YES = BY_AREA, cptByArea = BY_AREA, EPEPartWorkingArea = BY_AREA,
     }
 
     [Serializable]

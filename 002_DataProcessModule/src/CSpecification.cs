@@ -6,9 +6,16 @@ namespace DataProcessModule
     using System.IO;
     using System.Runtime.Serialization.Formatters.Binary;
 
+    public enum StengthModifyMode { STRENGTH_CALBADD = CSpecification.MODIFY_MULITPLY, STRENGTH_BADDONLY = CSpecification.MODIFY_ADD }
+    public enum StrengthCurveIndex { TP_G = 0, TP_PT = 1, TP_GP = 2 }
+    public enum IPartAreaRelation { Mode_Average = 0, Mode_Area5_Small = 1 }
+
     [Serializable]
     public class CSpecification : ISpecification
     {
+        public const int MODIFY_MULITPLY = 1, MODIFY_ADD = 2;
+        public enum PowerModifyMode { PM_None = 0, PM_Side = MODIFY_MULITPLY, PM_Average = MODIFY_ADD }
+        protected static readonly double STRENGTH_MIN_MASK = CCurveTable.STRENGTH_MIN_MASK, STRENGTH_MAX_MASK = CCurveTable.STRENGTH_MAX_MASK;
         private int _areaamount;
         private bool _isShowStrCon;
         private bool _isShowAngle;
@@ -1066,15 +1073,11 @@ namespace DataProcessModule
             }
         }
 
-        public int StengthModifyMode
+        int ISpecification.StengthModifyMode
         {
             get
             {
                 return this._nStengthModifyMode;
-            }
-            set
-            {
-                this._nStengthModifyMode = value;
             }
         }
     }
