@@ -167,14 +167,14 @@ namespace DataProcessModule
             // the converted strength.
             switch (_nStengthModifyMode)
             {
-                case (int)StengthModifyMode.STRENGTH_CALBADD://计算相加
+                case (int)DataProcessModule.StengthModifyMode.STRENGTH_CALBADD://计算相加
                     if (area.XinModifyVal != CPartData.NullModify)
                     {
                         fStrength *= area.XinModifyVal;
                         fStrengthMoidfy = fStrength;
                     }
                     break;
-                case (int)StengthModifyMode.STRENGTH_BADDONLY://芯样相加
+                case (int)DataProcessModule.StengthModifyMode.STRENGTH_BADDONLY://芯样相加
                     if (area.XinModifyVal != CPartData.NullModify)
                     {
                         fStrength += area.XinModifyVal;

@@ -1073,11 +1073,15 @@ namespace DataProcessModule
             }
         }
 
-        int ISpecification.StengthModifyMode
+        public int StengthModifyMode
         {
             get
             {
                 return this._nStengthModifyMode;
+            }
+            set
+            {
+                this._nStengthModifyMode = value;
             }
         }
     }
