@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using DataModule;
+using DataProcessModule;
 using DeviceModule;
 using Xunit;
 
@@ -10,26 +11,10 @@ namespace Tests
     // One class, so the tests never switch instruments under each other.
     public class DeviceModuleTests
     {
-        class Spec : ISpecification
-        {
-            public string MarkName { get { return "T"; } }
-            public int CarbCount { get { return 3; } }
-            public string ID { get { return "T"; } }
-            public string Name { get { return "T"; } }
-            public int GetCurveCount() { return 1; }
-            public string GetCurveName(int nIndex) { return "T"; }
-            public int StengthModifyMode { get { return 0; } }
-            public bool IsResultModify { get; set; }
-            public bool IsResultModify2 { get; set; }
-            public void CalPartCarb(CPartData part) { }
-            public void CalPartVal(CPartData part) { }
-            public void CalBatchVal(CBatch batch) { }
-        }
-
         static CProject Project()
         {
             var prj = new CProject();
-            prj.SetMySpec(new Spec());
+            prj.SetMySpec(new SG2015Spec());
             return prj;
         }
 
