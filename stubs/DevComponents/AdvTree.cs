@@ -1,0 +1,209 @@
+// Stand-in for DevComponents.AdvTree (the AdvTree control, its Node and event args). AdvTree hosts
+// a TreeView; each Node owns a TreeNode, hidden nodes are taken out of the TreeView and put back in
+// their place. SelectedIndex counts the shown nodes from the top (root = 0).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+
+namespace DevComponents.AdvTree
+{
+    public enum eExpandButtonType { None, Rectangle, Ellipse, Image, Triangle }
+
+    public class NodeConnector { }
+
+    public class Node
+    {
+        internal readonly TreeNode TreeNode;
+        internal NodeCollection Owner;
+        bool visible = true, expanded;
+        int imageIndex = -1;
+
+        public Node()
+        {
+            TreeNode = new TreeNode { Tag = this };
+            Nodes = new NodeCollection(TreeNode.Nodes, this);
+        }
+
+        public string Name { get { return TreeNode.Name; } set { TreeNode.Name = value; } }
+        public string Text { get { return TreeNode.Text; } set { TreeNode.Text = value; } }
+        public int Index { get { return Owner == null ? -1 : Owner.IndexOf(this); } }
+        public bool DragDropEnabled { get; set; } = true;
+        public int ImageExpandedIndex { get; set; } = -1;
+        public NodeCollection Nodes { get; }
+
+        public int ImageIndex
+        {
+            get { return imageIndex; }
+            set { imageIndex = value; TreeNode.ImageIndex = value; TreeNode.SelectedImageIndex = value; }
+        }
+
+        public bool Visible
+        {
+            get { return visible; }
+            set { if (visible == value) return; visible = value; Owner?.UpdateVisibility(this); }
+        }
+
+        public bool Expanded
+        {
+            get { return expanded; }
+            set { expanded = value; ApplyExpanded(); }
+        }
+
+        internal void ApplyExpanded()
+        {
+            if (expanded) TreeNode.Expand(); else TreeNode.Collapse();
+        }
+    }
+
+    /// <summary>All child nodes in order; the shown ones are mirrored into the TreeNode collection.</summary>
+    public class NodeCollection : IEnumerable<Node>
+    {
+        readonly List<Node> list = new List<Node>();
+        readonly TreeNodeCollection target;
+        readonly Node parent;
+
+        internal NodeCollection(TreeNodeCollection target, Node parent) { this.target = target; this.parent = parent; }
+
+        public int Count { get { return list.Count; } }
+        public Node this[int index] { get { return list[index]; } }
+        public int IndexOf(Node node) { return list.IndexOf(node); }
+
+        public int Add(Node node)
+        {
+            node.Owner = this;
+            list.Add(node);
+            if (node.Visible) target.Add(node.TreeNode);
+            node.ApplyExpanded();
+            parent?.ApplyExpanded();
+            return list.Count - 1;
+        }
+
+        public void RemoveAt(int index)
+        {
+            var node = list[index];
+            list.RemoveAt(index);
+            node.Owner = null;
+            target.Remove(node.TreeNode);
+        }
+
+        public void Clear()
+        {
+            foreach (var n in list) n.Owner = null;
+            list.Clear();
+            target.Clear();
+        }
+
+        internal void UpdateVisibility(Node node)
+        {
+            if (!node.Visible) { target.Remove(node.TreeNode); return; }
+            if (target.Contains(node.TreeNode)) return;
+            int at = 0;
+            for (int i = 0; i < list.IndexOf(node); i++) if (list[i].Visible) at++;
+            target.Insert(at, node.TreeNode);
+        }
+
+        public IEnumerator<Node> GetEnumerator() { return list.GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
+    }
+
+    public class AdvTreeNodeEventArgs : EventArgs
+    {
+        public AdvTreeNodeEventArgs(Node node) { Node = node; }
+        public Node Node { get; }
+    }
+
+    public delegate void AdvTreeNodeEventHandler(object sender, AdvTreeNodeEventArgs e);
+
+    public class TreeNodeMouseEventArgs : EventArgs
+    {
+        public TreeNodeMouseEventArgs(Node node, MouseButtons button, int x, int y) { Node = node; Button = button; X = x; Y = y; }
+        public Node Node { get; }
+        public MouseButtons Button { get; }
+        public int X { get; }
+        public int Y { get; }
+    }
+
+    public delegate void TreeNodeMouseEventHandler(object sender, TreeNodeMouseEventArgs e);
+
+    public class AdvTree : UserControl, ISupportInitialize
+    {
+        readonly TreeView tree = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
+
+        public AdvTree()
+        {
+            Nodes = new NodeCollection(tree.Nodes, null);
+            Controls.Add(tree);
+            tree.AfterSelect += (s, e) =>
+            {
+                var node = e.Node?.Tag as Node;
+                if (node != null) AfterNodeSelect?.Invoke(this, new AdvTreeNodeEventArgs(node));
+            };
+            tree.MouseDown += (s, e) =>
+            {
+                var node = tree.GetNodeAt(e.Location)?.Tag as Node;
+                if (node != null) NodeMouseDown?.Invoke(this, new TreeNodeMouseEventArgs(node, e.Button, e.X, e.Y));
+            };
+        }
+
+        public NodeCollection Nodes { get; }
+        public bool MultiSelect { get; set; }
+        public eExpandButtonType ExpandButtonType { get; set; }
+        public NodeConnector NodesConnector { get; set; }
+        public bool DragDropEnabled { get; set; }
+        public int ExpandWidth { get; set; }
+        public ElementStyle NodeStyle { get; set; }
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+        public List<ElementStyle> Styles { get; } = new List<ElementStyle>();
+        public bool HotTracking { get { return tree.HotTracking; } set { tree.HotTracking = value; } }
+        public ImageList ImageList { get { return tree.ImageList; } set { tree.ImageList = value; } }
+        public string PathSeparator { get { return tree.PathSeparator; } set { tree.PathSeparator = value; } }
+
+        public event AdvTreeNodeEventHandler AfterNodeSelect;
+        public event TreeNodeMouseEventHandler NodeMouseDown;
+
+        public Node SelectedNode
+        {
+            get { return tree.SelectedNode?.Tag as Node; }
+            set { tree.SelectedNode = value?.TreeNode; }
+        }
+
+        /// <summary>The selected node (the tree selects one node at a time).</summary>
+        public List<Node> SelectedNodes
+        {
+            get { var n = SelectedNode; return n == null ? new List<Node>() : new List<Node> { n }; }
+        }
+
+        static void Flatten(TreeNodeCollection nodes, List<TreeNode> into)
+        {
+            foreach (TreeNode n in nodes) { into.Add(n); Flatten(n.Nodes, into); }
+        }
+
+        public int SelectedIndex
+        {
+            get
+            {
+                var all = new List<TreeNode>();
+                Flatten(tree.Nodes, all);
+                return tree.SelectedNode == null ? -1 : all.IndexOf(tree.SelectedNode);
+            }
+            set
+            {
+                var all = new List<TreeNode>();
+                Flatten(tree.Nodes, all);
+                tree.SelectedNode = value >= 0 && value < all.Count ? all[value] : null;
+            }
+        }
+
+        protected override void OnBackColorChanged(EventArgs e)
+        {
+            base.OnBackColorChanged(e);
+            tree.BackColor = BackColor;
+        }
+
+        public void BeginInit() { tree.BeginUpdate(); }
+        public void EndInit() { tree.EndUpdate(); }
+    }
+}
