@@ -131,8 +131,6 @@ namespace MainApp
             MyDB.UpdateTable(AccountSql, dt, ref err);
             if (!String.IsNullOrEmpty(err))
                 XtraMessageBox.Show(err, "密码修改失败");
-            else
-                XtraMessageBox.Show("密码修改成功!");
             InitControls();
         }
     }

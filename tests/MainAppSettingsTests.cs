@@ -1,0 +1,254 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using DataBaseModule;
+using DataModule;
+using DataProcessModule;
+using DeviceModule;
+using MainApp;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The system-settings, statistics and instrument pages of MainApp, shown (under Xvfb) on a
+    /// database made by Database.CreateDB as the login does. Buttons are pressed with PerformClick
+    /// and editors found by their designer names.
+    /// </summary>
+    public class MainAppSettingsTests : IDisposable
+    {
+        readonly string _dir;
+        readonly Database _db = new Database();
+
+        public MainAppSettingsTests()
+        {
+            _dir = Path.Combine(Path.GetTempPath(), "settest" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_dir);
+            _db.DataPath = Path.Combine(_dir, "data.db3");
+            Assert.True(_db.CreateDB());
+            Assert.True(_db.Open());
+        }
+
+        public void Dispose()
+        {
+            _db.Close();
+            Directory.Delete(_dir, true);
+        }
+
+        /// <summary>
+        /// Closes and reopens the database file, as a restart of the program does.
+        /// </summary>
+        Database Restart()
+        {
+            _db.Close();
+            Assert.True(_db.Open());
+            return _db;
+        }
+
+        static T Shown<T>(T form) where T : Form
+        {
+            form.Show();
+            return form;
+        }
+
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        static void Click(Form form, string button)
+        {
+            Find<Button>(form, button).PerformClick();
+        }
+
+        [Fact]
+        public void CompanyInfoIsSavedAndReadAfterRestart()
+        {
+            var unit = Shown(new UnitSetForm());
+            unit.Attach(_db);
+            unit.SetControls(false);
+            Find<TextBox>(unit, "UnitName").Text = "测试检测中心";
+            Find<TextBox>(unit, "UnitPhone").Text = "010-1234567";
+            unit.SaveToDB();
+            unit.Close();
+
+            BaseUnitTable.Field_Name = BaseUnitTable.Field_Phone = "";
+            var again = Shown(new UnitSetForm());
+            again.Attach(Restart());
+            Assert.Equal("测试检测中心", BaseUnitTable.Field_Name);
+            Assert.Equal("010-1234567", Find<TextBox>(again, "UnitPhone").Text);
+            again.Close();
+        }
+
+        [Fact]
+        public void StaffIsSavedIntoPersonsAndRaisesUpdate()
+        {
+            var staff = Shown(new TestPerForm());
+            int updates = 0;
+            staff.updatePer += () => updates++;
+            staff.Attach(_db);
+            Click(staff, "AddPerson");
+            var grid = Find<DataGridView>(staff, "PersonGrid");
+            grid.Rows[0].Cells["name"].Value = "张工";
+            grid.Rows[0].Cells["证书号"].Value = "Z-001";
+            Click(staff, "SavePerson");
+            Assert.Equal(1, updates);
+            staff.Close();
+
+            BaseUnitTable.Persons.Clear();
+            Shown(new TestPerForm()).Attach(Restart());
+            Assert.Equal("*Z-001*", BaseUnitTable.GetPersonOtherInfo("张工"));
+        }
+
+        [Fact]
+        public void AccountIsSavedWithRightsTheLoginReads()
+        {
+            var accounts = Shown(new AccountSetForm());
+            accounts.Attach(_db);
+            Click(accounts, "AddAccount");
+            var grid = Find<DataGridView>(accounts, "AccountGrid");
+            grid.Rows[0].Cells["用户名"].Value = "li";
+            grid.Rows[0].Cells["密码"].Value = "123";
+            grid.Rows[0].Cells["仪器设置"].Value = true;
+            Click(accounts, "SaveAccount");
+
+            // Read back as LoginDlg.BTN_LOGIN_Click does.
+            var dt = new DataTable();
+            string err = null;
+            Assert.True(_db.InquireDB("SELECT * FROM 账户表", dt, ref err));
+            Assert.Equal("123", dt.Rows[0]["密码"].ToString());
+            Assert.False(Convert.ToBoolean(dt.Rows[0]["角色"]));
+            string[] rights = dt.Rows[0]["权限"].ToString().Split(',');
+            Assert.True(Convert.ToBoolean(rights[3]));
+            Assert.False(Convert.ToBoolean(rights[0]));
+
+            Account.name = "li";
+            Account.passWord = "456";
+            accounts.ModifyPassWord();
+            Assert.True(_db.InquireDB("SELECT * FROM 账户表", dt, ref err));
+            Assert.Equal("456", dt.Rows[0]["密码"].ToString());
+            accounts.Close();
+        }
+
+        [Fact]
+        public void PasswordChangeNeedsTheOldPasswordAndTellsAdmin()
+        {
+            Account.name = "admin";
+            Account.passWord = "old";
+            var dlg = Shown(new PassWordDlg());
+            Find<TextBox>(dlg, "OldPassWord").Text = "wrong";
+            Find<TextBox>(dlg, "NewPassWord").Text = "new";
+            Find<TextBox>(dlg, "NewPassWord2").Text = "new";
+            Click(dlg, "BTN_OK");
+            Assert.Equal("old", Account.passWord);
+
+            Find<TextBox>(dlg, "OldPassWord").Text = "old";
+            Click(dlg, "BTN_OK");
+            Assert.Equal(DialogResult.OK, dlg.DialogResult);
+            Assert.True(dlg.IsAdmin);
+            Assert.Equal("new", Account.passWord);
+        }
+
+        [Fact]
+        public void StatisticsCountTheSavedProjects()
+        {
+            var prj = new CProject();
+            prj.SetMySpec(new SG2015Spec());
+            prj.PrjName = "大桥";
+            for (int i = 0; i < 2; i++)
+            {
+                var part = new CPartData();
+                part.PartName = "柱" + i;
+                prj.AddPart(part, false);
+            }
+            new DatabaseControl(_db).InsertNewProject(prj);
+
+            var stat = Shown(new StaticForm());
+            stat.Attach(_db);
+            var grid = Find<DataGridView>(stat, "ProjectGrid");
+            Assert.Equal(1, grid.Rows.Count);
+            Assert.Equal("大桥", grid.Rows[0].Cells["工程名称"].Value);
+            Assert.Equal(2L, Convert.ToInt64(grid.Rows[0].Cells["构件数"].Value));
+            stat.Close();
+        }
+    }
+
+    /// <summary>
+    /// The instrument settings pages against the instrument stand-in of stubs/native.
+    /// </summary>
+    [Collection("Instrument")]
+    public class MainAppInstrumentPageTests
+    {
+        static void Set(Form page, string edit, int value)
+        {
+            page.Controls.Find(edit, true)[0].Text = value.ToString();
+        }
+
+        static string Get(Form page, string edit)
+        {
+            return page.Controls.Find(edit, true)[0].Text;
+        }
+
+        static T Shown<T>(T page, string instrument, Func<bool> connect) where T : Form
+        {
+            Environment.SetEnvironmentVariable("WINSTUB_DEVICE", instrument);
+            Assert.True(connect());
+            page.Show();
+            return page;
+        }
+
+        [Fact]
+        public void BY2012HTSettingsAndTimeAreReadAndWritten()
+        {
+            var dev = BY2012HTDev.getInstance();
+            dev.ShowTip = (c, t, i) => { };
+            dev.UpdateConnectState = t => { };
+            var page = Shown(new DeviceBY2012HTForm(), "BY2012HT", dev.Connect);
+            Assert.True(page.UpdataDeviceState(dev));
+            Set(page, "SleepTimeout", 45);
+            Set(page, "AutoOFF", 30);
+            Set(page, "LCDOFF", 7);
+            Set(page, "LCDBKLIGHT", 3);
+            Assert.True(page.WriteToDevice(dev));
+
+            var again = new DeviceBY2012HTForm();
+            again.Show();
+            Assert.True(again.UpdataDeviceState(dev));
+            Assert.Equal("3", Get(again, "LCDBKLIGHT"));
+            Assert.Equal("45", Get(again, "SleepTimeout"));
+            DateTime time = DateTime.MinValue;
+            Assert.True(dev.GetDeviceTime(ref time));
+            Assert.True(Math.Abs((time - DateTime.Now).TotalSeconds) < 5);
+
+            Set(again, "MinElasticVal", 70);
+            Assert.False(again.WriteToDevice(dev));
+            dev.DisConnect();
+            page.Close();
+            again.Close();
+        }
+
+        [Fact]
+        public void HighStrengthSettingsAreReadAndWritten()
+        {
+            var dev = C550HTDevice.getInstance();
+            dev.ShowTip = (c, t, i) => { };
+            dev.UpdateConnectState = t => { };
+            var page = Shown(new DeviceHighStrengthForm(), "550", dev.Connect);
+            page.Attach(dev);
+            Assert.True(page.UpdataDeviceState());
+            Set(page, "MaxElasticVal", 66);
+            Set(page, "SleepTimeout", 40);
+            Set(page, "LCDOFF", 7);
+            Set(page, "AutoOFF", 30);
+            Assert.True(page.WriteToDevice());
+
+            page.RestoreDefault();
+            Assert.True(page.UpdataDeviceState());
+            Assert.Equal("66", Get(page, "MaxElasticVal"));
+            Assert.Equal("40", Get(page, "SleepTimeout"));
+            dev.DisConnect();
+            page.Close();
+        }
+    }
+}
