@@ -20,6 +20,8 @@ namespace DataModule
         public static string Field_JLSN;         //计量SN
         public static string Field_TJSN;         //统计SN
         public static string Field_SYSN;         //报告SN
+        // 构件打印格式设置的索引
+        public enum TableIndex { check = 2, audit = 3, hand = 4, print = 5 }
 
         static BaseUnitTable()
         {

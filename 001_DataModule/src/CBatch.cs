@@ -18,6 +18,10 @@ namespace DataModule
     [Serializable]
     public class CBatch
     {
+        // 结果(GetResultString)的索引
+        public const int iResultBatchf = 0, iResultBatchMean = 1, iResultBatchMin = 2, iResultBatchV = 3;
+        public static class RESULT { public const int Intensity = 0; }
+        public const DesignClass DesignClass_Null = DesignClass.UnInput;
         #region Property
         string _iD;
 

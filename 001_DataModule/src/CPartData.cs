@@ -22,6 +22,13 @@ namespace DataModule
         /// Default value that Init places in _xinModify before any correction value is assigned.
         /// </summary>
         public static readonly double NullModify = -99;
+        // 字符串(GetStrings: 0 部位 1 备注 2 编号 3 环境 8 结构 9 砼生产单位 10 仪器编号 11 型号 16 率定值 18 设备 19 检定证号)、人员与结果(GetResultString)的索引
+        public enum PartTag { PT_RPTCODE = 2, PT_CSGONGYINGSHANG = 9, PT_SBBH = 10, PT_JLGG = 14, PT_RDZ = 16, PT_JYSB = 18, PT_JDZH = 19 }
+        public static class ParaType { public const int StruName = 0, Remark = 1, TestNumber = 2, TestEnv = 3, HammerNumber = 10, Spec = 11, DepartV = 16; }
+        public enum StringItem { Remark = 1 }
+        public static class Property { public const int Age = 1; }
+        public static class PersonType { public const int Test = 0, Check = 1; }
+        public const int index_Estimate = 0, index_Mean = 1, index_Min = 2, index_V = 3;
 
         string _partID;           //构件编号
         string _partName;         //构件名称

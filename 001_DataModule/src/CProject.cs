@@ -43,7 +43,13 @@ namespace DataModule
         C85,
         C90,
         C95,
-        C100
+        C100,
+        // 打印格式中"未输入"的别名
+        NOTKNOW = UnInput, DesignClass_None = UnInput, Other = UnInput, UNKOWN = UnInput, DEFAULT = UnInput, None = UnInput, INVALID = UnInput, NONEFINED = UnInput, Class_None = UnInput, D自动 = UnInput,
+        OTHERS = UnInput, designNone = UnInput, NULL = UnInput, na = UnInput, E_CLASS_NULL = UnInput, UNKNOWN = UnInput, CS_UNDEFINED = UnInput, Design_Class_NULL = UnInput, DC_NULL = UnInput, C00 = UnInput,
+        UnknowClass = UnInput, __ = UnInput, NonetestSite = UnInput, DC_Null = UnInput, 无 = UnInput, Null = UnInput, NONE = UnInput, ClassE = UnInput, CLASS_UNKNOWN = UnInput, DefaultClass = UnInput,
+        Empty = UnInput, Unknown = UnInput, Unknow = UnInput, UnKnow = UnInput, C_None = UnInput, Non = UnInput, 未知 = UnInput, DesignClass_Null = UnInput, 空 = UnInput, fcu0 = UnInput,
+        GradeX = UnInput, undefine = UnInput, C0 = UnInput, unKnown = UnInput, C1 = UnInput, WITHOUT = UnInput, ClassNull = UnInput, NullStrength = UnInput, C = UnInput, none = UnInput
     }
 
     /// <summary>
@@ -52,6 +58,19 @@ namespace DataModule
     [Serializable]
     public class CProject
     {
+        // 基本信息字符串(GetBasicString)与标准名称格式(GetSpecName)的索引
+        public enum BasicInfo { BI_Owner = 1, BI_PrjNum = 2 }
+        public enum PB { PB_WTDW = 1, PB_WTDH = 2, PB_SJDW = 3, PB_SGDW = 7, PB_JLDW = 9, PB_JCXZ = 13, PB_YPSM = 16 }
+        public static class EBasicType { public const int Pro_Code = 2, Pro_Construction = 7, Pro_ContractNumber = 11; }
+        public static class ESpecName { public const int TestProcedure = 0; }
+        public static class rptIndex { public const int _首页委托单位名称_ = 1, _首页设计单位名称_ = 3, _首页施工单位名称_ = 7, _首页监理单位名称_ = 9; }
+        public enum BasicStringType { FilingOfUnit = 1, Designer = 3, Builder = 7, Monitor = 9 }
+        public enum SpecType { SpecRebound = 3 }
+        public enum EBasicString { 委托单位 = 1, 施工单位 = 7, 受检单位 = 10, 检测性质 = 13, 委托人 = 19 }
+        public static class EBasicItems { public const int Entrust = 1, Designer = 3, WitnessUnit = 5, Witness = 6, ConstructionUnit = 7, SupervisedUnit = 8; }
+        public static class ESpecItems { public const int ConcreteSpec = 3; }
+        public const int iStructOrDesignUnit = 1, iCheckEntrustID = 2, iWitnessUnit = 5, iWitnessMan = 6, iSpecIndexOfDetection = 3;
+
 
         #region IDataSet 成员
 
@@ -1381,12 +1400,26 @@ namespace DataModule
         #endregion
 
     }
+    // 报告字符串(CReport.GetString)的索引
+    public enum ReportString { jieGouTeDian = 1, jianCeJieLun = 3, зbianhao = 5, zhClass = 8, jcHuaAdd = 9, jcRiQi = 13, джsheDan = 24, choUyangSum = 28, choUyangNum = 29, choUyangHuaAdd = 30, choUyangRiQi = 31, jcReMen = 32 }
+
     /// <summary>
     /// 检测报告相关数据
     /// </summary>
     [Serializable]
     public class CReport
     {
+        // 字符串(GetString)、人员(GetTestPerson)与打印设置的索引
+        public const int Field_Test_Env = 6, Field_Check_Reason = 7, Field_Test_Type = 8, Field_Test_Conmany = 12, Field_Test_Time = 13, Field_Build_Unit = 24,
+            Field_Check_Conclude = 3, Field_TestInstru_No = 14, Field_TestInstru_Model = 15, Field_TestInstru_ExpirDate = 18;
+        public const int TestPerson_Tester = 0, TestPerson_Rechecker = 1, TestPerson_Verifier = 2, TestPerson_Approve = 3, iTestSelf = 0, iTestCheck = 2, iTestPidok = 3;
+        public const int Setting_WriteIn_Type_Name_ = 3, Setting_WriteIn_Type_Sign_ = 4;
+        public const int iComment = 3, iRemarks = 4, iEnvironmentState = 6, iDetectionReason = 7, iDetectionType = 8, iReportDate = 13, iEquipmentID = 14, iEquipmentType = 15,
+            iEquipmentManufacturer = 16, iEquipmentCheckNum = 23, iBatchIsPump = 27, iSampleDate = 31, iWitnessNum = 33;
+        public static class EString { public const int Note = 4, TestEnvirment = 6, Cause = 7, ConcProductUnit = 12, PatrolInspection_Date = 13, SensorNo = 14, TestTool = 15, TransPort = 27; }
+        public static class ReportTable { public const int Suggest = 3, WhyTest = 7, DateOfCheck = 13, Reboundor = 15, Builder = 24, DateOfBuild = 25, Design = 26, TestPerson1 = 0, TestPerson3 = 2, TestPerson4 = 3; }
+        public static class CReportPaintSetting { public const int RemoveRepitBatchOnPrint = 0, FlagDrared = 3, PrintDrared = 4; }
+
         #region 成员数据
         private bool _IsSelPrint = false;
         private string _reportName;//检测报告名称

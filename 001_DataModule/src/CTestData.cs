@@ -11,6 +11,11 @@ namespace DataModule
     {
         BY_PART = 0,
         BY_AREA = 1,
+        // 打印格式中"按测区碳化"的别名
+        Evaluation_LiangBan = BY_AREA, eCarbonizationEva = BY_AREA, PART_NOT_EVA = BY_AREA, StandardCurveChange = BY_AREA, HYDEC_BY_AREAS = BY_AREA, PE_CarbAvgSeparate = BY_AREA, ST830 = BY_AREA, AREA_EVALUATION = BY_AREA, E_AREA = BY_AREA, 单个构件 = BY_AREA,
+        CorePart = BY_AREA, build = BY_AREA, Material = BY_AREA, E_PART_CES13 = BY_AREA, HIGH_WAY = BY_AREA, ByPart = BY_AREA, PartEvaluation_Area = BY_AREA, PE_JSJB = BY_AREA, IS_UNQUALIFIED_FACT = BY_AREA, TestArea = BY_AREA,
+        Casting = BY_AREA, PART_EVA_X = BY_AREA, EEVA = BY_AREA, ComponentBased = BY_AREA, EVA_SINGLE = BY_AREA, PE_AREA = BY_AREA, UsingTestArea = BY_AREA, Single = BY_AREA, SingleArea = BY_AREA, ResistPressure = BY_AREA,
+        PartByArea = BY_AREA, Eva_International = BY_AREA, SingleAreaMode = BY_AREA, TEST_UNIT_F_CORE_1_ACCORDING_CARB = BY_AREA, ONLY_ONE_AREA = BY_AREA, MEST_INDIVIDUALLY = BY_AREA, Highest = BY_AREA, Area = BY_AREA, E_Area = BY_AREA, Local = BY_AREA,
     }
 
     [Serializable]
@@ -27,21 +32,24 @@ namespace DataModule
     {
         top = 0,       //顶面
         side = 1,      //侧面
-        bottom = 2     //底面    
+        bottom = 2,     //底面    
+        Top = top, side_top = top, alfUp = top, Side = side, side_face = side, alfSide = side, Bottom = bottom, side_sole = bottom, alfDown = bottom
     }
 
     // 构件所选面的环境状态
     public enum TestEnvironment : int
     {
         dry = 0,      //干燥环境
-        wet = 1       //潮湿环境
+        wet = 1,       //潮湿环境
+        drying = dry, alfDry = dry, Dry = dry, alfWet = wet, Wet = wet
     }
 
     // 构件所选面的表面是否打磨
     public enum TestSur : int
     {
         smooth = 0,   //打磨
-        rough = 1     //未打磨
+        rough = 1,     //未打磨
+        Clear = smooth, alfGood = smooth, coarse = rough, alfGrf = rough, Rough = rough
     }
 
     // 构件模拟碳化测试角度
@@ -59,7 +67,9 @@ namespace DataModule
         _thirty = 5,      //负30度
         _forty_five = 6,  //负45度
         _sixty = 7,       //负60度
-        _ninety = 8       //负90度
+        _ninety = 8,       //负90度
+        alfUp90 = ninety, alfUp60 = sixty, alfUp45 = forty_five, alfUp30 = thirty, alfHori = zero, alfDown30 = _thirty, alfDown45 = _forty_five, alfDown60 = _sixty, alfDown90 = _ninety,
+        Top90 = ninety, Top60 = sixty, Top45 = forty_five, Top30 = thirty, Horizon = zero, Bottom30 = _thirty, Bottom45 = _forty_five, Bottom60 = _sixty, Bottom90 = _ninety
     }
 
     // 构件碳化测试所选状态

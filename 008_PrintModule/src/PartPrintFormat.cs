@@ -16,7 +16,6 @@ using System.Drawing.Printing;
 using System.IO;
 
 using DataModule;
-using Utils;
 
 
 namespace PrintModule
@@ -188,7 +187,7 @@ namespace PrintModule
         /// table cells.
         /// </summary>
         protected void DrawText(Graphics g, Rectangle rectangle, Font font,
-            Brush b, string text, Alignment alignment)
+            Brush b, string text, Alignment alignment = Alignment.Left)
         {
             SizeF sz = g.MeasureString(text, font);
             // Null or empty text draws nothing, which leaves a cell blank.

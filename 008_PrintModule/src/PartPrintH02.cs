@@ -9,7 +9,6 @@
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
-using Utils;
 using DataModule;
 using PrintModule;
 using System.Linq.Expressions;

@@ -14,7 +14,6 @@ namespace PrintModule
     using System;
     using System.Drawing;
     using System.Drawing.Printing;
-    using Utils;
 
     [Serializable]
     public class PartPrintH03 : PartPrintFormat

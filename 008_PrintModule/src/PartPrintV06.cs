@@ -15,7 +15,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using DataModule;
-using Utils;
 using Newtonsoft.Json;
 
 namespace PrintModule

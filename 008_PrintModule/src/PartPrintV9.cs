@@ -11,7 +11,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Printing;
 using DataModule;
-using Utils;
 
 namespace PrintModule
 {

@@ -330,7 +330,7 @@ namespace PrintModule
             ReportRecords.Add(new ReportPrintV41());
             ReportRecords.Add(new ReportPrintV42());
             ReportRecords.Add(new ReportPrintV43());
-            ReportRecords.Add(new ReportPrintV44());
+            ReportRecords.Add(new ReportPrintV37());
             _selReportIndex = 0;
         }
 

@@ -1,5 +1,5 @@
 /*
- * Defines the text alignment choices that print formats hand to DrawText for each cell.
+ * Marks every report format as an IReportPrintFormat (Alignment is in ReportPrintFormat.cs).
  */
 using System;
 using System.Drawing.Printing;
@@ -9,9 +9,7 @@ using Newtonsoft.Json;
 
 namespace PrintModule
 {
-    [Serializable]
     abstract partial class ReportPrintFormat : IReportPrintFormat
     {
-        public enum Alignment{Multiline,Right,Left,Center}
     }
 }

@@ -16,7 +16,7 @@ using DataModule;
 namespace PrintModule
 {
     [Serializable]
-    public class ReportPrintFormat
+    public partial class ReportPrintFormat
     {
         public enum Alignment
         {
@@ -116,7 +116,7 @@ namespace PrintModule
         /// the rectangle height minus the measured height, and the small fixed offsets nudge the
         /// text off the cell border.
         /// </summary>
-        protected void DrawText(Graphics g, Rectangle rectangle,Font font,Brush b,String text, Alignment alignment)
+        protected void DrawText(Graphics g, Rectangle rectangle,Font font,Brush b,String text, Alignment alignment = Alignment.Left)
         {
            SizeF sze =  g.MeasureString(text, font);
            if (String.IsNullOrEmpty(text) || text.Length <= 0) return;

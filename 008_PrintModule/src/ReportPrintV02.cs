@@ -138,6 +138,7 @@ namespace PrintModule
             // The label shows a one-based page number, so index 0 prints as page 1 of pages.
             DrawText(g, new Rectangle(rightMargin - 300, top, 300, TextHeight), f11, bh, string.Format(" 第{0}页共{1}页", PageInReportOffSet + 1, pages), ReportPrintFormat.Alignment.Right);
             top += TextHeight;
+            int x0, x1, x2, x3;
             // The info block appears on the first page, or on every page when FIRST_PRINT_FLAG is
             // set. This matches the row capacity assumed in the page count.
             if (PageInReportOffSet == 0 || GetSetting(PrintReportKey.FIRST_PRINT_FLAG))
@@ -145,10 +146,10 @@ namespace PrintModule
                 // The columns are label, value, label, value. The two label columns are 100 wide,
                 // the first value column is 200, and the last value column stretches from x3 to
                 // the right margin.
-                int x0 = left;
-                int x1 = x0 + 100;
-                int x2 = x1 + 200;
-                int x3 = x2 + 100;
+                x0 = left;
+                x1 = x0 + 100;
+                x2 = x1 + 200;
+                x3 = x2 + 100;
                 // The grid is built from overlapping rectangles: the two label-column boxes give
                 // the vertical lines, the 9-row outer box gives the border, and the full-width
                 // boxes on rows 1, 3, 5 and 7 add top and bottom edges that separate all nine
@@ -240,10 +241,10 @@ namespace PrintModule
             int x6 = x7 - 50;
             int x5 = x6 - 50;
             int x4 = x5 - 50;
-            int x3 = x4 - 40;
-            int x2 = x3 - 40;
-            int x1 = x2 - 40;
-            int x0 = x1 - 40;
+            x3 = x4 - 40;
+            x2 = x3 - 40;
+            x1 = x2 - 40;
+            x0 = x1 - 40;
             int x00 = left + 30;
             Rectangle rec;
             rec = new Rectangle(x00, top, x0 - x00, 2 * TextHeight);

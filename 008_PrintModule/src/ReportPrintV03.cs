@@ -14,7 +14,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 
 using DataModule;
-using Utils;
 
 
 namespace PrintModule

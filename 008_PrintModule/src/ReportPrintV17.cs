@@ -22,6 +22,7 @@ namespace PrintModule
     [Serializable]
     class ReportPrintV17 : ReportPrintFormat
     {
+        const int Set_1PreferPrintBatchOrPart = 0, Set_3PrintPersonSign = 3, Set_4PrintPersonSignPic = 4;
        
 
         public ReportPrintV17()

@@ -15,7 +15,6 @@ using System.Reflection;
 using System.Drawing;
 using System.Drawing.Printing;
 using DataModule;
-using Utils;
 
 namespace PrintModule
 {
@@ -27,6 +26,7 @@ namespace PrintModule
     [Serializable]
     class ReportPrintV23 : ReportPrintFormat
     {
+        const int iSettingReport2Status = 0, iSettingPrintPersonStatus_NoPic = 3, iSettingPrintPersonStatus = 4;
         /// <summary>
         /// Sets only inherited fields; nothing is drawn or computed here.
         /// </summary>

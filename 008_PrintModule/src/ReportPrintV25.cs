@@ -15,7 +15,6 @@ namespace PrintModule
     using System.Reflection;
 
     using DataModule;
-    using Utils;
 
     using System.Windows.Forms;
 

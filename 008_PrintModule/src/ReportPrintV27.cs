@@ -12,7 +12,6 @@ using System;
 using System.Drawing;
 using System.Text;
 using DataModule;
-using Utils;
 using System.Drawing.Printing;
 
 namespace PrintModule

@@ -10,7 +10,6 @@
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
-using Utils;
 using Newtonsoft.Json;
 using DataModule;
 

@@ -20,6 +20,7 @@ namespace PrintModule
     [Serializable()]
     class ReportPrintV31 : ReportPrintFormat
     {
+        const int S_BATCHFIRST = 0, S_ALLDATA = 1, S_DRAWTEXT = 3, S_DRAWIMAGE = 4;
         /// <summary>
         /// Fixes the layout constants used by both methods: no cover page, a page counter starting
         /// at zero, and row capacities per page.

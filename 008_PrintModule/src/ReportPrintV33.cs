@@ -13,7 +13,6 @@ using System.Drawing.Printing;
 using System.Drawing;
 
 using DataModule;
-using Utils;
 
 namespace PrintModule
 {

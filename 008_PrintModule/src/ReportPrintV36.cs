@@ -13,7 +13,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Reflection;
 using DataModule;
-using Utils;
 namespace PrintModule
 {
     /// <summary>

@@ -15,7 +15,6 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 
 using DataModule;
-using Utils;
 
 namespace PrintModule
 {

@@ -16,7 +16,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 
 using DataModule;
-using Utils;
 
 namespace PrintModule
 {

@@ -11,7 +11,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Printing;
 
-using Utils;
 using DataModule;
 using System.Windows.Forms;
 

@@ -12,7 +12,6 @@ using System.Text;
 using System.Drawing.Printing;
 using System.Drawing;
 using DataModule;
-using Utils;
 using Newtonsoft.Json;
 
 namespace PrintModule
