@@ -646,7 +646,6 @@ namespace PrintModule
             bodyFont.Dispose();
             headFont2.Dispose();
             format.Dispose();
-            g.Dispose();
         }
     }
 }

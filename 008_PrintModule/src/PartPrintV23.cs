@@ -332,7 +332,6 @@ namespace PrintModule
             fontL1.Dispose();
             fontL2.Dispose();
             sfm.Dispose();
-            g.Dispose();
         }
     }
 }

@@ -1031,7 +1031,6 @@ namespace PrintModule
             textFont1.Dispose();
             textFont2.Dispose();
             format.Dispose();
-            g.Dispose();
         }
     }
 }

@@ -769,7 +769,6 @@ namespace PrintModule
             font.Dispose();
             fontInfo.Dispose();
             sf.Dispose();
-            g.Dispose();
         }
 
     }

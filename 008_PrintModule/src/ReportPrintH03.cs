@@ -531,7 +531,6 @@ namespace PrintModule
             font10.Dispose();
             font12.Dispose();
             centerFormat.Dispose();
-            g.Dispose();
         }
     }
 }

@@ -743,7 +743,6 @@ namespace PrintModule
             fNormalText.Dispose();
             fng.Dispose();
             format.Dispose();
-            g.Dispose();
         }
     }
     #endregion

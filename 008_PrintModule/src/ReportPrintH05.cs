@@ -534,7 +534,6 @@ namespace PrintModule
             fontTableContext.Dispose();
             fontSpecial.Dispose();
             formatString.Dispose();
-            grfx.Dispose();
 
             // Advancing the counter is what makes the next callback choose members five further on
             // and print the next page number. Skipping it would redraw the same page.

@@ -331,7 +331,6 @@ namespace PrintModule
 
             //清理资源
             useFont.Dispose(); MyFont.Dispose(); useFont2.Dispose(); useFont3.Dispose(); format.Dispose();
-            g.Dispose();
         }
     }
 }

@@ -639,7 +639,6 @@ namespace PrintModule
             tmpFont2.Dispose();
             tmpFont4.Dispose();
             tmpStringformat.Dispose();
-            g.Dispose();
         }
     }
 }

@@ -437,7 +437,6 @@ namespace PrintModule
             ft12.Dispose();
             ft.Dispose();
             stfm.Dispose();
-            g.Dispose();
         }
     }
 }

@@ -375,7 +375,6 @@ namespace PrintModule
             fontstr.Dispose();
             fonttop.Dispose();
             sfc.Dispose();
-            g.Dispose();
         }
     }
 }

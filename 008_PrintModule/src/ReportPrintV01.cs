@@ -619,7 +619,6 @@ namespace PrintModule
             ItemFont.Dispose();
             ItemFont_Bold.Dispose();
             format1.Dispose();
-            g.Dispose();
         }
     }
 }

@@ -602,7 +602,6 @@ namespace PrintModule
             f11.Dispose();
             f12B.Dispose();
             sf.Dispose();
-            g.Dispose();
         }
     }
 }

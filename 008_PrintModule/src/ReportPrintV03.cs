@@ -630,7 +630,6 @@ namespace PrintModule
             fs.Dispose();
             gsf.Dispose();
 
-            g.Dispose();
         }
     }
 }

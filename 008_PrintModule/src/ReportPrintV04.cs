@@ -546,7 +546,6 @@ namespace PrintModule
             f1.Dispose();
             f3.Dispose();
             strFormat.Dispose();
-            g.Dispose();
         }
     }
 }

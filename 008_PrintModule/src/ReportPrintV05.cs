@@ -539,7 +539,6 @@ namespace PrintModule
                 f11.Dispose();
                 f12.Dispose();
                 sf.Dispose();
-                g.Dispose();
             }
         }
 

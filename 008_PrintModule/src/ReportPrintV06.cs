@@ -415,7 +415,6 @@ namespace PrintModule
                 heithtFont.Dispose(); 
                 SmallFont.Dispose();
                 format.Dispose();
-                g.Dispose();
                 #endregion
             }
             #endregion
@@ -517,7 +516,6 @@ namespace PrintModule
             heithtFont.Dispose();
             SmallFont.Dispose();
             format.Dispose();
-            g.Dispose();
         }
 
         /// <summary>
@@ -791,7 +789,6 @@ namespace PrintModule
             Title1.Dispose();
             heithtFont.Dispose();
             format.Dispose();
-            g.Dispose();
         }
     }
 }

@@ -1463,7 +1463,6 @@ namespace PrintModule
             fontInfo.Dispose();
             fontInfoBold.Dispose();
             TitleFormat.Dispose();
-            g.Dispose();
         }
     }
 }

@@ -805,7 +805,6 @@ namespace PrintModule
                 ftSignal.Dispose();
                 ftGBSignal.Dispose();
                 sf.Dispose();
-                g.Dispose();
             }
         }
         /// <summary>
@@ -935,7 +934,6 @@ namespace PrintModule
             ftGBSignal.Dispose();
             ftGBReport.Dispose();
             sf.Dispose();
-            g.Dispose();
         }
         /// <summary>
         /// Draws the cover page. It shows the page label, a 14-row two-column grid of client,
@@ -1393,7 +1391,6 @@ namespace PrintModule
             ftSignal.Dispose();
             ftGBSignal.Dispose();
             sf.Dispose();
-            g.Dispose();
         }
     }
     

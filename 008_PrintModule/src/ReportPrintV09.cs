@@ -757,7 +757,6 @@ namespace PrintModule
             f2.Dispose();
             f3.Dispose();
             drawFormat.Dispose();
-            g.Dispose();
         }
     }
 }

@@ -485,7 +485,6 @@ namespace PrintModule
                 font2.Dispose();
                 font3.Dispose();
                 format.Dispose();
-                g.Dispose();
             }
         }
         /// <summary>
@@ -612,7 +611,6 @@ namespace PrintModule
             font3.Dispose();
             font4.Dispose();
             format.Dispose();
-            g.Dispose();
         }
         /// <summary>
         /// Draws the conditions page at offset 1 in four sections: a 14-row grid of inspection
@@ -899,7 +897,6 @@ namespace PrintModule
             font3.Dispose();
             font4.Dispose();
             format.Dispose();
-            g.Dispose();
         }
         /// <summary>
         /// Draws the closing page at the last offset: a conclusion box, a notes box, and a
@@ -1115,7 +1112,6 @@ namespace PrintModule
             font2.Dispose();
             font3.Dispose();
             format.Dispose();
-            g.Dispose();
         }
     }
 }

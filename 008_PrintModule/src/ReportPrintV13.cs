@@ -445,7 +445,6 @@ namespace PrintModule
                 fontElse.Dispose();
                 fontBold.Dispose();
                 strFormatCenter.Dispose();
-                g.Dispose();
             }
             #endregion
         }
@@ -538,7 +537,6 @@ namespace PrintModule
             fontElse.Dispose();
             fontBold1.Dispose();
             strFormat.Dispose();
-            g.Dispose();
         }
 
         /// <summary>
@@ -741,7 +739,6 @@ namespace PrintModule
             fontElse.Dispose();
             fontBold.Dispose();
             strFormatCenter.Dispose();                        
-            g.Dispose();
         }
 
         /// <summary>
@@ -956,7 +953,6 @@ namespace PrintModule
             fontElse.Dispose();
             fontBold.Dispose();
             strFormatCenter.Dispose();
-            g.Dispose();
         }
 
         /// <summary>
@@ -1060,7 +1056,6 @@ namespace PrintModule
             fontElse.Dispose();
             fontBold.Dispose();
             strFormatCenter.Dispose();
-            g.Dispose();
         }
     }
 }

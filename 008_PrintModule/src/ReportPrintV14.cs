@@ -553,7 +553,6 @@ namespace PrintModule
             sfont2.Dispose();
             sfont3.Dispose();
             cFormat.Dispose();
-            graphics.Dispose();
         }
     }
 }

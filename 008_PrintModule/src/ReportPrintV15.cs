@@ -564,7 +564,6 @@ namespace PrintModule
             InfoFont.Dispose();
             CellName.Dispose();
             strFormat.Dispose();
-            g.Dispose();
         }
     }
 }

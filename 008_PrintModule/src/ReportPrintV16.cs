@@ -374,7 +374,6 @@ namespace PrintModule
                 font2.Dispose();
                 font3.Dispose();
                 format.Dispose();
-                g.Dispose();
             }
         }
 
@@ -627,7 +626,6 @@ namespace PrintModule
             font2.Dispose();
             font3.Dispose();
             format.Dispose();
-            g.Dispose();
         }
 
         /// <summary>
@@ -1099,7 +1097,6 @@ namespace PrintModule
             font2.Dispose();
             font3.Dispose();
             format.Dispose();
-            g.Dispose();
         }
 
         /// <summary>
@@ -1360,7 +1357,6 @@ namespace PrintModule
             font2.Dispose();
             font3.Dispose();
             format.Dispose();
-            g.Dispose();
         }
     }
 }

@@ -630,9 +630,6 @@ namespace PrintModule
                 fontWord.Dispose();
                 fontBold.Dispose();
                 stringFormat.Dispose();
-                // The page's Graphics is disposed here, so nothing else may draw on this page
-                // after this call.
-                graphics.Dispose();
             }
         }
 
@@ -721,7 +718,6 @@ namespace PrintModule
             fontCover.Dispose();
             fontBold.Dispose();
             stringFormat.Dispose();
-            graphics.Dispose();
         }
         /// <summary>
         /// Drawn at offset 1, the second sheet printed: page label, numbered notes on report
@@ -823,9 +819,6 @@ namespace PrintModule
             fontTable.Dispose();
             fontTableTitle.Dispose();
             stringFormat.Dispose();
-            // Disposes the page's Graphics, as the other two page routines do, after all drawing
-            // for this sheet is done.
-            graphics.Dispose();
         }
 
     }

@@ -513,7 +513,6 @@ namespace PrintModule
       fontSubTitle.Dispose();
 
       stringFormat.Dispose();
-      g.Dispose();
     }
 
     #endregion

@@ -490,7 +490,6 @@ namespace PrintModule
             font2.Dispose();
             font3.Dispose();
             format.Dispose();
-            g.Dispose();
         }
     }
 }

@@ -551,7 +551,6 @@ namespace PrintModule
             f2.Dispose();
             f3.Dispose();
             fm.Dispose();
-            g.Dispose();
         }
     }
 }

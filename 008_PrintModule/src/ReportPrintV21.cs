@@ -504,7 +504,6 @@ namespace PrintModule
                 textFontB.Dispose();
 
                 sf.Dispose();
-                g.Dispose();
             }
         }
         public void PrintReportV41Page1(CProject prj, CReport report, PrintPageEventArgs e)
@@ -567,7 +566,6 @@ namespace PrintModule
             textBigFont.Dispose();
 
             sf.Dispose();
-            g.Dispose();
         }
 
         /// <summary>
@@ -799,7 +797,6 @@ namespace PrintModule
             textFontB.Dispose();
 
             sf.Dispose();
-            g.Dispose();
         }
 
 

@@ -540,7 +540,6 @@ namespace PrintModule
             font.Dispose();
             boldFt.Dispose();
             fmtCenter.Dispose();
-            g.Dispose();
         }
     }
 }

@@ -544,7 +544,6 @@ namespace PrintModule
                 fNaXi.Dispose();
                 fNaVX.Dispose();
                 stf.Dispose();
-                g.Dispose();
             }
         }
         
@@ -1043,7 +1042,6 @@ namespace PrintModule
             fNaXi.Dispose();
             fNaVX.Dispose();
             stf.Dispose();
-            g.Dispose();
 
         }
     }

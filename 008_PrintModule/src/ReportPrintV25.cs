@@ -906,7 +906,6 @@ namespace PrintModule
 
             centerFormat.Dispose();
 
-            g.Dispose();
             // 清理工作结束
         }
     }

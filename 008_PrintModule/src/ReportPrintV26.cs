@@ -512,7 +512,6 @@ namespace PrintModule
                 font10.Dispose();
                 font12b.Dispose();
                 sf.Dispose();
-                g.Dispose();
             }
         }
 
@@ -611,7 +610,6 @@ namespace PrintModule
             font12.Dispose();
             font14.Dispose();
             sf.Dispose();
-            g.Dispose();
         }
 
         /// <summary>
@@ -826,7 +824,6 @@ namespace PrintModule
             font10.Dispose();
             font12b.Dispose();
             sf.Dispose();
-            g.Dispose();
         }
 
         /// <summary>
@@ -970,7 +967,6 @@ namespace PrintModule
             font10.Dispose();
             font12b.Dispose();
             sf.Dispose();
-            g.Dispose();
         }
     }
 }

@@ -534,7 +534,6 @@ namespace PrintModule
                     font00.Dispose();
                     font4f.Dispose();
                     AlignFormat.Dispose();
-                    g.Dispose();
                 }
             }
         }
@@ -626,7 +625,6 @@ namespace PrintModule
             font42f.Dispose();
             font4ff.Dispose();
             AlignFormat.Dispose();
-            g.Dispose();
         }
 
         /// <summary>
@@ -851,7 +849,6 @@ namespace PrintModule
             font42f.Dispose();
             font4ff.Dispose();
             AlignFormat.Dispose();
-            g.Dispose();
         }
     }
 }

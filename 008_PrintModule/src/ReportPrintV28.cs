@@ -544,7 +544,6 @@ namespace PrintModule
                 fontNormal.Dispose();
                 fontClass.Dispose();
                 stringFormat.Dispose();
-                graph.Dispose();
             }
         }
 
@@ -752,7 +751,6 @@ namespace PrintModule
             fontNormal.Dispose();
             fontClass.Dispose();
             stringFormat.Dispose();
-            graph.Dispose();
         }
 
         /// <summary>
@@ -901,7 +899,6 @@ namespace PrintModule
             fontNormal.Dispose();
             fontClass.Dispose();
             stringFormat.Dispose();
-            graph.Dispose();
         }
     }
 }

@@ -666,7 +666,6 @@ namespace PrintModule
             font1.Dispose();
             font2.Dispose();
             format.Dispose();
-            h.Dispose();
         }
     }
 }

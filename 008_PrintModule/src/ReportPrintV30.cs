@@ -833,7 +833,6 @@ namespace PrintModule
             font_10.Dispose();
             fontCaption.Dispose();
             stringFormatCenter.Dispose();
-            g.Dispose();
         }
     }
 }

@@ -629,13 +629,12 @@ namespace PrintModule
             // following page.
             PageInReportOffSet++;
             #region ---资源释放---
-            // Disposes the fonts and string format created at the start, and the event's Graphics,
+            // Disposes the fonts and string format created at the start,
             // after all drawing is done.
             fTitle.Dispose();
             f1.Dispose();
             f2.Dispose();
             vSF.Dispose();
-            g.Dispose();
             #endregion
         }
 

@@ -626,7 +626,6 @@ namespace PrintModule
             font2.Dispose();
             font3.Dispose();
             format.Dispose();
-            graphics.Dispose();
         }
     }
 }

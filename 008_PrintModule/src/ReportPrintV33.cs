@@ -409,7 +409,6 @@ namespace PrintModule
             font2.Dispose();
             font3.Dispose();
             strFormat.Dispose();
-            g.Dispose();
             // After this increment, the next Print call draws the following 28 parts. HasMorePages
             // was decided from the value before the increment.
             PageInReportOffSet++;

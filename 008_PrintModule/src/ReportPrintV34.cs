@@ -424,7 +424,6 @@ namespace PrintModule
             font2.Dispose();
             font3.Dispose();
             strFormat.Dispose();
-            g.Dispose();
             // After this increment, the next Print call starts 28 parts later. HasMorePages was
             // set from the offset before the increment.
             PageInReportOffSet++;

@@ -550,7 +550,6 @@ namespace PrintModule
             font1.Dispose();
             font2.Dispose();
             format.Dispose();
-            g.Dispose();
         }
         #endregion
     }

@@ -1155,7 +1155,6 @@ namespace PrintModule
             infoFont.Dispose();
             headFont_12.Dispose();
             strFormat.Dispose();
-            g.Dispose();
         }//方法：打印报告结束
     }
 }

@@ -568,7 +568,6 @@ namespace PrintModule
             fontText.Dispose();
             fontLight.Dispose();
             format.Dispose();
-            g.Dispose();
 
             return;
         }

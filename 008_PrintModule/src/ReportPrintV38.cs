@@ -679,7 +679,6 @@ namespace PrintModule
                     fontMain.Dispose();
                     fontCN.Dispose();
                     sfmt.Dispose();
-                    g.Dispose();
                     break;
             }
         }
@@ -956,7 +955,6 @@ namespace PrintModule
             fontMain.Dispose();
             fontCN.Dispose();
             sfmt.Dispose();
-            g.Dispose();
         }
         /// <summary>
         /// Draws the cover at offset 0: the logo, the report number at top right, the large title,
@@ -1080,7 +1078,6 @@ namespace PrintModule
             fontCN.Dispose();
             font.Dispose();
             sfmt.Dispose();
-            g.Dispose();
         }
         /// <summary>
         /// Draws the fixed notes page at offset 1: a title, seven numbered notes and a contact
@@ -1187,7 +1184,6 @@ namespace PrintModule
             fontMain.Dispose();
             fontCN.Dispose();
             sfmt.Dispose();
-            g.Dispose();
         }
 
     }

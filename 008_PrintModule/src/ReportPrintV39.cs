@@ -461,7 +461,6 @@ namespace PrintModule
             fontBold.Dispose();
             font.Dispose();
             sf.Dispose();
-            g.Dispose();
         }
     }
 }

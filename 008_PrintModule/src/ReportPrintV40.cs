@@ -607,7 +607,6 @@ namespace PrintModule
                 headFont.Dispose();
                 headFont1.Dispose();
                 stringFormat.Dispose();
-                g.Dispose();
             }
             return;
         }
@@ -896,7 +895,6 @@ namespace PrintModule
                 headFont.Dispose();
                 headFont1.Dispose();
                 stringFormat.Dispose();
-                g.Dispose();
 
             return;
         }

@@ -389,7 +389,6 @@ namespace PrintModule
             fontTitle.Dispose();
             font.Dispose();
             fontTableTitle.Dispose();
-            g.Dispose();
         }
     }
 }

@@ -610,7 +610,6 @@ namespace PrintModule
             font2.Dispose();
             font3.Dispose();
             drawFormatFar.Dispose();
-            gfx.Dispose();
         }
     }
 }

@@ -552,7 +552,6 @@ namespace PrintModule
             fontNormal.Dispose();
             fontSmall.Dispose();
             sf.Dispose();
-            g.Dispose();
         }
     }
 }

@@ -531,7 +531,6 @@ namespace PrintModule
 
         sf.Dispose();
 
-        g.Dispose();
       }
     }
 
@@ -663,7 +662,6 @@ namespace PrintModule
 
       sf.Dispose();
 
-      g.Dispose();
     }
 
     /// <summary>
@@ -765,7 +763,6 @@ namespace PrintModule
 
       sf.Dispose();
 
-      g.Dispose();
     }
 
     /// <summary>
@@ -912,7 +909,6 @@ namespace PrintModule
 
       sf.Dispose();
 
-      g.Dispose();
     }
   }
 }
