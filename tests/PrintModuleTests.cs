@@ -92,52 +92,32 @@ namespace Tests
             return s;
         }
 
-        static Print NewPrint() => new Print(Path.GetTempFileName());
-
-        [Fact]
-        public void PartSheetsPrintOnePagePerTenAreas()
+        // Prints the project in the given mode (0 reports, 1 parts, 2 batches) with the default
+        // layouts, after select has ticked what to print.
+        static void AssertPrinted(int mode, Action<CProject, Print> select, int expectedPages, params string[] values)
         {
             var prj = MakeProject();
-            prj.SetPartsSel(true);
-            var print = NewPrint();
-            print.SelMode = 1;
+            var print = new Print(Path.GetTempFileName());
+            print.SelMode = mode;
+            select(prj, print);
             var (reported, pages, text) = PrintToPdf(print, prj);
-            Assert.Equal(3, reported);
-            Assert.Equal(3, pages);
-            Assert.Contains("示例建设集团", text);
-            Assert.Contains("滨江花园三期", text);
-            Assert.Contains("M001", text);
-            Assert.Contains("M002", text);
+            Assert.Equal(expectedPages, reported);
+            Assert.Equal(expectedPages, pages);
+            foreach (var v in values) Assert.Contains(v, text);
         }
 
         [Fact]
-        public void BatchPrintsItsPageThenItsPartSheets()
-        {
-            var prj = MakeProject();
-            prj.GetBatch(0).IsSelPrint = true;
-            var print = NewPrint();
-            print.SelMode = 2;
-            var (reported, pages, text) = PrintToPdf(print, prj);
-            Assert.Equal(4, reported);
-            Assert.Equal(4, pages);
-            Assert.Contains("WT2026018", text);
-            Assert.Contains("滨江花园三期", text);
-        }
+        public void PartSheetsPrintOnePagePerTenAreas() =>
+            AssertPrinted(1, (prj, p) => prj.SetPartsSel(true), 3, "示例建设集团", "滨江花园三期", "M001", "M002");
 
         [Fact]
-        public void ReportWithPartSheetsPrintsReportThenSheets()
-        {
-            var prj = MakeProject();
-            prj.GetReport(0).IsSelPrint = true;
-            var print = NewPrint();
-            print.SelMode = 0;
-            print.GetReportFormat(print.SelReportIndex).WriteSetting(2, true);
-            var (reported, pages, text) = PrintToPdf(print, prj);
-            Assert.Equal(4, reported);
-            Assert.Equal(4, pages);
-            Assert.Contains("示例建设集团", text);
-            Assert.Contains("梁KL2", text);
-        }
+        public void BatchPrintsItsPageThenItsPartSheets() =>
+            AssertPrinted(2, (prj, p) => prj.GetBatch(0).IsSelPrint = true, 4, "WT2026018", "滨江花园三期", "柱KZ1");
+
+        [Fact]
+        public void ReportWithPartSheetsPrintsReportThenSheets() =>
+            AssertPrinted(0, (prj, p) => { prj.GetReport(0).IsSelPrint = true; p.GetReportFormat(p.SelReportIndex).WriteSetting(2, true); },
+                4, "示例建设集团", "梁KL2");
 
         [Fact]
         public void PrintSettingsAreSavedAndLoadedBack()
@@ -155,6 +135,29 @@ namespace Tests
             Assert.Equal(51, loaded.SelReportIndex);
             Assert.True(loaded.GetRecordFormat(5).TableSets[1]);
             Assert.Equal("回弹法检测报告", loaded.GetReportFormat(51).ReportTitle);
+
+            // The chosen layout indexes also go to print.pr in the working directory.
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetDirectoryName(path);
+            try
+            {
+                print.SaveFormatIndexToFile();
+                var fresh = new Print(Path.GetTempFileName());
+                fresh.ReadFormatIndexInFile();
+                Assert.Equal(5, fresh.SelRecordIndex);
+                Assert.Equal(51, fresh.SelReportIndex);
+            }
+            finally { Environment.CurrentDirectory = cwd; }
+        }
+
+        [Fact]
+        public void UnreadableSettingsFileIsRewrittenWithDefaults()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "{ \"selRecordIndex\": 3 ");
+            var print = new Print(path);
+            Assert.Equal(0, print.SelRecordIndex);
+            Assert.True(new Print(path).LoadPrintConfig());
         }
     }
 }
