@@ -22,6 +22,7 @@ namespace PrintModule
     [Serializable]
     class ReportPrintV17 : ReportPrintFormat
     {
+        const int Set_1PreferPrintBatchOrPart = 0, Set_3PrintPersonSign = 3, Set_4PrintPersonSignPic = 4;
        
 
         public ReportPrintV17()
@@ -629,9 +630,6 @@ namespace PrintModule
                 fontWord.Dispose();
                 fontBold.Dispose();
                 stringFormat.Dispose();
-                // The page's Graphics is disposed here, so nothing else may draw on this page
-                // after this call.
-                graphics.Dispose();
             }
         }
 
@@ -720,7 +718,6 @@ namespace PrintModule
             fontCover.Dispose();
             fontBold.Dispose();
             stringFormat.Dispose();
-            graphics.Dispose();
         }
         /// <summary>
         /// Drawn at offset 1, the second sheet printed: page label, numbered notes on report
@@ -822,9 +819,6 @@ namespace PrintModule
             fontTable.Dispose();
             fontTableTitle.Dispose();
             stringFormat.Dispose();
-            // Disposes the page's Graphics, as the other two page routines do, after all drawing
-            // for this sheet is done.
-            graphics.Dispose();
         }
 
     }

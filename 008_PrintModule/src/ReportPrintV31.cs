@@ -20,6 +20,7 @@ namespace PrintModule
     [Serializable()]
     class ReportPrintV31 : ReportPrintFormat
     {
+        const int S_BATCHFIRST = 0, S_ALLDATA = 1, S_DRAWTEXT = 3, S_DRAWIMAGE = 4;
         /// <summary>
         /// Fixes the layout constants used by both methods: no cover page, a page counter starting
         /// at zero, and row capacities per page.
@@ -628,13 +629,12 @@ namespace PrintModule
             // following page.
             PageInReportOffSet++;
             #region ---资源释放---
-            // Disposes the fonts and string format created at the start, and the event's Graphics,
+            // Disposes the fonts and string format created at the start,
             // after all drawing is done.
             fTitle.Dispose();
             f1.Dispose();
             f2.Dispose();
             vSF.Dispose();
-            g.Dispose();
             #endregion
         }
 
