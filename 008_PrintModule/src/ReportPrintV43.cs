@@ -11,7 +11,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Printing;
 
-using Utils;
 using DataModule;
 using System.Windows.Forms;
 
@@ -553,7 +552,6 @@ namespace PrintModule
             fontNormal.Dispose();
             fontSmall.Dispose();
             sf.Dispose();
-            g.Dispose();
         }
     }
 }
