@@ -82,6 +82,7 @@ namespace DevExpress.XtraGrid
             Grid.KeyPress += (s, e) => View?.OnGridKeyPress(e);
             Grid.RowsAdded += (s, e) => View?.OnRowsChanged();
             Grid.RowsRemoved += (s, e) => View?.OnRowsChanged();
+            Grid.DataBindingComplete += (s, e) => View?.OnRowsChanged();
             Grid.DataError += (s, e) => e.ThrowException = false;
             Grid.EditingControlShowing += (s, e) =>
             {
@@ -565,6 +566,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             Dgv.DataSource = grid.DataSource;
             SyncOptions();
             UpdateTotalSummary();
+            DrawHeaderIndicator();
         }
 
         public void PopulateColumns()
@@ -582,7 +584,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         // ---- rows and cells ------------------------------------------------------------------
 
-        public int RowCount { get { return Dgv == null ? 0 : Dgv.Rows.Count; } }
+        public int RowCount { get { return Rows != null ? Rows.Count : Dgv == null ? 0 : Dgv.Rows.Count; } }
 
         public int FocusedRowHandle
         {
@@ -638,8 +640,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                 Dgv.CurrentCell = Dgv[cell.ColumnIndex, cell.RowIndex + 1];
         }
 
+        /// <summary>The bound rows in their order (the table's default view), whether or not the grid has made its rows yet.</summary>
+        DataView Rows { get { return (grid?.DataSource as DataTable)?.DefaultView ?? grid?.DataSource as DataView; } }
+
         public object GetRow(int rowHandle)
         {
+            var rows = Rows;
+            if (rows != null) return rowHandle >= 0 && rowHandle < rows.Count ? rows[rowHandle] : null;
             if (Dgv == null || rowHandle < 0 || rowHandle >= Dgv.Rows.Count) return null;
             return Dgv.Rows[rowHandle].DataBoundItem;
         }
@@ -649,7 +656,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var row = GetRow(rowHandle) as DataRowView;
             if (row != null && row.Row.Table.Columns.Contains(fieldName)) return row[fieldName];
             var c = Columns[fieldName];
-            if (c?.DgvColumn != null && rowHandle >= 0 && rowHandle < RowCount) return Dgv[c.DgvColumn.Index, rowHandle].Value;
+            if (c?.DgvColumn != null && rowHandle >= 0 && rowHandle < Dgv.Rows.Count) return Dgv[c.DgvColumn.Index, rowHandle].Value;
             return null;
         }
 
@@ -788,17 +795,20 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void OnRowPrePaint(int row)
         {
             if (CustomDrawRowIndicator == null || !OptionsView.ShowIndicator) return;
-            if (row == 0)
-            {
-                var head = new RowIndicatorCustomDrawEventArgs(InvalidRowHandle, false);
-                CustomDrawRowIndicator(this, head);
-                if (!Equals(Dgv.TopLeftHeaderCell.Value, head.Info.DisplayText)) Dgv.TopLeftHeaderCell.Value = head.Info.DisplayText;
-            }
+            if (row == 0) DrawHeaderIndicator();
             var args = new RowIndicatorCustomDrawEventArgs(row, true);
             CustomDrawRowIndicator(this, args);
             var cell = Dgv.Rows[row].HeaderCell;
             if (!Equals(cell.Value, args.Info.DisplayText)) cell.Value = args.Info.DisplayText;
             if (!args.Appearance.ForeColor.IsEmpty) cell.Style.ForeColor = args.Appearance.ForeColor;
+        }
+
+        void DrawHeaderIndicator()
+        {
+            if (CustomDrawRowIndicator == null || Dgv == null) return;
+            var head = new RowIndicatorCustomDrawEventArgs(InvalidRowHandle, false);
+            CustomDrawRowIndicator(this, head);
+            if (!Equals(Dgv.TopLeftHeaderCell.Value, head.Info.DisplayText)) Dgv.TopLeftHeaderCell.Value = head.Info.DisplayText;
         }
 
         internal void RaiseMouseDown(MouseEventArgs e) { MouseDown?.Invoke(this, e); }
