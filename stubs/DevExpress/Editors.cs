@@ -277,6 +277,16 @@ namespace DevExpress.XtraEditors
         public object StyleController { get; set; }
         public event EventHandler EditValueChanged;
 
+        /// <summary>The text read as a date and time (DateTime.MinValue when it is none).</summary>
+        protected DateTime TextAsDateTime
+        {
+            get
+            {
+                DateTime d;
+                return DateTime.TryParse(Text, out d) ? d : DateTime.MinValue;
+            }
+        }
+
         protected virtual void ApplyProperties()
         {
             ReadOnly = properties.ReadOnly;
@@ -353,11 +363,7 @@ namespace DevExpress.XtraEditors
 
         public DateTime DateTime
         {
-            get
-            {
-                DateTime d;
-                return DateTime.TryParse(Text, out d) ? d : DateTime.MinValue;
-            }
+            get { return TextAsDateTime; }
             set { EditValue = value; }
         }
 
@@ -385,11 +391,7 @@ namespace DevExpress.XtraEditors
 
         public DateTime Time
         {
-            get
-            {
-                DateTime d;
-                return DateTime.TryParse(Text, out d) ? d : DateTime.MinValue;
-            }
+            get { return TextAsDateTime; }
             set { EditValue = value; }
         }
 

@@ -79,7 +79,7 @@ namespace DevExpress.XtraGrid
             Grid.MouseDoubleClick += (s, e) => View?.RaiseDoubleClick(e);
             Grid.CellClick += (s, e) => View?.OnCellClick(e.RowIndex, e.ColumnIndex);
             Grid.CellContentClick += (s, e) => View?.OnCellContentClick(e.RowIndex, e.ColumnIndex);
-            Grid.KeyPress += (s, e) => View?.OnGridKeyPress(e);
+            Grid.KeyPress += (s, e) => { if (!Grid.IsCurrentCellInEditMode) View?.OnGridKeyPress(e); };
             Grid.RowsAdded += (s, e) => View?.OnRowsChanged();
             Grid.RowsRemoved += (s, e) => View?.OnRowsChanged();
             Grid.DataBindingComplete += (s, e) => View?.OnRowsChanged();
@@ -87,7 +87,8 @@ namespace DevExpress.XtraGrid
             Grid.EditingControlShowing += (s, e) =>
             {
                 if (!hookedEditors.Add(e.Control)) return;
-                e.Control.KeyPress += (o, k) => RaiseEditorKeyPress(k);
+                // Keys reach the open editor only (a key the grid hands on to its editor is not raised twice).
+                e.Control.KeyPress += (o, k) => { if (Grid.IsCurrentCellInEditMode && Grid.EditingControl == o) RaiseEditorKeyPress(k); };
                 var combo = e.Control as ComboBox;
                 if (combo != null)
                     combo.SelectionChangeCommitted += (o, a) => BeginInvoke((Action)(() => View?.OnComboEditorChanged(combo)));
