@@ -57,6 +57,7 @@ namespace DevExpress.XtraGrid
         BaseView mainView;
         object dataSource;
         readonly HashSet<Control> hookedEditors = new HashSet<Control>();
+        bool editorSawKey;
 
         public GridControl()
         {
@@ -79,7 +80,11 @@ namespace DevExpress.XtraGrid
             Grid.MouseDoubleClick += (s, e) => View?.RaiseDoubleClick(e);
             Grid.CellClick += (s, e) => View?.OnCellClick(e.RowIndex, e.ColumnIndex);
             Grid.CellContentClick += (s, e) => View?.OnCellContentClick(e.RowIndex, e.ColumnIndex);
-            Grid.KeyPress += (s, e) => { if (!Grid.IsCurrentCellInEditMode) View?.OnGridKeyPress(e); };
+            Grid.KeyPress += (s, e) =>
+            {
+                if (editorSawKey) { editorSawKey = false; return; }
+                View?.OnGridKeyPress(e);
+            };
             Grid.RowsAdded += (s, e) => View?.OnRowsChanged();
             Grid.RowsRemoved += (s, e) => View?.OnRowsChanged();
             Grid.DataBindingComplete += (s, e) => View?.OnRowsChanged();
@@ -87,8 +92,19 @@ namespace DevExpress.XtraGrid
             Grid.EditingControlShowing += (s, e) =>
             {
                 if (!hookedEditors.Add(e.Control)) return;
-                // Keys reach the open editor only (a key the grid hands on to its editor is not raised twice).
-                e.Control.KeyPress += (o, k) => { if (Grid.IsCurrentCellInEditMode && Grid.EditingControl == o) RaiseEditorKeyPress(k); };
+                // A key the grid hands on to its editor arrives here first and then at the grid: raise it once.
+                e.Control.KeyPress += (o, k) =>
+                {
+                    if (Grid.EditingControl != o)
+                    {   // an editor left over from a cell edited before still has the focus
+                        k.Handled = true;
+                        View?.OnGridKeyPress(k);
+                        return;
+                    }
+                    editorSawKey = true;
+                    BeginInvoke((Action)(() => editorSawKey = false));
+                    RaiseEditorKeyPress(k);
+                };
                 var combo = e.Control as ComboBox;
                 if (combo != null)
                     combo.SelectionChangeCommitted += (o, a) => BeginInvoke((Action)(() => View?.OnComboEditorChanged(combo)));
