@@ -11,6 +11,14 @@ namespace DataModule
     {
         BY_PART = 0,
         BY_AREA = 1,
+        PartEva_TestCarb = BY_PART,
+        PartEva_EveryAreaCaut = BY_AREA, TP_CAR = BY_AREA, Single = BY_AREA, CCMathod = BY_AREA, AreaEva = BY_AREA,
+        ByArea = BY_AREA, ONE_AREA_ONE_SMALLEST = BY_AREA, YES = BY_AREA, cptByArea = BY_AREA, EPEPartWorkingArea = BY_AREA,
+        // 打印格式中"按测区碳化"的别名
+        Evaluation_LiangBan = BY_AREA, eCarbonizationEva = BY_AREA, PART_NOT_EVA = BY_AREA, StandardCurveChange = BY_AREA, HYDEC_BY_AREAS = BY_AREA, PE_CarbAvgSeparate = BY_AREA, ST830 = BY_AREA, AREA_EVALUATION = BY_AREA, E_AREA = BY_AREA, 单个构件 = BY_AREA,
+        CorePart = BY_AREA, build = BY_AREA, Material = BY_AREA, E_PART_CES13 = BY_AREA, HIGH_WAY = BY_AREA, ByPart = BY_AREA, PartEvaluation_Area = BY_AREA, PE_JSJB = BY_AREA, IS_UNQUALIFIED_FACT = BY_AREA, TestArea = BY_AREA,
+        Casting = BY_AREA, PART_EVA_X = BY_AREA, EEVA = BY_AREA, ComponentBased = BY_AREA, EVA_SINGLE = BY_AREA, PE_AREA = BY_AREA, UsingTestArea = BY_AREA, SingleArea = BY_AREA, ResistPressure = BY_AREA,
+        PartByArea = BY_AREA, Eva_International = BY_AREA, SingleAreaMode = BY_AREA, TEST_UNIT_F_CORE_1_ACCORDING_CARB = BY_AREA, ONLY_ONE_AREA = BY_AREA, MEST_INDIVIDUALLY = BY_AREA, Highest = BY_AREA, Area = BY_AREA, E_Area = BY_AREA, Local = BY_AREA,
     }
 
     [Serializable]
@@ -20,6 +28,10 @@ namespace DataModule
         CREATED_BY_MANU = 1, //手动测试项 初始化创建
         CREATED_BY_AUTO = 2, //自动测试项 测试完后创建
         IS_INPORT = 3,
+        // 回弹仪导入的构件（各型号驱动所用的名称）
+        AcceptPart = IS_INPORT,
+        UnKnown = IS_INPORT,
+        H = IS_INPORT,
     }
 
     // 构件 所选测试结果的面
@@ -27,21 +39,28 @@ namespace DataModule
     {
         top = 0,       //顶面
         side = 1,      //侧面
-        bottom = 2     //底面    
+        bottom = 2,     //底面    
+        // 回弹仪上传的测试面字节
+        B_Down = top,
+        A_Front = side,
+        D_Side = bottom,
+        Top = top, side_top = top, alfUp = top, Side = side, side_face = side, alfSide = side, Bottom = bottom, side_sole = bottom, alfDown = bottom
     }
 
     // 构件所选面的环境状态
     public enum TestEnvironment : int
     {
         dry = 0,      //干燥环境
-        wet = 1       //潮湿环境
+        wet = 1,       //潮湿环境
+        drying = dry, alfDry = dry, Dry = dry, alfWet = wet, Wet = wet
     }
 
     // 构件所选面的表面是否打磨
     public enum TestSur : int
     {
         smooth = 0,   //打磨
-        rough = 1     //未打磨
+        rough = 1,     //未打磨
+        Clear = smooth, alfGood = smooth, coarse = rough, alfGrf = rough, Rough = rough
     }
 
     // 构件模拟碳化测试角度
@@ -59,7 +78,19 @@ namespace DataModule
         _thirty = 5,      //负30度
         _forty_five = 6,  //负45度
         _sixty = 7,       //负60度
-        _ninety = 8       //负90度
+        _ninety = 8,       //负90度
+        // 回弹仪上传的角度字节（0xA6、0xC4、0xD3、0xE2为有符号的-90、-60、-45、-30）
+        A_90 = ninety,
+        A_60 = sixty,
+        A___45 = forty_five,
+        A___30 = thirty,
+        A__0 = zero,
+        A226 = _thirty,
+        A211 = _forty_five,
+        A196 = _sixty,
+        A166 = _ninety,
+        alfUp90 = ninety, alfUp60 = sixty, alfUp45 = forty_five, alfUp30 = thirty, alfHori = zero, alfDown30 = _thirty, alfDown45 = _forty_five, alfDown60 = _sixty, alfDown90 = _ninety,
+        Top90 = ninety, Top60 = sixty, Top45 = forty_five, Top30 = thirty, Horizon = zero, Bottom30 = _thirty, Bottom45 = _forty_five, Bottom60 = _sixty, Bottom90 = _ninety
     }
 
     // 构件碳化测试所选状态

@@ -14,7 +14,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 
 using DataModule;
-using Utils;
 
 
 namespace PrintModule
@@ -631,7 +630,6 @@ namespace PrintModule
             fs.Dispose();
             gsf.Dispose();
 
-            g.Dispose();
         }
     }
 }

@@ -10,7 +10,6 @@
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
-using Utils;
 using Newtonsoft.Json;
 using DataModule;
 
@@ -545,7 +544,6 @@ namespace PrintModule
                 fontNormal.Dispose();
                 fontClass.Dispose();
                 stringFormat.Dispose();
-                graph.Dispose();
             }
         }
 
@@ -753,7 +751,6 @@ namespace PrintModule
             fontNormal.Dispose();
             fontClass.Dispose();
             stringFormat.Dispose();
-            graph.Dispose();
         }
 
         /// <summary>
@@ -902,7 +899,6 @@ namespace PrintModule
             fontNormal.Dispose();
             fontClass.Dispose();
             stringFormat.Dispose();
-            graph.Dispose();
         }
     }
 }

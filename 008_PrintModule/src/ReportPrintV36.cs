@@ -13,7 +13,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Reflection;
 using DataModule;
-using Utils;
 namespace PrintModule
 {
     /// <summary>
@@ -1156,7 +1155,6 @@ namespace PrintModule
             infoFont.Dispose();
             headFont_12.Dispose();
             strFormat.Dispose();
-            g.Dispose();
         }//方法：打印报告结束
     }
 }

@@ -16,7 +16,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 
 using DataModule;
-using Utils;
 
 namespace PrintModule
 {
@@ -608,7 +607,6 @@ namespace PrintModule
                 headFont.Dispose();
                 headFont1.Dispose();
                 stringFormat.Dispose();
-                g.Dispose();
             }
             return;
         }
@@ -897,7 +895,6 @@ namespace PrintModule
                 headFont.Dispose();
                 headFont1.Dispose();
                 stringFormat.Dispose();
-                g.Dispose();
 
             return;
         }

@@ -12,7 +12,6 @@ using System.Text;
 using System.Drawing.Printing;
 using System.Drawing;
 using DataModule;
-using Utils;
 using Newtonsoft.Json;
 
 namespace PrintModule
@@ -532,7 +531,6 @@ namespace PrintModule
 
         sf.Dispose();
 
-        g.Dispose();
       }
     }
 
@@ -664,7 +662,6 @@ namespace PrintModule
 
       sf.Dispose();
 
-      g.Dispose();
     }
 
     /// <summary>
@@ -766,7 +763,6 @@ namespace PrintModule
 
       sf.Dispose();
 
-      g.Dispose();
     }
 
     /// <summary>
@@ -913,7 +909,6 @@ namespace PrintModule
 
       sf.Dispose();
 
-      g.Dispose();
     }
   }
 }
