@@ -24,6 +24,8 @@ namespace DataModule
         /// 0, so a default DesignClass reads as not entered.
         /// </summary>
         UnInput = 0,
+        UNKNOWN = UnInput,
+        NO = UnInput,
         C5,
         C10,
         C15,
@@ -1387,6 +1389,13 @@ namespace DataModule
     [Serializable]
     public class CReport
     {
+        /// <summary>
+        /// 报告人员序号，与报告表的 主检1、主检2、审核、批准、签发、主管 列顺序一致
+        /// </summary>
+        public static class TestPerson
+        {
+            public const int Crer1 = 0, Crer2 = 1, ShenHe = 2, PiZhun = 3, QianFa = 4, ZhuGuan = 5;
+        }
         #region 成员数据
         private bool _IsSelPrint = false;
         private string _reportName;//检测报告名称

@@ -1,0 +1,77 @@
+/*
+ * 导出文件：选择导出格式和要导出的构件、批量、报告，再选择文件名，由 ExportFormat 写出。
+ */
+using System;
+using System.Windows.Forms;
+using DataModule;
+using VersionModule;
+
+namespace MainApp
+{
+    public partial class ExportFileForm : DevExpress.XtraEditors.XtraForm
+    {
+        private ExportFormat EF;
+        private CProject MyPrj;
+
+        public ExportFileForm(ExportFormat ef, CProject prj)
+        {
+            InitializeComponent();
+            EF = ef;
+            MyPrj = prj;
+            for (int i = 0; i < EF.GetFormtCount(); i++)
+                FormatSel.Items.Add(EF.GetFormatName(i));
+            FormatSel.SelectedIndex = 0;
+            for (int i = 0; i < prj.PartCount; i++)
+                PartList.Items.Add(PartText(prj.GetPartAt(i)), true);
+            for (int i = 0; i < prj.BatchCount; i++)
+                BatchList.Items.Add(string.IsNullOrEmpty(prj.GetBatch(i).Name) ? "批量:" + prj.GetBatch(i).ID : prj.GetBatch(i).Name, true);
+            for (int i = 0; i < prj.ReportCount; i++)
+                ReportList.Items.Add(string.IsNullOrEmpty(prj.GetReport(i).ReportName) ? "报告:" + prj.GetReport(i).ReportID : prj.GetReport(i).ReportName, true);
+        }
+
+        private static string PartText(CPartData part)
+        {
+            return string.IsNullOrEmpty(part.PartName) ? "构件:" + part.PartID : part.PartName;
+        }
+
+        //格式对应的文件扩展名：工程数据格式为 .elax，数据库转换格式为 .bin，Excel 格式为 .xls，其余为文本
+        private string FileFilter()
+        {
+            switch (FormatSel.SelectedIndex)
+            {
+                case 1: return "回弹数据工程文件|*.elax";
+                case 4: return "数据库临时文件|*.bin";
+                case 9: return "Excel文件|*.xls";
+                default: return "文本文件|*.txt";
+            }
+        }
+
+        private void Export(string fileName)
+        {
+            EF.Init();
+            EF.Attach(MyPrj);
+            foreach (int i in PartList.CheckedIndices)
+                EF.AddPart(MyPrj.GetPartAt(i));
+            foreach (int i in BatchList.CheckedIndices)
+                EF.AddBatch(MyPrj.GetBatch(i));
+            foreach (int i in ReportList.CheckedIndices)
+                EF.AddReport(MyPrj.GetReport(i));
+            EF.FormatMark = FormatSel.SelectedIndex;
+            EF.FilePathName = fileName;
+            EF.StartupPath = Application.StartupPath;
+            EF.OutPut();
+        }
+
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog dlg = new SaveFileDialog();
+            dlg.Filter = FileFilter();
+            dlg.FileName = MyPrj.PrjName;
+            dlg.RestoreDirectory = true;
+            if (dlg.ShowDialog() != DialogResult.OK)
+                return;
+            Export(dlg.FileName);
+            DialogResult = DialogResult.OK;
+        }
+    }
+}

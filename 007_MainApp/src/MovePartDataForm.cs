@@ -1,0 +1,34 @@
+/*
+ * 移动构件：选择数据库中的目标工程。
+ */
+using System;
+using System.Data;
+using DataBaseModule;
+
+namespace MainApp
+{
+    public class MovePartDataForm : ListSelectDlg
+    {
+        public Database MyDB { private get; set; }
+        public string ProjectName { get; private set; }
+
+        public MovePartDataForm()
+        {
+            Text = "移动构件";
+            labelTitle.Text = "移动到工程:";
+        }
+
+        protected override void ListSelectDlg_Load(object sender, EventArgs e)
+        {
+            DataTable table = new DataTable();
+            new DatabaseControl(MyDB).QueryProject(null, table);
+            foreach (DataRow row in table.Rows)
+                PrjList.Items.Add(row[0].ToString());
+        }
+
+        protected override void Accept(int index)
+        {
+            ProjectName = PrjList.Items[index].ToString();
+        }
+    }
+}
