@@ -24,7 +24,6 @@ namespace DataModule
         /// 0, so a default DesignClass reads as not entered.
         /// </summary>
         UnInput = 0,
-        UNKNOWN = UnInput,
         NO = UnInput,
         C5,
         C10,
