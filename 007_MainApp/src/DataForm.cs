@@ -626,7 +626,7 @@ namespace MainApp
                         return true;
                     //主界面更新
                     UpdateProject(null);
-                    PrjView.Attach(null);
+                    PrjView.Attach((CProject)null);
                     PrjView.UpdateShowPrjBaisc();
                     tabControl1.Visible = false;
                     return true;
