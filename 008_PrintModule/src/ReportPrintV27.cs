@@ -12,7 +12,6 @@ using System;
 using System.Drawing;
 using System.Text;
 using DataModule;
-using Utils;
 using System.Drawing.Printing;
 
 namespace PrintModule
@@ -535,7 +534,6 @@ namespace PrintModule
                     font00.Dispose();
                     font4f.Dispose();
                     AlignFormat.Dispose();
-                    g.Dispose();
                 }
             }
         }
@@ -627,7 +625,6 @@ namespace PrintModule
             font42f.Dispose();
             font4ff.Dispose();
             AlignFormat.Dispose();
-            g.Dispose();
         }
 
         /// <summary>
@@ -852,7 +849,6 @@ namespace PrintModule
             font42f.Dispose();
             font4ff.Dispose();
             AlignFormat.Dispose();
-            g.Dispose();
         }
     }
 }

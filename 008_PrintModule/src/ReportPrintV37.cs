@@ -15,7 +15,6 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 
 using DataModule;
-using Utils;
 
 namespace PrintModule
 {
@@ -569,7 +568,6 @@ namespace PrintModule
             fontText.Dispose();
             fontLight.Dispose();
             format.Dispose();
-            g.Dispose();
 
             return;
         }

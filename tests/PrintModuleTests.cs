@@ -1,0 +1,163 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using DataModule;
+using PrintModule;
+using Xunit;
+
+namespace Tests
+{
+    // Prints through Print to the CUPS PDF printer (the default destination) and reads the PDF
+    // that cups-pdf writes to ~/PDF. Needs cupsd running with the PDF queue, and a display.
+    public class PrintModuleTests
+    {
+        // The project needs a specification before parts are added; the strength calculation
+        // itself is DataProcessModule's and is not looked at here.
+        class FixedSpec : ISpecification
+        {
+            public string MarkName => "JGJ/T23—2011";
+            public int CarbCount => 1;
+            public string ID => "JGJ/T23—2011";
+            public string Name => "回弹法检测混凝土抗压强度技术规程";
+            public int GetCurveCount() => 1;
+            public string GetCurveName(int nIndex) => "统一测强曲线";
+            public int StengthModifyMode => 0;
+            public bool IsResultModify { get; set; }
+            public bool IsResultModify2 { get; set; }
+            public void CalPartCarb(CPartData part) { }
+            public void CalPartVal(CPartData part) { }
+            public void CalBatchVal(CBatch batch) { }
+        }
+
+        static readonly string PdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+
+        // Two parts (12 areas = 2 sheet pages, 3 areas = 1 page), both in one batch and one report.
+        static CProject MakeProject()
+        {
+            var prj = new CProject();
+            prj.SetMySpec(new FixedSpec());
+            prj.PrjName = "滨江花园三期";
+            prj.SetBasicString(1, "示例建设集团");
+            prj.SetBasicString(2, "WT2026018");
+            var batch = new CBatch();
+            var report = new CReport();
+            prj.AddBatch(batch);
+            prj.AddReport(report);
+            foreach (var (name, areas) in new[] { ("柱KZ1", 12), ("梁KL2", 3) })
+            {
+                var part = new CPartData { PartName = name };
+                for (int a = 0; a < areas; a++)
+                {
+                    var area = new CAreaData();
+                    for (int r = 0; r < 16; r++) area.AddRebound(30 + (a + r) % 7);
+                    part.AddArea(area);
+                }
+                prj.AddPart(part, true);
+                batch.AddPart(part);
+                report.AddPart(part);
+            }
+            return prj;
+        }
+
+        // Runs the print job and returns the page count the program reported, the PDF's page count
+        // and its text.
+        static (int reported, int pages, string text) PrintToPdf(Print print, CProject prj)
+        {
+            Directory.CreateDirectory(PdfDir);
+            var before = Directory.GetFiles(PdfDir, "*.pdf");
+            int reported = -1;
+            print.UpdatePageCount = () => reported = print.TotalPage;
+            print.Attach(prj);
+            print.StartPrint();
+            string pdf = null;
+            for (int i = 0; i < 120 && pdf == null; i++)
+            {
+                Thread.Sleep(500);
+                pdf = Directory.GetFiles(PdfDir, "*.pdf").Except(before).FirstOrDefault();
+            }
+            Assert.NotNull(pdf);
+            Thread.Sleep(1000);
+            string info = Run("pdfinfo", pdf);
+            int pages = int.Parse(info.Split('\n').First(l => l.StartsWith("Pages:")).Substring(6).Trim());
+            return (reported, pages, Run("pdftotext", "-layout " + pdf + " -"));
+        }
+
+        static string Run(string exe, string args)
+        {
+            var p = Process.Start(new ProcessStartInfo(exe, args) { RedirectStandardOutput = true, UseShellExecute = false });
+            string s = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return s;
+        }
+
+        // Prints the project in the given mode (0 reports, 1 parts, 2 batches) with the default
+        // layouts, after select has ticked what to print.
+        static void AssertPrinted(int mode, Action<CProject, Print> select, int expectedPages, params string[] values)
+        {
+            var prj = MakeProject();
+            var print = new Print(Path.GetTempFileName());
+            print.SelMode = mode;
+            select(prj, print);
+            var (reported, pages, text) = PrintToPdf(print, prj);
+            Assert.Equal(expectedPages, reported);
+            Assert.Equal(expectedPages, pages);
+            foreach (var v in values) Assert.Contains(v, text);
+        }
+
+        [Fact]
+        public void PartSheetsPrintOnePagePerTenAreas() =>
+            AssertPrinted(1, (prj, p) => prj.SetPartsSel(true), 3, "示例建设集团", "滨江花园三期", "M001", "M002");
+
+        [Fact]
+        public void BatchPrintsItsPageThenItsPartSheets() =>
+            AssertPrinted(2, (prj, p) => prj.GetBatch(0).IsSelPrint = true, 4, "WT2026018", "滨江花园三期", "柱KZ1");
+
+        [Fact]
+        public void ReportWithPartSheetsPrintsReportThenSheets() =>
+            AssertPrinted(0, (prj, p) => { prj.GetReport(0).IsSelPrint = true; p.GetReportFormat(p.SelReportIndex).WriteSetting(2, true); },
+                4, "示例建设集团", "梁KL2");
+
+        [Fact]
+        public void PrintSettingsAreSavedAndLoadedBack()
+        {
+            string path = Path.GetTempFileName();
+            var print = new Print(path);
+            print.SelRecordIndex = 5;
+            print.SelReportIndex = 51;
+            print.GetRecordFormat(5).TableSets[1] = true;
+            print.GetReportFormat(51).ReportTitle = "回弹法检测报告";
+            print.SavePrintConfig();
+
+            var loaded = new Print(path);
+            Assert.Equal(5, loaded.SelRecordIndex);
+            Assert.Equal(51, loaded.SelReportIndex);
+            Assert.True(loaded.GetRecordFormat(5).TableSets[1]);
+            Assert.Equal("回弹法检测报告", loaded.GetReportFormat(51).ReportTitle);
+
+            // The chosen layout indexes also go to print.pr in the working directory.
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetDirectoryName(path);
+            try
+            {
+                print.SaveFormatIndexToFile();
+                var fresh = new Print(Path.GetTempFileName());
+                fresh.ReadFormatIndexInFile();
+                Assert.Equal(5, fresh.SelRecordIndex);
+                Assert.Equal(51, fresh.SelReportIndex);
+            }
+            finally { Environment.CurrentDirectory = cwd; }
+        }
+
+        [Fact]
+        public void UnreadableSettingsFileIsRewrittenWithDefaults()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "{ \"selRecordIndex\": 3 ");
+            var print = new Print(path);
+            Assert.Equal(0, print.SelRecordIndex);
+            Assert.True(new Print(path).LoadPrintConfig());
+        }
+    }
+}
