@@ -273,6 +273,8 @@ namespace MainApp
                 MessageBox.Show("没找到打印机");
                 return;
             }
+            //预览后（Mono）文档的打印控制器仍是预览用的，打印前换回标准控制器
+            MyPrint.Doc.PrintController = new StandardPrintController();
             MyPrint.StartPrint();
         }
         #endregion
