@@ -1,5 +1,6 @@
 /*
- * 安卓回弹仪的文件列表（"文件名,信息,文件名,信息..."）：勾选要导入的文件，或删除仪器中的文件。
+ * 安卓回弹仪的文件列表（"文件名,信息,文件名,信息..."，文件名不含 .hta 扩展名）：
+ * 勾选要导入的文件（m_SelFiles 为带扩展名的文件名），或删除仪器中的文件。
  */
 using System;
 using System.Collections.Generic;
@@ -29,7 +30,7 @@ namespace HammerTransmission
             List<string> files = new List<string>();
             foreach (DataGridViewRow row in fileGrid.Rows)
                 if (Convert.ToBoolean(row.Cells[0].Value))
-                    files.Add(row.Cells[1].Value.ToString());
+                    files.Add(row.Cells[1].Value + ".hta");
             return files;
         }
 
@@ -47,7 +48,7 @@ namespace HammerTransmission
                 return;
             for (int i = fileGrid.Rows.Count - 1; i >= 0; i--)
             {
-                string file = fileGrid.Rows[i].Cells[1].Value.ToString();
+                string file = fileGrid.Rows[i].Cells[1].Value + ".hta";
                 if (files.Contains(file))
                 {
                     if (deletefile != null)
