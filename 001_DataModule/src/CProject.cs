@@ -24,6 +24,7 @@ namespace DataModule
         /// 0, so a default DesignClass reads as not entered.
         /// </summary>
         UnInput = 0,
+        NO = UnInput,
         C5,
         C10,
         C15,
@@ -1409,6 +1410,13 @@ namespace DataModule
     [Serializable]
     public class CReport
     {
+        /// <summary>
+        /// 报告人员序号，与报告表的 主检1、主检2、审核、批准、签发、主管 列顺序一致
+        /// </summary>
+        public static class TestPerson
+        {
+            public const int Crer1 = 0, Crer2 = 1, ShenHe = 2, PiZhun = 3, QianFa = 4, ZhuGuan = 5;
+        }
         // 字符串(GetString)、人员(GetTestPerson)与打印设置的索引
         public const int Field_Test_Env = 6, Field_Check_Reason = 7, Field_Test_Type = 8, Field_Test_Conmany = 12, Field_Test_Time = 13, Field_Build_Unit = 24,
             Field_Check_Conclude = 3, Field_TestInstru_No = 14, Field_TestInstru_Model = 15, Field_TestInstru_ExpirDate = 18;
