@@ -73,6 +73,7 @@ namespace MainApp
             this.AccountGrid.RowHeadersWidth = 24;
             this.AccountGrid.Size = new System.Drawing.Size(732, 360);
             this.AccountGrid.TabIndex = 1;
+            this.AccountGrid.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.AccountGrid_DataBindingComplete);
             // 
             // AccountSetForm
             // 

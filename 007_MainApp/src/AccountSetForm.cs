@@ -50,10 +50,6 @@ namespace MainApp
                 for (int i = 0; i < RightNames.Length; i++)
                     AccountTable.Columns.Add(RightNames[i], typeof(bool));
                 AccountGrid.DataSource = AccountTable;
-                AccountGrid.Columns["ID"].Visible = false;
-                AccountGrid.Columns["权限"].Visible = false;
-                AccountGrid.Columns["状态"].Visible = false;
-                AccountGrid.Columns["角色"].HeaderText = "管理员";
             }
             foreach (DataRow row in AccountTable.Rows)
             {
@@ -62,6 +58,14 @@ namespace MainApp
                     row[RightNames[i]] = i < rights.Length && rights[i] == Boolean.TrueString;
             }
             AccountTable.AcceptChanges();
+        }
+
+        private void AccountGrid_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            AccountGrid.Columns["ID"].Visible = false;
+            AccountGrid.Columns["权限"].Visible = false;
+            AccountGrid.Columns["状态"].Visible = false;
+            AccountGrid.Columns["角色"].HeaderText = "管理员";
         }
 
         private void AddAccount_Click(object sender, EventArgs e)

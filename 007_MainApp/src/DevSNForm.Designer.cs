@@ -73,6 +73,7 @@ namespace MainApp
             this.SNGrid.RowHeadersWidth = 24;
             this.SNGrid.Size = new System.Drawing.Size(732, 360);
             this.SNGrid.TabIndex = 1;
+            this.SNGrid.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.SNGrid_DataBindingComplete);
             // 
             // DevSNForm
             // 

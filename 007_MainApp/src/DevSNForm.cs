@@ -33,14 +33,15 @@ namespace MainApp
             string err = null;
             if (MyDB == null || !MyDB.InquireDB(SNSql, SNTable, ref err))
                 return;
-            if (SNGrid.DataSource == null)
-            {
-                SNGrid.DataSource = SNTable;
-                SNGrid.Columns["sn"].HeaderText = "主机序列号";
-            }
+            SNGrid.DataSource = SNTable;
             DevSN.Clear();
             foreach (DataRow row in SNTable.Rows)
                 DevSN.AddSN(row["sn"].ToString());
+        }
+
+        private void SNGrid_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            SNGrid.Columns["sn"].HeaderText = "主机序列号";
         }
 
         private void AddSN_Click(object sender, EventArgs e)

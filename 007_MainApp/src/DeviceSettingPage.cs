@@ -34,6 +34,7 @@ namespace MainApp
                 SleepTime = new DeviceSetting(SleepTimeout, "待机延时", 15, 60, 30),
                 PowerOff = new DeviceSetting(AutoOFF, "自动关机延时", 10, 60, 20) };
             RestoreDefault();
+            IsSynchSystemdate_CheckedChanged(null, null);
         }
 
         /// <summary>

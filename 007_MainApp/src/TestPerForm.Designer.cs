@@ -84,6 +84,7 @@ namespace MainApp
             this.PersonGrid.RowHeadersWidth = 24;
             this.PersonGrid.Size = new System.Drawing.Size(732, 360);
             this.PersonGrid.TabIndex = 1;
+            this.PersonGrid.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.PersonGrid_DataBindingComplete);
             // 
             // TestPerForm
             // 

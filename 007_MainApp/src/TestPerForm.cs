@@ -37,14 +37,15 @@ namespace MainApp
             string err = null;
             if (MyDB == null || !MyDB.InquireDB(PersonSql, PersonTable, ref err))
                 return;
-            if (PersonGrid.DataSource == null)
-            {
-                PersonGrid.DataSource = PersonTable;
-                PersonGrid.Columns["ID"].Visible = false;
-                PersonGrid.Columns["name"].HeaderText = "姓名";
-                PersonGrid.Columns["图片签字"].HeaderText = "签名图片";
-            }
+            PersonGrid.DataSource = PersonTable;
             UpdatePersons();
+        }
+
+        private void PersonGrid_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            PersonGrid.Columns["ID"].Visible = false;
+            PersonGrid.Columns["name"].HeaderText = "姓名";
+            PersonGrid.Columns["图片签字"].HeaderText = "签名图片";
         }
 
         /// <summary>
