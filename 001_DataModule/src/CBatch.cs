@@ -588,6 +588,7 @@ namespace DataModule
             // across all parts. The result is then multiplied by 1.14 and given one decimal.
             return (1.14 * (v/AreaCount)).ToString("N1");
         }
+        public enum MaskDefinition { EBEBatchStrength = 0, EBEArithmeticMean = 1, EBEMinimum = 2, EBEStandardDeviation = 3 }
         /// <summary>
         /// 按照编号获取
         /// </summary>

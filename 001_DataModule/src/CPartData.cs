@@ -235,6 +235,7 @@ namespace DataModule
             csMinStrength = null;
             csMaxStrength = null;
         }
+        public enum Element { EItPrinter = 10, EItTestManID = 11, EITConstructPartLvding = 16 }
         //添加
         public void SetStrings(int nIndex, string str)
         {
@@ -858,6 +859,7 @@ namespace DataModule
             }
             return nSum;
         }
+        public enum MaskDefinition { EDTStrength = 0, EDTArithmeticMean = 1, EDTMinimum = 2, EDTStandardDeviation = 3 }
         public string GetResultString(int nIndex)
         {
             

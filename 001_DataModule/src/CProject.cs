@@ -24,6 +24,7 @@ namespace DataModule
         /// 0, so a default DesignClass reads as not entered.
         /// </summary>
         UnInput = 0,
+        ECONULL = UnInput, UNDEFINE = UnInput,
         C5,
         C10,
         C15,
@@ -45,6 +46,9 @@ namespace DataModule
         C95,
         C100
     }
+
+    public static class BatchDesignClass { public const DesignClass BDCNULL = DesignClass.UnInput; }
+    public static class DefConst { public enum SpecIndex { ENSpecClass = 3 } } // GetSpecName index of the spec number
 
     /// <summary>
     /// 工程数据类
@@ -134,6 +138,7 @@ namespace DataModule
         /// SetBasicString; Init refills the list with 20 blank entries.
         /// </summary>
         private List<string> PrjBasicStrings;
+        public enum PrjInfo { EITConsignUnit = 1, EITConsignID = 2, EITBuilderUnit = 4, EITEviWitness = 6, EITBuildUnit = 7 }
         private List<CPartData> PartDatas;
         /// <summary>
         /// Next number that AddPart turns into a PartID. It starts at 1 and only increases, so IDs

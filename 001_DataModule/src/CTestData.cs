@@ -27,21 +27,24 @@ namespace DataModule
     {
         top = 0,       //顶面
         side = 1,      //侧面
-        bottom = 2     //底面    
+        bottom = 2,     //底面    
+        EAUpSide = top, EABottomSide = bottom
     }
 
     // 构件所选面的环境状态
     public enum TestEnvironment : int
     {
         dry = 0,      //干燥环境
-        wet = 1       //潮湿环境
+        wet = 1,       //潮湿环境
+        indoor = dry, outdoor = wet
     }
 
     // 构件所选面的表面是否打磨
     public enum TestSur : int
     {
         smooth = 0,   //打磨
-        rough = 1     //未打磨
+        rough = 1,     //未打磨
+        unsmooth = rough
     }
 
     // 构件模拟碳化测试角度
@@ -59,7 +62,9 @@ namespace DataModule
         _thirty = 5,      //负30度
         _forty_five = 6,  //负45度
         _sixty = 7,       //负60度
-        _ninety = 8       //负90度
+        _ninety = 8,       //负90度
+        EAHorizontal = ninety, EAUpXoff30 = sixty, EAUpXoff45 = forty_five, EAUpXoff60 = thirty, EAVertical = zero, EADownXoff30 = _thirty, EADownXoff45 = _forty_five, EADownXoff60 = _sixty, EAUpDown90 = _ninety,
+        Struct90 = ninety, Struct60 = sixty, Struct45 = forty_five, Struct30 = thirty, Struct0 = zero, Stuct_30 = _thirty, Stuct_45 = _forty_five, Stuct_60 = _sixty, Stuct_90 = _ninety
     }
 
     // 构件碳化测试所选状态
