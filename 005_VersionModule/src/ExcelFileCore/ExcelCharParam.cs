@@ -18,12 +18,12 @@ namespace ExcelFileCore
         public string XAxisName { get; set; }
         public string YAxisName { get; set; }
         /// <summary>
-        /// Size and position are typed object, so any value, including null or a non-number, is
-        /// stored unchanged.
+        /// Size and position are dynamic, so ExcelChartEdit can do arithmetic on whatever number
+        /// (a cell's Top or Left, or a constant) is stored.
         /// </summary>
-        public object PicHeight { get; set; }
-        public object PicWidth { get; set; }
-        public object Top { get; set; }
-        public object Left { get; set; }
+        public dynamic PicHeight { get; set; }
+        public dynamic PicWidth { get; set; }
+        public dynamic Top { get; set; }
+        public dynamic Left { get; set; }
     }
 }

@@ -1,0 +1,20 @@
+// Stand-in for the enumerations of Microsoft Excel's COM object model
+// (Microsoft.Office.Interop.Excel): only the members the VersionModule passes.
+namespace Microsoft.Office.Interop.Excel
+{
+    public enum XlChartType { xlLineMarkers }
+    public enum XlRowCol { xlRows, xlColumns }
+    public enum XlChartLocation { xlLocationAsNewSheet, xlLocationAsObject }
+    public enum XlLineStyle { xlLineStyleNone, xlContinuous }
+    public enum XlMarkerStyle { xlMarkerStyleAutomatic, xlMarkerStyleDiamond }
+    public enum XlColorIndex { xlColorIndexAutomatic, xlColorIndexNone }
+    public enum XlBorderWeight { xlHairline, xlThin }
+    public enum XlAxisType { xlCategory, xlValue }
+    public enum XlAxisGroup { xlPrimary }
+    public enum XlLegendPosition { xlLegendPositionBottom }
+    public enum XlSaveAsAccessMode { xlNoChange }
+    public enum XlDirection { xlDown }
+    public enum XlInsertFormatOrigin { xlFormatFromLeftOrAbove }
+    public enum XlDeleteShiftDirection { xlShiftUp }
+    public enum XlCutCopyMode { xlCopy }
+}
