@@ -199,7 +199,7 @@ namespace VersionModule
                                     }
                                     else if (area.CarbCount == 3)
                                     {
-                                        if (arrCarbRaw[nCouut] == 255)
+                                        if (arrCarbRaw[3 * nCouut] == 255)
                                         {
                                             area.ClearCarb();
                                         }

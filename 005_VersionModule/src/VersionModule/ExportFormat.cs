@@ -182,7 +182,7 @@ namespace VersionModule
                     OutPutBYFormat(FilePathName);
                     break;
                 case 1:
-                    OutPutBYDataBaseFormat(FilePathName);
+                    OutPutBYELAFormat(FilePathName);
                     break;
                 case 2:
                     OutPutSZBaoAnFormat(FilePathName);
@@ -1201,8 +1201,9 @@ namespace VersionModule
                 for (int i = 0; i < _batches.Count; ++i)
                 {
                     CBatch bth = _batches[i];
-                    foreach (CPartData part in  _parts)
+                    for (int j = 0; j < bth.PartCount; ++j)
                     {
+                        CPartData part = bth.GetPart(j);
                         tmp = index.ToString("N1") + "\t";
                         tmp += part.PartName + "\t";
                         if (part.DesignClass > DesignClass.ECONULL)
@@ -1797,10 +1798,8 @@ namespace VersionModule
                     WriteBiaoDianString(sw, str);
                     str = part.PrjName;
                     WriteBiaoDianString(sw, str);
-                    // Substring(1, 3) keeps the three characters after the first, so "A012B" gives
-                    // "012". IDs shorter than four characters throw ArgumentOutOfRangeException,
-                    // which the catch logs.
-                    str = part.PartID.Substring(1, 3);
+                    // The last three characters: the number of "001" and of "M001" alike.
+                    str = part.PartID.Substring(part.PartID.Length - 3);
                     WriteBiaoDianString(sw, str);
                     str = part.PartName;
                     WriteBiaoDianString(sw, str);
@@ -1908,7 +1907,7 @@ namespace VersionModule
                     sw.Write((int)(batch.BatchAve * 10));
                     sw.Write((int)(batch.BatchMin * 10));
                     sw.Write(batch.AreaCount);
-                    sw.Write((int)batch.AreaMaxCarb * 10);
+                    sw.Write((int)(batch.AreaMaxCarb * 10));
 
                     // Each member part is written as its ID, name, area count, and whole-number
                     // strength.
