@@ -193,6 +193,7 @@ namespace Tests
             Assert.Null(cell("B30"));           // areas 4..10 removed from the block
             ISheet stats = book.GetSheetAt(1);
             Assert.Equal(36.0, stats.GetRow(0).GetCell(0).NumericCellValue);   // lowest reading
+            Assert.Equal(2, ((NPOI.XSSF.UserModel.XSSFSheet)sheet).GetDrawingPatriarch().GetCharts().Count);   // one per part
         }
 
         [Fact]

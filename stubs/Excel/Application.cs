@@ -10,6 +10,7 @@ using System.Runtime.InteropServices;
 using Microsoft.Vbe.Interop;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
+using NPOI.SS.UserModel.Charts;
 using NPOI.SS.Util;
 using NPOI.XSSF.UserModel;
 
@@ -163,11 +164,12 @@ namespace Microsoft.Office.Interop.Excel
             {
                 ISheet source = book.GetSheetAt(i);
                 var sheet = new Worksheet(this, source.SheetName);
-                sheet.DefaultRowHeight = source.DefaultRowHeightInPoints;
+                if (source.DefaultRowHeightInPoints > 0)
+                    sheet.DefaultRowHeight = source.DefaultRowHeightInPoints;
                 int lastColumn = 0;
                 foreach (IRow row in source)
                 {
-                    if (row.HeightInPoints != source.DefaultRowHeightInPoints)
+                    if (row.HeightInPoints > 0 && row.HeightInPoints != source.DefaultRowHeightInPoints)
                         sheet.RowHeights[row.RowNum + 1] = row.HeightInPoints;
                     foreach (ICell cell in row)
                     {
@@ -178,7 +180,8 @@ namespace Microsoft.Office.Interop.Excel
                     }
                 }
                 for (int c = 1; c <= lastColumn; c++)
-                    sheet.ColumnWidths[c] = source.GetColumnWidthInPixels(c - 1) * 0.75;
+                    if (source.GetColumnWidthInPixels(c - 1) > 0)
+                        sheet.ColumnWidths[c] = source.GetColumnWidthInPixels(c - 1) * 0.75;
                 for (int m = 0; m < source.NumMergedRegions; m++)
                 {
                     CellRangeAddress area = source.GetMergedRegion(m);
@@ -226,8 +229,43 @@ namespace Microsoft.Office.Interop.Excel
                 foreach (CellArea area in sheet.Merges)
                     target.AddMergedRegion(new CellRangeAddress(area.Row1 - 1, area.Row2 - 1, area.Col1 - 1, area.Col2 - 1));
             }
+            if (book is XSSFWorkbook)
+                foreach (Worksheet sheet in SheetList.Where(s => s.ChartObjects.Count > 0))
+                {
+                    IDrawing drawing = book.GetSheet(sheet.Name).CreateDrawingPatriarch();
+                    foreach (Chart chart in sheet.ChartObjects)
+                        WriteChart(book, sheet, drawing, chart);
+                }
             using (var stream = new FileStream(path, FileMode.Create, FileAccess.Write))
                 book.Write(stream);
+        }
+
+        /// <summary>A line chart over the cells of its series, anchored where its chart area lies.</summary>
+        static void WriteChart(IWorkbook book, Worksheet sheet, IDrawing drawing, Chart chart)
+        {
+            Func<double, Func<int, double>, int> cellAt = (points, start) =>
+            {
+                int i = 1;
+                while (i < Worksheet.MaxRows && start(i + 1) <= points)
+                    i++;
+                return i - 1;
+            };
+            IChart target = drawing.CreateChart(drawing.CreateAnchor(0, 0, 0, 0,
+                cellAt(chart.ChartArea.Left, sheet.ColumnLeft), cellAt(chart.ChartArea.Top, sheet.RowTop),
+                cellAt(chart.ChartArea.Left + chart.ChartArea.Width, sheet.ColumnLeft) + 1, cellAt(chart.ChartArea.Top + chart.ChartArea.Height, sheet.RowTop) + 1));
+            if (chart.HasLegend)
+                target.GetOrCreateLegend().Position = LegendPosition.Bottom;
+            var data = target.ChartDataFactory.CreateLineChartData<double, double>();
+            Func<Range, IChartDataSource<double>> cells = range => DataSources.FromNumericCellRange(book.GetSheet(range.Sheet.Name),
+                new CellRangeAddress(range.Area.Row1 - 1, range.Area.Row2 - 1, range.Area.Col1 - 1, range.Area.Col2 - 1));
+            foreach (Series series in chart.SeriesList)
+            {
+                var categories = chart.Axes(XlAxisType.xlCategory).CategoryNames as Range;
+                int count = series.Values.Area.Row2 - series.Values.Area.Row1 + series.Values.Area.Col2 - series.Values.Area.Col1 + 1;
+                data.AddSeries(categories != null ? cells(categories) : DataSources.FromArray(Enumerable.Range(1, count).Select(n => (double)n).ToArray()),
+                    cells(series.Values)).SetTitle(series.Name);
+            }
+            target.Plot(data, target.ChartAxisFactory.CreateCategoryAxis(AxisPosition.Bottom), target.ChartAxisFactory.CreateValueAxis(AxisPosition.Left));
         }
     }
 
