@@ -15,7 +15,6 @@ namespace PrintModule
     using System.Reflection;
 
     using DataModule;
-    using Utils;
 
     using System.Windows.Forms;
 
@@ -907,7 +906,6 @@ namespace PrintModule
 
             centerFormat.Dispose();
 
-            g.Dispose();
             // 清理工作结束
         }
     }
