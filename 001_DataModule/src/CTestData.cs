@@ -40,6 +40,7 @@ namespace DataModule
         top = 0,       //顶面
         side = 1,      //侧面
         bottom = 2,     //底面    
+        EAUpSide = top, EABottomSide = bottom,
         // 回弹仪上传的测试面字节
         B_Down = top,
         A_Front = side,
@@ -52,6 +53,7 @@ namespace DataModule
     {
         dry = 0,      //干燥环境
         wet = 1,       //潮湿环境
+        indoor = dry, outdoor = wet,
         drying = dry, alfDry = dry, Dry = dry, alfWet = wet, Wet = wet
     }
 
@@ -60,6 +62,7 @@ namespace DataModule
     {
         smooth = 0,   //打磨
         rough = 1,     //未打磨
+        unsmooth = rough,
         Clear = smooth, alfGood = smooth, coarse = rough, alfGrf = rough, Rough = rough
     }
 
@@ -79,6 +82,8 @@ namespace DataModule
         _forty_five = 6,  //负45度
         _sixty = 7,       //负60度
         _ninety = 8,       //负90度
+        EAHorizontal = ninety, EAUpXoff30 = sixty, EAUpXoff45 = forty_five, EAUpXoff60 = thirty, EAVertical = zero, EADownXoff30 = _thirty, EADownXoff45 = _forty_five, EADownXoff60 = _sixty, EAUpDown90 = _ninety,
+        Struct90 = ninety, Struct60 = sixty, Struct45 = forty_five, Struct30 = thirty, Struct0 = zero, Stuct_30 = _thirty, Stuct_45 = _forty_five, Stuct_60 = _sixty, Stuct_90 = _ninety,
         // 回弹仪上传的角度字节（0xA6、0xC4、0xD3、0xE2为有符号的-90、-60、-45、-30）
         A_90 = ninety,
         A_60 = sixty,
