@@ -82,6 +82,7 @@ namespace DevComponents.DotNetBar
             else view = inMenu ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripButton();
             view.Click += (s, e) => Click?.Invoke(this, EventArgs.Empty);
             if (!inMenu && ImagePosition == eImagePosition.Top) view.TextImageRelation = TextImageRelation.ImageAboveText;
+            if (!inMenu && !FixedSize.IsEmpty) { view.AutoSize = false; view.Size = FixedSize; }
             Sync();
             return view;
         }
@@ -100,7 +101,7 @@ namespace DevComponents.DotNetBar
     /// <summary>A group of ButtonItems shown as a ToolStrip with the bar's caption under it.</summary>
     public class RibbonBar : Panel
     {
-        readonly ToolStrip strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, AutoSize = false };
+        readonly ToolStrip strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, AutoSize = false, Padding = Padding.Empty };
         readonly Label caption = new Label { Dock = DockStyle.Bottom, Height = 16, TextAlign = ContentAlignment.MiddleCenter };
         bool built;
 
