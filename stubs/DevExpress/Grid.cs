@@ -57,7 +57,7 @@ namespace DevExpress.XtraGrid
         BaseView mainView;
         object dataSource;
         readonly HashSet<Control> hookedEditors = new HashSet<Control>();
-        bool editorSawKey;
+        bool editorSawKey, editorStarting;
 
         public GridControl()
         {
@@ -91,6 +91,9 @@ namespace DevExpress.XtraGrid
             Grid.DataError += (s, e) => e.ThrowException = false;
             Grid.EditingControlShowing += (s, e) =>
             {
+                // the grid fills the editor with the cell's value now: that is no user change
+                editorStarting = true;
+                BeginInvoke((Action)(() => editorStarting = false));
                 if (!hookedEditors.Add(e.Control)) return;
                 // A key the grid hands on to its editor arrives here first and then at the grid: raise it once.
                 e.Control.KeyPress += (o, k) =>
@@ -107,7 +110,11 @@ namespace DevExpress.XtraGrid
                 };
                 var combo = e.Control as ComboBox;
                 if (combo != null)
-                    combo.SelectionChangeCommitted += (o, a) => BeginInvoke((Action)(() => View?.OnComboEditorChanged(combo)));
+                    combo.SelectedIndexChanged += (o, a) =>
+                    {
+                        if (!editorStarting && Grid.EditingControl == combo)
+                            BeginInvoke((Action)(() => View?.OnComboEditorChanged(combo)));
+                    };
             };
         }
 
