@@ -82,6 +82,7 @@ namespace MainApp
             this.ClientSize = new System.Drawing.Size(732, 400);
             this.Controls.Add(this.AccountGrid);
             this.Controls.Add(this.ToolPanel);
+            this.Dock = System.Windows.Forms.DockStyle.Fill;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "AccountSetForm";
             this.Text = "AccountSetForm";

@@ -55,6 +55,7 @@ namespace MainApp
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(732, 400);
             this.Controls.Add(this.ParamGrid);
+            this.Dock = System.Windows.Forms.DockStyle.Fill;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "ParamForm";
             this.Text = "ParamForm";
