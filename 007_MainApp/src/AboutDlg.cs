@@ -2,7 +2,6 @@
  * Shows the program name and the version and build number of this executable.
  */
 using System;
-using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 namespace MainApp
@@ -12,7 +11,7 @@ namespace MainApp
         public AboutDlg()
         {
             InitializeComponent();
-            VersionLabel.Text = "版本：" + Application.ProductVersion + "  Build " + global::MainApp.Properties.Resources.BuildNumber;
+            VersionLabel.Text = "版本：" + typeof(AboutDlg).Assembly.GetName().Version + "  Build " + global::MainApp.Properties.Resources.BuildNumber;
         }
     }
 }
