@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 
@@ -131,6 +132,7 @@ namespace DevComponents.AdvTree
     public class AdvTree : UserControl, ISupportInitialize
     {
         readonly TreeView tree = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
+        readonly List<Node> selection = new List<Node>();
 
         public AdvTree()
         {
@@ -139,7 +141,9 @@ namespace DevComponents.AdvTree
             tree.AfterSelect += (s, e) =>
             {
                 var node = e.Node?.Tag as Node;
-                if (node != null) AfterNodeSelect?.Invoke(this, new AdvTreeNodeEventArgs(node));
+                if (node == null) return;
+                Select(node, MultiSelect && (ModifierKeys & Keys.Control) != 0);
+                AfterNodeSelect?.Invoke(this, new AdvTreeNodeEventArgs(node));
             };
             tree.MouseDown += (s, e) =>
             {
@@ -170,10 +174,25 @@ namespace DevComponents.AdvTree
             set { tree.SelectedNode = value?.TreeNode; }
         }
 
-        /// <summary>The selected node (the tree selects one node at a time).</summary>
+        /// <summary>The selected nodes: with MultiSelect, Ctrl+click adds to the selection.</summary>
         public List<Node> SelectedNodes
         {
-            get { var n = SelectedNode; return n == null ? new List<Node>() : new List<Node> { n }; }
+            get
+            {
+                selection.RemoveAll(n => n.Owner == null || !n.Visible);
+                var n0 = SelectedNode;
+                if (n0 != null && !selection.Contains(n0)) selection.Add(n0);
+                return new List<Node>(selection);
+            }
+        }
+
+        void Select(Node node, bool add)
+        {
+            foreach (var n in selection) { n.TreeNode.BackColor = Color.Empty; n.TreeNode.ForeColor = Color.Empty; }
+            if (!add) selection.Clear();
+            if (!selection.Contains(node)) selection.Add(node);
+            foreach (var n in selection)
+                if (n != node) { n.TreeNode.BackColor = SystemColors.Highlight; n.TreeNode.ForeColor = SystemColors.HighlightText; }
         }
 
         static void Flatten(TreeNodeCollection nodes, List<TreeNode> into)
