@@ -285,8 +285,6 @@ namespace DevExpress.XtraBars
             dropDown.Show(screenPoint);
         }
 
-        public void HidePopup() { dropDown?.Close(); }
-
         public void BeginInit() { }
         public void EndInit() { }
     }

@@ -41,17 +41,11 @@ namespace DevExpress.XtraEditors.Controls
             ImageLocation imageLocation, Image image, KeyShortcut shortcut, AppearanceObject appearance, string toolTip,
             object tag, SuperToolTip superTip, bool enableImageTransparency)
         {
-            Kind = kind; Caption = caption; Width = width; Enabled = enabled; Visible = visible;
-            Image = image; ToolTip = toolTip; Tag = tag;
+            Kind = kind; Caption = caption; Image = image;
         }
-        public ButtonPredefines Kind { get; set; }
-        public string Caption { get; set; }
-        public int Width { get; set; }
-        public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
-        public Image Image { get; set; }
-        public string ToolTip { get; set; }
-        public object Tag { get; set; }
+        public ButtonPredefines Kind { get; }
+        public string Caption { get; }
+        public Image Image { get; }
     }
 
     public class EditorButtonCollection : Collection<EditorButton>
@@ -187,7 +181,7 @@ namespace DevExpress.XtraEditors
         void ApplySkin()
         {
             var c = UserLookAndFeel.Default.SkinBackColor;
-            if (!c.IsEmpty) BackColor = c;
+            if (DevExpress.Skins.SkinManager.FormSkinsEnabled && !c.IsEmpty) BackColor = c;
         }
 
         protected override void Dispose(bool disposing)

@@ -26,7 +26,6 @@ namespace DevExpress.XtraGrid
         public SummaryItemType SummaryType { get; set; } = SummaryItemType.None;
         public string FieldName { get; set; }
         public string DisplayFormat { get; set; }
-        public object Tag { get; set; }
     }
 
     public class GridColumnSummaryItem : GridSummaryItem
@@ -322,7 +321,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public int RowHandle { get; internal set; } = int.MinValue;
         public GridColumn Column { get; internal set; }
         public bool InRow { get; internal set; }
-        public bool InRowCell { get; internal set; }
         public bool InColumnPanel { get; internal set; }
     }
 }
@@ -618,17 +616,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (Dgv.CurrentCell != null) return Dgv.CurrentCell.RowIndex;
                 return Dgv.Rows.Count > 0 ? 0 : InvalidRowHandle;
             }
-            set
-            {
-                if (Dgv == null || value < 0 || value >= Dgv.Rows.Count) return;
-                var col = Dgv.CurrentCell != null ? Dgv.CurrentCell.ColumnIndex : FirstVisibleDgvColumn();
-                if (col >= 0) Dgv.CurrentCell = Dgv[col, value];
-            }
-        }
-
-        int FirstVisibleDgvColumn()
-        {
-            return order.Count > 0 && order[0].DgvColumn != null ? order[0].DgvColumn.Index : -1;
         }
 
         public GridColumn FocusedColumn
@@ -706,7 +693,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             var h = Dgv.HitTest(pt.X, pt.Y);
             info.RowHandle = h.RowIndex >= 0 ? h.RowIndex : InvalidRowHandle;
             info.Column = h.ColumnIndex >= 0 ? Dgv.Columns[h.ColumnIndex].Tag as GridColumn : null;
-            info.InRowCell = h.Type == DataGridViewHitTestType.Cell;
             info.InRow = h.RowIndex >= 0 && (h.Type == DataGridViewHitTestType.Cell || h.Type == DataGridViewHitTestType.RowHeader);
             info.InColumnPanel = h.Type == DataGridViewHitTestType.ColumnHeader || h.Type == DataGridViewHitTestType.TopLeftHeader;
             return info;

@@ -107,7 +107,7 @@ namespace DevExpress.Skins
     public class SkinManager
     {
         public static SkinManager Default { get; } = new SkinManager();
-        public static bool FormSkinsEnabled { get; private set; }
+        internal static bool FormSkinsEnabled;
 
         SkinManager()
         {
@@ -163,7 +163,7 @@ namespace DevExpress.LookAndFeel
         string skinName;
 
         /// <summary>Raised on the Default instance when its skin changes.</summary>
-        public event EventHandler StyleChanged;
+        internal event EventHandler StyleChanged;
 
         public bool UseDefaultLookAndFeel { get; set; } = true;
 
