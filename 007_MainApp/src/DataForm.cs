@@ -1252,7 +1252,7 @@ namespace MainApp
         {
             try
             {
-                string folder = "c:\\DORTATROData\\";
+                string folder = Path.Combine(Path.GetTempPath(), "DORTATROData") + Path.DirectorySeparatorChar;
                 if (!Directory.Exists(folder))
                     Directory.CreateDirectory(folder);
 
