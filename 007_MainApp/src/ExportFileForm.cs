@@ -34,13 +34,13 @@ namespace MainApp
             return string.IsNullOrEmpty(part.PartName) ? "构件:" + part.PartID : part.PartName;
         }
 
-        //格式对应的文件扩展名：工程数据格式为 .elax，数据库转换格式为 .bin，Excel 格式为 .xls，其余为文本
+        //格式对应的文件扩展名：回弹工程数据格式为旧版 .ela，数据库转换格式为工程文件 .elax（或 .bin），Excel 格式为 .xls，其余为文本
         private string FileFilter()
         {
             switch (FormatSel.SelectedIndex)
             {
-                case 1: return "回弹数据工程文件|*.elax";
-                case 4: return "数据库临时文件|*.bin";
+                case 1: return "旧版本回弹仪数据文件|*.ela";
+                case 4: return "回弹数据工程文件|*.elax|数据库临时文件|*.bin";
                 case 9: return "Excel文件|*.xls";
                 default: return "文本文件|*.txt";
             }
