@@ -121,6 +121,58 @@ namespace Tests
             }
         }
 
+        // An .hta file as the Android instrument writes it: a JSON head and, per area, 16 readings
+        // and the carbonation depths.
+        static string HtaFile(string project)
+        {
+            string json = "{\"projectName\":\"" + project + "\",\"consignDate\":\"86400000\",\"createDate\":\"0\",\"basicInfo\":{},"
+                + "\"specInfo\":{\"markName\":\"水工规程：JTS 239-2015\",\"isResultModify\":\"False\"},"
+                + "\"partData\":[{\"partName\":\"板3\",\"partId\":\"001\",\"areaCount\":\"2\",\"designClass\":\"6\",\"carbTestCount\":\"2\","
+                + "\"isPump\":\"false\",\"testDate\":\"0\",\"pourDate\":\"0\",\"calMode\":\"0\",\"infoStrings\":{},"
+                + "\"testSurfaceState\":{\"testAngle\":\"4\",\"testSide\":\"1\",\"testEnvironment\":\"0\",\"testSurface\":\"0\"}}]}";
+            byte[] head = System.Text.Encoding.UTF8.GetBytes(json);
+            var bytes = new System.Collections.Generic.List<byte>(BitConverter.GetBytes(head.Length));
+            bytes.AddRange(head);
+            for (int a = 0; a < 2; a++)
+            {
+                bytes.AddRange(Enumerable.Repeat((byte)34, 16));
+                bytes.AddRange(new byte[16]);
+            }
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".hta");
+            File.WriteAllBytes(file, bytes.ToArray());
+            return file;
+        }
+
+        [Fact]
+        public void ImportedFileBecomesAProjectInTheDatabase()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "import" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var db = new Database { DataPath = Path.Combine(dir, "data.db3") };
+            string file = HtaFile("导入工程");
+            try
+            {
+                Assert.True(db.CreateDB());
+                Assert.True(db.Open());
+                using (var data = new DataForm())
+                {
+                    data.Attach(db);
+                    data.Show();
+                    data.ImportDataInfor(file);
+                }
+                CProject prj = new DatabaseControl(db).OpenProject("导入工程");
+                Assert.StartsWith("水工规程：JTS 239-2015", prj.SpecID);
+                Assert.Equal(1, prj.PartCount);
+                Assert.Equal("板3", prj.GetPartAt(0).PartName);
+            }
+            finally
+            {
+                db.Close();
+                File.Delete(file);
+                Directory.Delete(dir, true);
+            }
+        }
+
         [Fact]
         public void ExportWritesTheChosenFormatWithTheTickedParts()
         {
