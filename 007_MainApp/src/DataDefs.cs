@@ -90,7 +90,7 @@ namespace MainApp
     }
 
     /// <summary>
-    /// 报告模板序号，按打印界面的报告格式序号排列。
+    /// 报告模板序号（ReportForm.UpdateCustomshow 按它改写人员、自定义栏的标题）。
     /// </summary>
     public static class DataProcessControler
     {

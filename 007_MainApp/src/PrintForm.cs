@@ -1,6 +1,8 @@
 /*
  * 打印报表页：选择打印内容（0 报告、1 构件记录单、2 批量）、勾选要打印的成员、选择打印格式及其选项，
  * 然后预览或打印，由 PrintModule.Print 完成。选择的格式和选项保存在打印配置文件中。
+ * 选择构件记录单格式时通知构件页（myupdatepartfrom）。报告格式都是回弹报告，不属于
+ * DataProcessControler.ReportTemplateFileStringIndex 的试验报告模板，所以不调用 mycustom。
  */
 using System;
 using System.Data;
@@ -44,9 +46,7 @@ namespace MainApp
 
         private void PrintForm_Load(object sender, EventArgs e)
         {
-            //界面按保存的格式显示
-            if (mycustom != null)
-                mycustom(MyPrint.SelReportIndex);
+            //构件界面按保存的记录单格式显示
             if (myupdatepartfrom != null)
                 myupdatepartfrom(MyPrint.SelRecordIndex);
         }
@@ -216,8 +216,6 @@ namespace MainApp
             {
                 case 0:
                     MyPrint.SelReportIndex = FormatSel.SelectedIndex;
-                    if (mycustom != null)
-                        mycustom(FormatSel.SelectedIndex);
                     break;
                 case 1:
                     MyPrint.SelRecordIndex = FormatSel.SelectedIndex;
