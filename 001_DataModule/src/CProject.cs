@@ -25,6 +25,7 @@ namespace DataModule
         /// </summary>
         UnInput = 0,
         NO = UnInput,
+        ECONULL = UnInput, UNDEFINE = UnInput,
         C5,
         C10,
         C15,
@@ -52,6 +53,9 @@ namespace DataModule
         Empty = UnInput, Unknown = UnInput, Unknow = UnInput, UnKnow = UnInput, C_None = UnInput, Non = UnInput, 未知 = UnInput, DesignClass_Null = UnInput, 空 = UnInput, fcu0 = UnInput,
         GradeX = UnInput, undefine = UnInput, C0 = UnInput, unKnown = UnInput, C1 = UnInput, WITHOUT = UnInput, ClassNull = UnInput, NullStrength = UnInput, C = UnInput, none = UnInput
     }
+
+    public static class BatchDesignClass { public const DesignClass BDCNULL = DesignClass.UnInput; }
+    public static class DefConst { public enum SpecIndex { ENSpecClass = 3 } } // GetSpecName index of the spec number
 
     /// <summary>
     /// 工程数据类
@@ -154,6 +158,7 @@ namespace DataModule
         /// SetBasicString; Init refills the list with 20 blank entries.
         /// </summary>
         private List<string> PrjBasicStrings;
+        public enum PrjInfo { EITConsignUnit = 1, EITConsignID = 2, EITBuilderUnit = 4, EITEviWitness = 6, EITBuildUnit = 7 }
         private List<CPartData> PartDatas;
         /// <summary>
         /// Next number that AddPart turns into a PartID. It starts at 1 and only increases, so IDs

@@ -26,7 +26,6 @@ namespace DevExpress.XtraGrid
         public SummaryItemType SummaryType { get; set; } = SummaryItemType.None;
         public string FieldName { get; set; }
         public string DisplayFormat { get; set; }
-        public object Tag { get; set; }
     }
 
     public class GridColumnSummaryItem : GridSummaryItem
@@ -57,6 +56,7 @@ namespace DevExpress.XtraGrid
         BaseView mainView;
         object dataSource;
         readonly HashSet<Control> hookedEditors = new HashSet<Control>();
+        bool editorSawKey, editorStarting;
 
         public GridControl()
         {
@@ -79,17 +79,41 @@ namespace DevExpress.XtraGrid
             Grid.MouseDoubleClick += (s, e) => View?.RaiseDoubleClick(e);
             Grid.CellClick += (s, e) => View?.OnCellClick(e.RowIndex, e.ColumnIndex);
             Grid.CellContentClick += (s, e) => View?.OnCellContentClick(e.RowIndex, e.ColumnIndex);
-            Grid.KeyPress += (s, e) => View?.OnGridKeyPress(e);
+            Grid.KeyPress += (s, e) =>
+            {
+                if (editorSawKey) { editorSawKey = false; return; }
+                View?.OnGridKeyPress(e);
+            };
             Grid.RowsAdded += (s, e) => View?.OnRowsChanged();
             Grid.RowsRemoved += (s, e) => View?.OnRowsChanged();
+            Grid.DataBindingComplete += (s, e) => View?.OnRowsChanged();
             Grid.DataError += (s, e) => e.ThrowException = false;
             Grid.EditingControlShowing += (s, e) =>
             {
+                // the grid fills the editor with the cell's value now: that is no user change
+                editorStarting = true;
+                BeginInvoke((Action)(() => editorStarting = false));
                 if (!hookedEditors.Add(e.Control)) return;
-                e.Control.KeyPress += (o, k) => RaiseEditorKeyPress(k);
+                // A key the grid hands on to its editor arrives here first and then at the grid: raise it once.
+                e.Control.KeyPress += (o, k) =>
+                {
+                    if (Grid.EditingControl != o)
+                    {   // an editor left over from a cell edited before still has the focus
+                        k.Handled = true;
+                        View?.OnGridKeyPress(k);
+                        return;
+                    }
+                    editorSawKey = true;
+                    BeginInvoke((Action)(() => editorSawKey = false));
+                    RaiseEditorKeyPress(k);
+                };
                 var combo = e.Control as ComboBox;
                 if (combo != null)
-                    combo.SelectionChangeCommitted += (o, a) => BeginInvoke((Action)(() => View?.OnComboEditorChanged(combo)));
+                    combo.SelectedIndexChanged += (o, a) =>
+                    {
+                        if (!editorStarting && Grid.EditingControl == combo)
+                            BeginInvoke((Action)(() => View?.OnComboEditorChanged(combo)));
+                    };
             };
         }
 
@@ -297,7 +321,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public int RowHandle { get; internal set; } = int.MinValue;
         public GridColumn Column { get; internal set; }
         public bool InRow { get; internal set; }
-        public bool InRowCell { get; internal set; }
         public bool InColumnPanel { get; internal set; }
     }
 }
@@ -565,6 +588,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             Dgv.DataSource = grid.DataSource;
             SyncOptions();
             UpdateTotalSummary();
+            DrawHeaderIndicator();
         }
 
         public void PopulateColumns()
@@ -582,7 +606,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         // ---- rows and cells ------------------------------------------------------------------
 
-        public int RowCount { get { return Dgv == null ? 0 : Dgv.Rows.Count; } }
+        public int RowCount { get { return Rows != null ? Rows.Count : Dgv == null ? 0 : Dgv.Rows.Count; } }
 
         public int FocusedRowHandle
         {
@@ -592,17 +616,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (Dgv.CurrentCell != null) return Dgv.CurrentCell.RowIndex;
                 return Dgv.Rows.Count > 0 ? 0 : InvalidRowHandle;
             }
-            set
-            {
-                if (Dgv == null || value < 0 || value >= Dgv.Rows.Count) return;
-                var col = Dgv.CurrentCell != null ? Dgv.CurrentCell.ColumnIndex : FirstVisibleDgvColumn();
-                if (col >= 0) Dgv.CurrentCell = Dgv[col, value];
-            }
-        }
-
-        int FirstVisibleDgvColumn()
-        {
-            return order.Count > 0 && order[0].DgvColumn != null ? order[0].DgvColumn.Index : -1;
         }
 
         public GridColumn FocusedColumn
@@ -638,8 +651,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                 Dgv.CurrentCell = Dgv[cell.ColumnIndex, cell.RowIndex + 1];
         }
 
+        /// <summary>The bound rows in their order (the table's default view), whether or not the grid has made its rows yet.</summary>
+        DataView Rows { get { return (grid?.DataSource as DataTable)?.DefaultView ?? grid?.DataSource as DataView; } }
+
         public object GetRow(int rowHandle)
         {
+            var rows = Rows;
+            if (rows != null) return rowHandle >= 0 && rowHandle < rows.Count ? rows[rowHandle] : null;
             if (Dgv == null || rowHandle < 0 || rowHandle >= Dgv.Rows.Count) return null;
             return Dgv.Rows[rowHandle].DataBoundItem;
         }
@@ -649,7 +667,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var row = GetRow(rowHandle) as DataRowView;
             if (row != null && row.Row.Table.Columns.Contains(fieldName)) return row[fieldName];
             var c = Columns[fieldName];
-            if (c?.DgvColumn != null && rowHandle >= 0 && rowHandle < RowCount) return Dgv[c.DgvColumn.Index, rowHandle].Value;
+            if (c?.DgvColumn != null && rowHandle >= 0 && rowHandle < Dgv.Rows.Count) return Dgv[c.DgvColumn.Index, rowHandle].Value;
             return null;
         }
 
@@ -675,7 +693,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             var h = Dgv.HitTest(pt.X, pt.Y);
             info.RowHandle = h.RowIndex >= 0 ? h.RowIndex : InvalidRowHandle;
             info.Column = h.ColumnIndex >= 0 ? Dgv.Columns[h.ColumnIndex].Tag as GridColumn : null;
-            info.InRowCell = h.Type == DataGridViewHitTestType.Cell;
             info.InRow = h.RowIndex >= 0 && (h.Type == DataGridViewHitTestType.Cell || h.Type == DataGridViewHitTestType.RowHeader);
             info.InColumnPanel = h.Type == DataGridViewHitTestType.ColumnHeader || h.Type == DataGridViewHitTestType.TopLeftHeader;
             return info;
@@ -788,17 +805,20 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void OnRowPrePaint(int row)
         {
             if (CustomDrawRowIndicator == null || !OptionsView.ShowIndicator) return;
-            if (row == 0)
-            {
-                var head = new RowIndicatorCustomDrawEventArgs(InvalidRowHandle, false);
-                CustomDrawRowIndicator(this, head);
-                if (!Equals(Dgv.TopLeftHeaderCell.Value, head.Info.DisplayText)) Dgv.TopLeftHeaderCell.Value = head.Info.DisplayText;
-            }
+            if (row == 0) DrawHeaderIndicator();
             var args = new RowIndicatorCustomDrawEventArgs(row, true);
             CustomDrawRowIndicator(this, args);
             var cell = Dgv.Rows[row].HeaderCell;
             if (!Equals(cell.Value, args.Info.DisplayText)) cell.Value = args.Info.DisplayText;
             if (!args.Appearance.ForeColor.IsEmpty) cell.Style.ForeColor = args.Appearance.ForeColor;
+        }
+
+        void DrawHeaderIndicator()
+        {
+            if (CustomDrawRowIndicator == null || Dgv == null) return;
+            var head = new RowIndicatorCustomDrawEventArgs(InvalidRowHandle, false);
+            CustomDrawRowIndicator(this, head);
+            if (!Equals(Dgv.TopLeftHeaderCell.Value, head.Info.DisplayText)) Dgv.TopLeftHeaderCell.Value = head.Info.DisplayText;
         }
 
         internal void RaiseMouseDown(MouseEventArgs e) { MouseDown?.Invoke(this, e); }
