@@ -9,6 +9,11 @@ using DeviceModule;
 using MainApp;
 using Xunit;
 
+// The MainApp tests open windows, and WinForms under Mono is not safe to use from two threads at
+// once; the instrument tests also share the one stand-in instrument. So test classes run one after
+// another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /// <summary>
@@ -177,7 +182,6 @@ namespace Tests
     /// <summary>
     /// The instrument settings pages against the instrument stand-in of stubs/native.
     /// </summary>
-    [Collection("Instrument")]
     public class MainAppInstrumentPageTests
     {
         static void Set(Form page, string edit, int value)
