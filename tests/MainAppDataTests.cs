@@ -11,6 +11,10 @@ using MainApp;
 using VersionModule;
 using Xunit;
 
+// Windows (System.Drawing under Mono is not safe across threads) and the one PDF printer queue are
+// shared by the test classes: they run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /// <summary>
