@@ -278,6 +278,7 @@ namespace DevExpress.XtraBars
                 var size = Size;
                 Parent?.Controls.Remove(this);
                 Visible = true;
+                Location = Point.Empty;
                 var host = new ToolStripControlHost(this) { AutoSize = false, Size = size, Margin = Padding.Empty, Padding = Padding.Empty };
                 dropDown = new ToolStripDropDown { Padding = Padding.Empty };
                 dropDown.Items.Add(host);
