@@ -9,11 +9,6 @@ using DeviceModule;
 using MainApp;
 using Xunit;
 
-// The MainApp tests open windows, and WinForms under Mono is not safe to use from two threads at
-// once; the instrument tests also share the one stand-in instrument. So test classes run one after
-// another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests
 {
     /// <summary>
