@@ -8,9 +8,7 @@ using Xunit;
 namespace Tests
 {
     // Drivers against the instrument stand-in of stubs/native (WINSTUB_DEVICE, WINSTUB_ADB_DIR).
-    // One collection (with MainApp's instrument pages), so the tests never switch instruments
-    // under each other.
-    [Collection("Instrument")]
+    // One class, so the tests never switch instruments under each other.
     public class DeviceModuleTests
     {
         static CProject Project()
