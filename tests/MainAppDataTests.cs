@@ -200,7 +200,7 @@ namespace Tests
         [Fact]
         public void PrintFormPrintsTheTickedPartSheetsToThePrinter()
         {
-            string pdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            string pdfDir = PrintModuleTests.PdfDir;
             Directory.CreateDirectory(pdfDir);
             var before = Directory.GetFiles(pdfDir, "*.pdf");
             var prj = new CProject { PrjName = "打印工程" };

@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests
 {
     // Prints through Print to the CUPS PDF printer (the default destination) and reads the PDF
-    // that cups-pdf writes to ~/PDF. Needs cupsd running with the PDF queue, and a display.
+    // that cups-pdf writes to ~/PDF of the account (PDF_DIR where $HOME is another folder). Needs cupsd running with the PDF queue, and a display.
     public class PrintModuleTests
     {
         // The project needs a specification before parts are added; the strength calculation
@@ -31,7 +31,7 @@ namespace Tests
             public void CalBatchVal(CBatch batch) { }
         }
 
-        static readonly string PdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+        internal static readonly string PdfDir = Environment.GetEnvironmentVariable("PDF_DIR") ?? Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
 
         // Two parts (12 areas = 2 sheet pages, 3 areas = 1 page), both in one batch and one report.
         static CProject MakeProject()

@@ -85,16 +85,16 @@ static uint32_t get32(const uint8_t *p) { return p[0] | p[1] << 8 | p[2] << 16 |
 
 static void default_settings(void)
 {
-    /* series settings: brightness 5, dark 30 s, standby 120 s, power off 600 s, 10 areas,
+    /* series settings: brightness 5, dark 5 s, standby 30 s, power off 10 min, 10 areas,
        rebound 20..60, areas 1..99, deletion allowed, contrast 5, 3 carbonation depths */
     uint8_t *s = dev.settings;
-    s[0] = 5; put16(s + 1, 30); put16(s + 3, 120); put16(s + 5, 600); put16(s + 7, 10);
+    s[0] = 5; put16(s + 1, 5); put16(s + 3, 30); put16(s + 5, 10); put16(s + 7, 10);
     s[9] = 20; s[10] = 60; put16(s + 11, 1); put16(s + 13, 99); s[15] = 1; s[16] = 5; s[17] = 3;
     /* BY2012HT DEVICE_PARAM: backlight, allow delete, backlight timeout, areas, rebound range,
        sleep timeout, power off timeout, area range */
     uint8_t *d = dev.param;
-    d[0] = 5; d[1] = 1; put16(d + 2, 30); put16(d + 4, 10); d[6] = 20; d[7] = 60;
-    put16(d + 8, 120); put16(d + 10, 10); put16(d + 12, 1); put16(d + 14, 99);
+    d[0] = 5; d[1] = 1; put16(d + 2, 5); put16(d + 4, 10); d[6] = 20; d[7] = 60;
+    put16(d + 8, 30); put16(d + 10, 10); put16(d + 12, 1); put16(d + 14, 99);
 }
 
 static void make_instrument(const char *name)
@@ -109,6 +109,7 @@ static void make_instrument(const char *name)
     else return;
     dev.version = dev.max_version = strcmp(name, "550V1") ? 2 : 1;
     dev.since = time(NULL);
+    if (dev.kind != KIND_BY2012) dev.clock_offset = 8 * 3600;   /* the 225/550 keep UTC+8 */
     dev.nparts = 3;
     for (int p = 0; p < dev.nparts; p++) {
         part_t *pt = &dev.parts[p];
