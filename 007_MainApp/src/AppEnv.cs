@@ -12,7 +12,7 @@ namespace MainApp
         public static string AppPath { get; set; }
 
         /// <summary>
-        /// Data folder, ending with a separator (Documents\博远科技\回弹数据处理\).
+        /// Data folder under Documents that SplashScreenApplicationContext sets, ending with a separator.
         /// </summary>
         public static string DataPath { get; set; }
 

@@ -52,7 +52,7 @@ namespace MainApp
             this.labelTitle.Font = new System.Drawing.Font("SimSun", 20F, System.Drawing.FontStyle.Bold);
             this.labelTitle.ForeColor = System.Drawing.Color.SteelBlue;
             this.labelTitle.Name = "labelTitle";
-            this.labelTitle.Text = "博远回弹仪数据处理软件";
+            this.labelTitle.Text = "回弹仪数据处理软件";
             this.labelTitle.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // labelProgress
