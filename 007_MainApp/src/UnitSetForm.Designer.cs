@@ -224,6 +224,7 @@ namespace MainApp
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(732, 400);
             this.Controls.Add(this.groupControl1);
+            this.Dock = System.Windows.Forms.DockStyle.Fill;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "UnitSetForm";
             this.Text = "UnitSetForm";
