@@ -327,7 +327,8 @@ namespace DevExpress.XtraBars.Alerter
             bool bottom = FormLocation == AlertFormLocation.BottomRight || FormLocation == AlertFormLocation.BottomLeft;
             form.Location = new Point(right ? area.Right - form.Width : area.Left, bottom ? area.Bottom - form.Height : area.Top);
             var timer = new Timer { Interval = Math.Max(1, AutoFormDelay) };
-            timer.Tick += (s, e) => { timer.Dispose(); form.Close(); };
+            // Mono ignores Close while a modal dialog runs: the timer keeps trying until the form closes.
+            timer.Tick += (s, e) => form.Close();
             form.FormClosed += (s, e) => { timer.Dispose(); form.Dispose(); };
             form.Show();
             timer.Start();
