@@ -464,6 +464,7 @@ namespace MainApp
                 // The part is looked up in MyPrj at the focused row handle, which relies on grid
                 // rows being in the same order as the project's parts.
                 var xyz = MyPrj.GetPartAt(gridView2.FocusedRowHandle);
+                m_curPart = xyz;
                 if (string.IsNullOrEmpty(xyz.BatchID))
                     barBatchIndex.Enabled = false;
                 else
