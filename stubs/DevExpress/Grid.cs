@@ -586,10 +586,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (Dgv == null) return;
             SyncColumns();
             Dgv.DataSource = grid.DataSource;
+            // rows bound while the grid is hidden raise no RowsAdded: the footer follows the rows themselves
+            var rows = Rows;
+            if (rows != null) { rows.ListChanged -= RowsListChanged; rows.ListChanged += RowsListChanged; }
             SyncOptions();
             UpdateTotalSummary();
             DrawHeaderIndicator();
         }
+
+        void RowsListChanged(object sender, ListChangedEventArgs e) { OnRowsChanged(); }
 
         public void PopulateColumns()
         {
