@@ -84,8 +84,6 @@ namespace DevExpress.XtraGrid
                 if (editorSawKey) { editorSawKey = false; return; }
                 View?.OnGridKeyPress(e);
             };
-            Grid.RowsAdded += (s, e) => View?.OnRowsChanged();
-            Grid.RowsRemoved += (s, e) => View?.OnRowsChanged();
             Grid.DataBindingComplete += (s, e) => View?.OnRowsChanged();
             Grid.DataError += (s, e) => e.ThrowException = false;
             Grid.EditingControlShowing += (s, e) =>
@@ -586,13 +584,17 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (Dgv == null) return;
             SyncColumns();
             Dgv.DataSource = grid.DataSource;
-            // rows bound while the grid is hidden raise no RowsAdded: the footer follows the rows themselves
-            var rows = Rows;
-            if (rows != null) { rows.ListChanged -= RowsListChanged; rows.ListChanged += RowsListChanged; }
+            // the footer follows the bound rows themselves (rows bound while the grid is hidden raise
+            // no grid events)
+            if (boundRows != null) boundRows.ListChanged -= RowsListChanged;
+            boundRows = Rows;
+            if (boundRows != null) boundRows.ListChanged += RowsListChanged;
             SyncOptions();
             UpdateTotalSummary();
             DrawHeaderIndicator();
         }
+
+        DataView boundRows;
 
         void RowsListChanged(object sender, ListChangedEventArgs e) { OnRowsChanged(); }
 
