@@ -194,6 +194,25 @@ namespace Tests
         }
 
         [Fact]
+        public void ShippedCurveCellsOutsideTenToSixtyReadAsMarks()
+        {
+            var spec = new HB2011Spec();
+            Assert.True(spec.LoadFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HB2011Spec.spec")));
+            CCurveTable curve = spec.GetCurveTable(0);
+            Assert.Equal(CCurveTable.STRENGTH_MIN_MASK, curve.GetRecoverVal(24.2, 6.0));   // 9.2 MPa
+            Assert.Equal(10.0, curve.GetRecoverVal(25.2, 6.0), 6);
+            Assert.Equal(CCurveTable.STRENGTH_MAX_MASK, curve.GetRecoverVal(48.0, 0.0));   // 60.1 MPa
+            Assert.Equal(CCurveTable.STRENGTH_MAX_MASK, curve.GetRecoverVal(47.9, 0.0));   // next to the mark
+
+            var part = Part(spec, new[] { 50, 25 }, new[] { 0.0, 6.0 });   // depths 6 mm apart: each area its own
+            part.SideState = new TestSurState { angle = (TestAngle)4, side = TestSide.side };   // horizontal, side face: no correction
+            Project(spec, part);
+            Assert.Equal(CCurveTable.STRENGTH_MAX_MASK, part.GetArea(0).AreaStrengthHS);
+            Assert.Equal(CCurveTable.STRENGTH_MIN_MASK, part.GetArea(1).AreaStrengthHS);   // 9.9 MPa
+            Assert.Equal("推定值<10.0(MPa), 按最小值推定", part.PartConclusion);
+        }
+
+        [Fact]
         public void OldCurveFileLoads()
         {
             string f = Path.GetTempFileName();

@@ -78,6 +78,77 @@ namespace Tests
             }
         }
 
+        // The shipped curves (README): f = a·R^b·10^(c·d), rounded to 0.1 MPa.
+        static double Curve(bool pumped, double R, double d)
+        {
+            double f = pumped ? 0.034488 * Math.Pow(R, 1.9400) * Math.Pow(10, -0.0173 * d)
+                              : 0.025 * Math.Pow(R, 2.0108) * Math.Pow(10, -0.0358 * d);
+            return Math.Round(f, 1, MidpointRounding.AwayFromZero);
+        }
+
+        // Areas at R 28.2, 30.2 .. 46.2, carbonation 1.5 mm: strengths from the curve, part = mean - 1.645 sd.
+        static void AssertCurve(CPartData part, bool pumped)
+        {
+            var f = Enumerable.Range(0, 10).Select(a => Curve(pumped, 28.2 + 2 * a, 1.5)).ToArray();
+            for (int a = 0; a < 10; a++)
+                Assert.Equal(f[a], part.GetArea(a).AreaStrengthHS, 6);
+            double ave = f.Average(), sd = Math.Sqrt(f.Sum(v => (v - ave) * (v - ave)) / 9);
+            Assert.Equal(Math.Round(ave - 1.645 * sd, 1, MidpointRounding.AwayFromZero), part.PartStren, 6);
+            Assert.Equal(f[0], part.PartMin, 6);
+        }
+
+        [Fact]
+        public void NewProjectComputesFromTheShippedCurveTables()
+        {
+            using (var view = new ProjectForm())
+            {
+                view.Show();
+                CProject sent = null;
+                view.SendPrj += p => sent = p;
+                view.OpenNewPrj("曲线工程");
+                Assert.Equal("JGJ/T23—2011", sent.GetMySpec().ID);
+                var curves = Find<ComboBox>(view, "SpecCurve");
+                Assert.Equal(new[] { "非泵送", "泵送" }, curves.Items.Cast<string>());
+
+                using (var dlg = new AddPartDlg(sent))
+                {
+                    Find<DevExpress.XtraEditors.ComboBoxEdit>(dlg, "IsPump").SelectedIndex = 1;    // 非泵送
+                    Handler(dlg, "buttonOK_Click");
+                }
+                CPartData part = sent.GetPartAt(0);
+                int[] offsets = { -4, -3, -2, -2, -1, -1, 0, 0, 0, 1, 1, 2, 2, 2, 3, 5 };   // trimmed mean +0.2
+                for (int a = 0; a < 10; a++)
+                    for (int i = 0; i < 16; i++)
+                        part.GetArea(a).SetRebondDataAt(i, 28 + 2 * a + offsets[i]);
+                using (var form = new CarbForm(part, 6.0))
+                {
+                    var grid = Find<DataGridView>(form, "carbGrid");
+                    for (int a = 0; a < 10; a++)
+                        for (int j = 0; j < 3; j++)
+                            grid.Rows[a].Cells[j + 1].Value = (1.0 + 0.5 * j).ToString("F1");
+                    Handler(form, "buttonOK_Click");
+                }
+                sent.CalProjectResult();
+                Assert.False(part.IsPump);
+                AssertCurve(part, false);
+
+                curves.SelectedIndex = 1;       // 泵送
+                Assert.True(part.IsPump);
+                AssertCurve(part, true);
+
+                view.SetSpec(view.GetSpecIndex(view.GetSpecificationFromID("GB50204-2015")));
+                Assert.Equal("GB50204-2015", part.SpecID);
+                AssertCurve(part, false);
+                curves.SelectedIndex = 1;
+                AssertCurve(part, true);
+                curves.SelectedIndex = 0;
+
+                view.SetSpec(view.GetSpecIndex(view.GetSpecificationFromID("JGJ/T23—2001")));
+                Assert.Equal(new[] { "统一测强曲线" }, curves.Items.Cast<string>());
+                AssertCurve(part, false);
+            }
+        }
+
         [Fact]
         public void SavedProjectIsFoundAndOpenedWithItsSpecification()
         {

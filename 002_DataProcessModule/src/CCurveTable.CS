@@ -229,7 +229,9 @@ namespace DataProcessModule
 
             int nCurve = nCarbIndex * TableRowCount + nRmIndex + 1 << 1;
             int nVal = m_arrCurveData[nCurve] + (m_arrCurveData[nCurve + 1] << 8);
-            if ((nRmIndex > 20 && nVal == 1) || nVal == 999)
+            // SetRecoveryVal marks a cell below the range 1 and one above it 9999; older tables mark
+            // above 999, or 1 past a cell that holds a strength.
+            if (nVal == 9999 || nVal == 999 || (nRmIndex > 20 && nVal == 1 && GetRecoveryVal(nRmIndex - 1, nCarbIndex) != STRENGTH_MIN_MASK))
                 return STRENGTH_MAX_MASK;
             else
                 return nVal * 0.1;

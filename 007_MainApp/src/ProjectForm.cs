@@ -5,6 +5,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using DataModule;
 using DataBaseModule;
@@ -66,7 +67,7 @@ namespace MainApp
             Specs.Add(new SG2015Spec());
             IsOpeningPrj = true;
             foreach (CSpecification spec in Specs)
-                SpecSel.Items.Add(spec.MarkName);
+                SpecSel.Items.Add(WithCurves(spec).MarkName);
             IsOpeningPrj = false;
             UpdateShow();
         }
@@ -86,7 +87,16 @@ namespace MainApp
         {
             if (index < 0 || index >= Specs.Count)
                 return null;
-            return (CSpecification)Activator.CreateInstance(Specs[index].GetType());
+            return WithCurves((CSpecification)Activator.CreateInstance(Specs[index].GetType()));
+        }
+
+        //程序目录下的规程文件（类名.spec，CSpecification.SaveFile 写成）带来规程的曲线表
+        private static CSpecification WithCurves(CSpecification spec)
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, spec.GetType().Name + ".spec");
+            if (File.Exists(file))
+                spec.LoadFile(file);
+            return spec;
         }
 
         public CSpecification GetDefaultSpec()
