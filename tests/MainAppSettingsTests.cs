@@ -172,6 +172,17 @@ namespace Tests
             Assert.Equal(2L, Convert.ToInt64(grid.Rows[0].Cells["构件数"].Value));
             stat.Close();
         }
+
+        [Fact]
+        public void BackUpPageSharesTheDataFolderAndCancelsTheShare()
+        {
+            string folder = Path.Combine(_dir, "BY_Data");
+            ShareAPI.ShareNetFolder(folder, "BY_Data", null);
+            Assert.True(Directory.Exists(folder));
+            Assert.True(ShareAPI.IsShareNetFolder("BY_Data"));
+            ShareAPI.CancelShareNetFolder("BY_Data");
+            Assert.False(ShareAPI.IsShareNetFolder("BY_Data"));
+        }
     }
 
     /// <summary>

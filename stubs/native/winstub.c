@@ -1,9 +1,11 @@
 /*
  * Stand-in for the Windows libraries the program calls through DllImport (user32.dll,
- * kernel32.dll, shell32.dll, setupapi.dll, hid.dll, AdbInterface.dll, bugreport.dll), holding
- * only the entry points the code calls. Mono maps the library names here with dllmap lines.
+ * kernel32.dll, shell32.dll, setupapi.dll, hid.dll, AdbInterface.dll, bugreport.dll,
+ * netapi32.dll), holding only the entry points the code calls. Mono maps the library names here
+ * with dllmap lines.
  *
  * Window calls find no window, console and shell calls do nothing, bug reports are accepted.
+ * Network shares are kept in a share table of the process.
  *
  * Instruments: WINSTUB_DEVICE chooses the USB HID instrument the HID/setupapi/kernel32 calls
  * present: BY2012HT (VID 0680 PID 0111), BY2012HTSC (PID 0112), 225 (PID 0180), 550 (PID 0170) or
@@ -498,3 +500,70 @@ EXPORT int AdbDeleteFile(const char *remote)
     char path[1024];
     return remote_path(remote, path, sizeof path) && unlink(path) == 0;
 }
+
+/* ---------------------------------------------------------------- netapi32.dll */
+
+/* The computer's shares: name and folder, in UTF-16 as the wide calls pass them. */
+#define MAXSHARES 16
+static struct { uint16_t name[81], path[260]; } shares[MAXSHARES];
+static int nshares;
+
+typedef struct {
+    const uint16_t *netname;
+    uint32_t type;
+    const uint16_t *remark;
+    uint32_t permissions, max_uses, current_uses;
+    const uint16_t *path, *passwd;
+} share_info_2;
+
+static void copy16(uint16_t *to, const uint16_t *from, int max)
+{
+    int i = 0;
+    for (; from[i] && i < max - 1; i++) to[i] = from[i];
+    to[i] = 0;
+}
+
+static int find_share(const uint16_t *name)
+{
+    for (int s = 0; s < nshares; s++) {
+        int i = 0;
+        while (name[i] && name[i] == shares[s].name[i]) i++;
+        if (name[i] == shares[s].name[i]) return s;
+    }
+    return -1;
+}
+
+EXPORT uint32_t NetShareAdd(const uint16_t *server, uint32_t level, const share_info_2 *info, uint32_t *parm_err)
+{
+    if (level != 2) return 124;                          /* ERROR_INVALID_LEVEL */
+    if (!info->netname || !info->path) return 87;        /* ERROR_INVALID_PARAMETER */
+    if (find_share(info->netname) >= 0) return 2118;     /* NERR_DuplicateShare */
+    if (nshares == MAXSHARES) return 8;                  /* ERROR_NOT_ENOUGH_MEMORY */
+    copy16(shares[nshares].name, info->netname, 81);
+    copy16(shares[nshares].path, info->path, 260);
+    nshares++;
+    return 0;
+}
+
+EXPORT uint32_t NetShareDel(const uint16_t *server, const uint16_t *name, uint32_t reserved)
+{
+    int s = find_share(name);
+    if (s < 0) return 2310;                              /* NERR_NetNameNotFound */
+    shares[s] = shares[--nshares];
+    return 0;
+}
+
+/* Level 0 (SHARE_INFO_0): one buffer holding the name pointer and the name. */
+EXPORT uint32_t NetShareGetInfo(const uint16_t *server, const uint16_t *name, uint32_t level, void **buf)
+{
+    int s = find_share(name);
+    if (s < 0) return 2310;
+    if (level != 0) return 124;
+    uint16_t **info = malloc(sizeof *info + sizeof shares[s].name);
+    info[0] = (uint16_t *)(info + 1);
+    memcpy(info[0], shares[s].name, sizeof shares[s].name);
+    *buf = info;
+    return 0;
+}
+
+EXPORT uint32_t NetApiBufferFree(void *buf) { free(buf); return 0; }
