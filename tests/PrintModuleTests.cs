@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using DataModule;
 using PrintModule;
@@ -63,7 +64,7 @@ namespace Tests
 
         // Runs the print job and returns the page count the program reported, the PDF's page count
         // and its text.
-        static (int reported, int pages, string text) PrintToPdf(Print print, CProject prj)
+        static (int reported, int pages, string text) PrintToPdf(Print print, CProject prj, string textArgs = "-layout")
         {
             Directory.CreateDirectory(PdfDir);
             var before = Directory.GetFiles(PdfDir, "*.pdf");
@@ -81,7 +82,7 @@ namespace Tests
             Thread.Sleep(1000);
             string info = Run("pdfinfo", pdf);
             int pages = int.Parse(info.Split('\n').First(l => l.StartsWith("Pages:")).Substring(6).Trim());
-            return (reported, pages, Run("pdftotext", "-layout " + pdf + " -"));
+            return (reported, pages, Run("pdftotext", textArgs + " " + pdf + " -"));
         }
 
         static string Run(string exe, string args)
@@ -118,6 +119,22 @@ namespace Tests
         public void ReportWithPartSheetsPrintsReportThenSheets() =>
             AssertPrinted(0, (prj, p) => { prj.GetReport(0).IsSelPrint = true; p.GetReportFormat(p.SelReportIndex).WriteSetting(2, true); },
                 4, "示例建设集团", "梁KL2");
+
+        // The report's title (a DrawString into a rectangle) and its right-hand column reach the
+        // PDF, and every word's box lies on the page.
+        [Fact]
+        public void ReportPageHoldsItsTitleAndColumnsInsideThePage()
+        {
+            var prj = MakeProject();
+            prj.GetReport(0).IsSelPrint = true;
+            string box = PrintToPdf(new Print(Path.GetTempFileName()), prj, "-bbox -f 1 -l 1").text;
+            Assert.Contains(">混凝土抗压强度检测报告<", box);
+            Assert.Contains(">推定值<", box);
+            var n = Regex.Matches(box, "(?:width|height|Min|Max)=\"(-?[\\d.]+)\"").Cast<Match>().Select(m => double.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture)).ToList();
+            // n holds the page's width and height, then xMin, yMin, xMax, yMax of each word.
+            for (int i = 2; i < n.Count; i += 4)
+                Assert.True(n[i] >= 0 && n[i + 1] >= 0 && n[i + 2] <= n[0] && n[i + 3] <= n[1], string.Join(" ", n.Skip(i).Take(4)));
+        }
 
         [Fact]
         public void PrintSettingsAreSavedAndLoadedBack()

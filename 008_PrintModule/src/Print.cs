@@ -179,6 +179,17 @@ namespace PrintModule
             Document.PrintPage += new PrintPageEventHandler(PrintPage);
             Document.BeginPrint += new PrintEventHandler(BeginPrint);
             Document.EndPrint += new PrintEventHandler(Document_EndPrint);
+            // Mono's PreviewPrintController draws a page on a PaperSize.Width x Height bitmap
+            // whatever Landscape says: a landscape page gets its paper turned for the preview.
+            Document.QueryPageSettings += (s, e) =>
+            {
+                PaperSize p = e.PageSettings.PaperSize;
+                if (Type.GetType("Mono.Runtime") != null && Document.PrintController.IsPreview && e.PageSettings.Landscape)
+                {
+                    e.PageSettings.PaperSize = new PaperSize(p.PaperName, p.Height, p.Width);
+                    e.PageSettings.Landscape = false;
+                }
+            };
 
             // printPreviewDialog1
             PreviewDlg.AutoScrollMargin = new System.Drawing.Size(0, 0);
@@ -516,6 +527,15 @@ namespace PrintModule
             // run ends on this page.
             if (CurProject == null)
                 return;
+            // libgdiplus places text on Mono's printer surface (page unit Display) in 1/72 inch and
+            // clips it in 1/100 inch, while lines follow the page unit; page unit Point with a 0.72
+            // world scale puts both in 1/100 inch. The surface is reused, hence the reset.
+            if (Type.GetType("Mono.Runtime") != null && !Document.PrintController.IsPreview)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.ResetTransform();
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
             // Each mode prints one page per call. The format's Print fills the page and sets
             // e.HasMorePages when the current member needs more pages. This handler only moves on
             // once a member reports no more pages.
@@ -865,6 +885,10 @@ namespace PrintModule
             // Lets the caller read TotalPage once the run is complete; the count includes pages
             // rendered for preview.
             UpdatePageCount();
+            // Mono then hands CUPS landscape=True for a surface it already laid out landscape, and
+            // CUPS turns every page after the first; the pages are drawn, so the flag can go.
+            if (Type.GetType("Mono.Runtime") != null && !Document.PrintController.IsPreview)
+                Document.DefaultPageSettings.Landscape = false;
         }
 
         //////////////////////////////////////////////////////////////////////////
