@@ -256,6 +256,23 @@ namespace Tests
         }
 
         [Fact]
+        public void ClearedBatchNameIsStoredAsNoName()
+        {
+            var prj = new CProject { PrjName = "批量工程" };
+            prj.SetMySpec(new SG2015Spec());
+            prj.AddBatch(new CBatch { Name = "一批" });
+            using (var form = new BatchForm())
+            {
+                form.Attach(prj);
+                form.UpdateTree();
+                form.Show();
+                form.SetSelectTreeIndex(0);
+                Find<TextBox>(form, "BatchName").Text = "";
+            }
+            Assert.Null(prj.GetBatch(0).Name);
+        }
+
+        [Fact]
         public void CarbFormStoresThreeDepthsPerArea()
         {
             var prj = new CProject { PrjName = "碳化工程" };

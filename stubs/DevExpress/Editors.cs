@@ -303,6 +303,13 @@ namespace DevExpress.XtraEditors
 
         protected virtual string FormatValue(object value) { return Convert.ToString(value); }
 
+        /// <summary>Null is the empty text, as in the real editor: Mono's TextBox would raise TextChanged going from "" to null.</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set { base.Text = value ?? ""; }
+        }
+
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
