@@ -582,13 +582,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void Bind()
         {
             if (Dgv == null) return;
+            CancelOpenEdit(null, EventArgs.Empty);
             SyncColumns();
             Dgv.DataSource = grid.DataSource;
             // the footer follows the bound rows themselves (rows bound while the grid is hidden raise
             // no grid events)
             if (boundRows != null) boundRows.ListChanged -= RowsListChanged;
+            if (boundRows != null) boundRows.Table.TableClearing -= CancelOpenEdit;
             boundRows = Rows;
             if (boundRows != null) boundRows.ListChanged += RowsListChanged;
+            if (boundRows != null) boundRows.Table.TableClearing += CancelOpenEdit;
             SyncOptions();
             UpdateTotalSummary();
             DrawHeaderIndicator();
@@ -597,6 +600,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         DataView boundRows;
 
         void RowsListChanged(object sender, ListChangedEventArgs e) { OnRowsChanged(); }
+
+        /// <summary>As the real grid, an open editor is dropped before its rows are cleared or rebound (Mono's DataGridView breaks otherwise).</summary>
+        void CancelOpenEdit(object sender, EventArgs e)
+        {
+            if (Dgv != null && Dgv.IsCurrentCellInEditMode) Dgv.CancelEdit();
+        }
 
         public void PopulateColumns()
         {
