@@ -8,6 +8,7 @@ namespace MainApp
         {
             this.labelMessage = new System.Windows.Forms.Label();
             this.progressBar = new System.Windows.Forms.ProgressBar();
+            this.closeTimer = new System.Windows.Forms.Timer();
             this.SuspendLayout();
             // 
             // labelMessage
@@ -24,6 +25,11 @@ namespace MainApp
             this.progressBar.Name = "progressBar";
             this.progressBar.Size = new System.Drawing.Size(260, 16);
             this.progressBar.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
+            // 
+            // closeTimer
+            // 
+            this.closeTimer.Interval = 50;
+            this.closeTimer.Tick += new System.EventHandler(this.closeTimer_Tick);
             // 
             // SaveForm
             // 
@@ -44,5 +50,6 @@ namespace MainApp
 
         private System.Windows.Forms.Label labelMessage;
         private System.Windows.Forms.ProgressBar progressBar;
+        private System.Windows.Forms.Timer closeTimer;
     }
 }

@@ -4,13 +4,16 @@
  * 关闭请求留到对话框显示时执行。
  */
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace MainApp
 {
     public partial class SaveForm : DevExpress.XtraEditors.XtraForm
     {
-        private bool _closeRequested = false;
+        private volatile bool _closeRequested = false;
+        private volatile Thread _shownBy;
+        private readonly ManualResetEvent _done = new ManualResetEvent(false);
 
         public SaveForm(string message)
         {
@@ -26,22 +29,40 @@ namespace MainApp
                 method(this, EventArgs.Empty);
         }
 
+        public new DialogResult ShowDialog()
+        {
+            _shownBy = Thread.CurrentThread;
+            try
+            {
+                return base.ShowDialog();
+            }
+            finally
+            {
+                _done.Set();
+            }
+        }
+
+        // Any thread may ask; the window closes itself on the thread that shows it (closeTimer).
+        // Another thread waits until that ShowDialog has returned: Mono's list of open forms is not
+        // guarded across threads, so the caller's next windows must not meet this one coming or going.
         public new void Close()
         {
-            if (InvokeRequired)
-            {
-                BeginInvoke((MethodInvoker)Close);
-                return;
-            }
             _closeRequested = true;
-            if (Visible)
-                base.Close();
+            if (_shownBy != Thread.CurrentThread)
+                _done.WaitOne();
         }
 
         private void SaveForm_Shown(object sender, EventArgs e)
         {
-            if (_closeRequested)
-                base.Close();
+            closeTimer.Start();
+        }
+
+        private void closeTimer_Tick(object sender, EventArgs e)
+        {
+            if (!_closeRequested)
+                return;
+            closeTimer.Stop();
+            base.Close();
         }
     }
 }

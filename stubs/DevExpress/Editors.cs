@@ -193,10 +193,18 @@ namespace DevExpress.XtraEditors
 
     public static class XtraMessageBox
     {
-        public static DialogResult Show(string text) { return MessageBox.Show(text); }
-        public static DialogResult Show(string text, string caption) { return MessageBox.Show(text, caption); }
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) { return MessageBox.Show(text, caption, buttons); }
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { return MessageBox.Show(text, caption, buttons, icon); }
+        public static DialogResult Show(string text) { return OnUiThread(() => MessageBox.Show(text)); }
+        public static DialogResult Show(string text, string caption) { return OnUiThread(() => MessageBox.Show(text, caption)); }
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) { return OnUiThread(() => MessageBox.Show(text, caption, buttons)); }
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) { return OnUiThread(() => MessageBox.Show(text, caption, buttons, icon)); }
+
+        /// <summary>A box raised off the UI thread is shown by the thread of the first open form: under Mono
+        /// (no window manager) a worker's box opens under the UI thread's windows, unseen and waited for.</summary>
+        static DialogResult OnUiThread(Func<DialogResult> show)
+        {
+            Form ui = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            return ui != null && ui.InvokeRequired ? (DialogResult)ui.Invoke(show) : show();
+        }
     }
 
     public class SimpleButton : Button { }
