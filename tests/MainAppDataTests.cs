@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -28,7 +29,62 @@ namespace Tests
             while (type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) == null)
                 type = type.BaseType;
             type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                .Invoke(form, new object[] { null, EventArgs.Empty });
+                .Invoke(form, new object[] { null, null });
+        }
+
+        // Runs a handler that opens modal dialogs: while it runs, a timer hands the innermost open
+        // modal dialog to answer.
+        static void Answering(Action<Form> answer, Action run)
+        {
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (dialog != null) answer(dialog);
+                };
+                timer.Start();
+                run();
+            }
+        }
+
+        // Presses Yes (or OK) on a message box, leaves the save progress box to its thread.
+        static void Yes(Form dialog)
+        {
+            if (!(dialog is SaveForm)) dialog.DialogResult = DialogResult.Yes;
+        }
+
+        // DataForm on a new database in dir, held as MainForm holds it (window, tab control, page).
+        static DataForm Hosted(string dir)
+        {
+            Directory.CreateDirectory(dir);
+            var db = new Database { DataPath = Path.Combine(dir, "data.db3") };
+            Assert.True(db.CreateDB());
+            Assert.True(db.Open());
+            var page = new TabPage();
+            new TabControl { Parent = new Form() }.TabPages.Add(page);
+            var data = new DataForm { TopLevel = false, Visible = true, Parent = page, updateStaPrj = t => { } };
+            page.FindForm().Show();
+            data.Attach(db);
+            return data;
+        }
+
+        static void Close(DataForm data, string dir)
+        {
+            View<Database>(data, "MyDB").Close();
+            data.Parent.FindForm().Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        static string[] Names(CProject prj)
+        {
+            return Enumerable.Range(0, prj.PartCount).Select(i => prj.GetPartAt(i).PartName).ToArray();
+        }
+
+        // A private member (view, database) of DataForm.
+        static T View<T>(DataForm data, string field)
+        {
+            return (T)typeof(DataForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(data);
         }
 
         static T Find<T>(Form form, string name) where T : Control
@@ -125,6 +181,93 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void MovedPartLeavesItsProjectAndNothingElse()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "move" + Guid.NewGuid().ToString("N"));
+            DataForm data = Hosted(dir);
+            Database db = View<Database>(data, "MyDB");
+            var control = new DatabaseControl(db);
+            foreach (string name in new[] { "甲", "乙" })
+            {
+                var prj = new CProject { PrjName = name, CreateDate = DateTime.Now };
+                prj.SetMySpec(new SG2015Spec());
+                for (int i = 1; i <= (name == "甲" ? 3 : 1); i++) AddPart(prj, name + i, 34);
+                control.InsertNewProject(prj);
+            }
+            var open = new CProject();
+            string err = null;
+            db.OpenProject("甲", open, ref err);
+            data.SetCurrentProject(open, true);
+            View<DevExpress.XtraTab.XtraTabControl>(data, "tabControl1").SelectedTabPage = View<DevExpress.XtraTab.XtraTabPage>(data, "tabControlPanel2");
+            var parts = View<PartForm>(data, "PartView");
+            parts.SetSelectTreeIndex(2);    // 甲3 (M003) becomes M002 in 乙
+            string[] targets = null;
+            Answering(d =>
+            {
+                var list = d.Controls.Find("PrjList", true).Cast<ListBox>().FirstOrDefault();
+                if (list == null) { Yes(d); return; }
+                targets = list.Items.Cast<string>().ToArray();
+                list.SelectedIndex = 0;
+                Handler(d, "buttonOK_Click");
+            }, () => Handler(parts, "barMoveToOtherProject_ItemClick"));
+            Answering(Yes, () => Handler(data, "SavePrj_Click"));
+
+            Assert.Equal(new[] { "乙" }, targets);
+            Assert.Equal(new[] { "甲1", "甲2" }, Names(control.OpenProject("甲")));
+            Assert.Equal(new[] { "乙1", "甲3" }, Names(control.OpenProject("乙")));
+            Close(data, dir);
+        }
+
+        [Fact]
+        public void RestoredProjectKeepsItsPartsOverSeveralSaves()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "crash" + Guid.NewGuid().ToString("N"));
+            DataForm data = Hosted(dir);
+            var prj = new CProject { PrjName = "恢复工程", CreateDate = DateTime.Now };
+            prj.SetMySpec(new SG2015Spec());
+            AddPart(prj, "柱1", 34);
+            AddPart(prj, "柱2", 36);
+            var crash = new ExportFormat();
+            crash.Attach(prj);
+            crash.OutPutBYDataBaseFormat(Path.Combine(dir, "CrashProject.bin"));    // as Program does on a crash
+            data.RestoreCrashProject(Path.Combine(dir, "CrashProject.bin"));
+            Answering(Yes, () => Handler(data, "SavePrj_Click"));
+            data.MyProject.GetPartAt(1).PartName = "柱2改";
+            Answering(Yes, () => Handler(data, "SavePrj_Click"));
+
+            Assert.Equal(new[] { "柱1", "柱2改" }, Names(new DatabaseControl(View<Database>(data, "MyDB")).OpenProject("恢复工程")));
+            Close(data, dir);
+        }
+
+        [Fact]
+        public void NothingTickedOnTheInstrumentImportsNoPart()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "devimport" + Guid.NewGuid().ToString("N"));
+            DataForm data = Hosted(dir);
+            data.HT550Device = DeviceModule.C550HTDevice.getInstance();
+            data.HT225Device = DeviceModule.C225HTDevice.getInstance();
+            var prj = new CProject { PrjName = "仪器工程" };
+            prj.SetMySpec(new SG2015Spec());
+            prj.DoSave();
+            data.SetCurrentProject(prj, true);
+            var shown = new List<string>();
+            foreach (var dev in new DeviceModule.CSeriesHammerDevice[] { data.HT550Device, data.HT225Device })
+            {
+                Environment.SetEnvironmentVariable("WINSTUB_DEVICE", dev == data.HT550Device ? "550" : "225");
+                dev.ShowTip = (caption, text, invoke) => shown.Add(text);
+                dev.UpdateConnectState = t => { };
+                Assert.True(dev.Connect());
+                Answering(d => { shown.Add(d.Text); if (d is ImportPartDlg) Handler(d, "buttonOK_Click"); else Yes(d); },
+                    () => Handler(data, "ImportData_Click"));
+                dev.DisConnect();
+            }
+
+            Assert.DoesNotContain("提示", shown);    // the caption of ImportData_Click's error box
+            Assert.Equal(2, shown.Count(s => s == "导入检测数据成功,总共导入0个构件"));
+            Close(data, dir);
+        }
+
         // An .hta file as the Android instrument writes it: a JSON head and, per area, 16 readings
         // and the carbonation depths.
         static string HtaFile(string project)
@@ -195,6 +338,22 @@ namespace Tests
             File.Delete(file);
             Assert.Contains("梁A", text);
             Assert.DoesNotContain("梁B", text);
+        }
+
+        [Fact]
+        public void ElaExportWritesPartsMadeInTheProgram()
+        {
+            var prj = new CProject { PrjName = "手工工程" };
+            prj.SetMySpec(new SG2015Spec());
+            AddPart(prj, "梁A", 34);
+            string file = Path.Combine(Path.GetTempPath(), "export" + Guid.NewGuid().ToString("N") + ".ela");
+            using (var form = new ExportFileForm(new ExportFormat(), prj))
+            {
+                Find<ComboBox>(form, "FormatSel").SelectedIndex = 1;    // 回弹工程数据格式
+                form.GetType().GetMethod("Export", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { file });
+            }
+            Assert.True(File.Exists(file));
+            File.Delete(file);
         }
 
         [Fact]

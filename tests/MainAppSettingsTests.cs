@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DataBaseModule;
 using DataModule;
@@ -129,6 +130,40 @@ namespace Tests
             Assert.True(_db.InquireDB("SELECT * FROM 账户表", dt, ref err));
             Assert.Equal("456", dt.Rows[0]["密码"].ToString());
             accounts.Close();
+        }
+
+        /// <summary>
+        /// Stores two rows in table, then on the page of item selects the first, presses 删除 and
+        /// 保存; gives what is left in column.
+        /// </summary>
+        string[] DeleteFirst<T>(T page, Action<T> attach, string item, string table, string column, object[] first, object[] second) where T : Form
+        {
+            string sql = "SELECT * FROM " + table, err = null;
+            var dt = new DataTable();
+            Assert.True(_db.InquireDB(sql, dt, ref err));
+            dt.Rows.Add(first);
+            dt.Rows.Add(second);
+            _db.UpdateTable(sql, dt, ref err);
+            attach(Shown(page));
+            var grid = Find<DataGridView>(page, item + "Grid");
+            grid.CurrentCell = grid.Rows[0].Cells[column];
+            Click(page, "Del" + item);
+            Click(page, "Save" + item);
+            page.Close();
+            dt = new DataTable();
+            Assert.True(_db.InquireDB(sql, dt, ref err));
+            return dt.Rows.Cast<DataRow>().Select(r => r[column].ToString()).ToArray();
+        }
+
+        [Fact]
+        public void DeleteOnTheListPagesDeletesTheSelectedRecord()
+        {
+            Assert.Equal(new[] { "李工" }, DeleteFirst(new TestPerForm(), p => p.Attach(_db), "Person", "检定人员", "name",
+                new object[] { null, "张工" }, new object[] { null, "李工" }));
+            Assert.Equal(new[] { "li" }, DeleteFirst(new AccountSetForm(), p => p.Attach(_db), "Account", "账户表", "用户名",
+                new object[] { null, "zhang", "1", "False", false, false }, new object[] { null, "li", "2", "False", false, false }));
+            Assert.Equal(new[] { "HT-2" }, DeleteFirst(new DevSNForm(), p => p.Attach(_db), "SN", "SN", "sn",
+                new object[] { "HT-1" }, new object[] { "HT-2" }));
         }
 
         [Fact]

@@ -82,7 +82,7 @@ namespace MainApp
         private void DelAccount_Click(object sender, EventArgs e)
         {
             if (AccountGrid.CurrentRow != null)
-                AccountGrid.Rows.Remove(AccountGrid.CurrentRow);
+                ((DataRowView)AccountGrid.CurrentRow.DataBoundItem).Row.Delete();
         }
 
         private void SaveAccount_Click(object sender, EventArgs e)

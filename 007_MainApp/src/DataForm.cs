@@ -587,6 +587,8 @@ namespace MainApp
             MyDB.SaveProject(MyProject, out strSaveTag);
 
             MyProject.setIsModifyFalse();
+            // The stored copy was replaced once; later saves write only the changes into it.
+            MyProject.IsRestoredFromCrash = false;
             CloseDlg(dlg);
             log.Info("save project done");
         }//end SaveThreadRun(object dlg)
@@ -1184,8 +1186,12 @@ namespace MainApp
                     PrjView.SetSpec(partDlg.GetSpecificationNum(0));
                 }
                 HT225Device.ImportSelParts();
-                PrjView.SetSpecModify1(HT225Device.getIsGB8170(0));
-                PrjView.SetSpecModify2(HT225Device.getIsCalculatingAfterModifed(0));
+                // The first imported part's rounding choices; with no part ticked there is none.
+                if (partDlg.GetSpecificationNumCount() > 0)
+                {
+                    PrjView.SetSpecModify1(HT225Device.getIsGB8170(0));
+                    PrjView.SetSpecModify2(HT225Device.getIsCalculatingAfterModifed(0));
+                }
                 HT225Device.FillProject(MyProject);
                 if (partDlg.IsDelAlso)
                 {
@@ -1689,6 +1695,7 @@ namespace MainApp
             {
                 MovePartDataForm DlgMove = new MovePartDataForm();
                 DlgMove.MyDB = MyDB;
+                DlgMove.OpenPrjName = MyProject.PrjName;
                 DialogResult result = DlgMove.ShowDialog();
                 if (result == System.Windows.Forms.DialogResult.OK)
                 {
@@ -1696,7 +1703,11 @@ namespace MainApp
                     CProject TargetProject = dbControl.OpenProject(DlgMove.ProjectName);
                     CSpecification Spec = PrjView.GetSpec(TargetProject.SpecID);
                     TargetProject.SetMySpec(Spec);
+                    // AddPart gives the part the target's next ID; it gets its own ID back, by
+                    // which the caller deletes it from the open project.
+                    string partID = partdata.PartID;
                     dbControl.AddPartToProject(TargetProject, partdata);
+                    partdata.PartID = partID;
                 }
                 return result;
             }

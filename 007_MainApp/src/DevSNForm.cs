@@ -54,7 +54,7 @@ namespace MainApp
         private void DelSN_Click(object sender, EventArgs e)
         {
             if (SNGrid.CurrentRow != null)
-                SNGrid.Rows.Remove(SNGrid.CurrentRow);
+                ((DataRowView)SNGrid.CurrentRow.DataBoundItem).Row.Delete();
         }
 
         private void SaveSN_Click(object sender, EventArgs e)

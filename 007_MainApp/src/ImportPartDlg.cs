@@ -58,9 +58,10 @@ namespace MainApp
             return SpecNums.Count;
         }
 
+        // With no part ticked there is no specification: -1, which no specification index matches.
         public int GetSpecificationNum(int index)
         {
-            return SpecNums[index];
+            return index < SpecNums.Count ? SpecNums[index] : -1;
         }
 
         private void SelAll_CheckedChanged(object sender, EventArgs e)

@@ -10,6 +10,7 @@ namespace MainApp
     public class MovePartDataForm : ListSelectDlg
     {
         public Database MyDB { private get; set; }
+        public string OpenPrjName { private get; set; }
         public string ProjectName { get; private set; }
 
         public MovePartDataForm()
@@ -22,8 +23,10 @@ namespace MainApp
         {
             DataTable table = new DataTable();
             new DatabaseControl(MyDB).QueryProject(null, table);
+            // The open project is not a target: only the other projects are listed.
             foreach (DataRow row in table.Rows)
-                PrjList.Items.Add(row[0].ToString());
+                if (row[0].ToString() != OpenPrjName)
+                    PrjList.Items.Add(row[0].ToString());
         }
 
         protected override void Accept(int index)

@@ -74,7 +74,7 @@ namespace MainApp
         private void DelPerson_Click(object sender, EventArgs e)
         {
             if (PersonGrid.CurrentRow != null)
-                PersonGrid.Rows.Remove(PersonGrid.CurrentRow);
+                ((DataRowView)PersonGrid.CurrentRow.DataBoundItem).Row.Delete();
         }
 
         private void SignPicture_Click(object sender, EventArgs e)

@@ -1662,9 +1662,10 @@ namespace VersionModule
                     long lt = (_today - _1970).Ticks / 10000000;
                     t_pd.SetTestTime(lt);
                     t_pd.SetDeviceSN(pd.GetStrings((int)CPartData.Element.EItTestManID));
-                    // Convert.ToInt32 turns a null element string into 0 but throws
-                    // FormatException on non-numeric text.
-                    t_pd.SetLvding(System.Convert.ToInt32(pd.GetStrings((int)CPartData.Element.EITConstructPartLvding)));
+                    // Parts made in the program have an empty calibration value, written as 0;
+                    // Convert.ToInt32 throws FormatException on other non-numeric text.
+                    string lvding = pd.GetStrings((int)CPartData.Element.EITConstructPartLvding);
+                    t_pd.SetLvding(String.IsNullOrEmpty(lvding) ? 0 : System.Convert.ToInt32(lvding));
                     t_pd.SetID(i);
                     t_pd.SetAreaCount(pd.AreaCount);
                     for (int j = 0; j < pd.AreaCount; j++)
