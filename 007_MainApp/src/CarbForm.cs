@@ -1,5 +1,7 @@
 /*
- * 输入3个碳化深度：每个测区一行，三个碳化深度（0 到最大碳化深度 mm，空白为未测）。
+ * Enters three carbonation depths for every test area of a part: one row per area with its three
+ * depths (0 to the maximum carbonation depth in mm; an empty cell is a depth not measured). OK
+ * checks each depth against that range and writes the depths into the part's areas.
  */
 using System;
 using System.Windows.Forms;

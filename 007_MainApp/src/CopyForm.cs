@@ -1,5 +1,6 @@
 /*
- * 复制当前构件的基本信息（检测日期、浇筑日期、设计等级、人员、仪器和其他文本信息）到后面的构件。
+ * Copies the current part's basic information (test date, pour date, design grade, persons,
+ * instrument and the other text fields) to the parts after it.
  */
 using DataModule;
 

@@ -1,5 +1,6 @@
 /*
- * 复制当前报告的设置（报告日期、签发日期、人员和全部文本信息）到后面的报告。
+ * Copies the current report's settings (report date, issue date, persons and all its text fields)
+ * to the reports after it.
  */
 using DataModule;
 

@@ -1,6 +1,7 @@
 /*
- * 把当前构件（报告）的设置复制到它后面的构件（报告）：勾选目标，确定后逐个交给 CopyTo。
- * CopyForm、CopyReportInfoForm 共用。
+ * Copies the settings of the current part (or report) to the parts (or reports) after it: the user
+ * ticks the targets, and OK hands each ticked one to CopyTo. CopyForm and CopyReportInfoForm are
+ * built on it.
  */
 using System;
 using System.Windows.Forms;

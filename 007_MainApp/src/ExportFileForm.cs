@@ -1,5 +1,6 @@
 /*
- * 导出文件：选择导出格式和要导出的构件、批量、报告，再选择文件名，由 ExportFormat 写出。
+ * Exports to a file: the user picks the export format and the parts, batches and reports to
+ * export, then a file name, and ExportFormat writes the file.
  */
 using System;
 using System.Windows.Forms;

@@ -1,6 +1,7 @@
 /*
- * 安卓回弹仪的文件列表（"文件名,信息,文件名,信息..."，文件名不含 .hta 扩展名）：
- * 勾选要导入的文件（m_SelFiles 为带扩展名的文件名），或删除仪器中的文件。
+ * The file list of the Android rebound instrument ("name,info,name,info...", names without the
+ * .hta extension): the user ticks the files to import (m_SelFiles holds their names with the
+ * extension) or deletes files on the instrument.
  */
 using System;
 using System.Collections.Generic;

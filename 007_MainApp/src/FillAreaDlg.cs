@@ -1,5 +1,6 @@
 /*
- * 随机添加测区：沿用 FillPartDlg 的回弹值上下限输入，确定后生成 16 个该范围内的随机回弹值交给 UpdateCurPart。
+ * Adds a test area of random readings: it takes FillPartDlg's lower and upper rebound limits and,
+ * on OK, hands 16 random readings within them to UpdateCurPart.
  */
 using System;
 using System.Windows.Forms;

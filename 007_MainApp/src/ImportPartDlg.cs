@@ -1,7 +1,8 @@
 /*
- * 仪器导入：列出仪器中的构件，勾选要导入的构件。
- * 确定 = 导入勾选的构件（可同时删除仪器中的数据），删除 = 只删除仪器中勾选的构件，取消 = 什么都不做。
- * 模式 1 的第 8 列是规程编号，模式 0 的第 8 列是检测时间。
+ * Import from an instrument: lists the parts held on the instrument for the user to tick. OK
+ * imports the ticked parts (and can delete them on the instrument as well), 删除 only deletes the
+ * ticked parts on the instrument, cancel does nothing. The eighth column is the specification
+ * number in mode 1 and the test time in mode 0.
  */
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,6 @@
 /*
- * 从列表中选择一项的对话框（VerPrjForm、MovePartDataForm 共用）：确定或双击时交给 Accept。
+ * A dialog that picks one item from a list (VerPrjForm and MovePartDataForm are built on it): OK
+ * or a double click hands the selected index to Accept.
  */
 using System;
 using System.Windows.Forms;

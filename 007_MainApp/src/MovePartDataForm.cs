@@ -1,5 +1,5 @@
 /*
- * 移动构件：选择数据库中的目标工程。
+ * Moving parts: the user picks the target project from those in the database.
  */
 using System;
 using System.Data;

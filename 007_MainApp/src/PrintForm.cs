@@ -1,8 +1,10 @@
 /*
- * 打印报表页：选择打印内容（0 报告、1 构件记录单、2 批量）、勾选要打印的成员、选择打印格式及其选项，
- * 然后预览或打印，由 PrintModule.Print 完成。选择的格式和选项保存在打印配置文件中。
- * 选择构件记录单格式时通知构件页（myupdatepartfrom）。报告格式都是回弹报告，不属于
- * DataProcessControler.ReportTemplateFileStringIndex 的试验报告模板，所以不调用 mycustom。
+ * The print page: the user chooses what to print (0 reports, 1 part record sheets, 2 batches),
+ * ticks the members to print and picks a print layout and its options, then previews or prints
+ * through PrintModule.Print. The chosen layouts and options are kept in the print configuration
+ * file. Choosing a part record sheet layout tells the part page (myupdatepartfrom). The report
+ * layouts are all rebound reports, not test report templates of
+ * DataProcessControler.ReportTemplateFileStringIndex, so mycustom is not called.
  */
 using System;
 using System.Data;

@@ -1,6 +1,6 @@
 /*
- * 查询工程：按名称查询数据库中的工程，打开选中的工程或删除它。
- * 已有打开的工程时不能再打开另一个，也不能删除正打开的工程。
+ * Project query: looks up the projects in the database by name and opens or deletes the selected
+ * one. While a project is open no other can be opened, and the open project cannot be deleted.
  */
 using System;
 using System.Data;

@@ -1,5 +1,6 @@
 /*
- * 新建工程：输入工程名称，名称不能为空，也不能与数据库中已有的工程重名。
+ * New project: asks for the project name, which may be neither empty nor the name of a project
+ * already in the database.
  */
 using System;
 using System.Windows.Forms;

@@ -1,7 +1,9 @@
 /*
- * 工程信息页：工程头信息（名称、委托日期、工程表的 20 项基本信息）和规程、曲线的选择。
- * 规程列表保存 DataProcessModule 的全部规程类；每个工程拿到的是新建的规程对象，
- * 所以两个工程（如移动构件时的目标工程）不会共用同一个规程的修约设置。
+ * The 工程信息 page: the project header (name, commission date and the 20 basic fields of the project
+ * table) and the choice of specification and curve. The specification list holds every
+ * specification class of DataProcessModule; each project is given a newly made specification
+ * object, so two projects (such as the target project when parts are moved) never share one
+ * specification's rounding settings.
  */
 using System;
 using System.Collections.Generic;

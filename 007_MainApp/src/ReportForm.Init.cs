@@ -1,7 +1,9 @@
 /*
- * ReportForm 的控件布局：左侧报告树，上部报告基本信息和检测信息，人员、仪器、更多、自定义、抽样信息在
- * 下拉弹出框中；下部是报告成员表和报告列表，右键菜单切换成员显示方式和新建、删除、打印报告。
- * 各编辑框的 Name 与 ReportForm.2.cs 中按 Name 分派的事件处理一致。
+ * The control layout of ReportForm: the report tree on the left; the report's basic and test
+ * information at the top, with the persons, instruments, more, custom and sampling information in
+ * drop-down popups; the report member grid and the report list below, whose context menus switch
+ * how members are shown and create, delete and print reports. Each editor's Name matches the
+ * handlers in ReportForm.2.cs that dispatch by Name.
  */
 namespace MainApp
 {

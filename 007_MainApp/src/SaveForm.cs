@@ -1,7 +1,8 @@
 /*
- * 等待提示框：保存、转换时显示一条消息，由工作线程通过 Invoke 关闭。
- * 工作线程可能在对话框显示（建立句柄）之前就结束：这时 Invoke 直接执行，
- * 关闭请求留到对话框显示时执行。
+ * A wait box: shows a message while the program saves or converts, and is closed by the worker
+ * thread through Invoke. The worker may finish before the box is shown (before its handle is
+ * created): Invoke then runs the method directly, and the close request is carried out when the
+ * box is shown.
  */
 using System;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
 /*
- * 旧版数据文件（.ela）含有多个工程时，选择要导入的一个。
+ * Picks the project to import when an old data file (.ela) holds several projects.
  */
 using System.Collections.Generic;
 using VersionModule;
