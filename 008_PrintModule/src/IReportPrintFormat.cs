@@ -1,20 +1,10 @@
 /*
- * What Print uses of a report layout.
+ * The interface every report layout (ReportPrintFormat) is marked with. Print reaches the layouts
+ * through ReportPrintFormat itself, so the interface declares no members.
  */
-using System.Collections.Generic;
-using System.Drawing.Printing;
-using DataModule;
-
 namespace PrintModule
 {
     interface IReportPrintFormat
     {
-        string Name { get; }
-        string ReportTitle { get; set; }
-        bool IsTransversePrint { get; }
-        int PageInReportOffSet { get; set; }
-        bool GetSetting(int nIndex);
-        void Print(CProject prj, CReport report, PrintPageEventArgs e);
-        int PrintTotalPages(CReport report);
     }
 }

@@ -2,7 +2,6 @@
 // a TreeView; each Node owns a TreeNode, hidden nodes are taken out of the TreeView and put back in
 // their place. SelectedIndex counts the shown nodes from the top (root = 0).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -11,7 +10,7 @@ using DevComponents.DotNetBar;
 
 namespace DevComponents.AdvTree
 {
-    public enum eExpandButtonType { None, Rectangle, Ellipse, Image, Triangle }
+    public enum eExpandButtonType { Triangle }
 
     public class NodeConnector { }
 
@@ -60,7 +59,7 @@ namespace DevComponents.AdvTree
     }
 
     /// <summary>All child nodes in order; the shown ones are mirrored into the TreeNode collection.</summary>
-    public class NodeCollection : IEnumerable<Node>
+    public class NodeCollection
     {
         readonly List<Node> list = new List<Node>();
         readonly TreeNodeCollection target;
@@ -105,9 +104,6 @@ namespace DevComponents.AdvTree
             for (int i = 0; i < list.IndexOf(node); i++) if (list[i].Visible) at++;
             target.Insert(at, node.TreeNode);
         }
-
-        public IEnumerator<Node> GetEnumerator() { return list.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
     }
 
     public class AdvTreeNodeEventArgs : EventArgs
@@ -120,11 +116,9 @@ namespace DevComponents.AdvTree
 
     public class TreeNodeMouseEventArgs : EventArgs
     {
-        public TreeNodeMouseEventArgs(Node node, MouseButtons button, int x, int y) { Node = node; Button = button; X = x; Y = y; }
+        public TreeNodeMouseEventArgs(Node node, MouseButtons button) { Node = node; Button = button; }
         public Node Node { get; }
         public MouseButtons Button { get; }
-        public int X { get; }
-        public int Y { get; }
     }
 
     public delegate void TreeNodeMouseEventHandler(object sender, TreeNodeMouseEventArgs e);
@@ -148,7 +142,7 @@ namespace DevComponents.AdvTree
             tree.MouseDown += (s, e) =>
             {
                 var node = tree.GetNodeAt(e.Location)?.Tag as Node;
-                if (node != null) NodeMouseDown?.Invoke(this, new TreeNodeMouseEventArgs(node, e.Button, e.X, e.Y));
+                if (node != null) NodeMouseDown?.Invoke(this, new TreeNodeMouseEventArgs(node, e.Button));
             };
         }
 
@@ -171,7 +165,6 @@ namespace DevComponents.AdvTree
         public Node SelectedNode
         {
             get { return tree.SelectedNode?.Tag as Node; }
-            set { tree.SelectedNode = value?.TreeNode; }
         }
 
         /// <summary>The selected nodes: with MultiSelect, Ctrl+click adds to the selection.</summary>

@@ -10,13 +10,13 @@ using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
 {
-    public enum eButtonImageListSelection { NotSet, Default, Medium, Large, Size32x32 }
-    public enum eButtonStyle { Default, TextOnlyAlways, ImageAndText }
-    public enum eDotNetBarStyle { OfficeXP, Office2003, VS2005, Office2007, StyleManagerControlled }
-    public enum eImagePosition { Left, Right, Top, Bottom }
-    public enum eItemAlignment { Near, Center, Far }
-    public enum eShortcut { None, Ins, Del, CtrlO, CtrlS, CtrlN }
-    public enum eStyleBorderType { None, Solid, Dash, Dot, DashDot, DashDotDot, Double, Etched, Raised, Sunken }
+    public enum eButtonImageListSelection { Medium, Large, Size32x32 }
+    public enum eButtonStyle { ImageAndText }
+    public enum eDotNetBarStyle { Office2007 }
+    public enum eImagePosition { Left, Top }
+    public enum eItemAlignment { Near, Far }
+    public enum eShortcut { Ins, CtrlO }
+    public enum eStyleBorderType { Solid }
 
     public class ElementStyle
     {

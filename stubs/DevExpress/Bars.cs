@@ -11,17 +11,16 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarCanDockStyle { Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
-    public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
-    public enum BarItemLinkAlignment { Default, Left, Right }
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
-    public enum BarLinkUserDefines { None = 0, Caption = 1 }
+    public enum BarCanDockStyle { Bottom }
+    public enum BarDockStyle { None, Bottom }
+    public enum BarItemLinkAlignment { Default, Right }
+    public enum BarItemVisibility { Always, Never }
+    public enum BarLinkUserDefines { Caption }
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item, BarItemLink link) { Item = item; Link = link; }
+        public ItemClickEventArgs(BarItem item) { Item = item; }
         public BarItem Item { get; }
-        public BarItemLink Link { get; }
     }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
@@ -42,9 +41,9 @@ namespace DevExpress.XtraBars
         public BarManager Manager { get; internal set; }
         public event ItemClickEventHandler ItemClick;
 
-        internal virtual void PerformClick(BarItemLink link)
+        internal virtual void PerformClick()
         {
-            ItemClick?.Invoke((object)Manager ?? this, new ItemClickEventArgs(this, link));
+            ItemClick?.Invoke((object)Manager ?? this, new ItemClickEventArgs(this));
         }
 
         protected internal virtual void Sync()
@@ -63,7 +62,7 @@ namespace DevExpress.XtraBars
         {
             ToolStripItem v = onBar ? CreateBarView() : new ToolStripMenuItem();
             SyncView(v, link);
-            if (!(this is BarStaticItem)) v.Click += (s, e) => PerformClick(link);
+            if (!(this is BarStaticItem)) v.Click += (s, e) => PerformClick();
             return v;
         }
 
@@ -79,10 +78,10 @@ namespace DevExpress.XtraBars
         bool isChecked;
         public bool Checked { get { return isChecked; } set { isChecked = value; Sync(); } }
 
-        internal override void PerformClick(BarItemLink link)
+        internal override void PerformClick()
         {
             Checked = !Checked;
-            base.PerformClick(link);
+            base.PerformClick();
         }
 
         internal override void SyncView(ToolStripItem v, BarItemLink link)
@@ -171,7 +170,6 @@ namespace DevExpress.XtraBars
     /// <summary>Owns the bar items; at EndInit shows each bar as a ToolStrip in the matching dock control.</summary>
     public class BarManager : Component, ISupportInitialize
     {
-        public BarManager() { }
         public BarManager(IContainer container) { container?.Add(this); }
 
         public List<Bar> Bars { get; } = new List<Bar>();
@@ -204,16 +202,13 @@ namespace DevExpress.XtraBars
                     strip.Items.Add(v);
                 }
                 bar.Strip = strip;
-                DockStyle dock = bar.DockStyle == BarDockStyle.Bottom ? DockStyle.Bottom
-                    : bar.DockStyle == BarDockStyle.Left ? DockStyle.Left
-                    : bar.DockStyle == BarDockStyle.Right ? DockStyle.Right : DockStyle.Top;
+                DockStyle dock = bar.DockStyle == BarDockStyle.Bottom ? DockStyle.Bottom : DockStyle.Top;
                 var host = DockControls.Find(d => d.Dock == dock);
                 if (host != null)
                 {
                     strip.Dock = DockStyle.Fill;
                     host.Controls.Add(strip);
-                    if (dock == DockStyle.Top || dock == DockStyle.Bottom) host.Height = strip.PreferredSize.Height;
-                    else host.Width = strip.PreferredSize.Width;
+                    host.Height = strip.PreferredSize.Height;
                 }
                 else if (Form != null)
                 {
@@ -261,7 +256,6 @@ namespace DevExpress.XtraBars
     {
         ToolStripDropDown dropDown;
 
-        public PopupControlContainer() { }
         public PopupControlContainer(IContainer container) { container?.Add(this); }
 
         public new BorderStyles BorderStyle { get; set; }
@@ -293,8 +287,8 @@ namespace DevExpress.XtraBars
 
 namespace DevExpress.XtraBars.Alerter
 {
-    public enum AlertFormLocation { TopLeft, TopRight, BottomLeft, BottomRight }
-    public enum AlertFormDisplaySpeed { Slow, Moderate, Fast, Default, Stable }
+    public enum AlertFormLocation { BottomRight }
+    public enum AlertFormDisplaySpeed { Default, Stable }
 
     public class AlertInfo
     {
@@ -303,11 +297,11 @@ namespace DevExpress.XtraBars.Alerter
         public string Text { get; set; }
     }
 
-    /// <summary>Shows a small caption/text window in a screen corner that closes itself after AutoFormDelay ms.</summary>
+    /// <summary>Shows a small caption/text window in the bottom right corner of the screen that closes itself after AutoFormDelay ms.</summary>
     public class AlertControl : Component
     {
         public List<object> Buttons { get; } = new List<object>();
-        public AlertFormLocation FormLocation { get; set; } = AlertFormLocation.BottomRight;
+        public AlertFormLocation FormLocation { get; set; }
         public int AutoFormDelay { get; set; } = 7000;
         public AlertFormDisplaySpeed FormDisplaySpeed { get; set; }
         public bool AllowHtmlText { get; set; }
@@ -323,9 +317,7 @@ namespace DevExpress.XtraBars.Alerter
             };
             form.Controls.Add(new Label { Dock = DockStyle.Fill, Text = text, Padding = new Padding(8) });
             var area = Screen.PrimaryScreen.WorkingArea;
-            bool right = FormLocation == AlertFormLocation.BottomRight || FormLocation == AlertFormLocation.TopRight;
-            bool bottom = FormLocation == AlertFormLocation.BottomRight || FormLocation == AlertFormLocation.BottomLeft;
-            form.Location = new Point(right ? area.Right - form.Width : area.Left, bottom ? area.Bottom - form.Height : area.Top);
+            form.Location = new Point(area.Right - form.Width, area.Bottom - form.Height);
             var timer = new Timer { Interval = Math.Max(1, AutoFormDelay) };
             // Mono ignores Close while a modal dialog runs: the timer keeps trying until the form closes.
             timer.Tick += (s, e) => form.Close();

@@ -16,7 +16,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom }
+    public enum MaskType { None, Numeric }
 
     public class MaskProperties
     {
@@ -27,23 +27,22 @@ namespace DevExpress.XtraEditors.Mask
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
-    public enum ButtonPredefines { Ellipsis, Close, Right, Left, Up, Down, OK, Plus, Minus, Undo, Redo, Delete, Combo, DropDown, SpinUp, SpinDown, SpinRight, SpinLeft, Glyph }
-    public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
-    public enum SpinStyles { Vertical, Horizontal }
+    public enum BorderStyles { NoBorder, Office2003 }
+    public enum ButtonPredefines { Combo, DropDown, Glyph }
+    public enum PictureSizeMode { Clip, Stretch }
+    public enum SpinStyles { Vertical }
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 
     public class EditorButton
     {
-        public EditorButton() : this(ButtonPredefines.Ellipsis) { }
-        public EditorButton(ButtonPredefines kind) { Kind = kind; }
+        public EditorButton() { }
+        public EditorButton(ButtonPredefines kind) { }
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
             ImageLocation imageLocation, Image image, KeyShortcut shortcut, AppearanceObject appearance, string toolTip,
             object tag, SuperToolTip superTip, bool enableImageTransparency)
         {
-            Kind = kind; Caption = caption; Image = image;
+            Caption = caption; Image = image;
         }
-        public ButtonPredefines Kind { get; }
         public string Caption { get; }
         public Image Image { get; }
     }
@@ -73,7 +72,7 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public enum ExportMode { Default, Value, DisplayText }
+    public enum ExportMode { DisplayText }
 
     /// <summary>Editor settings, standalone (grid column editor) or as an editor's Properties.</summary>
     public class RepositoryItem : Component, ISupportInitialize
@@ -160,7 +159,7 @@ namespace DevExpress.XtraEditors.Repository
 
 namespace DevExpress.XtraEditors
 {
-    public enum ImageLocation { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
+    public enum ImageLocation { MiddleCenter }
 
     public class XtraForm : Form
     {
@@ -386,7 +385,6 @@ namespace DevExpress.XtraEditors
         public DateTime Time
         {
             get { return TextAsDateTime; }
-            set { EditValue = value; }
         }
 
         protected override string FormatValue(object value)
@@ -406,7 +404,6 @@ namespace DevExpress.XtraEditors
         }
 
         public RepositoryItemComboBox Properties { get { return properties; } }
-        public object MenuManager { get; set; }
         public object StyleController { get; set; }
 
         public new int SelectedIndex
@@ -521,8 +518,7 @@ namespace DevExpress.XtraEditors
         public PictureEdit()
         {
             properties.Changed += (s, e) =>
-                SizeMode = properties.SizeMode == PictureSizeMode.Clip ? PictureBoxSizeMode.Normal
-                    : properties.SizeMode == PictureSizeMode.Stretch ? PictureBoxSizeMode.StretchImage : PictureBoxSizeMode.Zoom;
+                SizeMode = properties.SizeMode == PictureSizeMode.Stretch ? PictureBoxSizeMode.StretchImage : PictureBoxSizeMode.Normal;
         }
 
         public RepositoryItemPictureEdit Properties { get { return properties; } }
@@ -544,9 +540,9 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-    public enum ConditionOperator { None, Equals, NotEquals, Between, NotBetween, Less, Greater, GreaterOrEqual, LessOrEqual, IsBlank, IsNotBlank }
-    public enum ErrorType { Default, Information, Warning, Critical, User1 }
-    public enum ValidationMode { Default, Auto, Manual }
+    public enum ConditionOperator { None, Between }
+    public enum ErrorType { Critical }
+    public enum ValidationMode { Auto }
 
     public class ConditionValidationRule
     {
@@ -564,8 +560,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             {
                 case ConditionOperator.Between:
                     return num && v >= Convert.ToDouble(Value1) && v <= Convert.ToDouble(Value2);
-                case ConditionOperator.IsNotBlank:
-                    return !string.IsNullOrEmpty(text);
                 default:
                     return true;
             }
@@ -577,7 +571,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     {
         readonly ErrorProvider errors = new ErrorProvider();
 
-        public DXValidationProvider() { }
         public DXValidationProvider(IContainer container) { container?.Add(this); }
 
         public ValidationMode ValidationMode { get; set; }

@@ -271,8 +271,8 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ShowButtonModeEnum { Default, ShowAlways, ShowForFocusedCell, ShowForFocusedRow, ShowOnlyInEditor }
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+    public enum ShowButtonModeEnum { ShowForFocusedRow }
+    public enum ShowFilterPanelMode { Never }
 
     public class BaseView : Component { }
 
@@ -287,26 +287,23 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
-        public int PrevFocusedRowHandle { get; }
+        public FocusedRowChangedEventArgs(int focusedRowHandle) { FocusedRowHandle = focusedRowHandle; }
         public int FocusedRowHandle { get; }
     }
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 
     public class FocusedColumnChangedEventArgs : EventArgs
     {
-        public FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn) { PrevFocusedColumn = prevFocusedColumn; FocusedColumn = focusedColumn; }
-        public GridColumn PrevFocusedColumn { get; }
+        public FocusedColumnChangedEventArgs(GridColumn focusedColumn) { FocusedColumn = focusedColumn; }
         public GridColumn FocusedColumn { get; }
     }
     public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
 
     public class RowCellCustomDrawEventArgs : EventArgs
     {
-        public RowCellCustomDrawEventArgs(int rowHandle, GridColumn column, object cellValue) { RowHandle = rowHandle; Column = column; CellValue = cellValue; }
+        public RowCellCustomDrawEventArgs(int rowHandle, GridColumn column) { RowHandle = rowHandle; Column = column; }
         public int RowHandle { get; }
         public GridColumn Column { get; }
-        public object CellValue { get; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
@@ -325,8 +322,8 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
-    public enum GridMultiSelectMode { RowSelect, CellSelect }
+    public enum DrawFocusRectStyle { CellFocus, RowFocus }
+    public enum GridMultiSelectMode { CellSelect }
 
     public class IndicatorObjectInfoArgs
     {
@@ -561,7 +558,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             Dgv.RowHeadersVisible = OptionsView.ShowIndicator;
             if (indicatorWidth > 4) Dgv.RowHeadersWidth = indicatorWidth;
             Dgv.MultiSelect = OptionsSelection.MultiSelect;
-            Dgv.SelectionMode = focusRectStyle == DrawFocusRectStyle.RowFocus || focusRectStyle == DrawFocusRectStyle.RowFullFocus
+            Dgv.SelectionMode = focusRectStyle == DrawFocusRectStyle.RowFocus
                 ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.CellSelect;
             if (rowHeight > 0)
             {
@@ -754,7 +751,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                     {
                         var e = new CustomSummaryEventArgs(item);
                         CustomSummaryCalculate?.Invoke(this, e);
-                        value = e.TotalValue;
                     }
                     parts.Add(string.Format(string.IsNullOrEmpty(item.DisplayFormat) ? "{0}" : item.DisplayFormat, value));
                 }
@@ -775,15 +771,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             var col = FocusedColumn;
             if (row != lastRow && (row >= 0 || RowCount == 0))
             {
-                int prev = lastRow;
                 lastRow = row;
-                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, row));
+                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(row));
             }
             if (col != null && col != lastColumn)
             {
-                var prev = lastColumn;
                 lastColumn = col;
-                FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(prev, col));
+                FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(col));
             }
         }
 
@@ -803,7 +797,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
             }
             if (CustomDrawCell == null) return;
-            var args = new RowCellCustomDrawEventArgs(e.RowIndex, column, e.Value);
+            var args = new RowCellCustomDrawEventArgs(e.RowIndex, column);
             CustomDrawCell(this, args);
             if (!args.Appearance.ForeColor.IsEmpty) e.CellStyle.ForeColor = args.Appearance.ForeColor;
             if (!args.Appearance.BackColor.IsEmpty) e.CellStyle.BackColor = args.Appearance.BackColor;

@@ -13,22 +13,18 @@ using DevExpress.XtraLayout.Utils;
 
 namespace DevExpress.XtraLayout.Utils
 {
-    public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+    public enum LayoutVisibility { Always, Never }
 
     public class Padding
     {
-        public Padding(int left, int right, int top, int bottom) { Left = left; Right = right; Top = top; Bottom = bottom; }
-        public int Left { get; }
-        public int Right { get; }
-        public int Top { get; }
-        public int Bottom { get; }
+        public Padding(int left, int right, int top, int bottom) { }
     }
 }
 
 namespace DevExpress.XtraLayout
 {
-    public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
-    public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize, AutoSizeInGroups }
+    public enum SizeConstraintsType { Custom }
+    public enum TextAlignModeItem { CustomSize }
 
     public class BaseLayoutItem : Component, ISupportInitialize
     {
@@ -61,7 +57,7 @@ namespace DevExpress.XtraLayout
 
         internal override void ApplyVisibility()
         {
-            bool show = Visibility == LayoutVisibility.Always || Visibility == LayoutVisibility.OnlyInRuntime;
+            bool show = Visibility == LayoutVisibility.Always;
             if (Control != null) Control.Visible = show;
             if (Caption != null) Caption.Visible = show && TextVisible;
         }
@@ -140,8 +136,7 @@ namespace DevExpress.XtraTab
 {
     public class TabPageChangedEventArgs : EventArgs
     {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
-        public XtraTabPage PrevPage { get; }
+        public TabPageChangedEventArgs(XtraTabPage page) { Page = page; }
         public XtraTabPage Page { get; }
     }
 
@@ -237,9 +232,8 @@ namespace DevExpress.XtraTab
             if (moving) return;
             var page = SelectedTabPage;
             if (page == lastPage) return;
-            var prev = lastPage;
             lastPage = page;
-            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, page));
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(page));
         }
 
         public void BeginInit() { }

@@ -10,18 +10,17 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { Default, True, False }
-    public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
-    public enum FormatType { None, Numeric, DateTime, Custom }
-    public enum HorzAlignment { Default, Near, Center, Far }
-    public enum VertAlignment { Default, Top, Center, Bottom }
-    public enum WordWrap { Default, Wrap, NoWrap }
-    public enum Locations { Default, Left, Top, Right, Bottom }
+    public enum DefaultBoolean { True, False }
+    public enum EditorShowMode { Click, MouseDownFocused }
+    public enum FormatType { Numeric, DateTime }
+    public enum HorzAlignment { Near, Center }
+    public enum VertAlignment { Center }
+    public enum WordWrap { NoWrap }
+    public enum Locations { Right }
 
     public class KeyShortcut
     {
-        public KeyShortcut(Keys key) { Key = key; }
-        public Keys Key { get; }
+        public KeyShortcut(Keys key) { }
     }
 
     public class AppearanceOptions
@@ -70,7 +69,6 @@ namespace DevExpress.Utils
     {
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public Image Image { get; set; }
-        public string Text { get; set; }
     }
 
     public class SuperToolTip
@@ -81,14 +79,13 @@ namespace DevExpress.Utils
 
 namespace DevExpress.Data
 {
-    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
-    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+    public enum SummaryItemType { Count, Custom, None }
+    public enum UnboundColumnType { String, Boolean }
 
     public class CustomSummaryEventArgs : EventArgs
     {
         public CustomSummaryEventArgs(object item) { Item = item; }
         public object Item { get; }
-        public object TotalValue { get; set; }
     }
 
     public delegate void CustomSummaryEventHandler(object sender, CustomSummaryEventArgs e);

@@ -64,14 +64,11 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>As an object, the chart moves into the worksheet of that name.</summary>
         public Chart Location(XlChartLocation Where, object Name = null)
         {
-            if (Where == XlChartLocation.xlLocationAsObject)
-            {
-                Worksheet sheet = _book.Worksheets[Name];
-                _book.ChartSheets.Remove(this);
-                Sheet?.ChartObjects.Remove(this);
-                sheet.ChartObjects.Add(this);
-                Sheet = sheet;
-            }
+            Worksheet sheet = _book.Worksheets[Name];
+            _book.ChartSheets.Remove(this);
+            Sheet?.ChartObjects.Remove(this);
+            sheet.ChartObjects.Add(this);
+            Sheet = sheet;
             return this;
         }
 

@@ -4,10 +4,10 @@ namespace Microsoft.Office.Interop.Excel
 {
     public enum XlChartType { xlLineMarkers }
     public enum XlRowCol { xlRows, xlColumns }
-    public enum XlChartLocation { xlLocationAsNewSheet, xlLocationAsObject }
-    public enum XlLineStyle { xlLineStyleNone, xlContinuous }
-    public enum XlMarkerStyle { xlMarkerStyleAutomatic, xlMarkerStyleDiamond }
-    public enum XlColorIndex { xlColorIndexAutomatic, xlColorIndexNone }
+    public enum XlChartLocation { xlLocationAsObject }
+    public enum XlLineStyle { xlContinuous }
+    public enum XlMarkerStyle { xlMarkerStyleDiamond }
+    public enum XlColorIndex { xlColorIndexAutomatic }
     public enum XlBorderWeight { xlHairline, xlThin }
     public enum XlAxisType { xlCategory, xlValue }
     public enum XlAxisGroup { xlPrimary }
