@@ -93,13 +93,6 @@ namespace MainApp
             {
                 if (row.RowState == DataRowState.Deleted)
                     continue;
-                string name = row["用户名"].ToString().Trim();
-                // admin signs in with the password of the configuration file, never from 账户表.
-                if (name.Length == 0 || name == "admin")
-                {
-                    XtraMessageBox.Show("用户名不能为空或为admin", "保存失败", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return;
-                }
                 List<string> rights = new List<string>();
                 for (int i = 0; i < RightNames.Length; i++)
                     rights.Add((row[RightNames[i]] as bool? ?? false).ToString());

@@ -24,12 +24,12 @@ namespace MainApp
         {
             InitializeComponent();
             Settings = new DeviceSetting[] {
-                MaxRebound = new DeviceSetting(MaxElasticVal, "最大回弹有效值", 40, 90, 80),
-                MinRebound = new DeviceSetting(MinElasticVal, "最小回弹有效值", 10, 50, 30),
+                MaxRebound = new DeviceSetting(MaxElasticVal, "最大回弹有效值", 1, 90, 80),
+                MinRebound = new DeviceSetting(MinElasticVal, "最小回弹有效值", 1, 90, 30),
                 MinArea = new DeviceSetting(MinAreaCount, "最小测区数", 1, 10, 5),
                 MaxArea = new DeviceSetting(MaxAreaCount, "最大测区数", 15, 99, 90),
                 DefaultArea = new DeviceSetting(DefaultAreaCount, "默认测区数", 1, 99, 10),
-                Brightness = new DeviceSetting(LCDBKLIGHT, "背光亮度", 0, 10, 10),
+                Brightness = new DeviceSetting(LCDBKLIGHT, "背光亮度", 1, 10, 10),
                 BklTimeout = new DeviceSetting(LCDOFF, "背光变暗延时", 2, 20, 5),
                 SleepTime = new DeviceSetting(SleepTimeout, "待机延时", 15, 60, 30),
                 PowerOff = new DeviceSetting(AutoOFF, "自动关机延时", 10, 60, 20) };
@@ -76,14 +76,14 @@ namespace MainApp
 
         /// <summary>
         /// Every setting must be a whole number within its range, the minimum rebound value and
-        /// test-area count below the maximum, and the default count between them. Problems are
+        /// test-area count not above the maximum, and the default count between them. Problems are
         /// listed in ShowInfor.
         /// </summary>
         protected bool CheckScope()
         {
             string str = DeviceSetting.Check(Settings);
-            if (str.Length == 0 && MinRebound.Value >= MaxRebound.Value)
-                str += "最小回弹有效值应小于最大回弹有效值！\n";
+            if (str.Length == 0 && MinRebound.Value > MaxRebound.Value)
+                str += string.Format("最小回弹有效值超出设定范围1~{0}！请重新设置！\n", MaxRebound.Value);
             if (str.Length == 0 && (MinArea.Value > MaxArea.Value || DefaultArea.Value < MinArea.Value || DefaultArea.Value > MaxArea.Value))
                 str += string.Format("默认测区数超出设定范围{0}~{1}！请重新设置！\n", MinArea.Value, MaxArea.Value);
             ShowInfor.Text = str;
