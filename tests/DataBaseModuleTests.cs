@@ -170,9 +170,10 @@ namespace Tests
             Assert.False(exists);
             string error = null;
             DataTable areas = new DataTable();
-            _db.InquireDB("select * from 测区表 where 工程名称 = '西楼'", areas, ref error);
+            _db.InquireDB("select 工程名称 from 测区表", areas, ref error);
             Assert.Null(error);
-            Assert.Empty(areas.Rows);
+            foreach (DataRow row in areas.Rows)
+                Assert.NotEqual("西楼", row["工程名称"]);
             Assert.Equal(3, control.OpenProject("东楼").PartCount);
         }
     }

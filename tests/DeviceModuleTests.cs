@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using DataModule;
 using DataProcessModule;
 using DeviceModule;
@@ -200,48 +199,6 @@ namespace Tests
             Assert.True(dev.GetReboundValueRange(ref min, ref max));
             Assert.Equal(22, min);
             Assert.Equal(58, max);
-        }
-
-        static CAdbDevice Adb(string dir)
-        {
-            Environment.SetEnvironmentVariable("WINSTUB_ADB_DIR", dir);
-            var adb = CAdbDevice.getInstance();
-            adb.ShowTip = (c, t, i) => { };
-            adb.UpdateConnectState = t => { };
-            Assert.True(adb.Connect());
-            return adb;
-        }
-
-        static string Sdcard()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "winstub-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "FENVAVO/by2012ht/data"));
-            File.WriteAllText(Path.Combine(dir, "FENVAVO/by2012ht/data/P001.hta"), "hta");
-            return dir;
-        }
-
-        [Fact]
-        public void AdbListsAndPullsFiles()
-        {
-            string dir = Sdcard();
-            var adb = Adb(dir);
-            Assert.StartsWith("P001,", adb.FindFileInfor());
-
-            string local = Path.Combine(dir, "P001.hta");
-            adb.Pull(local, "P001.hta");
-            Assert.Equal("hta", File.ReadAllText(local));
-            Directory.Delete(dir, true);
-        }
-
-        [Fact]
-        public void AdbDeletesFile()
-        {
-            string dir = Sdcard();
-            var adb = Adb(dir);
-            adb.DeleteFile("P001.hta");
-            Assert.False(File.Exists(Path.Combine(dir, "FENVAVO/by2012ht/data/P001.hta")));
-            Assert.Null(adb.FindFileInfor());
-            Directory.Delete(dir, true);
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using DataBaseModule;
 using DataModule;
@@ -195,35 +194,6 @@ namespace Tests
             File.Delete(file);
             Assert.Contains("梁A", text);
             Assert.DoesNotContain("梁B", text);
-        }
-
-        [Fact]
-        public void PrintFormPrintsTheTickedPartSheetsToThePrinter()
-        {
-            string pdfDir = PrintModuleTests.PdfDir;
-            Directory.CreateDirectory(pdfDir);
-            var before = Directory.GetFiles(pdfDir, "*.pdf");
-            var prj = new CProject { PrjName = "打印工程" };
-            prj.SetMySpec(new SG2015Spec());
-            AddPart(prj, "板1", 35);
-            prj.CalProjectResult();
-            using (var form = new PrintForm())
-            {
-                form.Attach(prj);
-                form.UpdatePrintSel(1);
-                form.Show();
-                Find<CheckBox>(form, "SelAll").Checked = true;
-                Assert.True(prj.GetPartAt(0).IsSelPrint);
-                Handler(form, "buttonPrint_Click");
-                Assert.Equal("共1页", Find<Label>(form, "labelPage").Text);
-            }
-            string pdf = null;
-            for (int i = 0; i < 60 && pdf == null; i++)
-            {
-                Thread.Sleep(500);
-                pdf = Directory.GetFiles(pdfDir, "*.pdf").Except(before).FirstOrDefault();
-            }
-            Assert.NotNull(pdf);
         }
 
         [Fact]

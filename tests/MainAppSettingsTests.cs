@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
@@ -122,32 +123,72 @@ namespace Tests
             string[] rights = dt.Rows[0]["权限"].ToString().Split(',');
             Assert.True(Convert.ToBoolean(rights[3]));
             Assert.False(Convert.ToBoolean(rights[0]));
-
-            Account.name = "li";
-            Account.passWord = "456";
-            accounts.ModifyPassWord();
-            Assert.True(_db.InquireDB("SELECT * FROM 账户表", dt, ref err));
-            Assert.Equal("456", dt.Rows[0]["密码"].ToString());
             accounts.Close();
         }
 
         [Fact]
-        public void PasswordChangeNeedsTheOldPasswordAndTellsAdmin()
+        public void PasswordChangeOfTheSettingsNeedsTheOldPasswordAndStoresTheNewOne()
         {
-            Account.name = "admin";
+            var dt = new DataTable();
+            string err = null;
+            Assert.True(_db.InquireDB("SELECT * FROM 账户表", dt, ref err));
+            dt.Rows.Add(null, "li", "old", "True,False,True,False", false, false);
+            _db.UpdateTable("SELECT * FROM 账户表", dt, ref err);
+            Assert.Null(err);
+            Account.name = "li";                // signed in as LoginDlg leaves it
             Account.passWord = "old";
-            var dlg = Shown(new PassWordDlg());
-            Find<TextBox>(dlg, "OldPassWord").Text = "wrong";
-            Find<TextBox>(dlg, "NewPassWord").Text = "new";
-            Find<TextBox>(dlg, "NewPassWord2").Text = "new";
-            Click(dlg, "BTN_OK");
-            Assert.Equal("old", Account.passWord);
 
-            Find<TextBox>(dlg, "OldPassWord").Text = "old";
-            Click(dlg, "BTN_OK");
-            Assert.Equal(DialogResult.OK, dlg.DialogResult);
-            Assert.True(dlg.IsAdmin);
-            Assert.Equal("new", Account.passWord);
+            // Skins registered and the page hosted as the program's start and MainForm do.
+            DevExpress.UserSkins.BonusSkins.Register();
+            var host = new Form();
+            var set = new SetForm { TopLevel = false, Visible = true, Dock = DockStyle.Fill };
+            host.Controls.Add(set);
+            set.Attach(_db);
+            host.Show();
+            // 密码修改 opens PassWordDlg modally; the timer answers it: first with a wrong current
+            // password, which keeps the dialog open, then with the right one.
+            string afterWrong = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                PassWordDlg dlg = null;
+                foreach (Form f in Application.OpenForms)
+                    if (f is PassWordDlg) dlg = (PassWordDlg)f;
+                if (dlg == null || !dlg.Visible)
+                    return;
+                timer.Stop();
+                Find<TextBox>(dlg, "OldPassWord").Text = "wrong";
+                Find<TextBox>(dlg, "NewPassWord").Text = "new";
+                Find<TextBox>(dlg, "NewPassWord2").Text = "new";
+                Click(dlg, "BTN_OK");
+                afterWrong = Account.passWord;
+                Find<TextBox>(dlg, "OldPassWord").Text = "old";
+                Click(dlg, "BTN_OK");
+                if (dlg.Visible)
+                    dlg.Close();
+            };
+            timer.Start();
+            foreach (ToolStrip strip in StripsOf(set))
+                foreach (ToolStripItem item in strip.Items)
+                    if (item.Text == "密码修改")
+                        item.PerformClick();
+            timer.Dispose();
+            host.Close();
+
+            Assert.Equal("old", afterWrong);
+            Assert.True(_db.InquireDB("SELECT * FROM 账户表", dt, ref err));
+            Assert.Equal("new", dt.Rows[0]["密码"].ToString());
+        }
+
+        static IEnumerable<ToolStrip> StripsOf(Control control)
+        {
+            foreach (Control c in control.Controls)
+            {
+                if (c is ToolStrip)
+                    yield return (ToolStrip)c;
+                foreach (ToolStrip s in StripsOf(c))
+                    yield return s;
+            }
         }
 
         [Fact]
