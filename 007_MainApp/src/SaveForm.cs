@@ -1,7 +1,7 @@
 /*
- * 等待提示框：保存、转换时显示一条消息，由工作线程通过 Invoke 关闭。
- * 工作线程可能在对话框显示（建立句柄）之前就结束：这时 Invoke 直接执行，
- * 关闭请求留到对话框显示时执行。
+ * A wait box: shows a message while the program saves or converts. Any thread may ask it to
+ * close; the box closes itself, on the thread that shows it, once it is shown and asked, and a
+ * caller on another thread waits until it has closed.
  */
 using System;
 using System.Threading;
