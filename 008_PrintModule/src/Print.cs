@@ -37,6 +37,9 @@ namespace PrintModule
         //PartPrint
         private System.Drawing.Printing.PrintDocument Document;
 
+        // Mono's printing answers below apply under Mono only.
+        private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
+
         private PrintPreviewControl PreviewControl = null;
         /// <summary>
         /// Invoked directly from EndPrint with no null check, so it must be assigned before any
@@ -184,7 +187,7 @@ namespace PrintModule
             Document.QueryPageSettings += (s, e) =>
             {
                 PaperSize p = e.PageSettings.PaperSize;
-                if (Type.GetType("Mono.Runtime") != null && Document.PrintController.IsPreview && e.PageSettings.Landscape)
+                if (IsMono && Document.PrintController.IsPreview && e.PageSettings.Landscape)
                 {
                     e.PageSettings.PaperSize = new PaperSize(p.PaperName, p.Height, p.Width);
                     e.PageSettings.Landscape = false;
@@ -530,7 +533,7 @@ namespace PrintModule
             // libgdiplus places text on Mono's printer surface (page unit Display) in 1/72 inch and
             // clips it in 1/100 inch, while lines follow the page unit; page unit Point with a 0.72
             // world scale puts both in 1/100 inch. The surface is reused, hence the reset.
-            if (Type.GetType("Mono.Runtime") != null && !Document.PrintController.IsPreview)
+            if (IsMono && !Document.PrintController.IsPreview)
             {
                 e.Graphics.PageUnit = GraphicsUnit.Point;
                 e.Graphics.ResetTransform();
@@ -887,7 +890,7 @@ namespace PrintModule
             UpdatePageCount();
             // Mono then hands CUPS landscape=True for a surface it already laid out landscape, and
             // CUPS turns every page after the first; the pages are drawn, so the flag can go.
-            if (Type.GetType("Mono.Runtime") != null && !Document.PrintController.IsPreview)
+            if (IsMono && !Document.PrintController.IsPreview)
                 Document.DefaultPageSettings.Landscape = false;
         }
 
