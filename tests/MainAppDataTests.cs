@@ -204,6 +204,18 @@ namespace Tests
             }
         }
 
+        // A project with parts 柱1, 柱2… (one reading each), written by ExportFormat to the project
+        // file (.elax, or CrashProject.bin) at path.
+        static void WriteProjectFile(string path, string name, params int[] readings)
+        {
+            var prj = new CProject { PrjName = name, CreateDate = DateTime.Now };
+            prj.SetMySpec(new SG2015Spec());
+            for (int i = 0; i < readings.Length; i++) AddPart(prj, "柱" + (i + 1), readings[i]);
+            var file = new ExportFormat();
+            file.Attach(prj);
+            file.OutPutBYDataBaseFormat(path);
+        }
+
         [Fact]
         public void SavedProjectIsFoundAndOpenedWithItsSpecification()
         {
@@ -271,7 +283,11 @@ namespace Tests
             data.SetCurrentProject(open, true);
             View<DevExpress.XtraTab.XtraTabControl>(data, "tabControl1").SelectedTabPage = View<DevExpress.XtraTab.XtraTabPage>(data, "tabControlPanel2");
             var parts = View<PartForm>(data, "PartView");
-            parts.SetSelectTreeIndex(2);    // 甲3 (M003) becomes M002 in 乙
+            parts.SetSelectTreeIndex(1);    // 甲1 selected; a right click on 甲3 (M003, M002 in 乙) moves 甲3
+            var tree = (TreeView)Find<Control>(parts, "advTree").Controls[0];
+            var bounds = tree.Nodes[0].Nodes[2].Bounds;
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 5, bounds.Y + bounds.Height / 2, 0) });
             string[] targets = null;
             Answering(d =>
             {
@@ -290,17 +306,24 @@ namespace Tests
         }
 
         [Fact]
+        public void ProjectOpenedFromAFileClosesUnchanged()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "close" + Guid.NewGuid().ToString("N"));
+            DataForm data = Hosted(dir);
+            WriteProjectFile(Path.Combine(dir, "文件工程.elax"), "文件工程", 34);
+            data.OpenProjectByFile(Path.Combine(dir, "文件工程.elax"));
+            Handler(data, "ClosePrj_Click");
+
+            Assert.Null(data.MyProject);
+            Close(data, dir);
+        }
+
+        [Fact]
         public void RestoredProjectKeepsItsPartsOverSeveralSaves()
         {
             string dir = Path.Combine(Path.GetTempPath(), "crash" + Guid.NewGuid().ToString("N"));
             DataForm data = Hosted(dir);
-            var prj = new CProject { PrjName = "恢复工程", CreateDate = DateTime.Now };
-            prj.SetMySpec(new SG2015Spec());
-            AddPart(prj, "柱1", 34);
-            AddPart(prj, "柱2", 36);
-            var crash = new ExportFormat();
-            crash.Attach(prj);
-            crash.OutPutBYDataBaseFormat(Path.Combine(dir, "CrashProject.bin"));    // as Program does on a crash
+            WriteProjectFile(Path.Combine(dir, "CrashProject.bin"), "恢复工程", 34, 36);    // as Program does on a crash
             data.RestoreCrashProject(Path.Combine(dir, "CrashProject.bin"));
             Answering(Yes, () => Handler(data, "SavePrj_Click"));
             data.MyProject.GetPartAt(1).PartName = "柱2改";
@@ -408,6 +431,27 @@ namespace Tests
             File.Delete(file);
             Assert.Contains("梁A", text);
             Assert.DoesNotContain("梁B", text);
+        }
+
+        [Fact]
+        public void EachReportExportWritesTheReportsOnce()
+        {
+            var prj = new CProject { PrjName = "报告工程" };
+            prj.SetMySpec(new SG2015Spec());
+            AddPart(prj, "梁A", 34);
+            prj.AddReport(new CReport());
+            prj.AddReport(new CReport());
+            var ef = new ExportFormat();    // DataForm keeps one for every export
+            string file = Path.Combine(Path.GetTempPath(), "export" + Guid.NewGuid().ToString("N") + ".txt");
+            for (int i = 0; i < 2; i++)
+                using (var form = new ExportFileForm(ef, prj))
+                {
+                    Find<ComboBox>(form, "FormatSel").SelectedIndex = 10;    // 舟山普陀格式
+                    form.GetType().GetMethod("Export", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { file });
+                }
+            string text = File.ReadAllText(file, System.Text.Encoding.GetEncoding("GB2312"));
+            File.Delete(file);
+            Assert.Equal(2, text.Split(new[] { "混凝土抗压强度检测报告" }, StringSplitOptions.None).Length - 1);
         }
 
         [Fact]

@@ -612,9 +612,10 @@ namespace MainApp
         /// <returns></returns>
         public bool DoClosePrj()
         {
+            DialogResult dlgResult = DialogResult.None;
             if (Modify.IsModify)
             {
-                DialogResult dlgResult = XtraMessageBox.Show("是否需要保存当前工程的数据！", "提示",
+                dlgResult = XtraMessageBox.Show("是否需要保存当前工程的数据！", "提示",
                     System.Windows.Forms.MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (dlgResult == DialogResult.Cancel)
                 {
@@ -622,6 +623,8 @@ namespace MainApp
                 }
                 if (dlgResult == DialogResult.Yes)
                     SavePrj_Click(null, null);
+            }
+                // A project that is new or read from a file has no DataSet: it is only detached.
                 if (MyProject.IsNewPrj)
                 {
                     if (Modify.IsModify && dlgResult == DialogResult.Yes)
@@ -633,7 +636,6 @@ namespace MainApp
                     tabControl1.Visible = false;
                     return true;
                 }
-            }
                 CloseProject();
 
             return true;

@@ -142,6 +142,8 @@ namespace DevComponents.AdvTree
             tree.MouseDown += (s, e) =>
             {
                 var node = tree.GetNodeAt(e.Location)?.Tag as Node;
+                // A right click selects the node under it, unless it lies in the selection already.
+                if (node != null && e.Button == MouseButtons.Right && !SelectedNodes.Contains(node)) tree.SelectedNode = node.TreeNode;
                 if (node != null) NodeMouseDown?.Invoke(this, new TreeNodeMouseEventArgs(node, e.Button));
             };
         }

@@ -109,10 +109,10 @@ namespace VersionModule
         /// </summary>
         public void Init()
         {
-            // Resets only parts and batches between exports; the report list is not cleared here,
-            // so reports added earlier stay and are written again by a later report export.
+            // Empties the lists between exports, so each export writes only what was added for it.
             _parts.Clear();
             _batches.Clear();
+            _reports.Clear();
         }
 
         /// <summary>
