@@ -105,17 +105,30 @@ namespace Tests
             return part;
         }
 
+        // 新建工程 on the shown page: the project it sends, on the default specification.
+        static CProject NewProject(ProjectForm view, string name)
+        {
+            view.Show();
+            CProject sent = null;
+            view.SendPrj += p => sent = p;
+            view.OpenNewPrj(name);
+            Assert.Equal("JGJ/T23—2011", sent.GetMySpec().ID);
+            return sent;
+        }
+
+        // ExportFileForm's export to file, as its 导出 button runs it after the file dialog.
+        static void Export(ExportFileForm form, string file)
+        {
+            typeof(ExportFileForm).GetMethod("Export", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { file });
+        }
+
         [Fact]
         public void NewProjectTakesChosenSpecificationAndComputesStrength()
         {
             using (var view = new ProjectForm())
             {
-                view.Show();
-                CProject sent = null;
-                view.SendPrj += p => sent = p;
-                view.OpenNewPrj("桥梁一期");
+                CProject sent = NewProject(view, "桥梁一期");
                 Assert.Equal("桥梁一期", sent.PrjName);
-                Assert.Equal("JGJ/T23—2011", sent.GetMySpec().ID);
 
                 view.SetSpec(view.GetSpecIndex(view.GetSpecificationFromID("JTS 239-2015")));
                 view.SetSpecModify1(true);
@@ -157,11 +170,7 @@ namespace Tests
         {
             using (var view = new ProjectForm())
             {
-                view.Show();
-                CProject sent = null;
-                view.SendPrj += p => sent = p;
-                view.OpenNewPrj("曲线工程");
-                Assert.Equal("JGJ/T23—2011", sent.GetMySpec().ID);
+                CProject sent = NewProject(view, "曲线工程");
                 var curves = Find<ComboBox>(view, "SpecCurve");
                 Assert.Equal(new[] { "非泵送", "泵送" }, curves.Items.Cast<string>());
 
@@ -425,7 +434,7 @@ namespace Tests
             using (var form = new ExportFileForm(new ExportFormat(), prj))
             {
                 Find<CheckedListBox>(form, "PartList").SetItemChecked(1, false);
-                form.GetType().GetMethod("Export", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { file });
+                Export(form, file);
             }
             string text = File.ReadAllText(file, System.Text.Encoding.GetEncoding("GB2312"));
             File.Delete(file);
@@ -447,7 +456,7 @@ namespace Tests
                 using (var form = new ExportFileForm(ef, prj))
                 {
                     Find<ComboBox>(form, "FormatSel").SelectedIndex = 10;    // 舟山普陀格式
-                    form.GetType().GetMethod("Export", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { file });
+                    Export(form, file);
                 }
             string text = File.ReadAllText(file, System.Text.Encoding.GetEncoding("GB2312"));
             File.Delete(file);
@@ -464,7 +473,7 @@ namespace Tests
             using (var form = new ExportFileForm(new ExportFormat(), prj))
             {
                 Find<ComboBox>(form, "FormatSel").SelectedIndex = 1;    // 回弹工程数据格式
-                form.GetType().GetMethod("Export", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { file });
+                Export(form, file);
             }
             Assert.True(File.Exists(file));
             File.Delete(file);
