@@ -142,8 +142,12 @@ namespace DevComponents.AdvTree
             tree.MouseDown += (s, e) =>
             {
                 var node = tree.GetNodeAt(e.Location)?.Tag as Node;
-                // A right click selects the node under it, unless it lies in the selection already.
-                if (node != null && e.Button == MouseButtons.Right && !SelectedNodes.Contains(node)) tree.SelectedNode = node.TreeNode;
+                // A right click makes the node under it the current node and the only one selected.
+                if (node != null && e.Button == MouseButtons.Right)
+                {
+                    if (tree.SelectedNode != node.TreeNode) tree.SelectedNode = node.TreeNode;
+                    Select(node, false);
+                }
                 if (node != null) NodeMouseDown?.Invoke(this, new TreeNodeMouseEventArgs(node, e.Button));
             };
         }
