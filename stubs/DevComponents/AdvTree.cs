@@ -142,13 +142,14 @@ namespace DevComponents.AdvTree
             tree.MouseDown += (s, e) =>
             {
                 var node = tree.GetNodeAt(e.Location)?.Tag as Node;
+                if (node == null) return;
                 // A right click makes the node under it the current node and the only one selected.
-                if (node != null && e.Button == MouseButtons.Right)
+                if (e.Button == MouseButtons.Right)
                 {
                     if (tree.SelectedNode != node.TreeNode) tree.SelectedNode = node.TreeNode;
                     Select(node, false);
                 }
-                if (node != null) NodeMouseDown?.Invoke(this, new TreeNodeMouseEventArgs(node, e.Button));
+                NodeMouseDown?.Invoke(this, new TreeNodeMouseEventArgs(node, e.Button));
             };
         }
 
