@@ -588,9 +588,9 @@ namespace DataModule
                     return str;
                 v += a;
             }
-            // The sum of the part minimums is divided by AreaCount, the total number of areas
-            // across all parts. The result is then multiplied by 1.14 and given one decimal.
-            return (1.14 * (v/AreaCount)).ToString("N1");
+            // The sum of the part minimums is divided by PartCount, the number of parts.
+            // The result is then multiplied by 1.14 and given one decimal.
+            return (1.14 * (v/PartCount)).ToString("N1");
         }
         public enum MaskDefinition { EBEBatchStrength = 0, EBEArithmeticMean = 1, EBEMinimum = 2, EBEStandardDeviation = 3 }
         /// <summary>
