@@ -1147,6 +1147,10 @@ namespace DataModule
             {
                 return 1;
             }
+            else if (_testTime.Value == other._testTime.Value)
+            {
+                return 0;
+            }
             return -1;
         }
         #endregion	
