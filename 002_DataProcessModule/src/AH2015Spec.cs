@@ -364,14 +364,10 @@ namespace DataProcessModule
                 for (int j = 0; j < part.AreaCount; j++)
                 {
 					double fStrengthHsval = part.GetArea(j).AreaStrengthHS;
-					// A sentinel area writes the min or max text into its part's conclusion, not
-					// the batch's, and ends the method.
+					// A sentinel area ends the method and keeps the batch warning that the base
+					// call set; its part's conclusion stays as computed.
 					if (fStrengthHsval <= CCurveTable.STRENGTH_MIN_MASK || fStrengthHsval >= CCurveTable.STRENGTH_MAX_MASK)
 					{
-						if (fStrengthHsval == CCurveTable.STRENGTH_MIN_MASK)
-							part.PartConclusion = _minConclusion;
-						else
-							part.PartConclusion = _maxConclusion;
 						return;
 					}
                 }
