@@ -234,11 +234,11 @@ namespace DataProcessModule
                 if (dbPartMinVal == CCurveTable.STRENGTH_MIN_MASK ||
                     dbPartMinVal == CCurveTable.STRENGTH_MAX_MASK)
                 {
-                    // The minimum mask shows its label, while the maximum mask shows the numeric
-                    // PartMin in the text.
+                    // The minimum mask shows its label, and the maximum mask shows its label
+                    // in the text.
                     if (dbPartMinVal == CCurveTable.STRENGTH_MIN_MASK)
                         part.PartConclusion = "推定值" + part.csMinStrength + "(MPa)";
-                    else part.PartConclusion = "推定值 = " + part.PartMin + "(MPa), 按最小值推定";
+                    else part.PartConclusion = "推定值" + part.csMaxStrength + "(MPa), 按最小值推定";
                 }
                 else
                 {
@@ -433,7 +433,7 @@ namespace DataProcessModule
                 // With those areas: Σx² = 13076 and (Σx)²/n = 13068, so 8/2 = 4 and the deviation
                 // is 2.00. Abs keeps a tiny negative remainder away from Sqrt.
                 dbSqrtval -= dbSumval * dbSumval / nAreaCount;
-                dbStdval = Math.Sqrt(Math.Abs(dbSqrtval) / (nAreaCount - 1));
+                dbStdval = nAreaCount > 1 ? Math.Sqrt(Math.Abs(dbSqrtval) / (nAreaCount - 1)) : 0.0;
                 dbStdval = Math.Floor(dbStdval * 100.0 + 0.5001) / 100.0;
                 // In GetGB8170MoidfyVal mode the deviation is scaled by 10 before rounding and
                 // divided back afterwards, so it keeps two decimals.
