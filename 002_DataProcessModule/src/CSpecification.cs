@@ -171,7 +171,7 @@ namespace DataProcessModule
                     batch.AreaMaxCarb = maxCarb;
                     double ave = Math.Floor((double) (((10.0 * strengthSum) / ((double) areaCount)) + 0.5001)) * 0.1;
                     squareSum -= (strengthSum * strengthSum) / ((double) areaCount);
-                    double sd = Math.Sqrt(Math.Abs(squareSum) / ((double) (areaCount - 1)));
+                    double sd = areaCount > 1 ? Math.Sqrt(Math.Abs(squareSum) / ((double) (areaCount - 1))) : 0.0;
                     sd = Math.Floor((double) ((sd * 100.0) + 0.5001)) / 100.0;
                     if (this._isResultModify)
                     {
@@ -326,11 +326,7 @@ namespace DataProcessModule
             for (int i = 0; i < areaCount; i++)
             {
                 CAreaData area = part.GetArea(i);
-                int nIndex = 0;
-                if (part.IsPump)
-                {
-                    nIndex = 1;
-                }
+                int nIndex = part.CalMode;
                 this.CalAreaVal(area, part.PartEva, part.CarbAve, nIndex, part.IsPump);
                 val = area.AreaStrengthHS;
                 if ((val == CCurveTable.STRENGTH_MAX_MASK) || (val == CCurveTable.STRENGTH_MIN_MASK))
