@@ -357,7 +357,7 @@ namespace DataProcessModule
                 // 34 give (3080 − 3072)/2 = 4, so the deviation is 2.0.
                 dbPartStrengthTotal_CurveSegment -= dbTotalStrength * dbTotalStrength / nSumNum;
                 // 计算标准误差
-                dbStandSD = Math.Sqrt(Math.Abs(dbPartStrengthTotal_CurveSegment) / (nSumNum - 1));
+                dbStandSD = nSumNum > 1 ? Math.Sqrt(Math.Abs(dbPartStrengthTotal_CurveSegment) / (nSumNum - 1)) : 0;
 
                 if (_isResultModify)
                 {
@@ -523,7 +523,7 @@ namespace DataProcessModule
 
                     // Same one-pass sample deviation as in CalPartVal, rounded once here to two
                     // decimals and again below.
-                    fStandardDev = Math.Sqrt(Math.Abs(dbTotalStrength_CurveSegment) / (nTotalSum - 1));
+                    fStandardDev = nTotalSum > 1 ? Math.Sqrt(Math.Abs(dbTotalStrength_CurveSegment) / (nTotalSum - 1)) : 0;
                     fStandardDev = Math.Floor(fStandardDev * 100 + 0.5001) / 100;
 
                     if (_isResultModify)
@@ -657,11 +657,11 @@ namespace DataProcessModule
 
             if (n >= 3 || n == 3)
             {
-                // Passes when the mean is at least deviation plus margin and the minimum is at
-                // least deviation minus half the margin. For C30 with deviation 2.0, that means a
-                // mean of at least 6.5 and a minimum of at least -0.25.
-                if ((dbAvrStrength >= dbStandardDev + dbVal || dbAvrStrength == dbStandardDev + dbVal)
-                    && (dbMinStrength >= dbStandardDev - 0.5 * dbVal || dbMinStrength == dbStandardDev - 0.5 * dbVal))
+                // Passes when the mean is at least grade plus deviation plus margin and the minimum
+                // is at least grade plus deviation minus half the margin. For C30 with deviation
+                // 2.0, that means a mean of at least 36.5 and a minimum of at least 29.75.
+                if ((dbAvrStrength >= nStandard + dbStandardDev + dbVal || dbAvrStrength == nStandard + dbStandardDev + dbVal)
+                    && (dbMinStrength >= nStandard + dbStandardDev - 0.5 * dbVal || dbMinStrength == nStandard + dbStandardDev - 0.5 * dbVal))
                     return true;
                 else
                     return false;
@@ -676,7 +676,7 @@ namespace DataProcessModule
         private bool GKBatch(int n, double dbAvrStrength, double dbMinStrength,
             double dbStandardDev, int nStandard)
         {
-            // Uses the same grade margins and test as GKJudgeQualified.
+            // Uses the same grade margins as GKJudgeQualified.
             double dbVal = 0.0;
             if (nStandard >= 45)
                 dbVal = 5.5;
