@@ -273,7 +273,7 @@ namespace DataProcessModule
                 // Math.Abs keeps a tiny negative residue, which appears when all values are equal,
                 // from producing NaN.
                 dbTempSum -= (dbBatchSum * dbBatchSum) / nNum;
-                dbStrande = Math.Sqrt(Math.Abs(dbTempSum) / (nNum - 1));
+                dbStrande = nNum > 1 ? Math.Sqrt(Math.Abs(dbTempSum) / (nNum - 1)) : 0.0;
                 dbStrande = Math.Floor((100.0 * dbStrande) + 0.5001) / 100.0;
                 if (_isResultModify)
                 {
@@ -472,7 +472,7 @@ namespace DataProcessModule
                 CAreaData area = part.GetArea(i);
                 //计算回弹系数
                 area.PumpModifyVal = 1;
-                if(part.Days>181&&part.Days<270)
+                if(part.Days>181&&part.Days<=270)
                     area.PumpModifyVal = 0.95;
                 if (part.Days > 270 && part.Days < 1095)
                     area.PumpModifyVal = 0.87;
