@@ -356,7 +356,7 @@ namespace DataProcessModule
             // tiny negative total from floating-point error. The mean above is already rounded
             // half up to one decimal.
             dbSum2 -= (dbSum * dbSum) / nCount;
-            dbTemp = Math.Sqrt(Math.Abs(dbSum2) / (nCount - 1));
+            dbTemp = nCount > 1 ? Math.Sqrt(Math.Abs(dbSum2) / (nCount - 1)) : 0;
             // Rounds half up to two decimals, so 2.347 becomes 2.35.
             dbTemp = Math.Floor((dbTemp) * 100 + 0.5001) / 100;
             double dbDeanStren;
