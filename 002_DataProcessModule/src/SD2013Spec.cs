@@ -822,7 +822,7 @@ namespace DataProcessModule
                 subMsg1 = " 无异常数据！";
             }
 
-            dbBatch = dbSum / nAreaCount;
+            dbBatch = dbSum / sAreaStren.Count;
             // With fewer than 10 areas in the batch only the warning is written, and the numeric
             // results below are not set.
             if (nAreaCount < 10) // 规程规定批量检测至少10个测区
@@ -894,6 +894,11 @@ namespace DataProcessModule
             // Sample size 5 maps to entry 0, and sizes above 100 use the last entry, so 10 values
             // read entry 5. Type 1 selects the first table and any other type selects the second.
             nCount -= 5;
+
+            if (nCount < 0)
+            {
+                nCount = 0;
+            }
 
             if (nCount > 95)
             {
