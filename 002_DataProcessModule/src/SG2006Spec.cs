@@ -207,7 +207,7 @@ namespace DataProcessModule
             // 11540, 186²/3 = 11532, so √(8/2) = 2.00. Abs keeps a tiny negative remainder from
             // float error out of Sqrt.
             dbSumSD -= dbSum * dbSum / (double)nAreaCount;
-            dbPartSD = Math.Sqrt(Math.Abs(dbSumSD) / (double)(nAreaCount - 1));
+            dbPartSD = nAreaCount > 1 ? Math.Sqrt(Math.Abs(dbSumSD) / (double)(nAreaCount - 1)) : 0.0;
 
             // The ratio uses the unrounded deviation and average, e.g. 2.00/62.0 ≈ 0.03.
             dbBanZhi = dbPartSD / dbPartAve;
