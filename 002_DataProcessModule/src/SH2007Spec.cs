@@ -260,7 +260,7 @@ namespace DataProcessModule
                 dbSqrtval -= dbSumval * dbSumval / nAreaCount;
                 // Abs keeps a tiny negative remainder from reaching Sqrt when all values are
                 // equal.
-                dbStdval = Math.Sqrt(Math.Abs(dbSqrtval) / (nAreaCount - 1));
+                dbStdval = nAreaCount > 1 ? Math.Sqrt(Math.Abs(dbSqrtval) / (nAreaCount - 1)) : 0.0;
                 dbStdval = Math.Floor(dbStdval * 100.0 + 0.5001) / 100.0;
                 // In GetGB8170MoidfyVal mode the deviation is scaled by 10 before rounding and
                 // divided back afterwards, so it keeps two decimals while the other values keep
