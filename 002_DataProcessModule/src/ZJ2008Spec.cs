@@ -143,7 +143,7 @@ namespace DataProcessModule
                     // Turns the sum of squares into the sum of squared deviations. Abs on the next
                     // line stops a tiny negative from rounding error reaching Sqrt.
                     sum2 -= sum1 * sum1 / ai;
-                    batchSD = Math.Sqrt(Math.Abs(sum2) / (ai - 1));
+                    batchSD = ai > 1 ? Math.Sqrt(Math.Abs(sum2) / (ai - 1)) : 0;
                     batchSD = Math.Floor(100 * batchSD + 0.5001) / 100;     // 舍
                     // Picks between GetGB8170MoidfyVal and plain half-up rounding for the stored
                     // values. SD is scaled by 10 so that the one-decimal routine yields two
