@@ -151,15 +151,15 @@ namespace DataProcessModule
                     double fTemp1 = area.AreaStrengthHS;
 
                     // Only the low sentinel forces an estimate by minimum. A high sentinel enters
-                    // the sum, the deviation and the minimum as 60, or as 80 when nindex is 0 at
-                    // that point.
+                    // the sum, the deviation and the minimum as 60, or as 80 when that part uses
+                    // curve 0.
                     if (fTemp1 <= CCurveTable.STRENGTH_MIN_MASK)
                         bMaxFlag = true;
 
                     if (fTemp1 >= CCurveTable.STRENGTH_MAX_MASK)
                     {
                         fTemp1 = 60;
-                        if (nindex == 0)
+                        if (part.CalMode == 0)
                         {
                             fTemp1 = 80;
                         }
@@ -224,7 +224,7 @@ namespace DataProcessModule
             fBatchAverage = Math.Floor(10 * fSum / testSum + 0.5001) * 0.1;
 
             f2Sum -= fSum * fSum / testSum;
-            fSD = Math.Sqrt(Math.Abs(f2Sum) / (testSum - 1));
+            fSD = testSum > 1 ? Math.Sqrt(Math.Abs(f2Sum) / (testSum - 1)) : 0.0;
             fSD = Math.Floor(100 * fSD + 0.5001) / 100.0;
 
 
