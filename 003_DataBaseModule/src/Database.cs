@@ -137,6 +137,7 @@ namespace DataBaseModule
             {
                 // On failure the connection is not stored, so IsOpened stays false and every later
                 // query method returns its closed-database error.
+                sqlconn.Dispose();
                 GetLogger(Log.TAG_FUNCTION_NAME).Error(e.Message);
                 Console.WriteLine(e.Message);
                 return false;
@@ -462,7 +463,7 @@ namespace DataBaseModule
             DataTable dt = new DataTable();
             string sql = "select * from 工程表";
             InquireDB(sql, dt, ref Ex);
-            DataRow[] rows = dt.Select("工程名称 = '" + strPrjName + "'");
+            DataRow[] rows = dt.Select("工程名称 = '" + EscapeSqlString(strPrjName) + "'");
             if (rows.Length != 0)
             {
                 dt.Dispose();
@@ -1565,6 +1566,22 @@ namespace DataBaseModule
                     row.Delete();
                 return;
             }
+            // 构件图片 is keyed on ID and 构件ID across all projects, and part IDs repeat between
+            // projects, so new IDs continue from the highest ID in the whole table.
+            int maxPicId = 0;
+            using (var cmd = new SQLiteCommand("select max(ID) from 构件图片", _connection))
+            {
+                object maxId = cmd.ExecuteScalar();
+                if (!(maxId is DBNull))
+                    maxPicId = Convert.ToInt32(maxId);
+            }
+            foreach (DataRow row in dt.Rows)
+            {
+                DataRowVersion ver = row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current;
+                object v = row["ID", ver];
+                if (!(v is DBNull))
+                    maxPicId = Math.Max(maxPicId, Convert.ToInt32(v));
+            }
             // Photos are rewritten per part only when PicModify is set. All the part's current
             // photo rows are deleted, and one row per photo name is added, so afterwards the table
             // matches the part's list in order.
@@ -1579,8 +1596,9 @@ namespace DataBaseModule
                 //增加新的照片项到照片表列表中
                 for (int j = 0; j < tmp.getPartPhotoCount(); j++)
                 {
-                    // New rows carry project, part ID and photo name; ID is left unset.
+                    // New rows carry project, part ID and photo name, and take the next free ID.
                     DataRow y = dt.NewRow();
+                    y["ID"] = ++maxPicId;
                     y["工程名称"] = tmp.PrjName;
                     y["构件ID"] = tmp.PartID;
                     y["图片名称"] = tmp.getPartPhoto(j);
