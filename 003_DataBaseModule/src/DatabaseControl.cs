@@ -246,10 +246,8 @@ namespace DataBaseModule
                 {
                     indatabase = true;
                     // beOpend becomes true only when 用户 is non-null and converts to 1. When the
-                    // project is found but this test fails, beOpend keeps the value the caller
-                    // passed in.
-                    if (dt.Rows[0][0] != System.DBNull.Value && Convert.ToInt32(dt.Rows[0][0]) == 1)
-                        beOpend = true;
+                    // project is found but this test fails, beOpend is set to false.
+                    beOpend = dt.Rows[0][0] != System.DBNull.Value && Convert.ToInt32(dt.Rows[0][0]) == 1;
                 }
                 else
                 {
