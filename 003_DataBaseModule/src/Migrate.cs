@@ -209,6 +209,8 @@ namespace DataBaseModule
             catch (Exception e)
             {
                 logger.Error(String.Format("create v2 database failed: {0}", e.Message));
+                conn.Close();
+                conn.Dispose();
                 return false;
             }
 
@@ -273,6 +275,8 @@ namespace DataBaseModule
                     if (!reader.HasRows)
                     {
                         // the table has no rows
+                        reader.Close();
+                        cmd.Dispose();
                         continue;
                     }
 
@@ -366,6 +370,8 @@ namespace DataBaseModule
                             insertCmd.ExecuteNonQuery();
                             cnt++;
                         }
+                        reader.Close();
+                        cmd.Dispose();
 
 
                         logger.Info(String.Format("copy {0} records done, commit the transaction", cnt));
@@ -403,9 +409,8 @@ namespace DataBaseModule
             conn.Dispose();
             connV1.Close();
             connV1.Dispose();
-            // Forcing a collection and waiting for finalizers releases objects, such as undisposed
-            // commands and readers, that may still hold the file open, so the rename below can
-            // proceed.
+            // Forcing a collection and waiting for finalizers releases objects that may still hold
+            // the file open, so the rename below can proceed.
             GC.Collect();
             GC.WaitForPendingFinalizers();
 
