@@ -41,6 +41,7 @@ namespace Fenvavo.Utils
 
                 // SendMessage blocks until the receiving window has handled the message, so the
                 // buffer can be freed as soon as it returns.
+                NativeMethod.SetLastError(0);
                 NativeMethod.SendMessage(toWnd, WM_COPYDATA, fromWnd, ref cd);
 
                 // Success is judged by the last Win32 error recorded by the call, since
@@ -81,6 +82,9 @@ namespace Fenvavo.Utils
 
             [DllImport("user32.dll", CharSet = CharSet.Auto, SetLastError = true)]
             public static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
+
+            [DllImport("kernel32.dll")]
+            public static extern void SetLastError(uint dwErrCode);
         }
 
         /// <summary>
