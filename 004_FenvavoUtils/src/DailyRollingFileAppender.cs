@@ -39,6 +39,9 @@ namespace Fenvavo.Utils
                 CloseFile();
 
                 string dir = Path.GetDirectoryName(_filePath);
+                if (string.IsNullOrEmpty(dir)) {
+                    dir = ".";
+                }
                 string fileName = Path.GetFileNameWithoutExtension(_filePath);
                 string ext = Path.GetExtension(_filePath);
 
