@@ -198,6 +198,8 @@ namespace Fenvavo.Utils
         // 在所有日志写完后程序退出
         public static void WaitForWriteComplete()
         {
+            if (_instance == null) return;
+
             // The completion object is created and the worker pulsed under _syncWrite. Entering
             // its monitor before leaving _syncWrite means the worker cannot pulse it until this
             // thread is already waiting.
