@@ -35,7 +35,20 @@ namespace Fenvavo.Utils
 
                 CloseFile();
 
+                // Backups are only shifted when the active file can be taken for the rename.
+                try {
+                    using (new FileStream(_filePath, FileMode.Open, FileAccess.Read, FileShare.None)) { }
+                }
+                catch (Exception) {
+                    OpenFile();
+                    base.WriteText(text, logItem);
+                    return;
+                }
+
                 string dir = Path.GetDirectoryName(_filePath);
+                if (string.IsNullOrEmpty(dir)) {
+                    dir = ".";
+                }
                 string fileName = Path.GetFileNameWithoutExtension(_filePath);
                 string ext = Path.GetExtension(_filePath);
 
