@@ -21,7 +21,8 @@ namespace Fenvavo.Utils
                     _formatter.RefCount--;
                 }
                 _formatter = value;
-                _formatter.RefCount++;
+                if (_formatter != DefaultTextLogFormatter.Instance)
+                    _formatter.RefCount++;
             }
         }
         public override void Write(LogItem logItem)
