@@ -30,7 +30,7 @@ namespace Microsoft.Office.Interop.Excel
     {
         readonly Workbook _book;
         readonly List<Series> _series = new List<Series>();
-        readonly Axis _categoryAxis = new Axis(), _valueAxis = new Axis();
+        readonly Axis _categoryAxis = new Axis(XlAxisType.xlCategory), _valueAxis = new Axis(XlAxisType.xlValue);
         Legend _legend;
 
         internal Chart(Workbook book)
@@ -148,6 +148,13 @@ namespace Microsoft.Office.Interop.Excel
     public class Axis
     {
         AxisTitle _title;
+
+        internal Axis(XlAxisType type)
+        {
+            Type = type;
+        }
+
+        public XlAxisType Type { get; }
 
         /// <summary>A range whose cells label the categories.</summary>
         public object CategoryNames { get; set; }

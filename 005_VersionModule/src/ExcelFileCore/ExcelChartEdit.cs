@@ -88,7 +88,7 @@ namespace ExcelFileCore
             ser.MarkerStyle = XlMarkerStyle.xlMarkerStyleDiamond;
             ser.MarkerSize = 7;
             ser.MarkerBackgroundColorIndex = XlColorIndex.xlColorIndexAutomatic;
-            ser.MarkerBackgroundColor = 25;
+            ser.MarkerBackgroundColorIndex = (XlColorIndex)25;
             ser.Border.ColorIndex = 25;
             ser.Border.Weight = XlBorderWeight.xlThin;
 
@@ -120,10 +120,10 @@ namespace ExcelFileCore
 
             //设置Y坐标轴
             var axis2 = (Axis)(_workBook.ActiveChart.Axes(XlAxisType.xlValue, XlAxisGroup.xlPrimary));
-            if (!string.IsNullOrEmpty(papam.YStartSocure) && !string.IsNullOrEmpty(papam.YEndSocure))
+            if (axis2.Type == XlAxisType.xlCategory && !string.IsNullOrEmpty(papam.YStartSocure) && !string.IsNullOrEmpty(papam.YEndSocure))
             {
-                // Runs only when both Y addresses are set, and reads them from the same second
-                // worksheet as the data.
+                // Runs only when the axis takes category names and both Y addresses are set, and
+                // reads them from the same second worksheet as the data.
                 axis2.CategoryNames = sheets2.Range[papam.YStartSocure, papam.YEndSocure];
             }
             axis2.MajorGridlines.Border.LineStyle = XlLineStyle.xlContinuous;
@@ -207,7 +207,7 @@ namespace ExcelFileCore
                     ser.MarkerBackgroundColorIndex = XlColorIndex.xlColorIndexAutomatic;
                     // The loop index doubles as a palette colour index, so zone 1 gets colour 1,
                     // zone 2 colour 2, and so on.
-                    ser.MarkerBackgroundColor = i;
+                    ser.MarkerBackgroundColorIndex = (XlColorIndex)i;
                     ////设置线条的属性
                     ser.Border.ColorIndex = i;
                     ser.Border.Weight = XlBorderWeight.xlHairline;
@@ -238,10 +238,10 @@ namespace ExcelFileCore
 
             //设置Y坐标轴
             var axis2 = (Axis)(_workBook.ActiveChart.Axes(XlAxisType.xlValue, XlAxisGroup.xlPrimary));
-            if (!string.IsNullOrEmpty(papam.YStartSocure) && !string.IsNullOrEmpty(papam.YEndSocure))
+            if (axis2.Type == XlAxisType.xlCategory && !string.IsNullOrEmpty(papam.YStartSocure) && !string.IsNullOrEmpty(papam.YEndSocure))
             {
-                // Takes its addresses from the first worksheet as well, and runs only when both
-                // ends are given.
+                // Takes its addresses from the first worksheet as well, and runs only when the
+                // axis takes category names and both ends are given.
                 axis2.CategoryNames = sheets2.Range[papam.YStartSocure, papam.YEndSocure];
             }
             axis2.MajorGridlines.Border.LineStyle = XlLineStyle.xlContinuous;
