@@ -17,4 +17,6 @@ namespace Microsoft.Office.Interop.Excel
     public enum XlInsertFormatOrigin { xlFormatFromLeftOrAbove }
     public enum XlDeleteShiftDirection { xlShiftUp }
     public enum XlCutCopyMode { xlCopy }
+    public enum XlPasteType { xlPasteAll }
+    public enum XlPasteSpecialOperation { xlPasteSpecialOperationNone }
 }

@@ -270,6 +270,13 @@ namespace Microsoft.Office.Interop.Excel
             return true;
         }
 
+        /// <summary>Pastes the range last copied without a destination to this range's top-left corner.</summary>
+        public object PasteSpecial(XlPasteType Paste = XlPasteType.xlPasteAll, XlPasteSpecialOperation Operation = XlPasteSpecialOperation.xlPasteSpecialOperationNone, object SkipBlanks = null, object Transpose = null)
+        {
+            Range copied = Sheet.Book.Application.Clipboard ?? throw new COMException("PasteSpecial method of Range class failed.");
+            return copied.Copy(this);
+        }
+
         /// <summary>Removes the cells; those below move up (whole rows when the range spans them).</summary>
         public object Delete(object Shift = null)
         {

@@ -122,8 +122,14 @@ namespace ExcelFileCore
             }
             catch (Exception ex)
             {
-                // Rethrows the failure to the caller; the Excel instance created above is not quit
-                // here.
+                // Quits the Excel instance created above, then rethrows the failure to the caller.
+                if (_application != null)
+                {
+                    _application.Quit();
+                    _application = null;
+                    _workBook = null;
+                    _workSheet = null;
+                }
                 throw ex;
             }
 
@@ -170,7 +176,7 @@ namespace ExcelFileCore
                 _rangeCopySrc.Delete(Type.Missing);
             }
             //判断Excel的进程是否已经启动
-            if (_application != null && _workBook != null && _workSheet != null)
+            if (_application != null && _workBook != null)
             {
                 /*
                  * 为什么要设置 Excel.XlSaveAsAccessMode.xlNoChange 呢？我们知道 Excel wokbook 打开之后被另外一个进程修改了的话再调用 "另存为" 但是针对本进程的那个 wokbook 对象，即，本进程 "如果有需要的话—— 如果能保存的话 - 哈哈" 是不能保存成文件的。问题就在这里，如果不修改 Excel 在打开时的状态（作者称为文件锁定的状态），就有机会把自己的对象保存成文件 
@@ -446,19 +452,17 @@ namespace ExcelFileCore
                 //解析坐标
                 int x; int y;
                 LocationStringToInt(startLocation, out x, out y);//解析坐标
-                // The column number plus 115 becomes one lower-case letter, moving the column 19
-                // to the right: "A5" gives x = 1, 1 + 115 = 116, which is 't', so "t5" (column T).
-                // This yields a letter only for columns A to G; beyond that the character is no
-                // longer a column letter.
-                startLocation = string.Format("{0}{1}", (Char)(x + 65 + 50), y);
+                // The column number plus 19 is turned back into column letters, moving the column
+                // 19 to the right: "A5" gives x = 1, 1 + 19 = 20, which is "T", so "T5".
+                startLocation = string.Format("{0}{1}", LocationIntToString(x + 19), y);
                 LocationStringToInt(endLocation, out x, out y);//解析坐标
-                endLocation = string.Format("{0}{1}", (Char)(x + 65 + 50), y);
+                endLocation = string.Format("{0}{1}", LocationIntToString(x + 19), y);
 
                 // The shifted block is selected and becomes the stored source, so a later
                 // PasteRangeCells copies from this block, not from the one copied above.
                 _rangeCopySrc = sheet.get_Range(startLocation, endLocation);
                 _rangeCopySrc.Select();
-                _rangeCopySrc.Parse(Type.Missing, Type.Missing);
+                _rangeCopySrc.PasteSpecial(Excel.XlPasteType.xlPasteAll, Excel.XlPasteSpecialOperation.xlPasteSpecialOperationNone, Type.Missing, Type.Missing);
                 _application.CutCopyMode = Excel.XlCutCopyMode.xlCopy;//设置粘贴模式为复制
                 // Saves the workbook to its own path after the copy step.
                 _workBook.Save();
@@ -741,15 +745,16 @@ namespace ExcelFileCore
         /// </summary>
         public string LocationIntToString(int location)
         {
-            // Turns a column number back into letters, least significant first, by repeated mod
-            // and divide by 26. For 28: 28 % 26 = 2 gives 'B', 28 / 26 = 1 gives 'A', so the
-            // result is "AB"; 1 gives "A".
+            // Turns a column number back into letters, least significant first, by stepping down
+            // one, then mod and divide by 26. For 28: 27 % 26 = 1 gives 'B', 27 / 26 = 1 then
+            // steps to 0 giving 'A', so the result is "AB"; 1 gives "A".
             string result = string.Empty;
             int param;
             do
             {
+                location--;
                 param = location % 26;
-                result = string.Format("{0}", (Char)(param + 'A' - 1)) + result;
+                result = string.Format("{0}", (Char)(param + 'A')) + result;
                 location = (location / 26);
             } while (location > 0);
             return result;
