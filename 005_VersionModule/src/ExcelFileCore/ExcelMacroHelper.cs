@@ -41,8 +41,9 @@ namespace ExcelFileCore
             try
             {
                 object paramMissing = System.Type.Missing;
-                int runMacroLocation = vbaCode.IndexOf("()");
-                string runParameter1 = vbaCode.Substring(4, runMacroLocation - 4);
+                int subLocation = vbaCode.IndexOf("sub ", StringComparison.OrdinalIgnoreCase);
+                int runMacroLocation = vbaCode.IndexOf("(", subLocation + 4);
+                string runParameter1 = vbaCode.Substring(subLocation + 4, runMacroLocation - subLocation - 4).Trim();
                 oExcel.Run(runParameter1,
                     paramMissing,
                     paramMissing,
@@ -83,7 +84,10 @@ namespace ExcelFileCore
             {
                 //relase excel object
                 if (oModule != null)
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(oModule);
+                {
+                    oBook.VBProject.VBComponents.Remove(oModule);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(oModule);
+                }
                 //释放事件模块
                 oModule = null;
                 GC.Collect();
