@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Serialization;
+using System.Reflection;
 using System.IO;
 using DataModule;
 using System.Windows.Forms;
@@ -15,12 +16,60 @@ namespace VersionModule
         private List<CPartData> m_arrPartdata = new List<CPartData>();
         private List<CBatch> m_arrBatch = new List<CBatch>();
         private List<CReport> m_arrReport = new List<CReport>();
+
+        private sealed class ProjectTypeBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type t = Type.GetType(typeName + ", " + assemblyName, false);
+                if (t == null)
+                {
+                    string simpleName = new AssemblyName(assemblyName).Name;
+                    foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+                    {
+                        if (asm.GetName().Name == simpleName)
+                        {
+                            t = asm.GetType(typeName, false);
+                            if (t != null)
+                                break;
+                        }
+                    }
+                }
+                if (t == null || !IsAllowed(t))
+                    throw new SerializationException("Type not permitted in project file: " + typeName);
+                return t;
+            }
+
+            private static bool IsAllowed(Type t)
+            {
+                if (t.IsArray)
+                    return IsAllowed(t.GetElementType());
+                if (t.IsGenericType && !t.IsGenericTypeDefinition)
+                {
+                    foreach (Type arg in t.GetGenericArguments())
+                        if (!IsAllowed(arg))
+                            return false;
+                    t = t.GetGenericTypeDefinition();
+                    if (t == typeof(Nullable<>))
+                        return true;
+                }
+                if (t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal)
+                    || t == typeof(DateTime) || t == typeof(TimeSpan) || t == typeof(Guid))
+                    return true;
+                if (t.Assembly == typeof(CProject).Assembly || t.Assembly == typeof(DataProcessModule.CSpecification).Assembly)
+                    return true;
+                return t.Assembly == typeof(object).Assembly
+                    && (t.Namespace == "System.Collections" || t.Namespace == "System.Collections.Generic");
+            }
+        }
+
         public void ReadFile(String filePathName)
         {
             FileStream fs = new FileStream(filePathName, FileMode.Open, FileAccess.Read);
 
             //二进制版
             BinaryFormatter bf = new BinaryFormatter();
+            bf.Binder = new ProjectTypeBinder();
             try
             {
                 //为了兼容加载错误时释放内存
