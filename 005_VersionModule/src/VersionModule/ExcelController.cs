@@ -281,11 +281,14 @@ namespace VersionModule
             {
                 _excelEdit.SetActivitySheet(2);
                 int x = 0;
-                for (; x <= 100; ++x)
+                for (; x < 100; ++x)
                 {
                     if (_dataStatistics[x] > 0)
                         break;
                 }
+                // With no reading counted there is nothing to list or chart.
+                if (x == 100)
+                    return;
                 int y = 99;
                 for (; y >= x; --y)
                 {
