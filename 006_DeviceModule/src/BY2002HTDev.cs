@@ -464,6 +464,10 @@ namespace DeviceModule
         private static volatile BY2002HTDev instance;
         private static object syncRoot = new Object();
         /// <summary>
+        /// Serialises the serial event thread and the timer thread around the receive state.
+        /// </summary>
+        private readonly object m_rcvLock = new object();
+        /// <summary>
         /// True only while Connect scans ports; DataReceived ignores its events then, so the scan
         /// can read the replies itself.
         /// </summary>
@@ -476,8 +480,8 @@ namespace DeviceModule
         /// </summary>
         private TimerID timerID;
         /// <summary>
-        /// While true, DataReceived buffers raw bytes and defers parsing until 5200 have arrived;
-        /// set by TableImport.
+        /// While true, DataReceived buffers raw bytes and defers parsing until 5200 have arrived
+        /// or the reply timeout runs out; set by TableImport.
         /// </summary>
         private bool IsReadCurve = false;
         /// <summary>
@@ -656,9 +660,20 @@ namespace DeviceModule
         /// </summary>
         private void OnTimer(object source, ElapsedEventArgs e)
         {
+            lock (m_rcvLock)
+            {
+            // An event raised before the timer was stopped is ignored.
+            if (!timer.Enabled) return;
             if (timerID == TimerID.IDT_CALLING_WAIT)
             {
                 timer.Stop();
+                // A curve read that went quiet is parsed as far as it arrived.
+                if (IsReadCurve && m_byteArrRead.Count > 0)
+                {
+                    IsReadCurve = false;
+                    RcvAnalyze();
+                    return;
+                }
                 // Post-decrement: counter values 3, 2 and 1 each allow one resend; at 0 the else
                 // branch gives up.
                 if (m_nRecallCounter-- > 0)
@@ -693,6 +708,7 @@ namespace DeviceModule
             {
                 timer.Stop();
                 TransmissionDataHeader2();
+            }
             }
         }
         #endregion
@@ -776,7 +792,7 @@ namespace DeviceModule
             // Tries every serial port at every listed baud rate. For each pair it sends 55 80,
             // waits 30 ms and needs more than two bytes waiting. Success leaves the port open at
             // that rate and sets the connected flag but does not read the serial number, which
-            // AskSN does. A port that fails to open ends the whole scan with false.
+            // AskSN does. A port that fails to open is skipped and the scan goes on.
             IsConnecting = true;
             IsWriteCurve = false;
             IsReadCurve = false;
@@ -799,8 +815,7 @@ namespace DeviceModule
                         catch (System.Exception ex)
                         {
                             ShowTip("错误", ex.Message, false);
-                            IsConnecting = false;
-                            return false;
+                            break;
                         }
                     }
                     Com.DiscardInBuffer();
@@ -813,10 +828,10 @@ namespace DeviceModule
                     {
                         byte[] RcvBuffer = new byte[2];
                         Com.Read(RcvBuffer, 0, 2);
-                        // The break leaves the baud loop for the next port only when byte 0 is not
-                        // 0xAA and byte 1 is not 0x08; if either byte matches, the port is
+                        // The break leaves the baud loop for the next port unless byte 0 is 0xAA
+                        // and byte 1 is 0x08; only when both match is the port
                         // accepted.
-                        if (RcvBuffer[0] != 0xAA && RcvBuffer[1] != 0x08)
+                        if (RcvBuffer[0] != 0xAA || RcvBuffer[1] != 0x08)
                         {
                             break;
                         }
@@ -832,6 +847,7 @@ namespace DeviceModule
                 }
             }
             IsConnecting = false;
+            if (Com.IsOpen) Com.Close();
             return false;
         }
         /// <summary>
@@ -1122,12 +1138,14 @@ namespace DeviceModule
         /// <summary>
         /// Runs on the SerialPort event thread. It moves all waiting bytes into m_byteArrRead and
         /// parses them, except during Connect, when bytes are left in the port for Connect to read.
-        /// During a curve read, parsing waits until 5200 bytes have accumulated, and the timer is
-        /// stopped as soon as any bytes arrive.
+        /// During a curve read, parsing waits until 5200 bytes have accumulated or the reply
+        /// timeout, restarted whenever bytes arrive, runs out.
         /// </summary>
         void DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             if (IsConnecting) return;
+            lock (m_rcvLock)
+            {
             try
             {
                 Int32 nSize = Com.BytesToRead;
@@ -1136,7 +1154,11 @@ namespace DeviceModule
                 m_byteArrRead.AddRange(RcvBuffer);
                 if (IsReadCurve)
                 {
-                    if (nSize > 0) timer.Stop();
+                    if (nSize > 0)
+                    {
+                        timer.Stop();
+                        timer.Start();
+                    }
                     if (m_byteArrRead.Count < 5200) return;
                     IsReadCurve = false;
                 }
@@ -1147,6 +1169,7 @@ namespace DeviceModule
                 return;
             }
             RcvAnalyze();
+            }
         }
         /// <summary>
         /// 接收仪器发送的串行数据
@@ -1475,8 +1498,8 @@ namespace DeviceModule
                 if ((p.AreaNum > 0) && (26 + p.AreaNum * (16 + p.CarbTestCount) > m_byteArrData.Count)) break;
                 nBuf = m_byteArrData[17];
                 // Date bytes are BCD: 0x25 gives 2*10 + 5 = 25. Bytes 17, 16, 15 and 14 become
-                // month, day, hour and minute, and the year comes from the clock. DateTime throws
-                // if these fields do not form a valid date.
+                // month, day, hour and minute; the year is the latest valid one not after today.
+                // DateTime throws if these fields do not form a valid date.
                 Int32 ty = (nBuf & 0x0f) + ((nBuf >> 4) * 10);
                 nBuf = m_byteArrData[16];
                 Int32 td = (nBuf & 0x0f) + ((nBuf >> 4) * 10);
@@ -1484,7 +1507,9 @@ namespace DeviceModule
                 Int32 th = (nBuf & 0x0f) + ((nBuf >> 4) * 10);
                 nBuf = m_byteArrData[14];
                 Int32 tm = (nBuf & 0x0f) + ((nBuf >> 4) * 10);
-                DateTime pmt= new DateTime(DateTime.Now.Year, ty, td, th, tm, 0);
+                int tyear = DateTime.Now.Year;
+                while ((ty == 2 && td == 29 && !DateTime.IsLeapYear(tyear)) || new DateTime(tyear, ty, td) > DateTime.Today) tyear--;
+                DateTime pmt= new DateTime(tyear, ty, td, th, tm, 0);
                 // Eight hours are added to the instrument time, and the pour time is then set to
                 // 28 days before the resulting test time.
                 pmt = pmt.AddHours(8);
@@ -1694,8 +1719,9 @@ namespace DeviceModule
         /// <summary>
         /// Reads the instrument's curve table. It writes directly rather than through
         /// Comm_SendCommand, so the port must already be open. The wait is a fixed 1500 ms with
-        /// three resends, and IsReadCurve makes DataReceived defer parsing until 5200 bytes are
-        /// buffered. The payload ends in Comm_Data2_OK, which passes it to UpdateCurveInfo.
+        /// three resends, restarted whenever bytes arrive, and IsReadCurve makes DataReceived defer
+        /// parsing until 5200 bytes are buffered or the wait runs out. The payload ends in
+        /// Comm_Data2_OK, which passes it to UpdateCurveInfo.
         /// </summary>
         public void TableImport()
         {
