@@ -277,6 +277,7 @@ namespace DeviceModule
                     // false, leaves _isConnected false and leaves the status text unchanged.
                     if(!ReadProdutSn(ref productID))
                     {
+                       CloseDevice();
                        return false;
                     }
                     else
@@ -520,7 +521,7 @@ namespace DeviceModule
             m_byteArrSend.AddRange(buf);
             if (SendCommand(0x0a))
             {
-                ucValue = m_byteArrRead[2];
+                ucValue = BitConverter.ToInt16(m_byteArrRead.ToArray(), 2);
                 return true;
             }
 
@@ -1161,6 +1162,7 @@ namespace DeviceModule
 
             for (int i = 0; i < list.Count; i++)
             {
+                bDeleteSuccessful = false;
                 DeletePart(list[i], ref bDeleteSuccessful);
                 // Stops at the first part whose flag comes back false and returns false. Parts
                 // deleted before that point stay deleted.
