@@ -213,6 +213,11 @@ namespace DeviceModule
                 // The command's output is the netstat lines that contain 5037.
                 string Res = "/c netstat -ano|findstr \"5037\"";
                 this.Cmd(Res, out Arguments);
+                Arguments = string.Join("\n", Arguments.Split('\n').Where(l =>
+                {
+                    string[] t = l.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                    return t.Length > 1 && t[1].EndsWith(":5037");
+                }).ToArray()) + "\n";
                 if (-1 == Arguments.IndexOf("LISTENING"))
                 {
                     return;
@@ -390,7 +395,8 @@ namespace DeviceModule
                     myProcess.BeginErrorReadLine();
                     // Waits at most 10 seconds; if cmd is still running, whatever output has
                     // arrived so far is returned and the process is released in finally.
-                    myProcess.WaitForExit(10000);
+                    if (myProcess.WaitForExit(10000))
+                        myProcess.WaitForExit();
                     res = _outputfromcmd.ToString();
                 }
             }
