@@ -114,6 +114,7 @@ namespace DeviceModule
         /// </summary>
         public bool Connect()
         {
+            this._isConnected = false;
             try
             {
                 // Drive names end with a backslash, so for drive "E:\" the folder path becomes
@@ -144,12 +145,11 @@ namespace DeviceModule
                                 // info file exist on the drive.
                                 this._isConnected = true;
                                 this.Path = tempHardDiskDriver.Name.ToString() + "BY2012HT";
-
+                                // The scan stops at the first removable drive that holds the
+                                // folder and the info file.
+                                break;
                             }
                         }
-                        // The scan stops at the first removable drive, whether or not that drive
-                        // held the folder, so later removable drives are never checked.
-                        break;
                     }
 
                 }
