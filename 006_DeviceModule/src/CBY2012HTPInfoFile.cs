@@ -127,6 +127,8 @@ namespace DeviceModule
         public void DeSerialize()
         {
             FileStream fs = new FileStream("BY2012HTP_INFO.cfg", FileMode.Open, FileAccess.Read);
+            try
+            {
             BinaryFormatter format = new BinaryFormatter();
             // Any serialized value whose type is not string, ushort or uint makes BindToType throw
             // SerializationException, which stops deserialization.
@@ -154,8 +156,12 @@ namespace DeviceModule
                     arrSensorInfo.Add(sensorinfo);
                 }
             }
-            fs.Close();
-            fs.Dispose();
+            }
+            finally
+            {
+                fs.Close();
+                fs.Dispose();
+            }
 
         }
 
