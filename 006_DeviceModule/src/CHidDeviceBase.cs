@@ -564,10 +564,17 @@ namespace DeviceModule
 			// Cleared after opening, so bytes from an earlier point never mix in.
 			m_byteArrData.Clear();
 
-			// Reads chunk after chunk until a call returns true. i is 0 only on the first pass, so
-			// only that call sends the first-read flag.
+			// Reads chunk after chunk until a call returns true, and returns false when an exchange
+			// fails. i is 0 only on the first pass, so only that call sends the first-read flag.
 			int i = 0;
-			while (!GetPartData(ID, (ushort)i)) ++i;//时间顺序决定不能用continue
+			m_byteArrRead.Clear();
+			while (!GetPartData(ID, (ushort)i))//时间顺序决定不能用continue
+			{
+				if (m_byteArrRead.Count < 3 || m_byteArrRead[1] != (byte)HSCmdCode.COMMAND_ID_READ_PART_DATA || m_byteArrRead[2] != 0)
+					return false;
+				m_byteArrRead.Clear();
+				++i;
+			}
 
 			return true;
 		}
@@ -783,12 +790,12 @@ namespace DeviceModule
 			OpenPartByPartID(ID);
 
 			m_byteArrData.Clear();
-			// Reads ceil(areaCount * 16 / 59) chunks through GetPartData. For example, 10 areas
+			// Reads ceil(areaCount * 16 / 59) chunks through GetPartData_225. For example, 10 areas
 			// give 160 / 59 = 2.71, so three reads with i = 0, 1, 2, and only the first sends the
 			// first-read flag.
 			for (int i = 0; i < Math.Ceiling((double)((areaCount * 16) / 59.0)); ++i)
 			{
-				if (!GetPartData(ID, (ushort)i)) return false;
+				if (!GetPartData_225(ID, (ushort)i)) return false;
 			}
 			#region 数据分流
 
