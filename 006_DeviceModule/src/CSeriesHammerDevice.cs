@@ -325,10 +325,18 @@ namespace DeviceModule
 				if (isopen)
 				{
 					// Order matters: SetCommunication creates _communication, which GetDeviceInfor
-					// needs. An exception from either leaves the device open with IsConnected
-					// still false.
-					SetCommunication();
-					GetDeviceInfor();
+					// needs. An exception from either closes the device again and is passed on,
+					// with IsConnected still false.
+					try
+					{
+						SetCommunication();
+						GetDeviceInfor();
+					}
+					catch
+					{
+						CloseDevice();
+						throw;
+					}
 
 					IsConnected = true;
 
