@@ -159,10 +159,12 @@ namespace MainApp {
             // D3 pads the index to at least three digits: 7 gives "构件:007", 1234 stays "1234".
             PartName.Text = string.Format("构件:{0:D3}", prj.CurPartIndex);
             // Setting this raises IsPump_SelectedIndexChanged, which may move TestCurve for two
-            // specifications. The next line then sets TestCurve back to its first curve.
+            // specifications. The next line sets TestCurve to its first curve, and the pump mapping
+            // is then applied again.
             IsPump.SelectedIndex = 0;
 
             TestCurve.SelectedIndex = 0;
+            IsPump_SelectedIndexChanged(IsPump, EventArgs.Empty);
 
             // Index 4 is the horizontal "水平0°" entry; HitSide index 1 is the side-face "侧面" entry.
             HitAngel.SelectedIndex = 4;
@@ -231,6 +233,8 @@ namespace MainApp {
         /// specification's list, not its name.
         /// </summary>
         private void buttonOK_Click(object sender, EventArgs e) {
+            if (!dxValidationProvider1.Validate()) return;
+
             DataModule.CPartData newPart = new DataModule.CPartData();
 
             newPart.ImportTime = DateTime.Now;
@@ -249,8 +253,8 @@ namespace MainApp {
 
             newPart.SideState = state;
 
-            // Non-numeric text makes Convert.ToInt32 throw. A value of 0 or less runs the loop
-            // zero times, so the part gets no areas; "10" adds ten empty CAreaData.
+            // The validation above lets only counts from 1 to 100 through; "10" adds ten empty
+            // CAreaData.
             int nComponents = Convert.ToInt32(AreaCount.Text.Trim());
             for (int i = 0;i < nComponents;i++) {
                 DataModule.CAreaData StaticComponent = new DataModule.CAreaData();

@@ -3,6 +3,7 @@
 // .DXErrorProvider. Each editor is the matching System.Windows.Forms control keeping
 // Text/EditValue/SelectedIndex/Checked and raising the change events the program listens to.
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
@@ -585,6 +586,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     public class DXValidationProvider : Component, ISupportInitialize
     {
         readonly ErrorProvider errors = new ErrorProvider();
+        readonly Dictionary<Control, ConditionValidationRule> rules = new Dictionary<Control, ConditionValidationRule>();
 
         public DXValidationProvider(IContainer container) { container?.Add(this); }
 
@@ -592,8 +594,22 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 
         public void SetValidationRule(Control control, ConditionValidationRule rule)
         {
+            rules[control] = rule;
             control.Validated += (s, e) =>
                 errors.SetError(control, rule.IsValid(control.Text) ? "" : rule.ErrorText);
+        }
+
+        /// <summary>Checks every control that has a rule, shows the error icons and tells whether all passed.</summary>
+        public bool Validate()
+        {
+            bool valid = true;
+            foreach (var pair in rules)
+            {
+                bool ok = pair.Value.IsValid(pair.Key.Text);
+                errors.SetError(pair.Key, ok ? "" : pair.Value.ErrorText);
+                valid &= ok;
+            }
+            return valid;
         }
 
         public void SetIconAlignment(Control control, ErrorIconAlignment alignment)
