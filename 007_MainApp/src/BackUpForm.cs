@@ -211,11 +211,25 @@ namespace MainApp
                 }
                 catch (Exception)
                 {
-                   
+                    MyDB.Open();
+                    throw;
                 }
                 // The chosen file overwrites the data path. The database is reopened and must also
                 // pass CheckDatabaseValid before the restore counts as accepted.
-                File.Copy(this.RecoverPath.Text, MyDB.DataPath, true);
+                try
+                {
+                    File.Copy(this.RecoverPath.Text, MyDB.DataPath, true);
+                }
+                catch (Exception)
+                {
+                    if (File.Exists(MyDB.DataPath))
+                    {
+                        File.Delete(MyDB.DataPath);
+                    }
+                    File.Move(tmpName, MyDB.DataPath);
+                    MyDB.Open();
+                    throw;
+                }
                 if (!MyDB.Open() || !MyDB.CheckDatabaseValid())
                 {
                     // Rollback: close the rejected file, delete it and move the .tmp copy back, so
