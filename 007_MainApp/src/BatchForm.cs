@@ -420,9 +420,9 @@ namespace MainApp
             //检测 编制
             PerSon_Dector.Text = Batch.GetStrings(0);
             //复核编制
-            Person_Review.Text = Batch.GetStrings(2);
+            Person_Review.Text = Batch.GetStrings(1);
             //审核编制
-            Person_Audit.Text = Batch.GetStrings(1);
+            Person_Audit.Text = Batch.GetStrings(2);
 
             IsInit = false;
         }
@@ -1080,12 +1080,12 @@ namespace MainApp
             {
                 foreach (int selIndex in selectTreeIndex)
                 {
-                    // Reaching a batch that a report references shows a warning and returns;
+                    // Reaching a batch that a report references shows a warning and stops the loop;
                     // batches removed earlier in this loop stay removed.
                     if (!string.IsNullOrEmpty(MyPrj.GetBatch(selIndex).ReportID))
                     {
                         XtraMessageBox.Show("该批量被某一报告引用，请先在报告中剔除该批量", "删除批量", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        return;
+                        break;
                     }
                     MyPrj.DelBatch(selIndex);
                     // The tree node is removed directly at the same index, which keeps node
