@@ -81,7 +81,6 @@ namespace MainApp
             this.NewPrj.ImagePosition = DevComponents.DotNetBar.eImagePosition.Top;
             this.NewPrj.Name = "NewPrj";
             this.NewPrj.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.Ins);
-            this.NewPrj.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlO);
             this.NewPrj.ShowSubItems = false;
             this.NewPrj.Stretch = true;
             this.NewPrj.SubItemsExpandWidth = 14;
@@ -112,6 +111,7 @@ namespace MainApp
             this.buttonOpenFile.ImagePaddingVertical = 0;
             this.buttonOpenFile.ImagePosition = DevComponents.DotNetBar.eImagePosition.Top;
             this.buttonOpenFile.Name = "buttonOpenFile";
+            this.buttonOpenFile.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlO);
             this.buttonOpenFile.Stretch = true;
             this.buttonOpenFile.SubItemsExpandWidth = 14;
             this.buttonOpenFile.Text = "打开文件";
