@@ -151,6 +151,7 @@ namespace MainApp
         public bool CheckScope()
         {
             string strErr = "";
+            ShowInfor.Show();
 
 
             if (MaxElasticVal.Text.Length > 0)
