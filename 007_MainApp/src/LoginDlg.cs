@@ -108,8 +108,11 @@ namespace MainApp
             }
             catch (Exception ex)
             {
-              db.Close();
               logger.Error($"read accounts failed: {ex.Message}");
+            }
+            finally
+            {
+              db.Close();
             }
           }
         }
