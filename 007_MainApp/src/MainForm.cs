@@ -357,6 +357,7 @@ namespace MainApp
         const int DBT_DEVICEREMOVECOMPLETE = 0x8004;
 
         const int DBCC_NAME_LENGTH = 255;
+        const int DBT_DEVTYP_DEVICEINTERFACE = 0x00000005;
 
         /// <summary>
         /// Sequential layout mirrors the native structure so PtrToStructure can fill it from
@@ -389,6 +390,9 @@ namespace MainApp
                         case DBT_DEVICEARRIVAL:
                             break;
                         case DBT_DEVICEREMOVECOMPLETE:
+                            if (message.LParam == IntPtr.Zero
+                                || System.Runtime.InteropServices.Marshal.ReadInt32(message.LParam, 4) != DBT_DEVTYP_DEVICEINTERFACE)
+                                break;
                             DEV_BROADCAST_DEVICEINTERFACE DevInter = new DEV_BROADCAST_DEVICEINTERFACE();
                             // Fills the existing DevInter instance from the broadcast pointed to
                             // by LParam.
