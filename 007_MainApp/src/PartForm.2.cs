@@ -218,7 +218,10 @@ namespace MainApp
                 if (XtraMessageBox.Show("使用该功能生成的数据只能用于模拟试验，不得用于打印记录！", "警告", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     _modifyFirst = false;
                 else
+                {
+                    e.Handled = true;
                     return;
+                }
             }
 
             // Any non-digit, including backspace, is marked handled and never reaches the editor.
@@ -461,9 +464,9 @@ namespace MainApp
             GridHitInfo hInfo = gridView2.CalcHitInfo(new Point(e.X, e.Y));
             if (e.Button == MouseButtons.Right && hInfo.InRow)
             {
-                // The part is looked up in MyPrj at the focused row handle, which relies on grid
+                // The part is looked up in MyPrj at the clicked row handle, which relies on grid
                 // rows being in the same order as the project's parts.
-                var xyz = MyPrj.GetPartAt(gridView2.FocusedRowHandle);
+                var xyz = MyPrj.GetPartAt(hInfo.RowHandle);
                 m_curPart = xyz;
                 if (string.IsNullOrEmpty(xyz.BatchID))
                     barBatchIndex.Enabled = false;
