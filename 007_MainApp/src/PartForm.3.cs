@@ -534,17 +534,17 @@ namespace MainApp
                     {
                         // A member referenced by a batch or a report stops the whole loop with a
                         // warning; members earlier in the selection are already deleted at that
-                        // point, and the grid refresh after the loop is skipped.
+                        // point, and the grid refresh after the loop still runs.
                         string Id = MyPrj.GetPartAt(index).PartID;
                         if (!String.IsNullOrEmpty(MyPrj.GetPartAt(index).BatchID))
                         {
                             XtraMessageBox.Show("该构件被某一批量引用，请先在批量中剔除该构件", "删除构件", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            return ;
+                            break;
                         }
                         else if (!String.IsNullOrEmpty(MyPrj.GetPartAt(index).ReportID))
                         {
                             XtraMessageBox.Show("该构件被某一报告引用，请先在报告中剔除该构件", "删除构件", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            return ;
+                            break;
                         }
                         
                         // Saved rows in the database are only removed for a project that was
@@ -803,7 +803,7 @@ namespace MainApp
                 // A member always keeps at least one area, so deleting its last area is refused.
                 if (m_curPart.AreaCount <= 1)
                 {
-                    XtraMessageBox.Show("构件至少得保留一个测区!", "提示", MessageBoxButtons.AbortRetryIgnore, MessageBoxIcon.Asterisk);
+                    XtraMessageBox.Show("构件至少得保留一个测区!", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
                 if (DialogResult.No == XtraMessageBox.Show("请确认是否删除该测区?", "删除确认", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk))
