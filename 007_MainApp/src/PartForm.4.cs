@@ -86,6 +86,8 @@ namespace MainApp
             // The focused row handle is used directly as the area index, so grid rows are taken to
             // match the part's areas in order.
             int focusIndex = gridView1.FocusedRowHandle;
+            if (m_curPart == null || focusIndex < 0)
+                return;
             CAreaData temrA = m_curPart.GetArea(focusIndex);
             // Copying starts at the area after the focused one; the focused area and the ones
             // before it are left unchanged.
@@ -146,6 +148,7 @@ namespace MainApp
             {
                 ReCalPart(true, 2);
             }
+            cfrom.Dispose();
         }
 
         private void barButtonCopy_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
