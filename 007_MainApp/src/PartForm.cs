@@ -329,9 +329,9 @@ namespace MainApp
             {
                 // The part under the cursor becomes current before the menu opens, so menu
                 // commands act on the clicked part rather than on the last selected one.
+                if (e.Node.Name == "Project") return;
                 m_curPart = this.MyPrj.GetPartAt(e.Node.Index);
                 this._modifyFirst = true;
-                if (e.Node.Name == "Project") return;
                 this.showPopupMenu1();
             }
         }
@@ -566,11 +566,11 @@ namespace MainApp
                 {
                     // A single backslash clears the area's carbonation data instead of being
                     // parsed as a number.
-                    if (e.Value.ToString() == "\\")
+                    if (Convert.ToString(e.Value) == "\\")
                     {
                         this.m_curPart.GetArea(nAreaIndex).ClearCarb();
                     }
-                    else
+                    else if (!string.IsNullOrEmpty(Convert.ToString(e.Value)))
                     {
                         double val = 0;
                         val = Convert.ToDouble(e.Value);
