@@ -38,8 +38,9 @@ namespace MainApp
             _processMutex = new Mutex(true, @"DA9C10B4-CC34-4A8B-AE31-80465B646352", out createdNew);
             if (!createdNew)
             {
-                Process[] current = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName);
-                if (current.Length < 0)
+                int selfId = Process.GetCurrentProcess().Id;
+                Process[] current = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Where(p => p.Id != selfId).ToArray();
+                if (current.Length == 0)
                 {
                     return;
                 }
