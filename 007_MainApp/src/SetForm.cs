@@ -138,6 +138,7 @@ namespace MainApp
             if (DevSNView != null) DevSNView.Size = this.xtraTabControl1.SelectedTabPage.Size;
             if (PerListView != null) PerListView.Size = this.xtraTabControl1.SelectedTabPage.Size;
             if (BackUpView != null) BackUpView.Size = this.xtraTabControl1.SelectedTabPage.Size;
+            if (ParamView != null) ParamView.Size = this.xtraTabControl1.SelectedTabPage.Size;
         }
 
         #region 导入数据库 Attach
@@ -190,12 +191,14 @@ namespace MainApp
                     AccountView.ModifyPassWord();
                 }
             }
+            dlg.Dispose();
         }
 
         private void AboutItem_Click(object sender, EventArgs e)
         {
             AboutDlg f = new AboutDlg();
             f.ShowDialog();
+            f.Dispose();
         }
 
         #endregion
