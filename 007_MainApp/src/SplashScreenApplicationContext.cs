@@ -264,6 +264,11 @@ namespace MainApp
                   System.Environment.Exit(0);
               }
           }
+          else
+          {
+              Log.GetDefaultLogger(Log.TAG_FUNCTION_NAME).Info("main form has no database, exiting");
+              System.Environment.Exit(0);
+          }
       }
 
       private void SetupAfterLogin()
