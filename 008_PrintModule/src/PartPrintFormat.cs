@@ -882,7 +882,7 @@ namespace PrintModule
                 nowTime = part.PourTime.Value;
                 S += nowTime.ToString("yyyy年M月d日");
             }
-            DrawText(g, new Rectangle(x7 + 13 * boardWidth, y, 3 * boardWidth, lineHeight),
+            DrawText(g, new Rectangle(x1 + 13 * boardWidth, y, 3 * boardWidth, lineHeight),
                   fonttext, b, S, Alignment.Left);
 
             S = "检测日期:";
@@ -898,14 +898,17 @@ namespace PrintModule
                 if (part.Days > 0) S += string.Format("　(龄期:{0}天)", part.Days);
             }
 
-            // The two dates sit 364 and 560 units to the right of x7. Their boxes are only 84
+            // The two dates sit 364 and 560 units to the right of x1. Their boxes are only 84
             // wide, but left-aligned text is drawn from a point and runs past the box.
-            DrawText(g, new Rectangle(x7 + 20 * boardWidth, y, 3 * boardWidth, lineHeight),
+            DrawText(g, new Rectangle(x1 + 20 * boardWidth, y, 3 * boardWidth, lineHeight),
                   fonttext, b, S, Alignment.Left);
 
-            // Disposes the title font, the body font and the string format created for this page.
+            // Disposes the fonts, the pen, the brush and the string format created for this page.
             fonttitle.Dispose();
             fonttext.Dispose();
+            fonttexttitle.Dispose();
+            pen.Dispose();
+            b.Dispose();
             format.Dispose();
         }
     }
