@@ -411,6 +411,9 @@ namespace PrintModule
 			// Frees the fonts and string format created at the start of this call.
 			fTitle.Dispose();
 			f.Dispose();
+			fBold.Dispose();
+			pBlack.Dispose();
+			bBlack.Dispose();
 			strFormat.Dispose();
 		}
 
