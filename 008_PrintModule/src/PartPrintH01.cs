@@ -663,6 +663,9 @@ namespace PrintModule
             // released before it returns.
             normalFt.Dispose();
             sfmCenterAlignment.Dispose();
+            tableFt.Dispose();
+            blackPen.Dispose();
+            fontBrush.Dispose();
         }
     }
 }
