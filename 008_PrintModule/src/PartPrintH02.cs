@@ -422,29 +422,30 @@ namespace PrintModule
             DrawText(gfx, new Rectangle(x3,  y, hor, 4 * width), font1, b, "回\n弹\n仪", Alignment.Center);
             gfx.DrawRectangle(p, new Rectangle(x3, y, hor, 4 * width));
             int wt = hor * 7 / 2;
+            int wv = x4 - x3 - hor - wt;
             DrawText(gfx, new Rectangle(x3 + hor, y,  wt, width), font1, b, "型\u3000\u3000号", Alignment.Center);
             gfx.DrawRectangle(p, new Rectangle(x3 + hor, y, wt, width));
             t_buf = part.GetStrings(11);
-            DrawText(gfx, new Rectangle(x3 + hor + wt, y,  hor * 5, width), font1, b, t_buf, Alignment.Center);
-            gfx.DrawRectangle(p, new Rectangle(x3 + hor + wt, y, hor * 5, width));
+            DrawText(gfx, new Rectangle(x3 + hor + wt, y,  wv, width), font1, b, t_buf, Alignment.Center);
+            gfx.DrawRectangle(p, new Rectangle(x3 + hor + wt, y, wv, width));
 
             DrawText(gfx, new Rectangle(x3 + hor, y + width,  wt, width), font1, b, "编\u3000\u3000号", Alignment.Center);
             gfx.DrawRectangle(p, new Rectangle(x3 + hor, y + width, wt, width));
             t_buf = part.GetStrings(10);
-            DrawText(gfx, new Rectangle(x3 + hor + wt, y + width,  hor * 5, width), font1, b, t_buf, Alignment.Center);
-            gfx.DrawRectangle(p, new Rectangle(x3 + hor + wt, y + width, hor * 5, width));
+            DrawText(gfx, new Rectangle(x3 + hor + wt, y + width,  wv, width), font1, b, t_buf, Alignment.Center);
+            gfx.DrawRectangle(p, new Rectangle(x3 + hor + wt, y + width, wv, width));
 
             DrawText(gfx, new Rectangle(x3 + hor, y + 2 * width,  wt, width), font1, b, "率 定 值", Alignment.Center);
             gfx.DrawRectangle(p, new Rectangle(x3 + hor, y + 2 * width, wt, width));
             t_buf = part.GetStrings(16);
-            DrawText(gfx, new Rectangle(x3 + hor + wt, y + 2 * width,  hor * 5, width), font1, b, t_buf, Alignment.Center);
-            gfx.DrawRectangle(p, new Rectangle(x3 + hor + wt,y + 2 * width, hor * 5, width));
+            DrawText(gfx, new Rectangle(x3 + hor + wt, y + 2 * width,  wv, width), font1, b, t_buf, Alignment.Center);
+            gfx.DrawRectangle(p, new Rectangle(x3 + hor + wt,y + 2 * width, wv, width));
 
             DrawText(gfx, new Rectangle(x3 + hor, y + 3 * width,  wt, width), font1, b, "检定证号", Alignment.Center);
             gfx.DrawRectangle(p, new Rectangle(x3 + hor, y + 3 * width, wt, width));
             t_buf = part.GetStrings(19);
-            DrawText(gfx, new Rectangle(x3 + hor + wt, y + 3 * width, hor * 5, width), font1, b, t_buf, Alignment.Center);
-            gfx.DrawRectangle(p, new Rectangle(x3 + hor + wt, y + 3 * width, hor * 5, width));
+            DrawText(gfx, new Rectangle(x3 + hor + wt, y + 3 * width, wv, width), font1, b, t_buf, Alignment.Center);
+            gfx.DrawRectangle(p, new Rectangle(x3 + hor + wt, y + 3 * width, wv, width));
             ////备注
             DrawText(gfx, new Rectangle(x4,  y, hor, 5 * width), font1, b, "备\n\n注", Alignment.Center);
             gfx.DrawRectangle(p, new Rectangle(x4, y, hor, 5 * width));
@@ -504,9 +505,12 @@ namespace PrintModule
                 if (GetSetting(3))
                     PrintImage(gfx, xx3, y, part.GetPersonPath(2));
             }
-            // Releases the fonts and string format created for this page.
+            // Releases the fonts, brush, pen and string format created for this page.
             fontTitle1.Dispose();
             font1.Dispose();
+            font2.Dispose();
+            p.Dispose();
+            b.Dispose();
             _headFormat.Dispose();
         }
     }
