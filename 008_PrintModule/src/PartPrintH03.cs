@@ -458,6 +458,9 @@ namespace PrintModule
             }
             font.Dispose();
             font2.Dispose();
+            font3.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             format.Dispose();
         }
     }
