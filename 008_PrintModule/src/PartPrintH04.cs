@@ -682,6 +682,9 @@ namespace PrintModule
             ftTit.Dispose();
             ftText.Dispose();
             sfTit.Dispose();
+            ftDgList.Dispose();
+            myPen.Dispose();
+            brush.Dispose();
         }
     }
 }
