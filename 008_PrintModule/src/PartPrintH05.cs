@@ -35,7 +35,7 @@ namespace PrintModule
             _areaCountOfPage = 10;
             // Running page number for the print job; Print shows PageOffSet + 1 and increments it
             // only when it actually prints the page label.
-            PageOffSet = 1;
+            PageOffSet = 0;
             TotalPageCount = 1;
             // Zero-based page index within this member; Print multiplies it by AreaCountOfPage to
             // find the first area to draw.
@@ -72,6 +72,8 @@ namespace PrintModule
             stringFormat.LineAlignment = StringAlignment.Center;
             stringFormat.FormatFlags = StringFormatFlags.LineLimit;
 
+            try
+            {
             int x = left;
             int y = top;
             // Index of the first area on this page: with ten per page, page offset 2 starts at
@@ -463,11 +465,18 @@ namespace PrintModule
                 PrintImage(g, signX2, y, part.GetPersonPath((int)PersonRole.CReporter));
             }
 
-            // Releases the fonts and string format created at the start of this call; every call
-            // creates a new set.
-            titleFont.Dispose();
-            normalFont.Dispose();
-            stringFormat.Dispose();
+            }
+            finally
+            {
+                // Releases the fonts, brush, pen and string format created at the start of this
+                // call; every call creates a new set.
+                titleFont.Dispose();
+                normalFont.Dispose();
+                tableHeadFont.Dispose();
+                fontBrush.Dispose();
+                borderPen.Dispose();
+                stringFormat.Dispose();
+            }
         }
     };
 }
