@@ -596,6 +596,9 @@ namespace PrintModule
             // returning.
             font.Dispose();
             font2.Dispose();
+            font3.Dispose();
+            pen.Dispose();
+            black.Dispose();
             stringFormat.Dispose();
         }
     }
