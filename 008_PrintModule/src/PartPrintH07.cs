@@ -447,9 +447,12 @@ namespace PrintModule
             }
             this.DrawText(g, new Rectangle(x1 + 20 * w, y0, 3 * w, tmpHeight), tmpFont, brush, str, Alignment.Left);
 
-            // Only these two fonts and the string format are disposed here.
+            // The fonts, brush, pen and string format are disposed here.
             tilteFont.Dispose();
             tmpFont.Dispose();
+            subjectFont.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             drawFormat.Dispose();
         }
     }
