@@ -488,10 +488,13 @@ namespace PrintModule
             DrawText(gPage, new Rectangle(x1 + 20 * segWidth, baseY, 3 * segWidth, rowHeight), fontText, brush, s, Alignment.Left);
             #endregion
 
-            // Releases the title font, text font and string format created at the start of this
+            // Releases the fonts, pen, brush and string format created at the start of this
             // call.
             fontTitle.Dispose();
             fontText.Dispose();
+            fontSubTitle.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             strFormat.Dispose();
         }
     }
