@@ -620,9 +620,12 @@ namespace PrintModule
             DrawText(g, new Rectangle(Pos1 + 20 * ColPartWidth, YPosition, 3 * ColPartWidth, DefaultRowHeight),
                   Text1, RedBrush, Str11, PartPrintFormat.Alignment.Left);
 
-            // Disposes the fonts and string format created at the top of this method.
+            // Disposes the fonts, brush, pen and string format created at the top of this method.
             Title1.Dispose();
             Text1.Dispose();
+            Text2.Dispose();
+            RedPen.Dispose();
+            RedBrush.Dispose();
             CenterFormat.Dispose();
         }
 
