@@ -588,6 +588,9 @@ namespace PrintModule
             /////////////////////////////////////////////////////////
             fontTitle.Dispose();
             fontNormal.Dispose();
+            fontBold.Dispose();
+            pen.Dispose();
+            brushBlack.Dispose();
             sf.Dispose();
 
             #endregion
