@@ -510,6 +510,9 @@ namespace PrintModule
             //资源回收
             font.Dispose();
             fontSmall.Dispose();
+            fontBig.Dispose();
+            mPen.Dispose();
+            brush.Dispose();
             mStringFormat.Dispose();
         }
     }
