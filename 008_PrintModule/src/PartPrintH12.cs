@@ -353,20 +353,20 @@ namespace PrintModule
             DrawText(grap, new Rectangle(iXRmBegin, y, 3 * LineWidth, LineHeight), bodyFont, brush, "型　　号", Alignment.Center);
             grap.DrawRectangle(pen, new Rectangle(iXRmBegin, y, 3 * LineWidth, LineHeight));
             szNum = part.GetStrings((int)RecordEditType.RecordType);
-            DrawText(grap, new Rectangle(iXRmBegin + 3 * LineWidth, y, 5 * LineWidth, LineHeight), bodyFont, brush, szNum, Alignment.Center);
-            grap.DrawRectangle(pen, new Rectangle(iXRmBegin + 3 * LineWidth, y, 5 * LineWidth, LineHeight));
+            DrawText(grap, new Rectangle(iXRmBegin + 3 * LineWidth, y, 3 * LineWidth, LineHeight), bodyFont, brush, szNum, Alignment.Center);
+            grap.DrawRectangle(pen, new Rectangle(iXRmBegin + 3 * LineWidth, y, 3 * LineWidth, LineHeight));
 
             DrawText(grap, new Rectangle(iXRmBegin, y + LineHeight, 3 * LineWidth, LineHeight), bodyFont, brush, "编　　号", Alignment.Center);
             grap.DrawRectangle(pen, new Rectangle(iXRmBegin, y + LineHeight, 3 * LineWidth, LineHeight));
             szNum = part.GetStrings((int)RecordEditType.RecordSerial);
-            DrawText(grap, new Rectangle(iXRmBegin + 3 * LineWidth, y + LineHeight, 5 * LineWidth, LineHeight), bodyFont, brush, szNum, Alignment.Center);
-            grap.DrawRectangle(pen, new Rectangle(iXRmBegin + 3 * LineWidth, y + LineHeight, 5 * LineWidth, LineHeight));
+            DrawText(grap, new Rectangle(iXRmBegin + 3 * LineWidth, y + LineHeight, 3 * LineWidth, LineHeight), bodyFont, brush, szNum, Alignment.Center);
+            grap.DrawRectangle(pen, new Rectangle(iXRmBegin + 3 * LineWidth, y + LineHeight, 3 * LineWidth, LineHeight));
 
             DrawText(grap, new Rectangle(iXRmBegin, y + 2 * LineHeight, 3 * LineWidth, LineHeight), bodyFont, brush, "率 定 值", Alignment.Center);
             grap.DrawRectangle(pen, new Rectangle(iXRmBegin, y + 2 * LineHeight, 3 * LineWidth, LineHeight));
             szNum = part.GetStrings((int)RecordEditType.NominalCoefficient);
-            DrawText(grap, new Rectangle(iXRmBegin + 3 * LineWidth, y + 2 * LineHeight, 5 * LineWidth, LineHeight), bodyFont, brush, szNum, Alignment.Center);
-            grap.DrawRectangle(pen, new Rectangle(iXRmBegin + 3 * LineWidth, y + 2 * LineHeight, 5 * LineWidth, LineHeight));
+            DrawText(grap, new Rectangle(iXRmBegin + 3 * LineWidth, y + 2 * LineHeight, 3 * LineWidth, LineHeight), bodyFont, brush, szNum, Alignment.Center);
+            grap.DrawRectangle(pen, new Rectangle(iXRmBegin + 3 * LineWidth, y + 2 * LineHeight, 3 * LineWidth, LineHeight));
 
             // The remarks box starts at the angle-corrected column and is five rows tall, so it
             // also sits beside the strength and standard rows drawn below.
@@ -445,9 +445,9 @@ namespace PrintModule
                 szNum += date.ToString("yyyy年M月d日");
             }
 
-            // The pour date is placed 15 reading-cell widths right of the angle-corrected column,
+            // The pour date is placed 15 reading-cell widths right of the start of the readings,
             // on the same row as the signatures.
-            DrawText(grap, new Rectangle(iXSideBegin + 15 * LineWidth, y, 3 * LineWidth, LineHeight), bodyFont, brush, szNum, Alignment.Left);
+            DrawText(grap, new Rectangle(iXBegin + 15 * LineWidth, y, 3 * LineWidth, LineHeight), bodyFont, brush, szNum, Alignment.Left);
             // 检测日期
             szNum = "检测日期:";
             // A missing test time prints dashes instead of a date.
@@ -465,12 +465,15 @@ namespace PrintModule
                     szNum += string.Format("　(龄期:{0}天)", part.Days);
             }
             // The test date is placed a further seven cell widths to the right of the pour date.
-            DrawText(grap, new Rectangle(iXSideBegin + 22 * LineWidth, y, 3 * LineWidth, LineHeight), bodyFont, brush, szNum, Alignment.Left);
+            DrawText(grap, new Rectangle(iXBegin + 22 * LineWidth, y, 3 * LineWidth, LineHeight), bodyFont, brush, szNum, Alignment.Left);
 
-            // Disposes the title and body fonts and the string format created at the start of this
+            // Disposes the fonts, brush, pen and string format created at the start of this
             // call.
             titleFont.Dispose();
             bodyFont.Dispose();
+            headFont.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             sf.Dispose();
         }
     }
