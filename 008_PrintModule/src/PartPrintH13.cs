@@ -298,7 +298,7 @@ namespace PrintModule
             // two.
             if (part.PartAve < 0) aStr = "--"; else aStr = part.PartAve.ToString("N1");
             DrawText(gs, new Rectangle(left + 100, top, 5 * titleHeight - 50, actionHeight), otf, bsh, "平均值 =" + aStr, Alignment.Left);
-            gs.DrawRectangle(pen, new Rectangle(left, top, 5 * titleHeight - 50, actionHeight));
+            gs.DrawRectangle(pen, new Rectangle(left + 100, top, 6 * titleHeight - 50, actionHeight));
 
             if (part.PartSD < 0) aStr = "--"; else aStr = part.PartSD.ToString("N2");
             DrawText(gs, new Rectangle(left + 6 * titleHeight + 50, top, 5 * titleHeight, actionHeight), otf, bsh, "标准差 =" + aStr, Alignment.Left);
@@ -363,6 +363,9 @@ namespace PrintModule
             // created on every call.
             tf.Dispose();
             otf.Dispose();
+            ntf.Dispose();
+            pen.Dispose();
+            bsh.Dispose();
             strFat.Dispose();
         }
 
