@@ -594,6 +594,9 @@ namespace PrintModule
             // 释放字体
             font.Dispose();
             font2.Dispose();
+            font3.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             alignDef.Dispose();
         }
 
