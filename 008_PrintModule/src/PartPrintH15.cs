@@ -377,9 +377,12 @@ namespace PrintModule
             }
 
 
-            // Disposes the two fonts and the string format created at the top of this method.
+            // Disposes the fonts, brush, pen and string format created at the top of this method.
             fontTitle.Dispose();
             fontText.Dispose();
+            fontHead.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             stringFormat1.Dispose();
         }
 
