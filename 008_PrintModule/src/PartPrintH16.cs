@@ -201,6 +201,9 @@ namespace PrintModule
             DrawText(g, new Rectangle(xRight - 4 * widthHead, y, 4 * widthHead, lineHeight), fontText, brush, s, PartPrintFormat.Alignment.Left);
             fontTitle.Dispose();
             fontText.Dispose();
+            fontHead.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             stringFormat1.Dispose();
         }
 
