@@ -508,10 +508,12 @@ namespace PrintModule
             // BaseUnitTable.Field_Name is right-aligned in the last 300 units of the signature
             // row.
             DrawText(g, new Rectangle(linRight - 300, lineOffset, 300, lineHeight), fontPrintContext, bl, BaseUnitTable.Field_Name, Alignment.Right);
-            // Releases the two fonts and the StringFormat created at the start of this call.
+            // Releases the two fonts, the StringFormat, the pen and the brush created at the start of this call.
             fontPrintContext.Dispose();
             fontPrintTitle.Dispose();
             sformat.Dispose();
+            pen.Dispose();
+            bl.Dispose();
         }
     }
 }
