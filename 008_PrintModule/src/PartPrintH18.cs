@@ -386,9 +386,12 @@ namespace PrintModule
             }
             
 
-            // Disposes the fonts and the string format created in this call.
+            // Disposes the fonts, pen, brush and string format created in this call.
             titFont.Dispose();
             wordFont.Dispose();
+            NumFont.Dispose();
+            Pen0.Dispose();
+            BrushColor.Dispose();
             AlignFormatStr.Dispose();
         }
 
