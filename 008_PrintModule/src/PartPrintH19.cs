@@ -53,6 +53,8 @@ namespace PrintModule
             Brush brush = new SolidBrush(Color.Black);
             Pen blackpen = new Pen(brush);
             StringFormat sf = new StringFormat();
+            try
+            {
 
             sf.Alignment = StringAlignment.Center;
             sf.LineAlignment = StringAlignment.Center;
@@ -392,11 +394,18 @@ namespace PrintModule
             }
 
 
-            // These objects are created anew on every page, so they are released at the end of
-            // each call.
-            font1.Dispose();
-            font2.Dispose();
-            sf.Dispose();
+            }
+            finally
+            {
+                // These objects are created anew on every page, so they are released at the end of
+                // each call.
+                font1.Dispose();
+                font2.Dispose();
+                font3.Dispose();
+                blackpen.Dispose();
+                brush.Dispose();
+                sf.Dispose();
+            }
         }
 
     }
