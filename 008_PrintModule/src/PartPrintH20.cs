@@ -547,9 +547,12 @@ namespace PrintModule
                 PrintImage(g, posX18, posY, part.GetPersonPath((int)PersonType.PrjPerson_PartCheck));
                 PrintImage(g, posX19, posY, part.GetPersonPath((int)PersonType.PrjPerson_PartReview));
             }
-            // Releases the fonts and the string format created at the start of this call.
+            // Releases the fonts, pen, brush and string format created at the start of this call.
             printFont.Dispose();
             tableFont.Dispose();
+            tableTitleFont.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             strFormat.Dispose();
         }
     }
