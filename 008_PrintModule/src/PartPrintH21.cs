@@ -516,6 +516,9 @@ namespace PrintModule
 
             fontLarge.Dispose();
             font.Dispose();
+            fontH.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             sf.Dispose();
 
         }
