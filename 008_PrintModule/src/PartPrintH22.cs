@@ -523,10 +523,13 @@ namespace PrintModule
                 PrintImage(graphics, iX3, tly, part.GetPersonPath(6));
                 PrintImage(graphics, iX4, tly, part.GetPersonPath(5));
             }
-            // Releases the title font, the 10-point font and the string format created in this
+            // Releases the fonts, the brush, the pen and the string format created in this
             // call.
             tf.Dispose();
             f10.Dispose();
+            f12.Dispose();
+            p.Dispose();
+            b.Dispose();
             format.Dispose();
         }
     }
