@@ -109,6 +109,9 @@ namespace PrintModule
             if (this._pageInPartOffSet >= (num11 / 2))
             {
                 this.Print2Page(prj, part, e);
+                font.Dispose();
+                font2.Dispose();
+                format.Dispose();
             }
             else
             {
@@ -294,6 +297,9 @@ namespace PrintModule
                 font2.Dispose();
                 format.Dispose();
             }
+            font3.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
 
         /// <summary>
@@ -601,8 +607,11 @@ namespace PrintModule
             // The symbol images are embedded resources looked up by their full manifest name, so
             // the "PrintModule.res." prefix and file names must match the embedded names exactly.
             // Each is drawn 20 x 20 and inset 8 units inside its 44-unit row.
-            Image image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.AVE.bmp"));
+            System.IO.Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.AVE.bmp");
+            Image image = Image.FromStream(stream);
             graphics.DrawImage(image, num23, (num10 - (14 * height)) + 8, 20, 20);
+            image.Dispose();
+            stream.Dispose();
             // The three leading spaces push the "=value" text past the 20-unit symbol drawn at the
             // same left edge.
             base.DrawText(graphics, new Rectangle(num23, num10 - (14 * height), right - num23, 2 * height), font2, brush, "   =" + personString, Alignment.Left);
@@ -614,8 +623,11 @@ namespace PrintModule
             {
                 personString = part.PartSD.ToString();
             }
-            image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.STANDDEV.bmp"));
+            stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.STANDDEV.bmp");
+            image = Image.FromStream(stream);
             graphics.DrawImage(image, num23, (num10 - (10 * height)) + 8, 20, 20);
+            image.Dispose();
+            stream.Dispose();
             base.DrawText(graphics, new Rectangle(num23, num10 - (10 * height), right - num23, 2 * height), font2, brush, "   =" + personString, Alignment.Left);
             if (part.PartMin < 0)
             {
@@ -625,8 +637,11 @@ namespace PrintModule
             {
                 personString = part.PartMin.ToString();
             }
-            image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.MIN.jpg"));
+            stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.MIN.jpg");
+            image = Image.FromStream(stream);
             graphics.DrawImage(image, num23, (num10 - (6 * height)) + 8, 20, 20);
+            image.Dispose();
+            stream.Dispose();
             base.DrawText(graphics, new Rectangle(num23, num10 - (6 * height), right - num23, 2 * height), font2, brush, "   =" + personString, Alignment.Left);
             if (part.PartStren < 0)
             {
@@ -636,8 +651,11 @@ namespace PrintModule
             {
                 personString = part.PartStren.ToString();
             }
-            image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.QDZ.jpg"));
+            stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.QDZ.jpg");
+            image = Image.FromStream(stream);
             graphics.DrawImage(image, num23, (num10 - (2 * height)) + 8, 20, 20);
+            image.Dispose();
+            stream.Dispose();
             base.DrawText(graphics, new Rectangle(num23, num10 - (2 * height), right - num23, 2 * height), font2, brush, "   =" + personString, Alignment.Left);
             // The remarks row sits directly below the body, in the same position on every
             // second-kind sheet, whatever the number of areas printed.
@@ -661,6 +679,9 @@ namespace PrintModule
             font.Dispose();
             font2.Dispose();
             format.Dispose();
+            font3.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
     }
 }
