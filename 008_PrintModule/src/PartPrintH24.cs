@@ -36,7 +36,7 @@ namespace PrintModule
             this._note = "打印方向：横向打印\r\n创建时间：2013-10-24\r\n";
             this._isTransversePrint = true;
             this._areaCountOfPage = 10;
-            base.PageOffSet = 1;
+            base.PageOffSet = 0;
             base.TotalPageCount = 1;
             base.PageInPartOffSet = 0;
         }
@@ -504,19 +504,28 @@ namespace PrintModule
             // The summary formulas are bitmaps embedded in this assembly and loaded by manifest
             // resource name. Renaming a resource file or changing its namespace makes
             // GetManifestResourceStream return nothing, and loading the image then fails.
-            Image image1 = Image.FromStream(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.强度平均值.bmp"));
+            System.IO.Stream stream1 = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.强度平均值.bmp");
+            Image image1 = Image.FromStream(stream1);
             g.DrawImage(image1, tempX2, curY, 8 * gridW, tempH);
+            image1.Dispose();
+            stream1.Dispose();
             g.DrawRectangle(pen, new System.Drawing.Rectangle(tempX2, curY, 8 * gridW, tempH));
 
-            image1 = Image.FromStream(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.标准差.bmp"));
+            stream1 = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.标准差.bmp");
+            image1 = Image.FromStream(stream1);
             // The standard-deviation image begins at tempX3 + 7*gridW, which equals tempX2 +
             // 8*gridW, so it starts exactly where the mean-strength image ends. Its cell continues
             // to tempX4, where the minimum-strength cell begins.
             g.DrawImage(image1, tempX3 + 7 * gridW, curY, 8 * gridW, tempH);
+            image1.Dispose();
+            stream1.Dispose();
             g.DrawRectangle(pen, new System.Drawing.Rectangle(tempX3 + 7 * gridW, curY, 9 * gridW, tempH));
 
-            image1 = Image.FromStream(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.最小强度换算值.bmp"));
+            stream1 = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.最小强度换算值.bmp");
+            image1 = Image.FromStream(stream1);
             g.DrawImage(image1, tempX4, curY, 8 * gridW, tempH);
+            image1.Dispose();
+            stream1.Dispose();
             g.DrawRectangle(pen, new System.Drawing.Rectangle(tempX4, curY, rightMargin - tempX4, tempH));
 
             curY += tempH;
@@ -638,10 +647,14 @@ namespace PrintModule
                 this.PrintImage(g, who3PointX, curY, part.GetPersonPath(3));
             }
 
-            // The fonts and string format are created on every call, so they are disposed at the
-            // end of the page.
+            // The fonts, brush, pens and string format are created on every call, so they are
+            // disposed at the end of the page.
             font1.Dispose();
             font.Dispose();
+            font2.Dispose();
+            pen.Dispose();
+            pen2.Dispose();
+            brush.Dispose();
             stringFormat.Dispose();
         }
     }
