@@ -440,8 +440,11 @@ namespace PrintModule
 
             fontTitle.Dispose();
             fontContent.Dispose();
+            fontTable.Dispose();
             sFormat.Dispose();
             fontSmall.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
     }
 }
