@@ -417,6 +417,7 @@ namespace PrintModule
 
             //释放内存
             titleFont.Dispose(); contenFont.Dispose(); stringFormat.Dispose(); contenFont3.Dispose();
+            contenFont2.Dispose(); pen.Dispose(); brush.Dispose();
         }
 
     }
