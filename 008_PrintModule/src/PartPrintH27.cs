@@ -685,6 +685,7 @@ namespace PrintModule
                 // A 2-unit pen redraws the border around everything from the header table to the
                 // result row, over the thin cell lines.
                 g.DrawRectangle(newPen, new Rectangle(x, headRecord, tableWidth, y - headRecord));
+                newPen.Dispose();
             }
             // 检测人
             DrawText(g, new Rectangle(x + 29 * colNum, y, 3 * colNum, srH), f2, br,
@@ -735,6 +736,9 @@ namespace PrintModule
             }
             f1.Dispose();
             f2.Dispose();
+            f3.Dispose();
+            pen.Dispose();
+            br.Dispose();
             sf.Dispose();
         }
     }
