@@ -117,7 +117,7 @@ namespace PrintModule
             {
                 // Slot {1} receives PageOffSet + 1 and slot {0} receives TotalPageCount.
                 // PageOffSet is then incremented so the next page shows the next value.
-                string snum = String.Format("共{1}页,第{0}页", TotalPageCount, PageOffSet + 1);
+                string snum = String.Format("共{0}页,第{1}页", TotalPageCount, PageOffSet + 1);
                 DrawText(g2d, new Rectangle(x, y, wlist, h), f2, bsh, snum, PartPrintFormat.Alignment.Center);
                 PageOffSet++;
             }
@@ -432,6 +432,9 @@ namespace PrintModule
             // done.
             f1.Dispose();
             f2.Dispose();
+            f22.Dispose();
+            pf.Dispose();
+            bsh.Dispose();
             sf.Dispose();
 
         }//横向28
