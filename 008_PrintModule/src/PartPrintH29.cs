@@ -534,6 +534,9 @@ namespace PrintModule
             // the end of each call.
             titleFont.Dispose();
             textFont.Dispose();
+            textFont2.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             format.Dispose();
         }
     }
