@@ -14,6 +14,7 @@ namespace PrintModule
     using System;
     using System.Drawing;
     using System.Drawing.Printing;
+    using System.IO;
     using System.Reflection;
 
     /// <summary>
@@ -214,8 +215,11 @@ namespace PrintModule
             // in the second, framed as one two-row cell. The resource name must match the embedded
             // resource exactly, or GetManifestResourceStream returns null and loading the image
             // fails.
-            Image bitmap = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.Fcuci0.bmp"));
+            Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.Fcuci0.bmp");
+            Image bitmap = Image.FromStream(stream);
             base.DrawImage(graphics, bitmap, new Rectangle(num11, y + single, right - num11, single), 4, 0);
+            bitmap.Dispose();
+            stream.Dispose();
             graphics.DrawRectangle(pen, new Rectangle(num11, y, right - num11, 2 * single));
             y += single;
             // The second header row numbers the sixteen reading columns 1 to 16.
@@ -370,12 +374,21 @@ namespace PrintModule
             // each row, and the values are drawn as overlapping text starting 32 in on the first
             // two rows and 128 in on the third, so the text lands after each image.
             // GetResultString(1) and (0) get an MPa suffix; GetResultString(3) does not.
-            bitmap = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.MFcuc.bmp"));
+            stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.MFcuc.bmp");
+            bitmap = Image.FromStream(stream);
             base.DrawImage(graphics, bitmap, new Rectangle(num20, y, 2 * num7, single), 4, 0);
-            bitmap = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.SFcuc.bmp"));
+            bitmap.Dispose();
+            stream.Dispose();
+            stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.SFcuc.bmp");
+            bitmap = Image.FromStream(stream);
             base.DrawImage(graphics, bitmap, new Rectangle(num20, y + single, 2 * num7, single), 4, 0);
-            bitmap = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.Func.jpg"));
+            bitmap.Dispose();
+            stream.Dispose();
+            stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.Func.jpg");
+            bitmap = Image.FromStream(stream);
             base.DrawImage(graphics, bitmap, new Rectangle(num20, y + (2 * single), 4 * num7, single), 4, 0);
+            bitmap.Dispose();
+            stream.Dispose();
             str10 = string.Format("   = {0}(MPa) ", part.GetResultString(1));
             base.DrawText(graphics, new Rectangle(num20 + num7, y, 2 * num7, single), font2, brush, str10, PartPrintFormat.Alignment.Left);
             str10 = string.Format("   = {0}", part.GetResultString(3));
@@ -488,10 +501,13 @@ namespace PrintModule
                 base.PrintImage(graphics, num22, y, part.GetPersonPath(6));
                 base.PrintImage(graphics, num24, y, part.GetPersonPath(1));
             }
-            // The fonts and string format are created on every call, so they are released here
-            // before the page ends.
+            // The fonts, brush, pen and string format are created on every call, so they are
+            // released here before the page ends.
             font.Dispose();
             font2.Dispose();
+            font3.Dispose();
+            brush.Dispose();
+            pen.Dispose();
             format.Dispose();
         }
     }
