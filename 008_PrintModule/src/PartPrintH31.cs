@@ -392,10 +392,13 @@ namespace PrintModule
                 PrintImage(g, tmp1, y, part.GetPersonPath(0));
                 PrintImage(g, tmp2, y, part.GetPersonPath(1));
             }
-            // Only font1, font2 and format are disposed here, at the end of the page after the
+            // The fonts, pen, brush and format are disposed here, at the end of the page after the
             // last draw call.
             font1.Dispose();
             font2.Dispose();
+            font3.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             format.Dispose();
         }
     }
