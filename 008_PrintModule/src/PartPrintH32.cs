@@ -133,7 +133,7 @@ namespace PrintModule
             yPosition = yPosition + unitX - 18;
 
 
-            DrawText(g, new Rectangle(x1 - 300, y0 - 30, 295, 20), new Font("宋体", 13F), brushBlack, "YJ/JL003-2018", PartPrintFormat.Alignment.Right);
+            using (Font fontCode = new Font("宋体", 13F)) DrawText(g, new Rectangle(x1 - 300, y0 - 30, 295, 20), fontCode, brushBlack, "YJ/JL003-2018", PartPrintFormat.Alignment.Right);
 
             //设置边框
             //header
@@ -499,7 +499,7 @@ namespace PrintModule
 
 
             // Middle footer block starts 6 units after xl1: design class, delivery method and test
-            // date, each with a 3-unit label and a 9-unit value.
+            // date, each with a 3-unit label and a value reaching to xl3.
             DrawText(g, new Rectangle(xl1 + 6 * ySpace, yPosition, 3 * ySpace, unitY),
                     fontNormal, brushBlack, "砼设计等级", PartPrintFormat.Alignment.Center);
             g.DrawRectangle(pen, new Rectangle(xl1 + 6 * ySpace, yPosition, 3 * ySpace, unitY));
@@ -510,9 +510,9 @@ namespace PrintModule
                 str = "\\";
             else
                 str = part.DesignClass.ToString();
-            DrawText(g, new Rectangle(xl1 + 9 * ySpace, yPosition, 9 * ySpace, unitY),
+            DrawText(g, new Rectangle(xl1 + 9 * ySpace, yPosition, xl3 - xl1 - 9 * ySpace, unitY),
                                   fontNormal, brushBlack, str, PartPrintFormat.Alignment.Center);
-            g.DrawRectangle(pen, new Rectangle(xl1 + 9 * ySpace, yPosition, 9 * ySpace, unitY));
+            g.DrawRectangle(pen, new Rectangle(xl1 + 9 * ySpace, yPosition, xl3 - xl1 - 9 * ySpace, unitY));
 
 
             DrawText(g, new Rectangle(xl1 + 6 * ySpace, yPosition + unitY, 3 * ySpace, unitY),
@@ -524,9 +524,9 @@ namespace PrintModule
                 str = "泵送";
             else
                 str = "非泵送";
-            DrawText(g, new Rectangle(xl1 + 9 * ySpace, yPosition + unitY, 9 * ySpace, unitY),
+            DrawText(g, new Rectangle(xl1 + 9 * ySpace, yPosition + unitY, xl3 - xl1 - 9 * ySpace, unitY),
                                   fontNormal, brushBlack, str, PartPrintFormat.Alignment.Center);
-            g.DrawRectangle(pen, new Rectangle(xl1 + 9 * ySpace, yPosition + unitY, 9 * ySpace, unitY));
+            g.DrawRectangle(pen, new Rectangle(xl1 + 9 * ySpace, yPosition + unitY, xl3 - xl1 - 9 * ySpace, unitY));
 
 
             DrawText(g, new Rectangle(xl1 + 6 * ySpace, yPosition + 2 * unitY, 3 * ySpace, unitY),
@@ -547,9 +547,9 @@ namespace PrintModule
                 if (part.Days > 0)
                     str = str + string.Format("(龄期:{0}天)", part.Days);
             }
-            DrawText(g, new Rectangle(xl1 + 9 * ySpace, yPosition + 2 * unitY, 9 * ySpace, unitY),
+            DrawText(g, new Rectangle(xl1 + 9 * ySpace, yPosition + 2 * unitY, xl3 - xl1 - 9 * ySpace, unitY),
                          fontNormal, brushBlack, str, PartPrintFormat.Alignment.Center);
-            g.DrawRectangle(pen, new Rectangle(xl1 + 9 * ySpace, yPosition + 2 * unitY, 9 * ySpace, unitY));
+            g.DrawRectangle(pen, new Rectangle(xl1 + 9 * ySpace, yPosition + 2 * unitY, xl3 - xl1 - 9 * ySpace, unitY));
 
 
             //回弹仪型号编号
@@ -695,6 +695,9 @@ namespace PrintModule
             //资源释放
             fontTitle.Dispose();
             fontNormal.Dispose();
+            fontNormalBold.Dispose();
+            pen.Dispose();
+            brushBlack.Dispose();
             strFormat.Dispose();
         }
     }
