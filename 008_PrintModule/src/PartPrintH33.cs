@@ -631,6 +631,10 @@ namespace PrintModule
             fTitle20.Dispose();
             f11.Dispose();
             strFmt.Dispose();
+            fBold12.Dispose();
+            drawPen.Dispose();
+            bBack.Dispose();
+            FormatAngle.Dispose();
         }
 
     }
