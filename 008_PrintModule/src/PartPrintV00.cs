@@ -411,11 +411,14 @@ namespace PrintModule
                 if (GetSetting(2)) PrintImage(graphics, ty2, y, part.GetPersonPath(1));
                 if (GetSetting(3)) PrintImage(graphics, ty3, y, part.GetPersonPath(2));
             }
-            // Releases the title font, label font and string format created at the start of this
+            // Releases the fonts, brush, pen and string format created at the start of this
             // call.
             titleFont.Dispose();
             labelFont.Dispose();
             format.Dispose();
+            unitFont.Dispose();
+            pen.Dispose();
+            solidBrush.Dispose();
         }
     }
 }
