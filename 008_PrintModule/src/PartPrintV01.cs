@@ -755,7 +755,7 @@ namespace PrintModule
                     if (areadata.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
                         strOutput = "--";
                     else
-                        strOutput = areadata.XinModifyVal.ToString("N1");
+                        strOutput = areadata.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
                     DrawText(g, new Rectangle(x2, y, x16, iRowHeight), ContentFont, brush, strOutput,
                         PartPrintFormat.Alignment.Center);
 
@@ -882,6 +882,9 @@ namespace PrintModule
             // The fonts and the string format are created on every page, so they are released at
             // the end of each call.
             ContentFont.Dispose();
+            SubTitleFont.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             format.Dispose();
         }
     }
