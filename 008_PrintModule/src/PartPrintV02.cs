@@ -66,7 +66,7 @@ namespace PrintModule
             int printRegionWidth = right - left;
 
             Graphics g = e.Graphics;
-            // Only fontH, font and sf are disposed at the end of the method.
+            // The fonts, brush, pen and sf are all disposed at the end of the method.
             Font fontH = new Font("宋体", 16f, FontStyle.Bold);///大字标题
             Font font = new Font("宋体", 11f);///小字
             Font fontB = new Font("宋体", 12f, FontStyle.Bold);///大字
@@ -551,7 +551,7 @@ namespace PrintModule
                     if (dat.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == (int)BasicName.XinModifyMode.XinModifyMode_none)
                         str4 = "--";
                     else
-                        str4 = dat.XinModifyVal.ToString("N1");
+                        str4 = dat.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
                     DrawText(g, new Rectangle(endWindow0, y0_baseboardTop, DataColumnDeltaOfBaseBoard0, LINE_HEIGHT), font, brush, str4, PartPrintFormat.Alignment.Center);
                     y0_baseboardTop += LINE_HEIGHT;
                     if (dat.AreaStrengthHS <= 0)
@@ -638,10 +638,13 @@ namespace PrintModule
                     PrintImage(g, SignatureShenHe, y0_baseboardTop, part.GetPersonPath(2));
             }
 
-            // The fonts and string format created at the top are released before the method
-            // returns.
+            // The fonts, brush, pen and string format created at the top are released before the
+            // method returns.
             fontH.Dispose();
             font.Dispose();
+            fontB.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             sf.Dispose();
         }
     }
