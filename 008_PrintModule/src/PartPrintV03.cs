@@ -60,8 +60,8 @@ namespace PrintModule
             // both tables.
             int horLength = rMargin - lMargin;
             Graphics g = e.Graphics;
-            // These two fonts and the string format are disposed at the end of the method. The
-            // brush and pen are created here as well.
+            // These fonts, the brush, the pen and the string format are disposed at the end of the
+            // method. The brush and pen are created here as well.
             Font title1 = new Font("宋体", 16, System.Drawing.FontStyle.Bold);
             Font fText1 = new Font("宋体", 11);
             Font fText2 = new Font("宋体", 12, System.Drawing.FontStyle.Bold);
@@ -624,7 +624,7 @@ namespace PrintModule
                     if (a.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
                         str = "--";
                     else
-                        str = a.XinModifyVal.ToString("N1");
+                        str = a.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
                     DrawText(g, new Rectangle(x3Offset, yRangeMin, rollLength, h),
                         fText1, TextBrush, str, Alignment.Center);
                     yRangeMin += h;
@@ -729,9 +729,12 @@ namespace PrintModule
                 if (GetSetting(3))
                     PrintImage(g, aPerson, yRangeMin, part.GetPersonPath(2));
             }
-            // The fonts and the string format created at the start are released here.
+            // The fonts, brush, pen and string format created at the start are released here.
             title1.Dispose();
             fText1.Dispose();
+            fText2.Dispose();
+            p.Dispose();
+            TextBrush.Dispose();
             stringFormatLC.Dispose();
 
         }
