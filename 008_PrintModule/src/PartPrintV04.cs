@@ -590,7 +590,7 @@ namespace PrintModule
                     if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
                         ts = "--";
                     else
-                        ts = area.XinModifyVal.ToString("N1");
+                        ts = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
                     DrawText(graph, new Rectangle(t1, t, tn, b_height), ft_Name, brush, ts, Alignment.Center);
                     t += b_height;
 
@@ -685,6 +685,9 @@ namespace PrintModule
             // own.
             ft_Hspt.Dispose();
             ft_Name.Dispose();
+            ft_Name_B.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             format.Dispose();
         }
     }
