@@ -570,7 +570,7 @@ namespace PrintModule
                     // The comparison correction is blank when it is unset or when spec modify mode
                     // 0 is active.
                     if(areaData.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)   tmpString   = "--";
-                    else tmpString  = areaData.XinModifyVal.ToString("N1");
+                    else tmpString  = areaData.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
                     this.DrawText(g, new Rectangle(tX, y, wdth, lineHeight), normalFont, blackBrush, tmpString, Alignment.Center);
                     y           += lineHeight;
 
@@ -665,6 +665,8 @@ namespace PrintModule
             h22Font.Dispose();
             normalFont.Dispose();
             boldFont.Dispose();
+            blackPen.Dispose();
+            blackBrush.Dispose();
 
             fmt.Dispose();
         }
