@@ -564,7 +564,7 @@ namespace PrintModule
                         || prj.GetSpecModifyMode() == ModifyStrengthMode.DCT_EQUA)
                         strarea = "--";
                     else
-                        strarea = part1.XinModifyVal.ToString("N1");
+                        strarea = part1.XinModifyVal.ToString(prj.GetSpecModifyMode() == ModifyStrengthMode.ADD_VAL ? "N2" : "N1");
                     DrawText(g, new Rectangle(bx21, ty, every, step), font1, brush, strarea, Alignment.Center);
                     ty += step;
 
@@ -654,9 +654,12 @@ namespace PrintModule
                     PrintImage(g, tx3, ty, part.GetPersonPath(2));
             }
 
-            // Releases the fonts and string format created for this page.
+            // Releases the fonts, pen, brush and string format created for this page.
             font.Dispose();
             font1.Dispose();
+            font2.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             format.Dispose();
         }
     }
