@@ -539,11 +539,12 @@ namespace PrintModule
                 {
 
                     // The comparison value prints as dashes when it equals CPartData.NullModify or
-                    // when the spec modify mode is 0; otherwise it prints with one decimal.
+                    // when the spec modify mode is 0; otherwise it prints with one decimal, or two for
+                    // the coefficient of mode 1.
                     if (area.XinModifyVal == DataModule.CPartData.NullModify || prj.GetSpecModifyMode() == 0)
                         str = "--";
                     else
-                        str = area.XinModifyVal.ToString("N1");
+                        str = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
                     DrawText(graphics, new Rectangle(describelength, myY, width, finerow), contentFont, brush, str, Alignment.Center);
                     myY += finerow;
                     if (area.AreaStrengthHS <= 0)
@@ -632,6 +633,9 @@ namespace PrintModule
             // at the end of each call.
             titleFont.Dispose();
             contentFont.Dispose();
+            titletoFont.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             strFormat.Dispose();
         }
     }
