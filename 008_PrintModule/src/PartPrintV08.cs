@@ -70,6 +70,8 @@ namespace PrintModule
             sf.Alignment = StringAlignment.Center;
             sf.LineAlignment = StringAlignment.Center;
             sf.FormatFlags = StringFormatFlags.LineLimit;
+            try
+            {
 
             int temp_x = x;
             int temp_y = y;
@@ -573,7 +575,7 @@ namespace PrintModule
                     if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
                         dateStr = "--";
                     else
-                        dateStr = area.XinModifyVal.ToString("N1");
+                        dateStr = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
                     DrawText(g, new Rectangle(tempX0, temp_y, tempSingleWidth, rowHeight), font, brush, dateStr, Alignment.Center);
                     temp_y += rowHeight;
                     if (area.AreaStrengthHS <= 0)
@@ -670,11 +672,18 @@ namespace PrintModule
                     PrintImage(g, tempSx3, temp_y, part.GetPersonPath(2));
             }
 
-            // Releases the fonts and string format created at the top of Print before the next
-            // page call.
+            }
+            finally
+            {
+            // Releases the fonts, pen, brush and string format created at the top of Print before
+            // the next page call.
             titleFont.Dispose();
             font.Dispose();
+            boldFont.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             sf.Dispose();
+            }
         }
     }
 }
