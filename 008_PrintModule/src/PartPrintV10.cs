@@ -73,6 +73,8 @@ namespace PrintModule
 			strFormat.Alignment = StringAlignment.Center;
             strFormat.LineAlignment = StringAlignment.Center;
 			strFormat.FormatFlags = StringFormatFlags.LineLimit;
+            try
+            {
 
             // 页数
             int print_React = margin_top;
@@ -545,7 +547,7 @@ namespace PrintModule
                     if (rA.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
                         text = "--";
                     else
-                        text = rA.XinModifyVal.ToString("N1");
+                        text = rA.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
                     DrawText(graph, new Rectangle(zhuhao, print_React, w1, dheight), font11, brush, text, Alignment.Center);
 
                     print_React += dheight;
@@ -633,10 +635,17 @@ namespace PrintModule
                     }
 			#endregion
 
+            }
+            finally
+            {
 			// 释放资源
 			font18.Dispose();
 			font11.Dispose();
+			font12.Dispose();
+			pen.Dispose();
+			brush.Dispose();
 			strFormat.Dispose();
+            }
         }
     }
 }
