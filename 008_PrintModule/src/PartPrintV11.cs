@@ -668,7 +668,7 @@ namespace PrintModule
                     //对比修正
                     if (area.XinModifyVal == CPartData.NullModify ||
                         prj.GetSpecModifyMode() == 0) s1 = "--"; else
-                        s1 = area.XinModifyVal.ToString("N1");
+                        s1 = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
                     // The comparison correction prints "--" when it equals CPartData.NullModify or
                     // when the project's spec modify mode is 0.
                     DrawText(g, new Rectangle(valueRectX, tableRectY, valueRectY, h1),
@@ -768,6 +768,9 @@ namespace PrintModule
             // after the last drawing.
             titleFont.Dispose();
             mainFont.Dispose();
+            tableFont.Dispose();
+            p1.Dispose();
+            b1.Dispose();
             format.Dispose();
         }
     }
