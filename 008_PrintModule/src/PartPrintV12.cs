@@ -549,7 +549,7 @@ namespace PrintModule
                     if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
                         str = "--";
                     else
-                        str = area.XinModifyVal.ToString("N1");
+                        str = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
                     DrawText(g, new Rectangle(colWidth1, top, colWidth2, height), f_cell, b, str, Alignment.Center);
                     top += height;
                     if (area.AreaStrengthHS <= 0)
@@ -636,9 +636,13 @@ namespace PrintModule
             }
             
 
-            // Releases the fonts and string format that this call creates each time it runs.
+            // Releases the fonts, pen, brush and string format that this call creates each time it
+            // runs.
             f_title.Dispose();
             f_cell.Dispose();
+            f_partID.Dispose();
+            pen.Dispose();
+            b.Dispose();
             stringFormat.Dispose();
         }
     }
