@@ -569,10 +569,13 @@ namespace PrintModule
             // HasMorePages test above reads this advanced offset.
             _pageInPartOffSet++;
 
-            // The title font, normal font and string format are disposed once the page is drawn.
+            // The fonts, pen, brush and string format are disposed once the page is drawn.
             fontTile.Dispose();
             fontNormal.Dispose();
             sf.Dispose();
+            fontBold.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }        
     }
 }
