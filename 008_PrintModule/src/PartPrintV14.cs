@@ -81,6 +81,8 @@ namespace PrintModule
             sf.Alignment = StringAlignment.Center;//水平
             sf.LineAlignment = StringAlignment.Center;  //垂直
             sf.FormatFlags = StringFormatFlags.LineLimit;
+            try
+            {
 
             int x = left;
             int y = top;
@@ -649,7 +651,7 @@ namespace PrintModule
                     if (oneA.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
                         str = "--";
                     else
-                        str = oneA.XinModifyVal.ToString("N1");
+                        str = oneA.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
 
                     DrawText(g, new Rectangle(w1, y, h1, oneLineWidth), textFont, brush, str, Alignment.Center);
 
@@ -758,10 +760,16 @@ namespace PrintModule
             // method never resets it, so a new part has to start again from zero.
             _pageInPartOffSet++;
 
-
+            }
+            finally
+            {
             TitleFont.Dispose();
             textFont.Dispose();
+            ctitleFont.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             sf.Dispose();
+            }
         }
 
     }
