@@ -376,6 +376,9 @@ namespace PrintModule
             _pageInPartOffSet++;
             titleFont.Dispose();
             textFont.Dispose();
+            subTitleFont.Dispose();
+            pen.Dispose();
+            pen1.Dispose();
             sf.Dispose();
         }
     }
