@@ -496,7 +496,7 @@ namespace PrintModule
                     if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
                         str = "--";
                     else
-                        str = area.XinModifyVal.ToString("N1");
+                        str = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
                     DrawText(g, new Rectangle(W6, y, ItemW2, ItemH), fontNormal, black, str, Alignment.Center);
                     y += ItemH;
                     // 修正后
@@ -583,6 +583,9 @@ namespace PrintModule
 
             fontTitle.Dispose();
             fontNormal.Dispose();
+            fontBig.Dispose();
+            pen.Dispose();
+            black.Dispose();
             NormalFormat.Dispose();
             
         }
