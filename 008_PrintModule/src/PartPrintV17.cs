@@ -687,7 +687,7 @@ namespace PrintModule
                     if (obj.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
                         dateStr = "--";
                     else
-                        dateStr = obj.XinModifyVal.ToString("N1");
+                        dateStr = obj.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
 
                     DrawText(g, new Rectangle(xStartPos_1, yStartPos, aWidthP, aRowHeight_1), stFont_2, brush,
                         dateStr, Alignment.Center);
@@ -783,6 +783,9 @@ namespace PrintModule
 
             stFont_1.Dispose();
             stFont_2.Dispose();
+            stFont_3.Dispose();
+            p.Dispose();
+            brush.Dispose();
             stringFormat.Dispose();
         }
     }
