@@ -448,10 +448,15 @@ namespace PrintModule
             // and HasMorePages above was computed from the value before this step.
             _pageInPartOffSet++;
 
-            // Only these fonts and the format object are released here.
+            // The fonts, pens, brushes and the format object are released here.
             fontMicro.Dispose();
             font.Dispose();          
             format.Dispose();
+            fontText.Dispose();
+            myPen.Dispose();
+            boldPen.Dispose();
+            brush.Dispose();
+            brush1.Dispose();
 
             #endregion
         }    
