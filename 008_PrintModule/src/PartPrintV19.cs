@@ -630,7 +630,7 @@ namespace PrintModule
                     if (areaData.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
                         strTemp = "--";
                     else
-                        strTemp = areaData.XinModifyVal.ToString("N1");
+                        strTemp = areaData.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
                     DrawText(g, new Rectangle(bg_left, plate_top, col_width2, ROW_HEIGHT),
                         fontNormal, brush, strTemp, Alignment.Center);
                     plate_top += ROW_HEIGHT;
@@ -735,6 +735,9 @@ namespace PrintModule
 
             font.Dispose();
             fontNormal.Dispose();
+            fontHead.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             stringFormat.Dispose();
         }
     }
