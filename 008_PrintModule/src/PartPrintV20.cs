@@ -392,9 +392,9 @@ namespace PrintModule
             // Columns 17, 18 and 19 follow the readings. The last uses delta1 so the table ends
             // exactly at Right.
             g.DrawRectangle(pen, new Rectangle(Left + 17 * delta, m_y, delta, right_table_lenWidth * row_height));
-            DrawText(g, new Rectangle(Left + 17 * delta, m_y, delta, row_height), font, brush, "碳化", Alignment.Center);
+            DrawText(g, new Rectangle(Left + 17 * delta, m_y, delta, row_height), font, brush, "平均", Alignment.Center);
             g.DrawRectangle(pen, new Rectangle(Left + 18 * delta, m_y, delta, right_table_lenWidth * row_height));
-            DrawText(g, new Rectangle(Left + 18 * delta, m_y, delta, row_height), font, brush, "平均", Alignment.Center);
+            DrawText(g, new Rectangle(Left + 18 * delta, m_y, delta, row_height), font, brush, "碳化", Alignment.Center);
             g.DrawRectangle(pen, new Rectangle(Left + 19 * delta, m_y, delta1, right_table_lenWidth * row_height));
             DrawText(g, new Rectangle(Left + 19 * delta, m_y, delta1, row_height), font, brush, "强度", Alignment.Center);
 
@@ -539,9 +539,12 @@ namespace PrintModule
             // Advancing the counter makes the next Print call start ten areas further on and
             // compare the next page against the page count.
             _pageInPartOffSet++;
-            // Releases the title font, body font and string format made at the start of this call.
+            // Releases the fonts, brush, pen and string format made at the start of this call.
             fontTitle.Dispose();
             font.Dispose();
+            font12.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             format.Dispose();
         }
     }
