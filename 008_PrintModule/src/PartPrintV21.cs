@@ -617,7 +617,7 @@ namespace PrintModule
                     // marker, and also whenever the project's comparison mode is 0.
                     if (ad.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
                         strText = "--";
-                    else strText = ad.XinModifyVal.ToString("N1");
+                    else strText = ad.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
                     DrawText(g, new Rectangle(x2, y, cellWidth, lineHeight), font2, brush, strText, Alignment.Center);
                     y = y + lineHeight;
 
@@ -713,6 +713,9 @@ namespace PrintModule
             // call creates a new set.
             font1.Dispose();
             font2.Dispose();
+            font3.Dispose();
+            pen.Dispose();
+            brush.Dispose();
 
             sFormat.Dispose();
 
