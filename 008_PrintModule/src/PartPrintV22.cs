@@ -497,6 +497,7 @@ namespace PrintModule
             //平均值 Rm
             DrawText(g, new Rectangle(cuX, cuY, colPos[cuPent], gridHeiht), fontDef, textBrush, "回弹平\r\n均值\r\n    ", PartPrintFormat.Alignment.Center);
             g.DrawRectangle(pen, new Rectangle(cuX, cuY, colPos[cuPent], gridHeiht));
+            img.Dispose();
             img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.Rm0.bmp"));
             DrawImage(g, img, new Rectangle(cuX, cuY + 38, colPos[cuPent], lineHeight), 4, 0);
 
@@ -504,6 +505,7 @@ namespace PrintModule
             cuX += colPos[cuPent++];
             DrawText(g, new Rectangle(cuX, cuY, colPos[cuPent], gridHeiht), fontDef, textBrush, "角度修\r\n正值\r\n    ", PartPrintFormat.Alignment.Center);
             g.DrawRectangle(pen, new Rectangle(cuX, cuY, colPos[cuPent], gridHeiht));
+            img.Dispose();
             img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.R∂a.bmp"));
             DrawImage(g, img, new Rectangle(cuX, cuY + 38, colPos[cuPent], lineHeight), 4, 0);
 
@@ -511,6 +513,7 @@ namespace PrintModule
             cuX += colPos[cuPent++];
             DrawText(g, new Rectangle(cuX, cuY, colPos[cuPent], gridHeiht), fontDef, textBrush, "角度修正\r\n后回弹值\r\n    ", PartPrintFormat.Alignment.Center);
             g.DrawRectangle(pen, new Rectangle(cuX, cuY, colPos[cuPent], gridHeiht));
+            img.Dispose();
             img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.Rm1.bmp"));
             DrawImage(g, img, new Rectangle(cuX, cuY + 38, colPos[cuPent], lineHeight), 4, 0);
 
@@ -518,6 +521,7 @@ namespace PrintModule
             cuX += colPos[cuPent++];
             DrawText(g, new Rectangle(cuX, cuY, colPos[cuPent], gridHeiht), fontDef, textBrush, "浇筑面\r\n修正值\r\n    ", PartPrintFormat.Alignment.Center);
             g.DrawRectangle(pen, new Rectangle(cuX, cuY, colPos[cuPent], gridHeiht));
+            img.Dispose();
             img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.Ratb.bmp"));
             DrawImage(g, img, new Rectangle(cuX, cuY + 38, colPos[cuPent], lineHeight), 4, 0);
 
@@ -525,6 +529,7 @@ namespace PrintModule
             cuX += colPos[cuPent++];
             DrawText(g, new Rectangle(cuX, cuY, colPos[cuPent], gridHeiht), fontDef, textBrush, "浇筑面修\r\n正后回弹\r\n值    ", PartPrintFormat.Alignment.Center);
             g.DrawRectangle(pen, new Rectangle(cuX, cuY, colPos[cuPent], gridHeiht));
+            img.Dispose();
             img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.Rm.bmp"));
             DrawImage(g, img, new Rectangle(cuX + 5, cuY + 38, colPos[cuPent], lineHeight), 4, 0);
 
@@ -537,6 +542,7 @@ namespace PrintModule
             cuX += colPos[cuPent++];
             DrawText(g, new Rectangle(cuX, cuY, colPos[cuPent], gridHeiht), fontDef, textBrush, "测区强度\r\n换算值\r\n    (MPa)", PartPrintFormat.Alignment.Center);
             g.DrawRectangle(pen, new Rectangle(cuX, cuY, colPos[cuPent], gridHeiht));
+            img.Dispose();
             img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.Fcuci0.bmp"));
             // Strength symbol bitmaps get fixed widths of 40 or 50 rather than the column width.
             DrawImage(g, img, new Rectangle(cuX, cuY + 38, 40, lineHeight), 4, 0);
@@ -545,6 +551,7 @@ namespace PrintModule
             cuX += colPos[cuPent++];
             DrawText(g, new Rectangle(cuX, cuY, colPos[cuPent], gridHeiht), fontDef, textBrush, " 修正量\r\n    (MPa)", PartPrintFormat.Alignment.Center);
             g.DrawRectangle(pen, new Rectangle(cuX, cuY, colPos[cuPent], gridHeiht));
+            img.Dispose();
             img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.∆tot.bmp"));
             // The 修正量 symbol sits higher, 28 units down, because its header text has only two
             // lines.
@@ -561,6 +568,7 @@ namespace PrintModule
             // is rectDis - 676.
             DrawText(g, new Rectangle(cuX, cuY, right - cuX, gridHeiht), fontDef, textBrush, "修正后测区\r\n强度换算值\r\n     (MPa)", PartPrintFormat.Alignment.Center);
             g.DrawRectangle(pen, new Rectangle(cuX, cuY, right - cuX, gridHeiht));
+            img.Dispose();
             img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.Fcuci1.bmp"));
             DrawImage(g, img, new Rectangle(cuX, cuY + 38, 50, lineHeight), 4, 0);
 
@@ -689,7 +697,7 @@ namespace PrintModule
                 if (areaData.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() != 1)
                     strResult = "--";
                 else
-                    strResult = areaData.XinModifyVal.ToString("N1");
+                    strResult = areaData.XinModifyVal.ToString("N2");
                 DrawText(g, new Rectangle(cuX, cuY, colPos[cuPent], gridHeiht), fontDef, textBrush, strResult, PartPrintFormat.Alignment.Center);
                 g.DrawRectangle(pen, new Rectangle(cuX, cuY, colPos[cuPent], gridHeiht));
                 cuX += colPos[cuPent++];
@@ -756,9 +764,11 @@ namespace PrintModule
             // and lower halves.
             g.DrawRectangle(pen, new Rectangle(left2, y, right - left2, 2 * lineHeight));
             DrawText(g, new Rectangle(left2, y, right - left2, lineHeight), fontDef, textBrush, strResult, PartPrintFormat.Alignment.Left);
+            img.Dispose();
             img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.MFcuc.bmp"));
             DrawImage(g, img, new Rectangle(left2 + 110, y, 50, lineHeight), 4, 0);
 
+            img.Dispose();
             img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.SFcuc.bmp"));
             DrawImage(g, img, new Rectangle(left2 + 300, y, 50, lineHeight), 4, 0);
 
@@ -768,9 +778,11 @@ namespace PrintModule
             y += lineHeight;
             DrawText(g, new Rectangle(left2, y, right - left2, lineHeight), fontDef, textBrush, strResult, PartPrintFormat.Alignment.Left);
             //最小值
+            img.Dispose();
             img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.FcucMin.bmp"));
             DrawImage(g, img, new Rectangle(left2 + 145, y, 50, lineHeight), 4, 0);
             //推定值
+            img.Dispose();
             img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.Fcue.bmp"));
             DrawImage(g, img, new Rectangle(left2 + 365, y, 50, lineHeight), 4, 0);
 
@@ -782,6 +794,7 @@ namespace PrintModule
             g.DrawRectangle(pen, new Rectangle(left2, y, right - left2, 2 * lineHeight));
 
             g.DrawRectangle(pen, new Rectangle(left, y, left2 - left, 2 * lineHeight));
+            img.Dispose();
             img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.Function.jpg"));
             DrawImage(g, img, new Rectangle(left2, y, right - left2, 2 * lineHeight), 12, 0);
             y += 2 * lineHeight;
@@ -810,9 +823,13 @@ namespace PrintModule
                 PrintImage(g, yPos_Tester, y, part.GetPersonPath(0));
             }
 
-            // Releases the fonts and the string format created at the start of the call.
+            // Releases the fonts, brush, pen, string format and last image created during the call.
             fontTitle.Dispose();
             fontDef.Dispose();
+            fontFor.Dispose();
+            pen.Dispose();
+            textBrush.Dispose();
+            img.Dispose();
             hStringFormat.Dispose();
         }
     }
