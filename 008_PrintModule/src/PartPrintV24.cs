@@ -121,7 +121,7 @@ namespace PrintModule
             // Column boundaries for the header grid, in units of oneWide (26). There is a 3-unit
             // label column, an 11-unit value column from firstLeft to firstRight, a second 3-unit
             // label from firstRight to secondLeft, and then values out to the right edge.
-            // secondLeft and thirdLeft are reused by the raw-data block for its average and
+            // secondRight and thirdLeft are reused by the raw-data block for its average and
             // carbonation columns.
             int firstLeft = markLeft + 3 * oneWide;
             int firstRight = firstLeft + 11 * oneWide;
@@ -182,8 +182,8 @@ namespace PrintModule
             g.DrawRectangle(pen, new Rectangle(markLeft, markTop, firstLeft - markLeft, textSize));
             DrawText(g, new Rectangle(firstLeft, markTop, 16 * oneWide, textSize), fontText, brush, "回　弹　值　Ri", Alignment.Center);
             g.DrawRectangle(pen, new Rectangle(firstLeft, markTop, 16 * oneWide, textSize));
-            DrawText(g, new Rectangle(secondLeft, markTop, thirdLeft - secondLeft, 2 * textSize), fontText, brush, "Rm", Alignment.Center);
-            g.DrawRectangle(pen, new Rectangle(secondLeft, markTop, thirdLeft - secondLeft, 2 * textSize));
+            DrawText(g, new Rectangle(secondRight, markTop, thirdLeft - secondRight, 2 * textSize), fontText, brush, "Rm", Alignment.Center);
+            g.DrawRectangle(pen, new Rectangle(secondRight, markTop, thirdLeft - secondRight, 2 * textSize));
             DrawText(g, new Rectangle(thirdLeft, markTop, right - thirdLeft, textSize), fontText, brush, "碳化深度(mm)", Alignment.Center);
             g.DrawRectangle(pen, new Rectangle(thirdLeft, markTop, right - thirdLeft, textSize));
 
@@ -212,12 +212,12 @@ namespace PrintModule
                 // exact in integers: 26 * 3 / 2 = 39, and for i = 2 the offset is 52 * 3 / 2 = 78.
                 // Dividing first would lose half a unit whenever oneWide is odd, for example 25 /
                 // 2 * 3 = 36 instead of 37.
-                DrawText(g, new Rectangle(secondLeft + i * oneWide * 3 / 2, markTop, oneWide * 3 / 2, textSize), fontText, brush, strTemp, Alignment.Center);
-                g.DrawRectangle(pen, new Rectangle(secondLeft + i * oneWide * 3 / 2, markTop, oneWide * 3 / 2, textSize));
+                DrawText(g, new Rectangle(thirdLeft + i * oneWide * 3 / 2, markTop, oneWide * 3 / 2, textSize), fontText, brush, strTemp, Alignment.Center);
+                g.DrawRectangle(pen, new Rectangle(thirdLeft + i * oneWide * 3 / 2, markTop, oneWide * 3 / 2, textSize));
             }
-            // avLeft sits after three 1.5-unit cells, 3 * 26 * 3 / 2 = 117 past secondLeft. The
+            // avLeft sits after three 1.5-unit cells, 3 * 26 * 3 / 2 = 117 past thirdLeft. The
             // average column takes the rest of the width.
-            int avLeft = secondLeft + 3 * oneWide * 3 / 2;
+            int avLeft = thirdLeft + 3 * oneWide * 3 / 2;
             DrawText(g, new Rectangle(avLeft, markTop, right - avLeft, textSize), fontText, brush, "平均值", Alignment.Center);
             g.DrawRectangle(pen, new Rectangle(avLeft, markTop, right - avLeft, textSize));
 
@@ -262,8 +262,8 @@ namespace PrintModule
                     strTemp = "--";
                 else
                     strTemp = area.AveVal.ToString("N1");
-                DrawText(g, new Rectangle(secondLeft, markTop, thirdLeft - secondLeft, textSize), fontText, brush, strTemp, Alignment.Center);
-                g.DrawRectangle(pen, new Rectangle(secondLeft, markTop, thirdLeft - secondLeft, textSize));
+                DrawText(g, new Rectangle(secondRight, markTop, thirdLeft - secondRight, textSize), fontText, brush, strTemp, Alignment.Center);
+                g.DrawRectangle(pen, new Rectangle(secondRight, markTop, thirdLeft - secondRight, textSize));
                 for (int j = 0; j < 3; j++)
                 {
                     // Carbonation depths follow the same rule as readings, with negative meaning
@@ -727,7 +727,7 @@ namespace PrintModule
                     if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
                         strTemp = "--";
                     else
-                        strTemp = area.XinModifyVal.ToString("N1");
+                        strTemp = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
                     DrawText(g,
                         new Rectangle(writerSecondLeft, markTop, litterwide, textSize),
                         fontText,
@@ -901,10 +901,13 @@ namespace PrintModule
                 if (this.GetSetting(3) == true)
                     PrintImage(g, thirdLeft3, markTop, part.GetPersonPath(2));
             }
-            // The fonts and string format are created anew on every call and released here before
-            // the call returns.
+            // The fonts, brush, pen and string format are created anew on every call and released
+            // here before the call returns.
             fontTitle.Dispose();
             fontText.Dispose();
+            fontSubTitle.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             format.Dispose();
 
 
