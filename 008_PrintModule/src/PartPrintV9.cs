@@ -579,7 +579,7 @@ namespace PrintModule
                     if (tArea.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
                         psz = "--";
                     else
-                        psz = tArea.XinModifyVal.ToString("N1");
+                        psz = tArea.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
                     DrawText(g, new Rectangle(x11, y0, areaW, line), fontMain, brush, psz, PartPrintFormat.Alignment.Center);
                     y0 += line;
 
@@ -684,10 +684,13 @@ namespace PrintModule
                     PrintImage(g, x55, y0, part.GetPersonPath(2));
             }
 
-            // These fonts and the string format were created in this call and are released once
-            // the page is drawn.
+            // These fonts, the pen, the brush and the string format were created in this call and
+            // are released once the page is drawn.
             fontTitle.Dispose();
             fontMain.Dispose();
+            fontHead.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             format.Dispose();
         }
         #endregion
