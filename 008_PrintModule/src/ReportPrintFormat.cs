@@ -195,7 +195,7 @@ namespace PrintModule
         {
             if (string.IsNullOrEmpty(path)) return;//当图片地址为空时退出
             if (!System.IO.File.Exists(path)) return;//当打印图片不存在退出打印
-            System.IO.Stream fs = System.IO.File.Open(path,System.IO.FileMode.Open);
+            System.IO.Stream fs = System.IO.File.Open(path,System.IO.FileMode.Open,System.IO.FileAccess.Read,System.IO.FileShare.ReadWrite);
             Image img = Image.FromStream(fs);
             g.DrawImage(img, x, y + 3, 90, 30);
             img.Dispose();
