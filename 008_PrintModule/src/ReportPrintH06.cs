@@ -50,9 +50,9 @@ namespace PrintModule
             else
             {
                 // For 31 batches this gives 15/15 + 1 = 2, and the next line adds one because 16
-                // remain after the first page, for 3; for 10 batches it gives (-6)/15 + 1 = 1 with
-                // nothing added.
-                total = (cntBatch - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                // remain after the first page, for 3; for 10 batches the negative difference is
+                // taken as 0, giving 0/15 + 1 = 1 with nothing added.
+                total = Math.Max(0, cntBatch - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (cntBatch - CountOfFirstPage > 0) total++;
             }
             return total;
@@ -97,7 +97,7 @@ namespace PrintModule
             }
             else
             {
-                total = (cntBatch - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                total = Math.Max(0, cntBatch - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (cntBatch - CountOfFirstPage > 0) total++;
             }
 
@@ -122,7 +122,7 @@ namespace PrintModule
             DrawText(g, new Rectangle(mx, my, 400, mh2), MyFont, TextBrush, //委托单位　单位名称
                 string.Format("委托单位:{0}", prj.GetBasicString(1)), Alignment.Left);
             DrawText(g, new Rectangle(Right - 400, my, 400, mh2), MyFont, TextBrush,
-                string.Format("序  号：" + prj.GetBasicString(2)), Alignment.Left);
+                string.Format("序  号：{0}", prj.GetBasicString(2)), Alignment.Left);
 
             my += mh2;//换行
             DrawText(g, new Rectangle(mx, my, 400, mh2), MyFont, TextBrush,//工程名称
@@ -331,6 +331,7 @@ namespace PrintModule
 
             //清理资源
             useFont.Dispose(); MyFont.Dispose(); useFont2.Dispose(); useFont3.Dispose(); format.Dispose();
+            TextPen.Dispose(); TextBrush.Dispose();
         }
     }
 }
