@@ -60,9 +60,9 @@ namespace PrintModule
             {
                 // This counts the pages after the first, and the next line adds the first page
                 // back when rows spill past it. For example, 20 rows gives (20 - 8 - 1) / 8 + 1 =
-                // 2, plus 1 = 3 pages. With 8 rows it gives -1 / 8 + 1 = 1, since C# integer
-                // division truncates toward zero, and nothing is added.
-                tmpPageCount = (tmpRowCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                // 2, plus 1 = 3 pages. With 8 rows or fewer the negative difference is taken as 0,
+                // giving 0 / 8 + 1 = 1, and nothing is added.
+                tmpPageCount = Math.Max(0, tmpRowCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (tmpRowCount - CountOfFirstPage > 0) tmpPageCount++;
             }
             return tmpPageCount;
@@ -118,7 +118,7 @@ namespace PrintModule
             }
             else
             {
-                tmpPageCount = (tmpRowCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                tmpPageCount = Math.Max(0, tmpRowCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (tmpRowCount - CountOfFirstPage > 0) tmpPageCount++;
             }
             // For a 3-page report, HasMorePages is set at offsets 0 and 1 and left false at offset
@@ -637,8 +637,11 @@ namespace PrintModule
             // before the method returns.
             tmpFont1.Dispose();
             tmpFont2.Dispose();
+            tmpFont3.Dispose();
             tmpFont4.Dispose();
             tmpStringformat.Dispose();
+            tmpPen.Dispose();
+            tmpBrush.Dispose();
         }
     }
 }
