@@ -41,12 +41,12 @@ namespace PrintModule
         }
 
         /// <summary>
-        /// Counts parts and batches together as table rows. This formula must stay the same as the
+        /// Counts parts as table rows, since batches are not drawn. This formula must stay the same as the
         /// one in Print, or the printed "page X of Y" will disagree with the total reported here.
         /// </summary>
         public override int PrintTotalPages(CReport report)
         {
-            int nCount = report.PartCount + report.BatchCount;
+            int nCount = report.PartCount;
             int nPagetotal = 0;
 
             // When setting 1 is on, every page repeats the header block and holds 12 rows, so 25
@@ -97,7 +97,7 @@ namespace PrintModule
 
             // Same page-count rule as PrintTotalPages, recomputed here so this page can show its
             // total and decide whether more pages follow.
-            int nCount = report.PartCount + report.BatchCount;
+            int nCount = report.PartCount;
             int nPagetotal = 0;
             if (GetSetting(1))
             {
@@ -374,6 +374,8 @@ namespace PrintModule
             fonttitle.Dispose();
             fontstr.Dispose();
             fonttop.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             sfc.Dispose();
         }
     }
