@@ -629,6 +629,8 @@ namespace PrintModule
             fn.Dispose();
             fs.Dispose();
             gsf.Dispose();
+            pen.Dispose();
+            brush.Dispose();
 
         }
     }
