@@ -142,6 +142,7 @@ namespace PrintModule
                     );
             //打印合格检测章
             g.DrawImage(image, nCurLeft, nCurTop - 50, 170, 80);
+            image.Dispose();
 
             // Both seals are 170 by 80 and start 50 units above the top margin, so they overlap
             // the first title line. One sits at the left margin and the other is aligned to the
@@ -153,6 +154,7 @@ namespace PrintModule
                     );
             //打印合格检测章
             g.DrawImage(image, nRight - 170, nCurTop - 50, 170, 80);
+            image.Dispose();
 
             // The testing unit's name from BaseUnitTable, bold and centred across the full width,
             // above the report title.
@@ -481,7 +483,7 @@ namespace PrintModule
                             strProp = "侧面(";
                             break;
                         case DataModule.TestSide.alfDown:
-                            strProp = "地面(";
+                            strProp = "底面(";
                             break;
 
                     }
@@ -1459,9 +1461,11 @@ namespace PrintModule
 
             //清理垃圾
             fontTitle.Dispose();
-            // Releases the fonts and the string format created at the start of this call.
+            // Releases the fonts, brush, pen and the string format created at the start of this call.
             fontInfo.Dispose();
             fontInfoBold.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             TitleFormat.Dispose();
         }
     }
