@@ -56,7 +56,7 @@ namespace PrintModule
         /// Counts pages from the batch and member total. With setting 1 on, every page is treated
         /// alike: 37 rows give (37 - 1) / 18 + 1 = 3. Otherwise the first page's rows are taken off
         /// first: (37 - 18 - 1) / 18 + 1 = 2, plus one because 37 - 18 &gt; 0, again 3. With both
-        /// capacities at 18 the two branches agree for any positive total.
+        /// capacities at 18 the two branches agree for any total.
         /// </summary>
         public override int PrintTotalPages(CReport report)
         {
@@ -68,10 +68,9 @@ namespace PrintModule
             }
             else
             {
-                // C# integer division truncates toward zero, so 18 rows give (18 - 18 - 1) / 18 +
-                // 1 = 1 and no extra page, while 19 rows give 0 / 18 + 1 = 1 plus one for the
-                // overflow, 2.
-                totalPage = (totalCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                // A negative difference is taken as 0, so 18 rows or fewer give 0 / 18 + 1 = 1 and
+                // no extra page, while 19 rows give 0 / 18 + 1 = 1 plus one for the overflow, 2.
+                totalPage = System.Math.Max(0, totalCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (totalCount - CountOfFirstPage > 0)
                     totalPage ++;
             }
@@ -135,7 +134,7 @@ namespace PrintModule
             }
             else
             {
-                totalPage = (totalCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                totalPage = System.Math.Max(0, totalCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (totalCount - CountOfFirstPage > 0)
                     totalPage++;
             }
@@ -752,10 +751,12 @@ namespace PrintModule
             // Moves to the next page for the next PrintPage event. Nothing in this method resets
             // it, so its value when the first page is printed decides where printing starts.
             PageInReportOffSet += 1;
-            // Releases the fonts and string format created at the top of this call.
+            // Releases the fonts, brush, pen and string format created at the top of this call.
             f1.Dispose();
             f2.Dispose();
             f3.Dispose();
+            p.Dispose();
+            b.Dispose();
             drawFormat.Dispose();
         }
     }
