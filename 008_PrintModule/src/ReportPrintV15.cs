@@ -51,8 +51,8 @@ namespace PrintModule
         /// <summary>
         /// Returns how many pages the combined batch and member rows need. With FirstBatch set, 30
         /// rows give 29/13+1 = 3. Without it, 30 rows give (30-13-1)/13+1 = 2, and 30-13 &gt; 0
-        /// adds one for 3. Integer division truncates toward zero, so 13 rows give 1 either way.
-        /// Zero rows give 1 with FirstBatch and 0 without it, since -14/13 is -1.
+        /// adds one for 3. Without it a negative difference is taken as 0, so 13 rows or fewer,
+        /// zero included, give 1 either way.
         /// </summary>
         public override int PrintTotalPages(CReport report)
         {
@@ -62,7 +62,7 @@ namespace PrintModule
                 tatalpage = (Count - 1) / this.CountOfFirstPage + 1;
             else
             {
-                tatalpage = (Count - this.CountOfFirstPage - 1) / this.CountOfOtherPage + 1;
+                tatalpage = Math.Max(0, Count - this.CountOfFirstPage - 1) / this.CountOfOtherPage + 1;
                 if (Count - this.CountOfFirstPage > 0) tatalpage++;
             }
 
@@ -115,7 +115,7 @@ namespace PrintModule
                 totalpage = (Count - 1) / this.CountOfFirstPage + 1;
             else
             {
-                totalpage = (Count - this.CountOfFirstPage - 1) / this.CountOfOtherPage + 1;
+                totalpage = Math.Max(0, Count - this.CountOfFirstPage - 1) / this.CountOfOtherPage + 1;
                 if (Count - this.CountOfFirstPage > 0) totalpage++;
             }
             // Another page is requested only while this is not the last page. With 3 pages,
@@ -126,8 +126,11 @@ namespace PrintModule
             // The logo is read from the embedded resource with exactly this name on every page and
             // drawn 125×50 at the top-left margin corner. The centred title lines below are drawn
             // across the full width over the same band.
-            image = Image.FromStream(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.MA.jpg"));
+            System.IO.Stream logoStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.MA.jpg");
+            image = Image.FromStream(logoStream);
             g.DrawImage(image, left, t, 125, 50);
+            image.Dispose();
+            logoStream.Dispose();
 
             //地区
             g.DrawString(BaseUnitTable.Field_Name, CellName, p, new Rectangle(left, t, w, sh), strFormat); t += sh;
@@ -563,6 +566,8 @@ namespace PrintModule
             Title.Dispose();
             InfoFont.Dispose();
             CellName.Dispose();
+            pen.Dispose();
+            p.Dispose();
             strFormat.Dispose();
         }
     }
