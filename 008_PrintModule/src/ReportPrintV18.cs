@@ -511,6 +511,8 @@ namespace PrintModule
       fontTitle.Dispose();
       fontText.Dispose();
       fontSubTitle.Dispose();
+      p1.Dispose();
+      b.Dispose();
 
       stringFormat.Dispose();
     }
