@@ -546,11 +546,13 @@ namespace PrintModule
 
             //释放资源
             f1.Dispose();
-            // Releases the fonts and the string format this call created. Each page creates a new
-            // set.
+            // Releases the fonts, the brush, the pen and the string format this call created. Each
+            // page creates a new set.
             f2.Dispose();
             f3.Dispose();
             fm.Dispose();
+            pen.Dispose();
+            b.Dispose();
         }
     }
 }
