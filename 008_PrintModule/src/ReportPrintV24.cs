@@ -499,10 +499,10 @@ namespace PrintModule
             // slice.
             PageInReportOffSet += 1;
 
-            // Releases the per-call fonts, the title format and the page graphics before
+            // Releases the per-call fonts, pen, brush and the title format before
             // returning.
             printFontTitle.Dispose(); printFontNormal.Dispose(); printFontItem.Dispose();
-            printSF.Dispose(); g.Dispose();
+            printSF.Dispose(); printPen.Dispose(); printBrush.Dispose();
         }
     }
 }
