@@ -827,11 +827,13 @@ namespace PrintModule
             // increment.
             PageInReportOffSet++;
 
-            // The fonts and string format created at the start of this call are released here, so
-            // no drawing may follow these lines.
+            // The fonts, brush, pen and string format created at the start of this call are
+            // released here, so no drawing may follow these lines.
             fontTitle.Dispose();
             font_10.Dispose();
             fontCaption.Dispose();
+            blackPen.Dispose();
+            blackBrush.Dispose();
             stringFormatCenter.Dispose();
         }
     }
