@@ -399,7 +399,7 @@ namespace PrintModule
                 batchBegin++;
             }
             // Written on the row just below the last printed part, spanning x0C to x7.
-            if (rowCount < areaCount + 1)
+            if (rowCount < areaCount)
                 DrawText(g, new Rectangle(x0C, drawy, x7 - x0C, rowH),
                     font2, brush, "以下没有检测内容", ReportPrintFormat.Alignment.Left);
 
@@ -423,6 +423,8 @@ namespace PrintModule
             font1.Dispose();
             font2.Dispose();
             font3.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             strFormat.Dispose();
             // After this increment, the next Print call starts 28 parts later. HasMorePages was
             // set from the offset before the increment.
