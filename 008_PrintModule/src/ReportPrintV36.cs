@@ -11,6 +11,7 @@ using System;
 using System.Text;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
 using System.Reflection;
 using DataModule;
 namespace PrintModule
@@ -76,7 +77,7 @@ namespace PrintModule
                 // Counts the pages after the first. For 7 items, (7 - 3 - 1) / 3 + 1 = 2, and the
                 // next line adds the first page to give 3. For 4 items, 0 / 3 + 1 = 1, plus the
                 // first page gives 2.
-                pageTotal = (totalCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                pageTotal = Math.Max(0, totalCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 // The first page is added only when the items overflow it, so with exactly 3 items
                 // the count stays at the 1 from the line above.
                 if (totalCount - CountOfFirstPage > 0) pageTotal++;
@@ -157,7 +158,7 @@ namespace PrintModule
             }
             else
             {
-                pageTotal = (totalCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                pageTotal = Math.Max(0, totalCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (totalCount - CountOfFirstPage > 0) pageTotal++;
             }
 
@@ -166,18 +167,24 @@ namespace PrintModule
                 e.HasMorePages = true;
 
             //打印检测中心标志
-            Image backImg = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.DCMA.jpg"));
+            Stream imgStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.DCMA.jpg");
+            Image backImg = Image.FromStream(imgStream);
             // The logo comes from an embedded resource and is drawn at the left edge, 50 units
             // above the top margin, at 170 by 80 units.
             g.DrawImage(backImg, OffsetX, OffsetY - 50, 170, 80);
+            backImg.Dispose();
+            imgStream.Dispose();
 
             // Setting 5 adds a second embedded image against the right edge, level with the logo,
             // at 200 by 80 units.
             if (GetSetting(5))
             {
                 //打印检测中心章
-                backImg = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.DCZHAN.jpg"));
+                imgStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.DCZHAN.jpg");
+                backImg = Image.FromStream(imgStream);
                 g.DrawImage(backImg, XFar - 200, OffsetY - 50, 200, 80);
+                backImg.Dispose();
+                imgStream.Dispose();
             }
 
             #region  打印报告之外的标志
@@ -383,7 +390,7 @@ namespace PrintModule
                     {
                         case TestSide.Top: strTmp = "顶面("; break;
                         case TestSide.Side: strTmp = "侧面("; break;
-                        case TestSide.Bottom: strTmp = "地面("; break;
+                        case TestSide.Bottom: strTmp = "底面("; break;
                     }
                     switch (st.enviroment)
                     {
@@ -624,7 +631,7 @@ namespace PrintModule
                     {
                         CBatch batch = report.GetBatch(tpA);
 
-                        if (batch.PourTime.HasValue)
+                        if (batch.PourTime.HasValue && idx0 > 0)
                         {
                             // The pour date goes into the header grid, in the value cell of the
                             // date row for this item's position, not into the results table. An
@@ -728,7 +735,7 @@ namespace PrintModule
                         if (idx >= report.PartCount) break;
                         CPartData part = report.GetPart(idx);
 
-                        if (part.PourTime.HasValue)
+                        if (part.PourTime.HasValue && idx0 > 0)
                         {
                             DrawText(g, new Rectangle(x3, idx0 + (tpN - 1) * strHeight, XFar - x3, strHeight),
                                  infoFont, brush, part.PourTime.Value.ToString("yyyy年M月d日"), Alignment.Center);
@@ -829,7 +836,7 @@ namespace PrintModule
                         //构件回弹
                         CPartData part = report.GetPart(tpA);
 
-                        if (part.PourTime.HasValue)
+                        if (part.PourTime.HasValue && idx0 > 0)
                         {
                             // The pour date goes to the header date row for this position, as in
                             // the batches-first order.
@@ -922,7 +929,7 @@ namespace PrintModule
                         CBatch batch = report.GetBatch(idx);
 
                         // Batch rows in this order match those drawn in the batches-first branch.
-                        if (batch.PourTime.HasValue)
+                        if (batch.PourTime.HasValue && idx0 > 0)
                         {
                             DrawText(g, new Rectangle(x3, idx0 + (tpN - 1) * strHeight, XFar - x3, strHeight),
                                  infoFont, brush, batch.PourTime.Value.ToString("yyyy年M月d日"), Alignment.Center);
@@ -1155,6 +1162,8 @@ namespace PrintModule
             infoFont.Dispose();
             headFont_12.Dispose();
             strFormat.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }//方法：打印报告结束
     }
 }
