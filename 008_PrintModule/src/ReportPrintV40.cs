@@ -317,6 +317,12 @@ namespace PrintModule
             if (PageInReportOffSet == 0)
             {
                 PrintReportHomePage(prj, report, e);
+                titleFont.Dispose();
+                headFont.Dispose();
+                headFont1.Dispose();
+                stringFormat.Dispose();
+                pen.Dispose();
+                brush.Dispose();
             }
             else
             {
@@ -330,8 +336,11 @@ namespace PrintModule
                 // The manifest resource name must match the embedded image's namespace-qualified
                 // name exactly. The image is drawn at 125 by 40 over the left end of the title
                 // row.
-                Image img = Image.FromStream(thisExe.GetManifestResourceStream("PrintModule.res.MA.jpg")); 
+                System.IO.Stream imgStream = thisExe.GetManifestResourceStream("PrintModule.res.MA.jpg");
+                Image img = Image.FromStream(imgStream); 
                 DrawImage(g, img,new Rectangle(x, y, 125, 40),0,0);
+                img.Dispose();
+                imgStream.Dispose();
 
                 y += h+10;
 
@@ -607,6 +616,9 @@ namespace PrintModule
                 headFont.Dispose();
                 headFont1.Dispose();
                 stringFormat.Dispose();
+                DashPen.Dispose();
+                pen.Dispose();
+                brush.Dispose();
             }
             return;
         }
@@ -668,8 +680,11 @@ namespace PrintModule
 
                 Assembly thisExe;
                 thisExe = Assembly.GetExecutingAssembly();
-                Image img = Image.FromStream(thisExe.GetManifestResourceStream("PrintModule.res.MA.jpg")); 
+                System.IO.Stream imgStream = thisExe.GetManifestResourceStream("PrintModule.res.MA.jpg");
+                Image img = Image.FromStream(imgStream); 
                 DrawImage(g, img,new Rectangle(x, y, 125, 40),0,0);
+                img.Dispose();
+                imgStream.Dispose();
 
                 y += h + 10;
 
@@ -895,6 +910,9 @@ namespace PrintModule
                 headFont.Dispose();
                 headFont1.Dispose();
                 stringFormat.Dispose();
+                DashPen.Dispose();
+                pen.Dispose();
+                brush.Dispose();
 
             return;
         }
