@@ -282,10 +282,6 @@ namespace DataProcessModule
                     if (dbVal <= CCurveTable.STRENGTH_MIN_MASK
                         || dbVal >= CCurveTable.STRENGTH_MAX_MASK)
                     {
-                        if (dbVal == CCurveTable.STRENGTH_MIN_MASK)
-                            part.PartConclusion = _minConclusion;
-                        else
-                            part.PartConclusion = _maxConclusion;
                         return;
                     }
                 }
