@@ -550,7 +550,7 @@ namespace DataProcessModule
             f2Sum -= fSum * fSum / testSum;
             // Uses the same running-sum deviation as CalPartVal, rounded to two decimals before
             // the mode-specific rounding below.
-            fSD = Math.Sqrt(Math.Abs(f2Sum) / (testSum - 1));
+            fSD = testSum > 1 ? Math.Sqrt(Math.Abs(f2Sum) / (testSum - 1)) : 0.0;
             fSD = Math.Floor(100 * fSD + 0.5001) / 100.0;
 
             if (this._isResultModify)
