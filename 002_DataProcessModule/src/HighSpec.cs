@@ -382,7 +382,7 @@ namespace DataProcessModule
                 dbTempSum -= (dbBatchSum * dbBatchSum) / nNum;
                 // One-pass sample deviation over all batch areas, rounded to 0.01. Math.Abs stops
                 // a tiny negative residue from producing NaN.
-                dbStrande = Math.Sqrt(Math.Abs(dbTempSum) / (nNum - 1));
+                dbStrande = nNum > 1 ? Math.Sqrt(Math.Abs(dbTempSum) / (nNum - 1)) : 0.0;
                 dbStrande = Math.Floor((100.0 * dbStrande) + 0.5001) / 100.0;
                 if (_isResultModify)
                 {
