@@ -28,5 +28,28 @@ namespace Tests
             Assert.Equal(-1, got.GetArea(0).GetRebondDataAt(15));
             Assert.Equal("构件数据不完整,无法计算结论", got.PartConclusion);
         }
+
+        [Fact]
+        public void BatchSecondEstimateIsTheMeanOfThePartMinimums()
+        {
+            var prj = new CProject();
+            prj.SetMySpec(new SG2015Spec());
+            var batch = new CBatch();
+            foreach (int rm in new[] { 34, 36 })   // Rm 34 gives 30.5 MPa, Rm 36 gives 34.3 MPa
+            {
+                var part = new CPartData();
+                for (int a = 0; a < 10; a++)
+                {
+                    var area = new CAreaData();
+                    for (int i = 0; i < 16; i++) area.AddRebound(rm);
+                    part.AddArea(area);
+                }
+                prj.AddPart(part, true);
+                batch.AddPart(part);
+            }
+            prj.AddBatch(batch);
+
+            Assert.Equal(36.9.ToString("N1"), batch.GetFcu2());   // 1.14 * (30.5 + 34.3) / 2 parts
+        }
     }
 }
