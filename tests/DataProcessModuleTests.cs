@@ -257,5 +257,18 @@ namespace Tests
             Assert.Equal(CCurveTable.STRENGTH_MIN_MASK, part.PartStren);
             Assert.Equal("推定值<10.0(MPa), 按最小值推定", part.PartConclusion);
         }
+
+        [Fact]
+        public void PortSpecJudgesAPartAgainstItsDesignGrade()
+        {
+            var spec = new GK2000Spec();
+            var part = Part(spec, new[] { 25, 25, 26, 25, 26 });   // mean 13.8 MPa, far below C30
+            Project(spec, part);
+            Assert.StartsWith(" 构件不合格", part.PartConclusion);
+
+            part = Part(spec, new[] { 42, 42, 43, 42, 43 });       // mean 37.7, minimum 37.0
+            Project(spec, part);
+            Assert.StartsWith(" 构件合格", part.PartConclusion);
+        }
     }
 }
