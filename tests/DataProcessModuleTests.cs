@@ -270,5 +270,27 @@ namespace Tests
             Project(spec, part);
             Assert.StartsWith(" 构件合格", part.PartConclusion);
         }
+
+        [Fact]
+        public void ShandongBatchLeavesOutliersOutOfTheMeanAndTakesFewAreas()
+        {
+            var spec = new SD2013Spec();
+            var p1 = Part(spec, new[] { 35, 36, 37, 35, 36, 37 });
+            var p2 = Part(spec, new[] { 36, 35, 37, 36, 35, 25 });   // Rm 25 gives 16.2 MPa, far below the rest
+            var prj = Project(spec, p1, p2);
+            var batch = new CBatch();
+            batch.AddPart(p1);
+            batch.AddPart(p2);
+            prj.AddBatch(batch);
+            Assert.StartsWith("计算结论有效  高度异常数据:1", batch.BatchConclusion);
+            Assert.Equal(34.1, batch.BatchAve, 6);   // the 11 areas kept sum to 375.0
+
+            var few = Part(spec, new[] { 35, 36, 37 });
+            prj = Project(spec, few);
+            batch = new CBatch();
+            batch.AddPart(few);
+            prj.AddBatch(batch);
+            Assert.Equal("批量成员构件少于规程要求,测区数量应不少于10个！", batch.BatchConclusion);
+        }
     }
 }
