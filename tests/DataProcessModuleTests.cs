@@ -292,5 +292,26 @@ namespace Tests
             prj.AddBatch(batch);
             Assert.Equal("批量成员构件少于规程要求,测区数量应不少于10个！", batch.BatchConclusion);
         }
+
+        // A part with a single area, alone in its batch: no deviation, so nothing may become NaN.
+        [Theory]
+        [InlineData(typeof(GK2000Spec), 36)] [InlineData(typeof(SG2006Spec), 36)] [InlineData(typeof(SG2015Spec), 36)]
+        [InlineData(typeof(SH2007Spec), 36)] [InlineData(typeof(GZ1995Spec), 36)] [InlineData(typeof(SY1998Spec), 36)]
+        [InlineData(typeof(ZJ2016Spec), 36)] [InlineData(typeof(HighSpec), 50)] [InlineData(typeof(SXHighSpec), 50)]
+        public void OneAreaGivesNoNaN(Type t, int rm)
+        {
+            var spec = (CSpecification)Activator.CreateInstance(t);
+            var part = Part(spec, new[] { rm }, new[] { 1.0 });
+            var prj = Project(spec, part);
+            var batch = new CBatch();
+            batch.AddPart(part);
+            prj.AddBatch(batch);
+
+            Assert.Equal(0.0, part.PartSD);
+            Assert.DoesNotContain("NaN", part.PartConclusion);
+            Assert.Equal(0.0, batch.BatchStandardDeviation);
+            Assert.False(double.IsNaN(batch.BatchStrenVal));
+            Assert.DoesNotContain("NaN", batch.CalConclusion ?? "");
+        }
     }
 }
