@@ -127,6 +127,26 @@ namespace Tests
         }
 
         [Fact]
+        public void PartPhotosOfTwoProjectsAreSavedAndReadBack()
+        {
+            DatabaseControl control = CreateAndOpen();
+            foreach (string name in new[] { "甲楼", "乙楼" })
+            {
+                CProject prj = NewProject(name, 1);
+                prj.GetPartAt(0).addPartPhoto(name + "1.jpg");
+                prj.GetPartAt(0).addPartPhoto(name + "2.jpg");
+                control.InsertNewProject(prj);
+            }
+
+            foreach (string name in new[] { "甲楼", "乙楼" })
+            {
+                CPartData back = control.OpenProject(name).GetPartAt(0);
+                Assert.Equal(2, back.getPartPhotoCount());
+                Assert.Equal(name + "2.jpg", back.getPartPhoto(1));
+            }
+        }
+
+        [Fact]
         public void DuplicateOrMissingProjectIsRefused()
         {
             DatabaseControl control = CreateAndOpen();
