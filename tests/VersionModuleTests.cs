@@ -197,6 +197,15 @@ namespace Tests
         }
 
         [Fact]
+        public void ExcelExportWithoutPartsWritesTheWorkbook()
+        {
+            IWorkbook book;
+            using (var stream = File.OpenRead(Export(Project(), 9, ".xlsx", false)))
+                book = WorkbookFactory.Create(stream);
+            Assert.Equal(0, book.GetSheetAt(1).PhysicalNumberOfRows);   // no readings counted
+        }
+
+        [Fact]
         public void SummaryAndBinaryFormatsTakeBatchMembersAndAllIds()
         {
             CProject prj = Project();
