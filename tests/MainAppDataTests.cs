@@ -213,6 +213,23 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void NewPartIsPumpedWithThePumpedCurve()
+        {
+            using (var view = new ProjectForm())
+            {
+                CProject sent = NewProject(view, "泵送工程");
+                using (var dlg = new AddPartDlg(sent))
+                {
+                    Assert.Equal("泵送", Find<DevExpress.XtraEditors.ComboBoxEdit>(dlg, "TestCurve").Text);
+                    Handler(dlg, "buttonOK_Click");
+                }
+                CPartData part = sent.GetPartAt(0);
+                Assert.True(part.IsPump);
+                Assert.Equal(1, part.CalMode);
+            }
+        }
+
         // A project with parts 柱1, 柱2… (one reading each), written by ExportFormat to the project
         // file (.elax, or CrashProject.bin) at path.
         static void WriteProjectFile(string path, string name, params int[] readings)
