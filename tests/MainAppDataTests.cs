@@ -230,6 +230,29 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void AreaCountOutsideOneToHundredAddsNoPart()
+        {
+            using (var view = new ProjectForm())
+            {
+                CProject sent = NewProject(view, "测区工程");
+                using (var dlg = new AddPartDlg(sent))
+                {
+                    var areas = Find<DevExpress.XtraEditors.TextEdit>(dlg, "AreaCount");
+                    foreach (string text in new[] { "", "0", "101" })
+                    {
+                        areas.Text = text;
+                        Handler(dlg, "buttonOK_Click");
+                    }
+                    Assert.Equal(0, sent.PartCount);
+                    areas.Text = "12";
+                    Handler(dlg, "buttonOK_Click");
+                }
+                Assert.Equal(1, sent.PartCount);
+                Assert.Equal(12, sent.GetPartAt(0).AreaCount);
+            }
+        }
+
         // A project with parts 柱1, 柱2… (one reading each), written by ExportFormat to the project
         // file (.elax, or CrashProject.bin) at path.
         static void WriteProjectFile(string path, string name, params int[] readings)
