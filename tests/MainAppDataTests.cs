@@ -566,6 +566,28 @@ namespace Tests
         }
 
         [Fact]
+        public void BatchShowsItsReviewerAndAuditorInTheirOwnBoxes()
+        {
+            var prj = new CProject { PrjName = "批量工程" };
+            prj.SetMySpec(new SG2015Spec());
+            var batch = new CBatch { Name = "一批" };
+            batch.SetStrings(1, "李四");    // 复核
+            batch.SetStrings(2, "王五");    // 审核
+            prj.AddBatch(batch);
+            using (var form = new BatchForm())
+            {
+                form.Attach(prj);
+                form.UpdateTree();
+                form.Show();
+                form.SetSelectTreeIndex(0);
+                Assert.Equal("李四", Find<Control>(form, "Person_Review").Text);
+                Assert.Equal("王五", Find<Control>(form, "Person_Audit").Text);
+            }
+            Assert.Equal("李四", batch.GetStrings(1));
+            Assert.Equal("王五", batch.GetStrings(2));
+        }
+
+        [Fact]
         public void CarbFormStoresThreeDepthsPerArea()
         {
             var prj = new CProject { PrjName = "碳化工程" };
