@@ -588,6 +588,28 @@ namespace Tests
         }
 
         [Fact]
+        public void BatchListDropsDeletedBatchesWhenAReferencedOneStopsTheDelete()
+        {
+            var prj = new CProject { PrjName = "批量工程" };
+            prj.SetMySpec(new SG2015Spec());
+            prj.AddBatch(new CBatch { Name = "一批", ReportID = "报告1" });
+            prj.AddBatch(new CBatch { Name = "二批" });
+            using (var form = new BatchForm())
+            {
+                form.Attach(prj);
+                form.UpdateTree();
+                form.Show();
+                form.SetSelectTreeIndex(-1);    // the root: the batch list
+                var list = Find<Control>(form, "BatchListCtl").Controls.OfType<DataGridView>().Single();
+                Assert.Equal(2, list.Rows.Count);
+                list.SelectAll();
+                Answering(Yes, form.DelBatch);
+                Assert.Equal(1, prj.BatchCount);
+                Assert.Equal(1, list.Rows.Count);
+            }
+        }
+
+        [Fact]
         public void CarbFormStoresThreeDepthsPerArea()
         {
             var prj = new CProject { PrjName = "碳化工程" };
