@@ -610,6 +610,37 @@ namespace Tests
         }
 
         [Fact]
+        public void RestoreFromAFileGoneMeanwhileKeepsTheDatabase()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "restore-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var db = new Database { DataPath = Path.Combine(dir, "data.db3") };
+            Assert.True(db.CreateDB());
+            Assert.True(db.Open());
+            bool admin = Account.IsAdmin;
+            Account.IsAdmin = true;
+            try
+            {
+                using (var form = new BackUpForm())
+                {
+                    form.Attach(db);
+                    form.Show();
+                    Find<Control>(form, "RecoverPath").Text = Path.Combine(dir, "gone.bin");
+                    Answering(Yes, () => Handler(form, "Recover_Click"));
+                }
+                Assert.True(File.Exists(db.DataPath));
+                Assert.True(db.IsOpened());
+                Assert.True(db.CheckDatabaseValid());
+            }
+            finally
+            {
+                Account.IsAdmin = admin;
+                db.Close();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void CarbFormStoresThreeDepthsPerArea()
         {
             var prj = new CProject { PrjName = "碳化工程" };
