@@ -91,7 +91,7 @@ namespace Tests
         }
 
         // The part page of a DataForm held as MainForm holds it, on a new database in dir, with a
-        // project of parts 柱1, 柱2… (ten areas of readings 34) open; the data form is in data.
+        // saved project of parts 柱1, 柱2… (ten areas of readings 34) opened; the data form is in data.
         static PartForm PartPage(string dir, out DataForm data, params string[] names)
         {
             Directory.CreateDirectory(dir);
@@ -116,7 +116,11 @@ namespace Tests
                 }
                 prj.AddPart(part, true);
             }
-            data.SetCurrentProject(prj, true);
+            new DatabaseControl(db).InsertNewProject(prj);
+            var open = new CProject();
+            string err = null;
+            db.OpenProject(prj.PrjName, open, ref err);
+            data.SetCurrentProject(open, true);
             var tabs = (DevExpress.XtraTab.XtraTabControl)data.Controls.Find("tabControl1", true)[0];
             tabs.SelectedTabPageIndex = 1;
             return (PartForm)typeof(DataForm).GetField("PartView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(data);
@@ -148,6 +152,39 @@ namespace Tests
             grid[carb.Index, 0].Value = "";
 
             Assert.Equal(2.0, data.MyProject.GetPartAt(0).GetArea(0).CarbAveVal, 6);
+            Close(data, dir);
+        }
+
+        // Runs a handler that opens modal dialogs: while it runs, a timer presses Yes (or OK) on
+        // the innermost open one.
+        static void AnsweringYes(Action run)
+        {
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                    if (dialog != null) dialog.DialogResult = DialogResult.Yes;
+                };
+                timer.Start();
+                run();
+            }
+        }
+
+        [Fact]
+        public void PartListDropsThePartsDeletedBeforeOneInABatch()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "delparts" + Guid.NewGuid().ToString("N"));
+            DataForm data;
+            PartForm page = PartPage(dir, out data, "柱1", "柱2", "柱3");
+            data.MyProject.GetPartAt(0).BatchID = "B001";
+            page.SetSelectTreeIndex(-1);    // the root: the part list
+            var list = Grid(page, "gridPartList");
+            foreach (DataGridViewRow row in list.Rows) row.Selected = true;
+            AnsweringYes(page.DelParts);    // deletes 柱3 and 柱2, then refuses 柱1
+
+            Assert.Equal(1, data.MyProject.PartCount);
+            Assert.Equal(1, list.Rows.Count);
             Close(data, dir);
         }
     }
