@@ -111,6 +111,23 @@ namespace Tests
         public void PartSheetsPrintOnePagePerTenAreas() =>
             AssertPrinted(1, (prj, p) => prj.SetPartsSel(true), 3, "示例建设集团", "滨江花园三期", "M001", "M002");
 
+        // The pour and test dates below the sheet lie on the page, in the default layout and in
+        // 横向12 (index 38).
+        [Theory]
+        [InlineData(0)]
+        [InlineData(38)]
+        public void PartSheetsPrintPourAndTestDates(int format) =>
+            AssertPrinted(1, (prj, p) =>
+            {
+                prj.SetPartsSel(true);
+                p.SelRecordIndex = format;
+                for (int i = 0; i < prj.PartCount; i++)
+                {
+                    prj.GetPartAt(i).PourTime = new DateTime(2024, 10, 12);
+                    prj.GetPartAt(i).TestTime = new DateTime(2024, 11, 12);
+                }
+            }, 3, "浇筑日期:2024年10月12日", "检测日期:2024年11月12日");
+
         [Fact]
         public void BatchPrintsItsPageThenItsPartSheets() =>
             AssertPrinted(2, (prj, p) => prj.GetBatch(0).IsSelPrint = true, 4, "WT2026018", "滨江花园三期", "柱KZ1");
