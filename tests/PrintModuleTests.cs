@@ -128,6 +128,12 @@ namespace Tests
                 }
             }, 3, "浇筑日期:2024年10月12日", "检测日期:2024年11月12日");
 
+        // 横向28 (index 54) labels its pages with the total first: "共3页,第1页".
+        [Fact]
+        public void PageLabelGivesTotalThenCurrentPage() =>
+            AssertPrinted(1, (prj, p) => { prj.SetPartsSel(true); p.SelRecordIndex = 54; p.GetRecordFormat(54).WriteSetting(1, true); },
+                3, "共3页,第1页", "共3页,第3页");
+
         [Fact]
         public void BatchPrintsItsPageThenItsPartSheets() =>
             AssertPrinted(2, (prj, p) => prj.GetBatch(0).IsSelPrint = true, 4, "WT2026018", "滨江花园三期", "柱KZ1");
