@@ -332,6 +332,10 @@ namespace PrintModule
             fontL1.Dispose();
             fontL2.Dispose();
             sfm.Dispose();
+            pen.Dispose();
+            p2.Dispose();
+            bru.Dispose();
+            img.Dispose();
         }
     }
 }
