@@ -138,6 +138,19 @@ namespace Tests
         public void BatchPrintsItsPageThenItsPartSheets() =>
             AssertPrinted(2, (prj, p) => prj.GetBatch(0).IsSelPrint = true, 4, "WT2026018", "滨江花园三期", "柱KZ1");
 
+        // Layout 21 (纵向20): the columns after the sixteen readings hold the average, then the
+        // carbonation depth, then the strength, and are headed in that order.
+        [Fact]
+        public void ReadingsTableHeadsAverageThenCarbonation()
+        {
+            var prj = MakeProject();
+            prj.SetPartsSel(true);
+            var print = new Print(Path.GetTempFileName());
+            print.SelMode = 1;
+            print.SelRecordIndex = 21;
+            Assert.Matches("16 +平均 +碳化 +强度", PrintToPdf(print, prj).text);
+        }
+
         [Fact]
         public void ReportWithPartSheetsPrintsReportThenSheets() =>
             AssertPrinted(0, (prj, p) => { prj.GetReport(0).IsSelPrint = true; p.GetReportFormat(p.SelReportIndex).WriteSetting(2, true); },
