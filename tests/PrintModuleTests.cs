@@ -151,6 +151,25 @@ namespace Tests
             Assert.Matches("16 +平均 +碳化 +强度", PrintToPdf(print, prj).text);
         }
 
+        // Layout 25 (纵向24): Rm, the carbonation depths and their average stand right of the
+        // sixteen reading columns, so no word of the sheet is drawn over another.
+        [Fact]
+        public void ReadingsTableWordsDoNotOverlap()
+        {
+            var prj = MakeProject();
+            prj.SetPartsSel(true);
+            var print = new Print(Path.GetTempFileName());
+            print.SelMode = 1;
+            print.SelRecordIndex = 25;
+            string box = PrintToPdf(print, prj, "-bbox -f 1 -l 1").text;
+            var w = Regex.Matches(box, "xMin=\"([\\d.]+)\" yMin=\"([\\d.]+)\" xMax=\"([\\d.]+)\" yMax=\"([\\d.]+)\">([^<]*)<").Cast<Match>()
+                .Select(m => (text: m.Groups[5].Value, b: Enumerable.Range(1, 4).Select(i => double.Parse(m.Groups[i].Value, System.Globalization.CultureInfo.InvariantCulture)).ToArray())).ToList();
+            Assert.Contains(w, x => x.text == "Rm");
+            for (int i = 0; i < w.Count; i++)
+                for (int j = i + 1; j < w.Count; j++)
+                    Assert.False(w[i].b[0] < w[j].b[2] && w[j].b[0] < w[i].b[2] && w[i].b[1] < w[j].b[3] && w[j].b[1] < w[i].b[3], w[i].text + " over " + w[j].text);
+        }
+
         [Fact]
         public void ReportWithPartSheetsPrintsReportThenSheets() =>
             AssertPrinted(0, (prj, p) => { prj.GetReport(0).IsSelPrint = true; p.GetReportFormat(p.SelReportIndex).WriteSetting(2, true); },
