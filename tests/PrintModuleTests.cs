@@ -170,6 +170,27 @@ namespace Tests
                     Assert.False(w[i].b[0] < w[j].b[2] && w[j].b[0] < w[i].b[2] && w[i].b[1] < w[j].b[3] && w[j].b[1] < w[i].b[3], w[i].text + " over " + w[j].text);
         }
 
+        // A specification whose comparison correction multiplies by a coefficient (modify mode 1).
+        class CoefficientSpec : FixedSpec, ISpecification
+        {
+            public new string MarkName => "JGJ/T23—2011 系数";
+            public new int StengthModifyMode => 1;
+        }
+
+        // A coefficient of 0.95 prints as 0.95 on the vertical sheets (layouts 7 纵向06 and 23
+        // 纵向22), not rounded to one decimal.
+        [Theory]
+        [InlineData(7)]
+        [InlineData(23)]
+        public void ComparisonCoefficientPrintsWithTwoDecimals(int layout) =>
+            AssertPrinted(1, (prj, p) =>
+            {
+                prj.SetMySpec(new CoefficientSpec());
+                prj.GetPartAt(0).XinModify = 0.95;
+                prj.SetPartsSel(true);
+                p.SelRecordIndex = layout;
+            }, 3, "0.95");
+
         [Fact]
         public void ReportWithPartSheetsPrintsReportThenSheets() =>
             AssertPrinted(0, (prj, p) => { prj.GetReport(0).IsSelPrint = true; p.GetReportFormat(p.SelReportIndex).WriteSetting(2, true); },
