@@ -68,11 +68,11 @@ namespace PrintModule
             {
                 // Counts the pages after the first by CountOfOtherPage, and the check below adds
                 // the first page. For 17 items, (17-8-1)/8+1 = 2, plus 1 gives 3. With both
-                // capacities at 8, this matches the other branch for two or more items; for
+                // capacities at 8, this matches the other branch for any number of items; for
                 // example, 20 items give 3 either way.
-                nPageNum = (n - CountOfFirstPage - 1) / CountOfOtherPage + 1;
-                // The first page is added only when items spill past its capacity. At exactly 8
-                // items, (-1)/8 truncates toward zero to 0, so the result stays 1.
+                nPageNum = Math.Max(0, n - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                // The first page is added only when items spill past its capacity. At 8 items or
+                // fewer the negative difference is taken as 0, so the result stays 1.
                 if (n - CountOfFirstPage > 0)
                 {
                     nPageNum++;
@@ -135,7 +135,7 @@ namespace PrintModule
             }
             else   //不统计样品
             {
-                nPageNum = (n - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                nPageNum = Math.Max(0, n - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (n - CountOfFirstPage > 0)
                 {
                     nPageNum++;
@@ -1025,12 +1025,14 @@ namespace PrintModule
             // tempPageBase and the page-counter text above were computed from the current value.
             PageInReportOffSet++;
 
-            // Releases the fonts, the string format and the page's Graphics, so nothing may be
+            // Releases the fonts, the string format, the pen and the brush, so nothing may be
             // drawn after this point.
             textFont.Dispose();
             textFont1.Dispose();
             textFont2.Dispose();
             format.Dispose();
+            pen1.Dispose();
+            textBrush.Dispose();
         }
     }
 }
