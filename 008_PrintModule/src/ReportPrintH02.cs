@@ -55,9 +55,9 @@ namespace PrintModule
             else
             {
                 // First-page members are handled separately: 15 members give (15 - 7 - 1) / 7 + 1
-                // = 2, plus 1 because 15 > 7, so 3 pages. With 7 members the result is 1. With 0
-                // members, -8 / 7 truncates to -1, so the result is 0.
-                nCountPage = (nPartCount - this.CountOfFirstPage - 1) / this.CountOfOtherPage + 1;
+                // = 2, plus 1 because 15 > 7, so 3 pages. With 7 members or fewer, 0 included, the
+                // negative difference is taken as 0, so the result is 1.
+                nCountPage = System.Math.Max(0, nPartCount - this.CountOfFirstPage - 1) / this.CountOfOtherPage + 1;
                 if (nPartCount - this.CountOfFirstPage > 0)
                     ++nCountPage;
             }
@@ -110,7 +110,7 @@ namespace PrintModule
             }
             else
             {
-                nCountPage = (nPartCount - this.CountOfFirstPage - 1) / this.CountOfOtherPage + 1;
+                nCountPage = System.Math.Max(0, nPartCount - this.CountOfFirstPage - 1) / this.CountOfOtherPage + 1;
                 if (nPartCount - this.CountOfFirstPage > 0)
                     ++nCountPage;
             }
@@ -769,6 +769,8 @@ namespace PrintModule
             font.Dispose();
             fontInfo.Dispose();
             sf.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
 
     }
