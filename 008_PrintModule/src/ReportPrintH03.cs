@@ -53,8 +53,8 @@ namespace PrintModule
             int total = 0;
             // With setting 1 on, every page holds CountOfFirstPage parts, so 20 parts give 19/8+1
             // = 3. Otherwise the first page takes CountOfFirstPage parts and later pages take
-            // CountOfOtherPage. Integer division truncates toward zero, so 8 parts give (-1)/8+1 =
-            // 1 with no extra page. 20 parts give 11/8+1 = 2, plus one because 12 parts remain
+            // CountOfOtherPage. A negative difference is taken as 0, so 8 parts or fewer give 0/8+1
+            // = 1 with no extra page. 20 parts give 11/8+1 = 2, plus one because 12 parts remain
             // after the first page, so 3.
             if (this.GetSetting(1))//开启封面
             {
@@ -62,7 +62,7 @@ namespace PrintModule
             }
             else
             {
-                total = (count - this.CountOfFirstPage - 1) / this.CountOfOtherPage + 1;
+                total = Math.Max(0, count - this.CountOfFirstPage - 1) / this.CountOfOtherPage + 1;
                 if (count - this.CountOfFirstPage > 0) total++;
             }
 
@@ -108,7 +108,7 @@ namespace PrintModule
             }
             else
             {
-                totalPage = (partCount - this.CountOfFirstPage - 1) / this.CountOfOtherPage + 1;
+                totalPage = Math.Max(0, partCount - this.CountOfFirstPage - 1) / this.CountOfOtherPage + 1;
                 if (partCount - this.CountOfFirstPage > 0) totalPage++;
             }
 
@@ -531,6 +531,8 @@ namespace PrintModule
             font10.Dispose();
             font12.Dispose();
             centerFormat.Dispose();
+            p.Dispose();
+            b.Dispose();
         }
     }
 }
