@@ -62,9 +62,9 @@ namespace PrintModule
             else
             {
                 // Here the first page is counted apart from the rest. For 20 items: (20 - 8 - 1) /
-                // 8 + 1 = 2, and because 20 - 8 > 0 another page is added, giving 3. For 8 items:
-                // C# integer division truncates -1 / 8 to 0, giving 1, and no page is added.
-                retPageCount = (ItemCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                // 8 + 1 = 2, and because 20 - 8 > 0 another page is added, giving 3. For 8 items or
+                // fewer the negative difference is taken as 0, giving 1, and no page is added.
+                retPageCount = Math.Max(0, ItemCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 // Adds the first page back in only when items remain after it.
                 if (ItemCount - CountOfFirstPage > 0) retPageCount++;
             }
@@ -120,7 +120,7 @@ namespace PrintModule
             }
             else
             {
-                totalPage = (itemCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                totalPage = Math.Max(0, itemCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (itemCount - CountOfFirstPage > 0) totalPage++;
             }
             // PageInReportOffSet is zero-based, so more pages follow while it is below the last
@@ -737,12 +737,14 @@ namespace PrintModule
             // page label and HasMorePages to match.
             PageInReportOffSet++;
 
-            // Fonts and the string format are created on every call, so they are released here
-            // before returning.
+            // Fonts, the string format, the pen and the brush are created on every call, so they
+            // are released here before returning.
             fReportTitle.Dispose();
             fNormalText.Dispose();
             fng.Dispose();
             format.Dispose();
+            p.Dispose();
+            b.Dispose();
         }
     }
     #endregion
