@@ -51,7 +51,8 @@ namespace PrintModule
         /// Returns the page count from the part count. Either branch gives ceil(n/5) for n &gt; 0
         /// while both per-page counts are 5. Cover branch, 12 parts: (12-1)/5+1 = 3. Other branch,
         /// 12 parts: (12-5-1)/5+1 = 2, and 12-5 &gt; 0 adds one, so 3. Zero parts gives 1 in both
-        /// branches, because C# integer division truncates -1/5 to 0.
+        /// branches, because C# integer division truncates -1/5 to 0 and the other branch takes a
+        /// negative difference as 0.
         /// </summary>
         public override int PrintTotalPages(DataModule.CReport report)
         {
@@ -66,7 +67,7 @@ namespace PrintModule
             {
                 // For 6 parts this is (6-5-1)/5+1 = 1, and the next line raises it to 2 because
                 // more than one page's worth exists.
-                iPageTotal = (iCountOfParts  - CountOfFirstPage - 1) / CountOfOtherPage + 1;//总页数
+                iPageTotal = Math.Max(0, iCountOfParts  - CountOfFirstPage - 1) / CountOfOtherPage + 1;//总页数
                 if (iCountOfParts - CountOfFirstPage > 0) iPageTotal++;
             }
 
@@ -121,7 +122,7 @@ namespace PrintModule
                 iPageTotal = (nCountOfParts - 1) / CountOfFirstPage + 1;//总页数
             else
             {
-                iPageTotal = (nCountOfParts - CountOfFirstPage - 1) / CountOfOtherPage + 1;//总页数
+                iPageTotal = Math.Max(0, nCountOfParts - CountOfFirstPage - 1) / CountOfOtherPage + 1;//总页数
                 if (nCountOfParts - CountOfFirstPage > 0) iPageTotal++;
             }
 
@@ -135,8 +136,10 @@ namespace PrintModule
             // so they sit in the margin area above the lab name.
             Image imageT = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.xinchang.jpg"));
             grfx.DrawImage(imageT, xCood, yCood - nTextLineHeight, 150, 110);//图章
+            imageT.Dispose();
             imageT = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.XCPIC.jpg"));
             grfx.DrawImage(imageT, nRight - 306, yCood - nTextLineHeight, 216, 91);
+            imageT.Dispose();
             grfx.DrawString(BaseUnitTable.Field_Name, fontSpecial, brush, new Rectangle(xCood, yCood, printWidth, nTextLineHeight), formatString);//单位名称
 
             yCood += nTextLineHeight;
@@ -251,6 +254,7 @@ namespace PrintModule
             imageT = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.MFcuc.bmp"));
             rt.Offset(0, nTableLineHeight);
             DrawImage(grfx, imageT, rt, ImageAlignCenter, 0);
+            imageT.Dispose();
             rt = new Rectangle(left1, yCood + nTableLineHeight, right - left1, 2 * nTableLineHeight);
             grfx.DrawRectangle(blackPen, rt);
             rt.Height = 1 * nTableLineHeight;
@@ -258,6 +262,7 @@ namespace PrintModule
             imageT = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.SFcuc.bmp"));
             rt.Offset(0, nTableLineHeight);
             DrawImage(grfx, imageT, rt, ImageAlignCenter, 0);
+            imageT.Dispose();
             rt = new Rectangle(right, yCood + nTableLineHeight, left - right, 2 * nTableLineHeight);
             grfx.DrawRectangle(blackPen, rt);
             rt.Height = 1 * nTableLineHeight;
@@ -265,6 +270,7 @@ namespace PrintModule
             imageT = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.FcucMin.bmp"));
             rt.Offset(0, nTableLineHeight);
             DrawImage(grfx, imageT, rt, ImageAlignCenter, 0);
+            imageT.Dispose();
             // The estimate column spans all three header rows: its two-line label occupies the top
             // two rows and its formula image the third.
             rt = new Rectangle(left, yCood, nRight - left, 3 * nTableLineHeight);
@@ -273,6 +279,7 @@ namespace PrintModule
             DrawText(grfx, rt, fontTableContext, brush, "现龄期混凝土\n强度推定值(MPa)", ReportPrintFormat.Alignment.Center);
             imageT = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.Fcue.bmp"));
             DrawImage(grfx, imageT, new Rectangle(left, yCood + 2 * nTableLineHeight, nRight - left, 1 * nTableLineHeight), ImageAlignCenter, 0);
+            imageT.Dispose();
 
             yCood += 3 * nTableLineHeight;
 
@@ -528,12 +535,15 @@ namespace PrintModule
             DrawText(grfx, new Rectangle(nLeft, yCood, nRight - nLeft, nTableLineHeight), fontTableContext, brush,
                 string.Format(" 第{0}页共{1}页", PageInReportOffSet + 1, iPageTotal), ReportPrintFormat.Alignment.Center);
 
-            // Fonts and the string format are created anew on every callback and released here
-            // before the page ends.
+            // Fonts, the string format, the pens and the brush are created anew on every callback
+            // and released here before the page ends.
             fontTitle.Dispose();
             fontTableContext.Dispose();
             fontSpecial.Dispose();
             formatString.Dispose();
+            blackPen.Dispose();
+            p.Dispose();
+            brush.Dispose();
 
             // Advancing the counter is what makes the next callback choose members five further on
             // and print the next page number. Skipping it would redraw the same page.
