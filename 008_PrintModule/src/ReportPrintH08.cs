@@ -39,12 +39,12 @@ namespace PrintModule
         /// With header repeat, every page holds CountOfFirstPage rows, so the result is a ceiling
         /// division: 25 items gives 24 / 10 + 1 = 3. Without it, the first page is counted
         /// separately: (25 - 10 - 1) / 10 + 1 = 2, plus one because items overflow the first page,
-        /// which also gives 3. C# integer division truncates toward zero, so 0 or 5 items still
-        /// give one page.
+        /// which also gives 3. A negative difference is taken as 0, so 0 or 5 items still give one
+        /// page.
         /// </summary>
         public override int PrintTotalPages(CReport report)
         {
-            int nTotalCount = report.PartCount + report.BatchCount;
+            int nTotalCount = report.PartCount;
             int nTotalPage = 0;
             if (GetSetting(1))  //后续页面重复打印表头
             {
@@ -52,7 +52,7 @@ namespace PrintModule
             }
             else
             {
-                nTotalPage = (nTotalCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                nTotalPage = Math.Max(0, nTotalCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (nTotalCount - CountOfFirstPage > 0) nTotalPage ++;
             }
             return nTotalPage;
@@ -78,7 +78,7 @@ namespace PrintModule
             int y = nTop;
             int nCount = 0, nFlag = 0;
             int nPrinted = 0;
-            int nTotalCount = report.PartCount + report.BatchCount;
+            int nTotalCount = report.PartCount;
             int nTotalPage = 0;
             // Repeats the PrintTotalPages calculation; both copies must change together or
             // HasMorePages will disagree with the reported page count.
@@ -88,7 +88,7 @@ namespace PrintModule
             }
             else
             {
-                nTotalPage = (nTotalCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                nTotalPage = Math.Max(0, nTotalCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (nTotalCount - CountOfFirstPage > 0) nTotalPage ++;
             }
             // The page index is zero-based, so more pages are requested only while the current
@@ -437,6 +437,8 @@ namespace PrintModule
             ft12.Dispose();
             ft.Dispose();
             stfm.Dispose();
+            pen.Dispose();
+            bru.Dispose();
         }
     }
 }
