@@ -619,6 +619,8 @@ namespace PrintModule
             ItemFont.Dispose();
             ItemFont_Bold.Dispose();
             format1.Dispose();
+            penn.Dispose();
+            BlackBrush.Dispose();
         }
     }
 }
