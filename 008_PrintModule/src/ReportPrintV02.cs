@@ -597,11 +597,13 @@ namespace PrintModule
             // Advancing the index here makes the next Print call draw the following page.
             // HasMorePages was set earlier from the value before this increment.
             PageInReportOffSet++;
-            // Releases the fonts and string format that this call created at its start.
+            // Releases the fonts, string format, pen and brush that this call created at its start.
             f16B.Dispose();
             f11.Dispose();
             f12B.Dispose();
             sf.Dispose();
+            pen.Dispose();
+            bh.Dispose();
         }
     }
 }
