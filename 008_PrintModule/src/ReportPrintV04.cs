@@ -540,12 +540,14 @@ namespace PrintModule
             // following page. It must come after all drawing, because every offset computed above
             // reads the current value.
             PageInReportOffSet++;
-            // The fonts and string format are created anew on each call, so they are released once
-            // the page is drawn.
+            // The fonts, string format, pen and brush are created anew on each call, so they are
+            // released once the page is drawn.
             f2.Dispose();
             f1.Dispose();
             f3.Dispose();
             strFormat.Dispose();
+            pen4.Dispose();
+            brush.Dispose();
         }
     }
 }
