@@ -535,11 +535,13 @@ namespace PrintModule
                 // The index advances only after the whole sheet is drawn, so the next call prints
                 // the next page.
                 PageInReportOffSet++;
-                f14b.Dispose();
-                f11.Dispose();
-                f12.Dispose();
-                sf.Dispose();
             }
+            f14b.Dispose();
+            f11.Dispose();
+            f12.Dispose();
+            sf.Dispose();
+            p.Dispose();
+            b.Dispose();
         }
 
         //封面
@@ -607,6 +609,8 @@ namespace PrintModule
             f40b.Dispose();
             f11.Dispose();
             f20.Dispose();
+            p.Dispose();
+            b.Dispose();
         }
     }
 }
