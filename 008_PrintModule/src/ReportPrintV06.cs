@@ -411,13 +411,15 @@ namespace PrintModule
                 // Advancing the index after drawing is what sends the next PrintPage event to the
                 // following detail page; the cover and summary paths advance it themselves.
                 PageInReportOffSet++;
-                Title1.Dispose();
-                heithtFont.Dispose(); 
-                SmallFont.Dispose();
-                format.Dispose();
                 #endregion
             }
             #endregion
+            Title1.Dispose();
+            heithtFont.Dispose(); 
+            SmallFont.Dispose();
+            format.Dispose();
+            blackPen.Dispose();
+            b.Dispose();
         }
         /// <summary>
         /// Draws the cover at index 0: a logo, the two BaseUnitTable fields, the title, report
@@ -461,6 +463,7 @@ namespace PrintModule
             // GetManifestResourceStream return null, which Image.FromStream does not accept.
             Image image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.MA.jpg"));
             g.DrawImage(image, xWidth, yHeight, 125, 50);
+            image.Dispose();
             yHeight += Spacing * 2;
             DrawText(g, new Rectangle(xWidth, yHeight, 200, FontHeight), heithtFont, b, BaseUnitTable.Field_JLSN, ReportPrintFormat.Alignment.Left);
 
@@ -516,6 +519,8 @@ namespace PrintModule
             heithtFont.Dispose();
             SmallFont.Dispose();
             format.Dispose();
+            blackPen.Dispose();
+            b.Dispose();
         }
 
         /// <summary>
@@ -789,6 +794,8 @@ namespace PrintModule
             Title1.Dispose();
             heithtFont.Dispose();
             format.Dispose();
+            blackPen.Dispose();
+            b.Dispose();
         }
     }
 }
