@@ -572,6 +572,7 @@ namespace PrintModule
                 rect.Y += nSmallLineHeight;
                 rect.Height = nSmallLineHeight;
                 DrawImage(g, img, rect, 4u, 0);
+                img.Dispose();
                 nOldColumn += xL[nColumn++];
 
                 rect = new Rectangle(nOldColumn, yTop + nSmallLineHeight,
@@ -586,6 +587,7 @@ namespace PrintModule
                 rect.Y += nSmallLineHeight;
                 rect.Height = nSmallLineHeight;
                 DrawImage(g, img, rect, 4u, 0);
+                img.Dispose();
                 nOldColumn += xL[nColumn++];
 
                 rect = new Rectangle(nOldColumn, yTop + nSmallLineHeight,
@@ -600,6 +602,7 @@ namespace PrintModule
                 rect.Y += nSmallLineHeight;
                 rect.Height = nSmallLineHeight;
                 DrawImage(g, img, rect, 4u, 0);
+                img.Dispose();
                 nOldColumn += xL[nColumn++];
 
                 // The variation-coefficient heading spans all three heading rows like the
@@ -627,6 +630,7 @@ namespace PrintModule
                 rect.Y += 40;
                 rect.Height = nSmallLineHeight;
                 DrawImage(g, img, rect, 4u, 0);
+                img.Dispose();
                 // Moves below the 84-high heading block so that data rows start under it.
                 yTop += nSmallLineHeight * 3;//标题行
 
@@ -801,11 +805,13 @@ namespace PrintModule
                 // Advancing the cursor makes the next PrintPage call draw the following appendix
                 // page.
                 PageInReportOffSet++;
-                ftGBReport.Dispose();
-                ftSignal.Dispose();
-                ftGBSignal.Dispose();
-                sf.Dispose();
             }
+            ftGBReport.Dispose();
+            ftSignal.Dispose();
+            ftGBSignal.Dispose();
+            sf.Dispose();
+            pen.Dispose();
+            br.Dispose();
         }
         /// <summary>
         /// Draws an alternative cover layout: an image mark, the report number, a large title,
@@ -862,6 +868,7 @@ namespace PrintModule
                             "PrintModule.res.MA.jpg")));
             g.DrawImage(imgMa, xLeft, yTop - 50, 125,
                     50);
+            imgMa.Dispose();
             // The report number is right-aligned in a 100-wide box at the right margin.
             DrawText(g, new Rectangle(nRight - 100, yTop, 100, nLineHeight),
                 ftGBSignal, br, "NO:" + report.ReportID, Alignment.Left);
@@ -934,6 +941,8 @@ namespace PrintModule
             ftGBSignal.Dispose();
             ftGBReport.Dispose();
             sf.Dispose();
+            pen.Dispose();
+            br.Dispose();
         }
         /// <summary>
         /// Draws the cover page. It shows the page label, a 14-row two-column grid of client,
@@ -1391,6 +1400,8 @@ namespace PrintModule
             ftSignal.Dispose();
             ftGBSignal.Dispose();
             sf.Dispose();
+            pen.Dispose();
+            br.Dispose();
         }
     }
     
