@@ -61,9 +61,9 @@ namespace PrintModule
             {
                 // The first page takes CountOfFirstPage rows and later pages take
                 // CountOfOtherPage. For 40 rows, (40-18-1)/18+1 = 2, then 40-18 > 0 adds one for
-                // the first page, giving 3. For 10 rows the negative quotient truncates to 0, the
+                // the first page, giving 3. For 10 rows the negative difference is taken as 0, the
                 // result is 1, and there is no increment.
-                result = (allTestCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                result = System.Math.Max(0, allTestCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (allTestCount - CountOfFirstPage > 0) result++;
             }
             return result;
@@ -116,7 +116,7 @@ namespace PrintModule
             }
             else  //只有第一页有表头
             {
-                totalPageCount = (allTestCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                totalPageCount = System.Math.Max(0, allTestCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (allTestCount - CountOfFirstPage > 0) totalPageCount++;
             }
             // HasMorePages is only ever set to true here. On the last page, for example offset 2
@@ -501,6 +501,8 @@ namespace PrintModule
             font2.Dispose();
             font3.Dispose();
             format.Dispose();
+            p.Dispose();
+            b.Dispose();
         }
     }
 }
