@@ -64,9 +64,9 @@ namespace PrintModule
             {
                 // Counts the pages after the first table page, and the next line adds the first
                 // page when items overflow it. For example, 30 items give (30 − 26)/25 + 1 = 1,
-                // plus 1 because 30 − 25 > 0, so 2 pages. C# division truncates toward zero, so 10
-                // items give −16/25 = 0, then 1 page.
-                pags = (count - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                // plus 1 because 30 − 25 > 0, so 2 pages. A negative difference is taken as 0, so 10
+                // items give 0/25 + 1 = 1 page.
+                pags = Math.Max(0, count - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (count - CountOfFirstPage > 0)
                     pags++;
             }
@@ -123,7 +123,7 @@ namespace PrintModule
             }
             else
             {
-                countOfReport = (count - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                countOfReport = Math.Max(0, count - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (count - CountOfFirstPage > 0)
                     countOfReport++;
             }
@@ -480,12 +480,14 @@ namespace PrintModule
                 // Moves on to the next page; the cover, conditions and closing routines do the
                 // same inside themselves.
                 PageInReportOffSet++;
-                //释放对象
-                font.Dispose();
-                font2.Dispose();
-                font3.Dispose();
-                format.Dispose();
             }
+            //释放对象
+            font.Dispose();
+            font2.Dispose();
+            font3.Dispose();
+            format.Dispose();
+            blackPen.Dispose();
+            blackBrush.Dispose();
         }
         /// <summary>
         /// Draws the cover at offset 0. It shows an embedded logo, the report title, the report
@@ -531,7 +533,7 @@ namespace PrintModule
             }
             else
             {
-                countOfReport = (count - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                countOfReport = Math.Max(0, count - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (count - CountOfFirstPage > 0)
                     countOfReport++;
             }
@@ -546,6 +548,7 @@ namespace PrintModule
             // and drawn at the left margin, scaled to 125 by 50 units.
             Image img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.MA.jpg"));
             g.DrawImage(img, dx, dy, 125, 50);
+            img.Dispose();
             //显示封面标题
             dy = dy + 4 * lineHeight;
             // The title sits four line heights below the logo's top, centred across the margin
@@ -611,6 +614,8 @@ namespace PrintModule
             font3.Dispose();
             font4.Dispose();
             format.Dispose();
+            blackPen.Dispose();
+            blackBrush.Dispose();
         }
         /// <summary>
         /// Draws the conditions page at offset 1 in four sections: a 14-row grid of inspection
@@ -656,7 +661,7 @@ namespace PrintModule
             }
             else
             {
-                countOfReport = (count - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                countOfReport = Math.Max(0, count - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (count - CountOfFirstPage > 0)
                     countOfReport++;
             }
@@ -897,6 +902,8 @@ namespace PrintModule
             font3.Dispose();
             font4.Dispose();
             format.Dispose();
+            blackPen.Dispose();
+            blackBrush.Dispose();
         }
         /// <summary>
         /// Draws the closing page at the last offset: a conclusion box, a notes box, and a
@@ -941,7 +948,7 @@ namespace PrintModule
             }
             else
             {
-                countOfReport = (count - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                countOfReport = Math.Max(0, count - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (count - CountOfFirstPage > 0)
                     countOfReport++;
             }
@@ -1112,6 +1119,8 @@ namespace PrintModule
             font2.Dispose();
             font3.Dispose();
             format.Dispose();
+            blackPen.Dispose();
+            blackBrush.Dispose();
         }
     }
 }
