@@ -440,13 +440,15 @@ namespace PrintModule
 
                 // Advances to the next page. This is the only increment for data pages.
                 PageInReportOffSet++;
-                //释放资源
-                fontTitle.Dispose();
-                fontElse.Dispose();
-                fontBold.Dispose();
-                strFormatCenter.Dispose();
             }
             #endregion
+            //释放资源
+            fontTitle.Dispose();
+            fontElse.Dispose();
+            fontBold.Dispose();
+            strFormatCenter.Dispose();
+            pen.Dispose();
+            bsFontAndColor.Dispose();
         }
 
         /// <summary>
@@ -487,6 +489,7 @@ namespace PrintModule
             // the current row.
             Image image = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.MA.jpg"));
             g.DrawImage(image, startX, startY - 50, 125, 50);
+            image.Dispose();
             // The report number is placed in a 100-wide box against the right margin, on the same
             // row as the Field_JLSN text at the left.
             DrawText(g, new Rectangle(marginRight - 100, startY, 100, lineHeight), fontBold, bsFontAndColor, "NO:" + report.ReportName, Alignment.Left);
@@ -535,8 +538,11 @@ namespace PrintModule
             //释放资源
             fontTitle.Dispose();
             fontElse.Dispose();
+            fontBold.Dispose();
             fontBold1.Dispose();
             strFormat.Dispose();
+            pen.Dispose();
+            bsFontAndColor.Dispose();
         }
 
         /// <summary>
@@ -739,6 +745,8 @@ namespace PrintModule
             fontElse.Dispose();
             fontBold.Dispose();
             strFormatCenter.Dispose();                        
+            pen.Dispose();
+            bsFontAndColor.Dispose();
         }
 
         /// <summary>
@@ -953,6 +961,8 @@ namespace PrintModule
             fontElse.Dispose();
             fontBold.Dispose();
             strFormatCenter.Dispose();
+            pen.Dispose();
+            bsFontAndColor.Dispose();
         }
 
         /// <summary>
@@ -1056,6 +1066,8 @@ namespace PrintModule
             fontElse.Dispose();
             fontBold.Dispose();
             strFormatCenter.Dispose();
+            pen.Dispose();
+            bsFontAndColor.Dispose();
         }
     }
 }
