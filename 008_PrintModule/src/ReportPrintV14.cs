@@ -553,6 +553,8 @@ namespace PrintModule
             sfont2.Dispose();
             sfont3.Dispose();
             cFormat.Dispose();
+            pen.Dispose();
+            bh.Dispose();
         }
     }
 }
