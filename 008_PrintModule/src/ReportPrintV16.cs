@@ -78,11 +78,11 @@ namespace PrintModule
             else
             {
                 // 每页的检测个数；
-                nPage = (num - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                nPage = Math.Max(0, num - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 // In this branch the first page is counted apart from the rest. For 30 rows, (30 -
                 // 29) / 28 + 1 = 1, and the extra check adds a second page because 30 - 28 > 0.
-                // For 10 rows the result stays at 1. For 0 rows, -29 / 28 truncates to -1, which
-                // gives 0 data pages.
+                // For 10 rows the result stays at 1. For 0 rows the negative difference is taken as
+                // 0, which still gives 1 data page.
                 if (num - CountOfFirstPage > 0) nPage++;
             }
             // Continuing the 30-row example, 2 data pages + 3 = 5 pages: offset 0 is the cover, 1
@@ -136,7 +136,7 @@ namespace PrintModule
             else
             {
                 // 每页的检测个数；
-                nPage = (num - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                nPage = Math.Max(0, num - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (num - CountOfFirstPage > 0) nPage++;
             }
             nPage += CountOfCover;
@@ -369,12 +369,14 @@ namespace PrintModule
                 // Moves the shared page counter on, so the next PrintPage event draws the next
                 // data page or the closing page.
                 PageInReportOffSet++;
-
-                font.Dispose();
-                font2.Dispose();
-                font3.Dispose();
-                format.Dispose();
             }
+
+            font.Dispose();
+            font2.Dispose();
+            font3.Dispose();
+            format.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
 
         /// <summary>
@@ -480,6 +482,7 @@ namespace PrintModule
                            "PrintModule.res.CNAL.jpg"
                    ));
             g.DrawImage(img_openLogo, x_start, y_start, 150, 80);
+            img_openLogo.Dispose();
 
             img_openLogo =
                         Image.FromStream(
@@ -491,6 +494,7 @@ namespace PrintModule
             g.DrawImage(img_openLogo, 
                 x_start + width / 2 - 66, 
                 y_start, 130, 80);
+            img_openLogo.Dispose();
 
             img_openLogo =
                         Image.FromStream(
@@ -498,6 +502,7 @@ namespace PrintModule
                           "PrintModule.res.SJZJ.jpg"
                ));
             g.DrawImage(img_openLogo, right - 150, y_start, 150, 80);
+            img_openLogo.Dispose();
 
             // The captions start two and a half rows below the top, just under the 80-unit-tall
             // logos.
@@ -625,7 +630,10 @@ namespace PrintModule
             font.Dispose();
             font2.Dispose();
             font3.Dispose();
+            font6.Dispose();
             format.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
 
         /// <summary>
@@ -670,7 +678,7 @@ namespace PrintModule
             else
             {
                 // 每页的检测个数；
-                nPage = (num - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                nPage = Math.Max(0, num - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (num - CountOfFirstPage > 0) nPage++;
             }
             nPage += CountOfCover;
@@ -1097,6 +1105,8 @@ namespace PrintModule
             font2.Dispose();
             font3.Dispose();
             format.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
 
         /// <summary>
@@ -1142,7 +1152,7 @@ namespace PrintModule
             else
             {
                 // 每页的检测个数；
-                nPage = (num - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                nPage = Math.Max(0, num - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (num - CountOfFirstPage > 0) nPage++;
             }
             nPage += CountOfCover;
@@ -1357,6 +1367,8 @@ namespace PrintModule
             font2.Dispose();
             font3.Dispose();
             format.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
     }
 }
