@@ -68,20 +68,19 @@ namespace PrintModule
             }
             else
             {
-                // Counts the pages after the first; C# integer division truncates toward zero, so
-                // n=10 gives -8/17 = 0, plus 1, and n=0 gives -18/17 = -1, plus 1, which is 0.
-                ContentPageCount = (AllPartBatchCount - this.CountOfFirstPage - 1) / this.CountOfOtherPage + 1;
+                // Counts the pages after the first; a negative difference is taken as 0, so n=10
+                // and n=0 both give 0, plus 1.
+                ContentPageCount = Math.Max(0, AllPartBatchCount - this.CountOfFirstPage - 1) / this.CountOfOtherPage + 1;
                 // Adds the first page once entries spill past it: n=20 gives 0+1 = 1, then 2.
                 // Because both per-page counts are 17, this branch matches the other one for any
-                // positive n and differs only at n=0 (0 pages instead of 1).
+                // n.
                 if (AllPartBatchCount - this.CountOfFirstPage > 0)
                     ContentPageCount++;
             }
             
             //封面页
             ContentPageCount += CountOfCover;
-            // Two leading pages are included, so 0 entries give 2 or 3 pages depending on the
-            // setting.
+            // Two leading pages are included, so 0 entries give 3 pages with either setting.
             return ContentPageCount;
         }
         /// <summary>
@@ -134,7 +133,7 @@ namespace PrintModule
             }
             else
             {
-                TotalPageCount = (dataCount - this.CountOfFirstPage - 1) / this.CountOfOtherPage + 1;
+                TotalPageCount = Math.Max(0, dataCount - this.CountOfFirstPage - 1) / this.CountOfOtherPage + 1;
                 if (dataCount - this.CountOfFirstPage > 0)
                     TotalPageCount++;
             }
@@ -623,14 +622,16 @@ namespace PrintModule
                 //签字 end
 
                 PageInReportOffSet++;
-
-                // Only content pages reach this point; cover and notes pages advance the counter
-                // and release their own resources.
-                fontTitle.Dispose();
-                fontWord.Dispose();
-                fontBold.Dispose();
-                stringFormat.Dispose();
             }
+
+            // Released on every path; the cover and notes pages release their own resources as
+            // well.
+            fontTitle.Dispose();
+            fontWord.Dispose();
+            fontBold.Dispose();
+            stringFormat.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
 
 
@@ -669,10 +670,12 @@ namespace PrintModule
             // the resource built into this assembly.
             Image imgLogo = Image.FromStream(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.WZ.jpg"));
             graphics.DrawImage(imgLogo, curleft, curtop - 100, 180, 100);
+            imgLogo.Dispose();
 
             imgLogo = Image.FromStream(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.WZZ.jpg"));
             // Second logo is 300 by 100 and flush with the right margin, level with the first.
             graphics.DrawImage(imgLogo, right - 300, curtop - 100, 300, 100);
+            imgLogo.Dispose();
 
             curtop += rowheight;
             DrawText(graphics, new Rectangle(curleft, curtop, width, rowheight), fontTitle, brush, ReportTitle, ReportPrintFormat.Alignment.Center);
@@ -718,6 +721,8 @@ namespace PrintModule
             fontCover.Dispose();
             fontBold.Dispose();
             stringFormat.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
         /// <summary>
         /// Drawn at offset 1, the second sheet printed: page label, numbered notes on report
@@ -758,7 +763,7 @@ namespace PrintModule
             }
             else
             {
-                TotalPageCount = (dataCount - this.CountOfFirstPage - 1) / this.CountOfOtherPage + 1;
+                TotalPageCount = Math.Max(0, dataCount - this.CountOfFirstPage - 1) / this.CountOfOtherPage + 1;
                 if (dataCount - this.CountOfFirstPage > 0)
                     TotalPageCount++;
             }
@@ -819,6 +824,8 @@ namespace PrintModule
             fontTable.Dispose();
             fontTableTitle.Dispose();
             stringFormat.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
 
     }
