@@ -401,14 +401,17 @@ namespace PrintModule
                 // name must match the embedded path exactly.
                 Image img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.AVE.bmp"));
                 g.DrawImage(img, x + 95, y, 20, 30);
+                img.Dispose();
                 DrawText(g, new Rectangle(x, y, x1 - x, lineHeight1), font2, brush, "强度平均值：      =" + batch.GetResultString(1), ReportPrintFormat.Alignment.Left);
                 y += (int)(1.5 * lineHeight1);
                 img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.STANDDEV.bmp"));
                 g.DrawImage(img, x + 95, y, 20, 30);
+                img.Dispose();
                 DrawText(g, new Rectangle(x, y, x1 - x, lineHeight1), font2, brush, "标准差：          =" + batch.GetResultString(3), ReportPrintFormat.Alignment.Left);
                 y += (int)(1.5 * lineHeight1);
                 img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.QDZ.jpg"));
                 g.DrawImage(img, x + 95, y, 20, 30);
+                img.Dispose();
                 DrawText(g, new Rectangle(x, y, x1 - x, lineHeight1), font2, brush, "强度推定值：      =" + batch.GetResultString(0), ReportPrintFormat.Alignment.Left);
                 y += (int)(1.5 * lineHeight1);
                 /*绘制结果统计 -- 结束*/
@@ -484,12 +487,14 @@ namespace PrintModule
 
             PageInReportOffSet++;
 
-            // The fonts and string format are created anew on every call, so each call releases
-            // its own before returning.
+            // The fonts, string format, pen and brush are created anew on every call, so each call
+            // releases its own before returning.
             font1.Dispose();
             font2.Dispose();
             font3.Dispose();
             format.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
     }
 }
