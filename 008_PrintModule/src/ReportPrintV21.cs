@@ -65,9 +65,9 @@ namespace PrintModule
             {
                 // The first page's twelve rows are taken off, the remainder is divided by
                 // CountOfOtherPage, and one page is added back for the first page: 25 records give
-                // (25-12-1)/12+1 = 2, then 13 > 0 adds one, again 3. With zero records -13/12
-                // truncates to -1, so no data page is counted at all.
-                DataPageCount = (iDataCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                // (25-12-1)/12+1 = 2, then 13 > 0 adds one, again 3. With zero records the negative
+                // difference is taken as 0, so one data page is still counted.
+                DataPageCount = Math.Max(0, iDataCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (iDataCount - CountOfFirstPage > 0) DataPageCount++;
 
             }
@@ -124,7 +124,7 @@ namespace PrintModule
             }
             else
             {
-                DataPageCount = (iDataCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                DataPageCount = Math.Max(0, iDataCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (iDataCount - CountOfFirstPage > 0) DataPageCount++;
 
             }
@@ -498,13 +498,15 @@ namespace PrintModule
                 #endregion
                 //打印页计数增加1
                 PageInReportOffSet++;
-
-                titleFont.Dispose();
-                textFont.Dispose();
-                textFontB.Dispose();
-
-                sf.Dispose();
             }
+
+            titleFont.Dispose();
+            textFont.Dispose();
+            textFontB.Dispose();
+
+            sf.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
         public void PrintReportV41Page1(CProject prj, CReport report, PrintPageEventArgs e)
         {
@@ -535,6 +537,7 @@ namespace PrintModule
             // following step of two 30-pixel rows moves down exactly the image height.
             Image imgMA = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.MA.jpg"));
             g.DrawImage(imgMA, iL, iTH,150,60);
+            imgMA.Dispose();
             iTH += iRowHeight * 2;
             DrawText(g, new Rectangle(iL, iTH, iWide, iRowHeight), textFont, brush, BaseUnitTable.Field_JLSN, Alignment.Left);
             iTH += iRowHeight;
@@ -564,8 +567,11 @@ namespace PrintModule
             titleFont.Dispose();
             textFont.Dispose();
             textBigFont.Dispose();
+            textFontB.Dispose();
 
             sf.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
 
         /// <summary>
@@ -611,7 +617,7 @@ namespace PrintModule
             }
             else
             {
-                DataPageCount = (iDataCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                DataPageCount = Math.Max(0, iDataCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (iDataCount - CountOfFirstPage > 0) DataPageCount++;
 
             }
@@ -797,6 +803,8 @@ namespace PrintModule
             textFontB.Dispose();
 
             sf.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
 
 
