@@ -137,6 +137,7 @@ namespace PrintModule
             // independent of the margins used by everything else.
             Image imge = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.HZCXMA.jpg"));
             g.DrawImage(imge, 10, 10, 150, 60);
+            imge.Dispose();
             // 设置单位名称
             g.DrawString(BaseUnitTable.Field_Name, boldFt, brush, new Rectangle(x, y, page_width, rowHeight), fmtCenter);
             y = y + rowHeight;
@@ -540,6 +541,8 @@ namespace PrintModule
             font.Dispose();
             boldFt.Dispose();
             fmtCenter.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
     }
 }
