@@ -168,8 +168,10 @@ namespace PrintModule
                 // throws, so the names must match the embedded files exactly.
                 Image img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.CMA1.jpg"));
                 g.DrawImage(img, PenLeft, PenUp - 80, 150, 80);
+                img.Dispose();
                 img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.LANVOVEX.jpg"));
                 g.DrawImage(img, Right - 150, PenUp - 80, 150, 80);
+                img.Dispose();
                 // Moves down another 15 units so that the report number row starts below the
                 // images.
                 PenUp += (int)(0.5 * SizeHight);
@@ -538,13 +540,15 @@ namespace PrintModule
                 // Moves the shared counter on; the next PrintPage event uses it to start at the
                 // following 24 rows and to detect the last page.
                 PageInReportOffSet++;
-
-                //释放资源  防止未释放资源而导致的内存泄漏问题。 
-                fNaCu.Dispose();
-                fNaXi.Dispose();
-                fNaVX.Dispose();
-                stf.Dispose();
             }
+
+            //释放资源  防止未释放资源而导致的内存泄漏问题。 
+            fNaCu.Dispose();
+            fNaXi.Dispose();
+            fNaVX.Dispose();
+            stf.Dispose();
+            bs2.Dispose();
+            bs.Dispose();
         }
         
         /// <summary>
@@ -606,8 +610,10 @@ namespace PrintModule
 
             Image img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.CMA1.jpg"));
             g.DrawImage(img, PenLeft, PenUp - 80, 150, 80);
+            img.Dispose();
             img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.LANVOVEX.jpg"));
             g.DrawImage(img, Right - 150, PenUp - 80, 150, 80);
+            img.Dispose();
             PenUp += (int)(0.5 * SizeHight);
 
             DrawText(g, new Rectangle(Right - 200, PenUp, 200, Sizelength), fNaVX, bs, string.Format("NO：{0}", report.ReportID.ToString()), Alignment.Left);
@@ -1042,6 +1048,8 @@ namespace PrintModule
             fNaXi.Dispose();
             fNaVX.Dispose();
             stf.Dispose();
+            bs2.Dispose();
+            bs.Dispose();
 
         }
     }
