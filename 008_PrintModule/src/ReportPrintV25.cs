@@ -182,6 +182,7 @@ namespace PrintModule
             // The logo sits at the left end of the title band and is 40 units tall, so it reaches
             // 10 units below the 30-unit band.
             DrawImage(g, image, new Rectangle(x, y, 125, 40), 0, 0);
+            image.Dispose();
 
             // Skipping two heights moves past the title band and the lower part of the logo before
             // the order number line.
@@ -899,12 +900,14 @@ namespace PrintModule
 
             // 释放资源
             fontB.Dispose();
-            // The fonts and the string format are created fresh on every page call, so they are
-            // released here before returning.
+            // The fonts, the string format, the pen and the brush are created fresh on every page
+            // call, so they are released here before returning.
             fontS.Dispose();
             fontV.Dispose();
 
             centerFormat.Dispose();
+            pen.Dispose();
+            solidBrush.Dispose();
 
             // 清理工作结束
         }
