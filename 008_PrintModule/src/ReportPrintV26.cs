@@ -78,7 +78,7 @@ namespace PrintModule
             else
             {
                 //根据数据总量计算
-                ret = (nCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                ret = Math.Max(0, nCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 // Counts the first table page apart from the rest. The division covers rows beyond
                 // the first 14, and this step adds the first page back when any such rows exist.
                 // For 30 rows, (30 - 15) / 14 + 1 = 2, plus 1 gives 3. For 10 rows, (10 - 15) / 14
@@ -145,7 +145,7 @@ namespace PrintModule
             else
             {
                 //根据数据总量计算
-                nPages = (nCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                nPages = Math.Max(0, nCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (nCount - CountOfFirstPage > 0)
                     nPages++;
             }
@@ -507,12 +507,14 @@ namespace PrintModule
                     DrawText(g, new Rectangle(right400, y, right350 - right400, baseRow), font10, black, "以下没有检测内容", Alignment.Center);
                 // Moves the next event on to the next table page or to the closing page.
                 PageInReportOffSet++;
-
-                font20.Dispose();
-                font10.Dispose();
-                font12b.Dispose();
-                sf.Dispose();
             }
+
+            font20.Dispose();
+            font10.Dispose();
+            font12b.Dispose();
+            sf.Dispose();
+            pen.Dispose();
+            black.Dispose();
         }
 
         /// <summary>
@@ -554,9 +556,11 @@ namespace PrintModule
             // one at the left margin and one ending at the right margin.
             Image cma = Image.FromStream(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.NTCMA.jpg"));
             g.DrawImage(cma, x, y, 150, 80);
+            cma.Dispose();
 
             Image zicai = Image.FromStream(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.NT资质.jpg"));
             g.DrawImage(zicai, right - 150, y, 150, 80);
+            zicai.Dispose();
 
             // Together with the next step, this puts the title 75 + 150 = 225 units below the top
             // margin, clear of the 80-unit-high images.
@@ -610,6 +614,8 @@ namespace PrintModule
             font12.Dispose();
             font14.Dispose();
             sf.Dispose();
+            pen.Dispose();
+            black.Dispose();
         }
 
         /// <summary>
@@ -655,7 +661,7 @@ namespace PrintModule
             else
             {
                 //根据数据总量计算
-                nPages = (nCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                nPages = Math.Max(0, nCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (nCount - CountOfFirstPage > 0)
                     nPages++;
             }
@@ -824,6 +830,8 @@ namespace PrintModule
             font10.Dispose();
             font12b.Dispose();
             sf.Dispose();
+            pen.Dispose();
+            black.Dispose();
         }
 
         /// <summary>
@@ -866,7 +874,7 @@ namespace PrintModule
             else
             {
                 //根据数据总量计算
-                nPages = (nCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                nPages = Math.Max(0, nCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (nCount - CountOfFirstPage > 0)
                     nPages++;
             }
@@ -967,6 +975,8 @@ namespace PrintModule
             font10.Dispose();
             font12b.Dispose();
             sf.Dispose();
+            pen.Dispose();
+            black.Dispose();
         }
     }
 }
