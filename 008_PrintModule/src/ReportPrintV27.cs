@@ -431,6 +431,7 @@ namespace PrintModule
                     // text starts with spaces so that its "=" lands just right of the image.
                     Image p1 = Image.FromStream(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.AVE.bmp"));
                     g.DrawImage(p1, Col2Left + Col2Width - 15, rowTop + 2 * RowHeight - 15, 30, 30);
+                    p1.Dispose();
 
                     // Mean, minimum, standard deviation and estimated strength are all taken as
                     // ready-made strings from GetResultString, so their formatting and "--"
@@ -439,16 +440,19 @@ namespace PrintModule
 
                     Image p2 = Image.FromStream(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.MIN.jpg"));
                     g.DrawImage(p2, Col2Left + 4 * Col2Width - 15, rowTop + 2 * RowHeight - 15, 30, 30);
+                    p2.Dispose();
 
                     DrawText(g, new Rectangle(Col2Left + 3 * Col2Width, rowTop, 3 * Col2Width, 4 * RowHeight), font00, brush, "    =" + part.GetResultString((int)CalcItem.csEmMin));
 
                     Image p3 = Image.FromStream(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.STANDDEV.bmp"));
                     g.DrawImage(p3, Col2Left + 6 * Col2Width + 10, rowTop + 2 * RowHeight - 15, 30, 30);
+                    p3.Dispose();
 
                     DrawText(g, new Rectangle(Col2Left + 6 * Col2Width, rowTop, 2 * Col2Width, 4 * RowHeight), font00, brush, "   =" + part.GetResultString((int)CalcItem.csSx));
 
                     Image p4 = Image.FromStream(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.QDZ.jpg"));
                     g.DrawImage(p4, rightMargin - 2 * Col2Width + 15, rowTop + 2 * RowHeight - 15, 30, 30);
+                    p4.Dispose();
                     DrawText(g, new Rectangle(rightMargin - 2 * Col2Width, rowTop, 2 * Col2Width, 4 * RowHeight), font00, brush, "   =" + part.GetResultString((int)CalcItem.csQEm));
 
                     // Four rows used by the strength block.
@@ -487,6 +491,7 @@ namespace PrintModule
                     Pen thickPen = new Pen(Color.Black, 2);
                     // Two-pixel rule under the address line. The statement lines start on it.
                     g.DrawLine(thickPen, new Point(rowLeft, rowTop), new Point(rightMargin, rowTop));
+                    thickPen.Dispose();
 
                     DrawText(g, new Rectangle(rowLeft, rowTop, rightMargin - rowLeft, RowHeight), font00, brush, "[声明：]1、本报告页数不全无效；", Alignment.Left);
                     // Statement lines advance by half a row while each text box is a full row
@@ -528,14 +533,17 @@ namespace PrintModule
                     }
                     // Advances to the next page so that the following call prints the next member.
                     PageInReportOffSet++;
-
-                    // Releases the GDI objects created for this page.
-                    font1.Dispose();
-                    font00.Dispose();
-                    font4f.Dispose();
-                    AlignFormat.Dispose();
                 }
             }
+
+            // Releases the GDI objects created for this page.
+            font1.Dispose();
+            font00.Dispose();
+            font2f.Dispose();
+            font4f.Dispose();
+            AlignFormat.Dispose();
+            p.Dispose();
+            brush.Dispose();
         }
 
         /// <summary>
@@ -580,6 +588,7 @@ namespace PrintModule
             // margin.
             Image p1 = Image.FromStream(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.MA.jpg"));
             g.DrawImage(p1, rowLeft, rowTop - 50, 125, 50);
+            p1.Dispose();
             // Report ID at the right in a 100-pixel box, on the same row as the unit's Field_JLSN
             // text at the left.
             DrawText(g, new Rectangle(rightMargin - 100, rowTop, 100, LineHeight), font42f, brush, "NO:" + report.ReportID, Alignment.Left);
@@ -625,6 +634,8 @@ namespace PrintModule
             font42f.Dispose();
             font4ff.Dispose();
             AlignFormat.Dispose();
+            p.Dispose();
+            brush.Dispose();
         }
 
         /// <summary>
@@ -849,6 +860,8 @@ namespace PrintModule
             font42f.Dispose();
             font4ff.Dispose();
             AlignFormat.Dispose();
+            p.Dispose();
+            brush.Dispose();
         }
     }
 }
