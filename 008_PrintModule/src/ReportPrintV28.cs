@@ -540,11 +540,13 @@ namespace PrintModule
                 // Moves the shared page counter on so the next Print call draws the following
                 // page.
                 this.PageInReportOffSet++;
-                fontHead.Dispose();
-                fontNormal.Dispose();
-                fontClass.Dispose();
-                stringFormat.Dispose();
             }
+            fontHead.Dispose();
+            fontNormal.Dispose();
+            fontClass.Dispose();
+            stringFormat.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
 
         /// <summary>
@@ -750,7 +752,10 @@ namespace PrintModule
             fontHead.Dispose();
             fontNormal.Dispose();
             fontClass.Dispose();
+            fontSub.Dispose();
             stringFormat.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
 
         /// <summary>
@@ -899,6 +904,8 @@ namespace PrintModule
             fontNormal.Dispose();
             fontClass.Dispose();
             stringFormat.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
     }
 }
