@@ -666,6 +666,8 @@ namespace PrintModule
             font1.Dispose();
             font2.Dispose();
             format.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
     }
 }
