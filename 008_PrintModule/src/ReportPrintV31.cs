@@ -629,12 +629,14 @@ namespace PrintModule
             // following page.
             PageInReportOffSet++;
             #region ---资源释放---
-            // Disposes the fonts and string format created at the start,
+            // Disposes the fonts, string format, pen and brush created at the start,
             // after all drawing is done.
             fTitle.Dispose();
             f1.Dispose();
             f2.Dispose();
             vSF.Dispose();
+            myPen.Dispose();
+            b.Dispose();
             #endregion
         }
 
