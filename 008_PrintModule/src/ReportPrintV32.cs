@@ -626,6 +626,8 @@ namespace PrintModule
             font2.Dispose();
             font3.Dispose();
             format.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
     }
 }
