@@ -385,7 +385,7 @@ namespace PrintModule
                 batchBegin++;
             }
             // The closing note is written on the row directly below the last printed part.
-            if (rowCount < areaCount + 1)
+            if (rowCount < areaCount)
                 DrawText(g, new Rectangle(x0C, drawy, x7 - x0C, rowH),
                     font2, brush, "以下没有检测内容", ReportPrintFormat.Alignment.Left);
 
@@ -409,6 +409,8 @@ namespace PrintModule
             font2.Dispose();
             font3.Dispose();
             strFormat.Dispose();
+            pen.Dispose();
+            brush.Dispose();
             // After this increment, the next Print call draws the following 28 parts. HasMorePages
             // was decided from the value before the increment.
             PageInReportOffSet++;
