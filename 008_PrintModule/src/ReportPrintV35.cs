@@ -544,12 +544,14 @@ namespace PrintModule
             /*---------------------------*/
             PageInReportOffSet++;
             // The page counter has already moved on, so the next PrintPage event draws the
-            // following page. The fonts and the string format created for this page are released
-            // before returning.
+            // following page. The fonts, the string format, the pen and the brush created for this
+            // page are released before returning.
             font0.Dispose();
             font1.Dispose();
             font2.Dispose();
             format.Dispose();
+            p.Dispose();
+            b.Dispose();
         }
         #endregion
     }
