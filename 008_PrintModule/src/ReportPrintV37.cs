@@ -568,6 +568,9 @@ namespace PrintModule
             fontText.Dispose();
             fontLight.Dispose();
             format.Dispose();
+            penLine.Dispose();
+            penBoldLine.Dispose();
+            b.Dispose();
 
             return;
         }
