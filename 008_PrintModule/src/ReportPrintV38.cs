@@ -71,7 +71,7 @@ namespace PrintModule
                 // below adds the first page because 13 items remain beyond it, giving 3. For 12 or
                 // fewer items this expression already gives 1, counted as the first page, and
                 // nothing is added.
-                n = (nCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                n = Math.Max(0, nCount - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if (nCount - CountOfFirstPage > 0) n++;
             }
             // With 25 items the total is 3 + 3 = 6. Every page routine sets HasMorePages while the
@@ -138,6 +138,7 @@ namespace PrintModule
                     // page; the logo is drawn 10 units above the top edge at 125 by 80.
                     Image img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.MELRANO.jpg"));
                     g.DrawImage(img, leftOffset, topOffset - 10, 125, 80);
+                    img.Dispose();
                     g.DrawString(BaseUnitTable.Field_Name, fontCN, bsh, new Rectangle(leftOffset, topOffset, wid, hei), sfmt);
                     topOffset += hei;
                     DrawText(g, new Rectangle(leftOffset, topOffset, wid, hei), fontTitle, bsh, ReportTitle,
@@ -243,16 +244,19 @@ namespace PrintModule
                     // topOffset + 3*lineheight (75 units down), and half the image height is
                     // subtracted from it.
                     g.DrawImage(img, x1_1 + 5, topOffset + 3 * lineheight - 15, 30, 30);
+                    img.Dispose();
 
                     rectangle = new Rectangle(x2_1, topOffset + 2 * lineheight, x3_1 - x2_1, 2 * lineheight);
                     g.DrawRectangle(pen, rectangle);
                     img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.STANDDEV.bmp"));
                     g.DrawImage(img, x2_1 + 5, topOffset + 3 * lineheight - 15, 30, 30);
+                    img.Dispose();
 
                     rectangle = new Rectangle(x3_1, topOffset + 2 * lineheight, x4 - x3_1, 2 * lineheight);
                     g.DrawRectangle(pen, rectangle);
                     img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.MIN.jpg"));
                     g.DrawImage(img, x3_1 + 5, topOffset + 3 * lineheight - 15, 30, 30);
+                    img.Dispose();
 
                     rectangle = new Rectangle(x4, topOffset, right - x4, 2 * lineheight);
                     // The 4-line border encloses the whole estimate column; the text is placed in
@@ -261,6 +265,7 @@ namespace PrintModule
                     DrawText(g, rectangle, fontMain, bsh, "强度推定\n值(MPa)", ReportPrintFormat.Alignment.Center);
                     img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.QDZ.jpg"));
                     g.DrawImage(img, x4 + 20, topOffset + 3 * lineheight - 15, 30, 30);
+                    img.Dispose();
 
 
                     // topOffset now marks the first data row.
@@ -675,12 +680,15 @@ namespace PrintModule
                     // Advances to the next page. Without this the next PrintPage event would draw
                     // the same table page again.
                     PageInReportOffSet++;
-                    fontTitle.Dispose();
-                    fontMain.Dispose();
-                    fontCN.Dispose();
-                    sfmt.Dispose();
                     break;
             }
+            fontTitle.Dispose();
+            fontMain.Dispose();
+            fontCN.Dispose();
+            sfmt.Dispose();
+            pen.Dispose();
+            pen2.Dispose();
+            bsh.Dispose();
         }
         //以下为内部函数
         public void PrintReport5_9Page1(CProject prj, CReport report, PrintPageEventArgs e)
@@ -716,6 +724,7 @@ namespace PrintModule
             if (PageInReportOffSet < nTotalPage - 1) e.HasMorePages = true;      //还有剩余的报告没有打印  需要另起一页显示
             Image img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.MELRANO.jpg"));
             g.DrawImage(img, leftOffset, topOffset - 10, 125, 80);
+            img.Dispose();
             g.DrawString(BaseUnitTable.Field_Name, fontCN, bsh, new Rectangle(leftOffset, topOffset, wid, hei), sfmt);
             topOffset += hei;
             DrawText(g, new Rectangle(leftOffset, topOffset, wid, hei), fontTitle, bsh, ReportTitle,
@@ -955,6 +964,9 @@ namespace PrintModule
             fontMain.Dispose();
             fontCN.Dispose();
             sfmt.Dispose();
+            pen.Dispose();
+            pen2.Dispose();
+            bsh.Dispose();
         }
         /// <summary>
         /// Draws the cover at offset 0: the logo, the report number at top right, the large title,
@@ -995,6 +1007,7 @@ namespace PrintModule
 
             Image img = Image.FromStream(Assembly.GetExecutingAssembly().GetManifestResourceStream("PrintModule.res.MELRANO.jpg"));
             g.DrawImage(img, leftOffset, topOffset - 10, 125, 80);
+            img.Dispose();
 
             topOffset += hei;
             // The label sits in a 120-wide cell ending at right - 180, where the report number
@@ -1078,6 +1091,9 @@ namespace PrintModule
             fontCN.Dispose();
             font.Dispose();
             sfmt.Dispose();
+            pen.Dispose();
+            pen2.Dispose();
+            bsh.Dispose();
         }
         /// <summary>
         /// Draws the fixed notes page at offset 1: a title, seven numbered notes and a contact
@@ -1184,6 +1200,9 @@ namespace PrintModule
             fontMain.Dispose();
             fontCN.Dispose();
             sfmt.Dispose();
+            pen.Dispose();
+            pen2.Dispose();
+            bsh.Dispose();
         }
 
     }
