@@ -455,12 +455,15 @@ namespace PrintModule
             // current page.
             this.PageInReportOffSet++;
 
-            // The fonts and string format are created on each call and released before the page
-            // ends.
+            // The fonts, string format, pens and brush are created on each call and released before
+            // the page ends.
             titleFont.Dispose();
             fontBold.Dispose();
             font.Dispose();
             sf.Dispose();
+            penBlack.Dispose();
+            penBlackBold.Dispose();
+            bsBlack.Dispose();
         }
     }
 }
