@@ -63,7 +63,7 @@ namespace PrintModule
             {
                 // Counts the pages after the first one: for 65 rows, (65 - 30 - 1) / 30 + 1 = 2,
                 // and the check below adds the first page for 3 in all.
-                nTotalPage = (nRows - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                nTotalPage = Math.Max(0, nRows - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 // Adds the first page only when the rows overflow it. For 31 rows the line above
                 // gives 1 and this makes 2; for exactly 30 rows it stays 1.
                 if ((nRows - CountOfFirstPage) > 0)
@@ -242,7 +242,7 @@ namespace PrintModule
             }
             else
             {
-                nTotalPage = (nRows - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+                nTotalPage = Math.Max(0, nRows - CountOfFirstPage - 1) / CountOfOtherPage + 1;
                 if ((nRows - CountOfFirstPage) > 0)
                 {
                     nTotalPage += 1;
@@ -385,10 +385,13 @@ namespace PrintModule
             // HasMorePages check sees the new page.
             ++PageInReportOffSet;
 
-            // The fonts are created on every call, so they are released at the end of each page.
+            // The fonts, the pen and the brush are created on every call, so they are released at
+            // the end of each page.
             fontTitle.Dispose();
             font.Dispose();
             fontTableTitle.Dispose();
+            pen.Dispose();
+            br.Dispose();
         }
     }
 }
