@@ -604,12 +604,14 @@ namespace PrintModule
             // Advancing the counter is what makes the next PrintPage event draw the following
             // page; nothing in this class resets it.
             PageInReportOffSet++;
-            // The fonts and the string format are created on every call, so they are released
-            // before returning.
+            // The fonts, the string format, the pen and the brush are created on every call, so
+            // they are released before returning.
             font1.Dispose();
             font2.Dispose();
             font3.Dispose();
             drawFormatFar.Dispose();
+            pn.Dispose();
+            br.Dispose();
         }
     }
 }
