@@ -546,12 +546,14 @@ namespace PrintModule
             // HasMorePages was already decided above from the value before this increment.
             this.PageInReportOffSet++;
 
-            // The fonts and the format are created on every page, so they are released before
-            // returning.
+            // The fonts, the format, the pen and the brush are created on every page, so they are
+            // released before returning.
             fontTitle.Dispose();
             fontNormal.Dispose();
             fontSmall.Dispose();
             sf.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
     }
 }
