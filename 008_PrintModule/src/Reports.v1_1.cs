@@ -67,9 +67,9 @@ namespace PrintModule
       else
       {
         // Without setting 1, the first page is counted separately. With n = 30: (30 - 26) / 25 + 1
-        // = 1, plus 1 because 5 rows overflow, so 2. With n = 0: -26 / 25 = -1, so 0 table pages
-        // in total.
-        result = (n - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+        // = 1, plus 1 because 5 rows overflow, so 2. With n = 0 the negative difference is taken
+        // as 0, so 1 table page, as with setting 1.
+        result = Math.Max(0, n - CountOfFirstPage - 1) / CountOfOtherPage + 1;
         if ((n - CountOfFirstPage) > 0)
           result++;
       }
@@ -127,7 +127,7 @@ namespace PrintModule
       }
       else
       {
-        pages = (countAll - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+        pages = Math.Max(0, countAll - CountOfFirstPage - 1) / CountOfOtherPage + 1;
         if ((countAll - CountOfFirstPage) > 0)
           pages++;
       }
@@ -524,14 +524,15 @@ namespace PrintModule
 
         // Moves the cursor to the next table page, or to the final project and instrument page.
         PageInReportOffSet++;
-
-        fontTitle.Dispose();
-        fontText.Dispose();
-        fontImportant.Dispose();
-
-        sf.Dispose();
-
       }
+
+      fontTitle.Dispose();
+      fontText.Dispose();
+      fontImportant.Dispose();
+
+      sf.Dispose();
+      p.Dispose();
+      br.Dispose();
     }
 
 
@@ -577,7 +578,7 @@ namespace PrintModule
       }
       else
       {
-        pages = (countAll - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+        pages = Math.Max(0, countAll - CountOfFirstPage - 1) / CountOfOtherPage + 1;
         if ((countAll - CountOfFirstPage) > 0)
           pages++;
       }
@@ -658,9 +659,12 @@ namespace PrintModule
 
       fontTitle.Dispose();
       fontBigText.Dispose();
+      fontText.Dispose();
       fontImportant.Dispose();
 
       sf.Dispose();
+      p.Dispose();
+      br.Dispose();
 
     }
 
@@ -706,7 +710,7 @@ namespace PrintModule
       }
       else
       {
-        pages = (countAll - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+        pages = Math.Max(0, countAll - CountOfFirstPage - 1) / CountOfOtherPage + 1;
         if ((countAll - CountOfFirstPage) > 0)
           pages++;
       }
@@ -754,14 +758,17 @@ namespace PrintModule
       ybase += 2 * h;
       DrawText(g, new Rectangle(right - 400, ybase, 400, h2), fontBigText, br, "邮政编码：" + BaseUnitTable.Field_Zip, ReportPrintFormat.Alignment.Left);
 
-      // Moves to index 2, the first table page, or to the last page if there are no table pages.
+      // Moves to index 2, the first table page.
       PageInReportOffSet++;
 
       fontTitle.Dispose();
       fontBigText.Dispose();
+      fontText.Dispose();
       fontImportant.Dispose();
 
       sf.Dispose();
+      p.Dispose();
+      br.Dispose();
 
     }
 
@@ -809,7 +816,7 @@ namespace PrintModule
       }
       else
       {
-        pages = (countAll - CountOfFirstPage - 1) / CountOfOtherPage + 1;
+        pages = Math.Max(0, countAll - CountOfFirstPage - 1) / CountOfOtherPage + 1;
         if ((countAll - CountOfFirstPage) > 0)
           pages++;
       }
@@ -908,6 +915,8 @@ namespace PrintModule
       fontImportant.Dispose();
 
       sf.Dispose();
+      p.Dispose();
+      br.Dispose();
 
     }
   }
