@@ -212,6 +212,48 @@ namespace Tests
                 Assert.True(n[i] >= 0 && n[i + 1] >= 0 && n[i + 2] <= n[0] && n[i + 3] <= n[1], string.Join(" ", n.Skip(i).Take(4)));
         }
 
+        // Adds a part of three areas to the project and to the report.
+        static CPartData AddPart(CProject prj, CReport report, string name)
+        {
+            var part = new CPartData { PartName = name };
+            for (int a = 0; a < 3; a++)
+            {
+                var area = new CAreaData();
+                for (int r = 0; r < 16; r++) area.AddRebound(32 + r % 5);
+                part.AddArea(area);
+            }
+            prj.AddPart(part, true);
+            report.AddPart(part);
+            return part;
+        }
+
+        // Prints the report with the report layout of the given class, after set has changed that
+        // layout's settings.
+        static (int reported, int pages, string text) PrintReport(CProject prj, CReport report, string layout, Action<ReportPrintFormat> set = null)
+        {
+            var print = new Print(Path.GetTempFileName());
+            for (int i = 0; i < print.GetReportFormatCount(); i++)
+                if (print.GetReportFormat(i).GetType().Name == layout) print.SelReportIndex = i;
+            set?.Invoke(print.GetReportFormat(print.SelReportIndex));
+            report.IsSelPrint = true;
+            return PrintToPdf(print, prj);
+        }
+
+        // Layout V00 lists parts only: twelve parts fill its single page, and the batch that
+        // holds two of them adds no row and no page.
+        [Fact]
+        public void RecordSheetPagesCountOnlyTheParts()
+        {
+            var prj = MakeProject();
+            var report = prj.GetReport(0);
+            for (int i = 3; i <= 12; i++) AddPart(prj, report, "板B" + i);
+            report.AddBatch(prj.GetBatch(0));
+            var (reported, pages, text) = PrintReport(prj, report, "ReportPrintV00");
+            Assert.Equal(1, reported);
+            Assert.Equal(1, pages);
+            Assert.Contains("第1页共1页", text);
+        }
+
         [Fact]
         public void PrintSettingsAreSavedAndLoadedBack()
         {
