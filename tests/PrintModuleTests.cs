@@ -254,6 +254,21 @@ namespace Tests
             Assert.Contains("第1页共1页", text);
         }
 
+        // With setting 1 off, a report of a single row still has its table page: layout V15
+        // numbers it 1 of 1, and layout V21 prints it after its cover and summary pages.
+        [Fact]
+        public void SingleRowReportKeepsItsTablePage()
+        {
+            var prj = MakeProject();
+            var report = new CReport();
+            prj.AddReport(report);
+            AddPart(prj, report, "墙Q3");
+            Assert.Contains("第1页共1页", PrintReport(prj, report, "ReportPrintV15", f => f.WriteSetting(1, false)).text);
+            var (reported, pages, _) = PrintReport(prj, report, "ReportPrintV21", f => f.WriteSetting(1, false));
+            Assert.Equal(3, reported);
+            Assert.Equal(3, pages);
+        }
+
         [Fact]
         public void PrintSettingsAreSavedAndLoadedBack()
         {
