@@ -269,6 +269,17 @@ namespace Tests
             Assert.Equal(3, pages);
         }
 
+        // The consignment number is user text and prints as typed, braces included.
+        [Fact]
+        public void SerialNumberWithBracesPrints()
+        {
+            var prj = MakeProject();
+            prj.SetBasicString(2, "WT{2026}018");
+            var (_, pages, text) = PrintReport(prj, prj.GetReport(0), "ReportPrintH06");
+            Assert.Equal(1, pages);
+            Assert.Contains("WT{2026}018", text);
+        }
+
         [Fact]
         public void PrintSettingsAreSavedAndLoadedBack()
         {
