@@ -280,6 +280,16 @@ namespace Tests
             Assert.Contains("WT{2026}018", text);
         }
 
+        // A part tested on its bottom face is reported as 底面 (bottom face), not 地面 (ground).
+        [Fact]
+        public void BottomFaceIsNamedInTheTestState()
+        {
+            var prj = MakeProject();
+            prj.GetPartAt(0).SideState = new TestSurState { side = TestSide.Bottom };
+            foreach (var layout in new[] { "ReportPrintV07", "ReportPrintV36" })
+                Assert.Contains("底面(", PrintReport(prj, prj.GetReport(0), layout).text);
+        }
+
         [Fact]
         public void PrintSettingsAreSavedAndLoadedBack()
         {
