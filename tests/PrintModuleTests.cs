@@ -290,6 +290,20 @@ namespace Tests
                 Assert.Contains("底面(", PrintReport(prj, prj.GetReport(0), layout).text);
         }
 
+        // Layout V24 prints eleven parts on two pages: the page graphics belong to the print job,
+        // which still uses them after the first page.
+        [Fact]
+        public void TwoPageReportPrintsWithLayoutV24()
+        {
+            var prj = MakeProject();
+            var report = prj.GetReport(0);
+            for (int i = 3; i <= 11; i++) AddPart(prj, report, "板B" + i);
+            var (reported, pages, text) = PrintReport(prj, report, "ReportPrintV24");
+            Assert.Equal(2, reported);
+            Assert.Equal(2, pages);
+            Assert.Contains("板B11", text);
+        }
+
         [Fact]
         public void PrintSettingsAreSavedAndLoadedBack()
         {
