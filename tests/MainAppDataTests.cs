@@ -659,5 +659,62 @@ namespace Tests
             Assert.Equal(2.0, part.GetArea(0).CalAveCarb(), 6);    // 1.83 rounded to half millimetres
             Assert.False(part.GetArea(1).IsInputCarb);
         }
+
+        // The part page of a hosted DataForm in dir, with a saved project of the named parts (ten
+        // areas of readings 34) opened; the data form is in data.
+        static PartForm PartPage(string dir, out DataForm data, params string[] names)
+        {
+            data = Hosted(dir);
+            var prj = new CProject { PrjName = "构件工程", CreateDate = DateTime.Now };
+            prj.SetMySpec(new SG2015Spec());
+            foreach (string name in names) AddPart(prj, name, 34);
+            Database db = View<Database>(data, "MyDB");
+            new DatabaseControl(db).InsertNewProject(prj);
+            var open = new CProject();
+            string err = null;
+            db.OpenProject(prj.PrjName, open, ref err);
+            data.SetCurrentProject(open, true);
+            View<DevExpress.XtraTab.XtraTabControl>(data, "tabControl1").SelectedTabPageIndex = 1;
+            return View<PartForm>(data, "PartView");
+        }
+
+        // The DataGridView that shows the grid control name of the page.
+        static DataGridView Grid(PartForm page, string name)
+        {
+            return (DataGridView)Find<Control>(page, name).Controls[0];
+        }
+
+        [Fact]
+        public void ClearedCarbonationCellKeepsTheAreasCarbonation()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "carb" + Guid.NewGuid().ToString("N"));
+            DataForm data;
+            PartForm page = PartPage(dir, out data, "柱1");
+            page.SetSelectTreeIndex(0);
+            var grid = Grid(page, "gridControl1");
+            var carb = grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "FD17");    // 碳化
+            grid[carb.Index, 0].Value = "2.0";
+            grid[carb.Index, 0].Value = "";
+
+            Assert.Equal(2.0, data.MyProject.GetPartAt(0).GetArea(0).CarbAveVal, 6);
+            Close(data, dir);
+        }
+
+        [Fact]
+        public void PartListDropsThePartsDeletedBeforeOneInABatch()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "delparts" + Guid.NewGuid().ToString("N"));
+            DataForm data;
+            PartForm page = PartPage(dir, out data, "柱1", "柱2", "柱3");
+            data.MyProject.GetPartAt(0).BatchID = "B001";
+            page.SetSelectTreeIndex(-1);    // the root: the part list
+            var list = Grid(page, "gridPartList");
+            foreach (DataGridViewRow row in list.Rows) row.Selected = true;
+            Answering(Yes, page.DelParts);    // deletes 柱3 and 柱2, then refuses 柱1
+
+            Assert.Equal(1, data.MyProject.PartCount);
+            Assert.Equal(1, list.Rows.Count);
+            Close(data, dir);
+        }
     }
 }
