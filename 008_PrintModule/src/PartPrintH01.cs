@@ -59,7 +59,7 @@ namespace PrintModule
             // numbers.
             int  nNormalDelta = 25;
             int nTableDelta = 30;
-            int nBornuceDelta = 28;
+            int nReboundColWidth = 28;
 
             // The usable width between the margins, used for full-width rows and for the outer
             // frame.
@@ -203,49 +203,49 @@ namespace PrintModule
             // margin. With the left margin at 100 this gives offA 200, offC 648, offD 704, offE
             // 816, offF 872 and offG 928.
             int offB = x_startPoint + 50;
-            int offC = offA + nBornuceDelta * 16;
-            int offD = offC + nBornuceDelta * 2;
-            int offE = offD + nBornuceDelta * 4;
-            int offF = offE + nBornuceDelta * 2;
-            int offG = offF + nBornuceDelta * 2;
+            int offC = offA + nReboundColWidth * 16;
+            int offD = offC + nReboundColWidth * 2;
+            int offE = offD + nReboundColWidth * 4;
+            int offF = offE + nReboundColWidth * 2;
+            int offG = offF + nReboundColWidth * 2;
 
             // In the top header row, single headings are drawn 2 * nNormalDelta high so they span
             // both header rows. Grouped headings get sub-cells in the second row instead.
             DrawText(g, new Rectangle(x_startPoint, y_startPoint, 100, nNormalDelta), normalFt, fontBrush, "编  号", Alignment.Center);
             g.DrawRectangle(blackPen, new Rectangle(x_startPoint, y_startPoint, 100, nNormalDelta));
-            DrawText(g, new Rectangle(offA, y_startPoint, nBornuceDelta * 16, nNormalDelta), normalFt, fontBrush, "回           弹           值", Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offA, y_startPoint, nBornuceDelta * 16, nNormalDelta));
-            DrawText(g, new Rectangle(offC, y_startPoint, nBornuceDelta * 2, 2 * nNormalDelta), normalFt, fontBrush, "Rm", Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offC, y_startPoint, nBornuceDelta * 2, 2 * nNormalDelta));
-            DrawText(g, new Rectangle(offD, y_startPoint, nBornuceDelta * 4, nNormalDelta), normalFt, fontBrush, "碳化深度(mm)", Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offD, y_startPoint, nBornuceDelta * 4, nNormalDelta));
-            DrawText(g, new Rectangle(offD, y_startPoint + nNormalDelta, nBornuceDelta * 2, nNormalDelta), normalFt, fontBrush, "测值", Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offD, y_startPoint + nNormalDelta, nBornuceDelta * 2, nNormalDelta));
-            DrawText(g, new Rectangle(offD + 2 * nBornuceDelta, y_startPoint + nNormalDelta, nBornuceDelta * 2, nNormalDelta), normalFt, fontBrush, "计算", Alignment.Center);
+            DrawText(g, new Rectangle(offA, y_startPoint, nReboundColWidth * 16, nNormalDelta), normalFt, fontBrush, "回           弹           值", Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offA, y_startPoint, nReboundColWidth * 16, nNormalDelta));
+            DrawText(g, new Rectangle(offC, y_startPoint, nReboundColWidth * 2, 2 * nNormalDelta), normalFt, fontBrush, "Rm", Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offC, y_startPoint, nReboundColWidth * 2, 2 * nNormalDelta));
+            DrawText(g, new Rectangle(offD, y_startPoint, nReboundColWidth * 4, nNormalDelta), normalFt, fontBrush, "碳化深度(mm)", Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offD, y_startPoint, nReboundColWidth * 4, nNormalDelta));
+            DrawText(g, new Rectangle(offD, y_startPoint + nNormalDelta, nReboundColWidth * 2, nNormalDelta), normalFt, fontBrush, "测值", Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offD, y_startPoint + nNormalDelta, nReboundColWidth * 2, nNormalDelta));
+            DrawText(g, new Rectangle(offD + 2 * nReboundColWidth, y_startPoint + nNormalDelta, nReboundColWidth * 2, nNormalDelta), normalFt, fontBrush, "计算", Alignment.Center);
 
-            g.DrawRectangle(blackPen, new Rectangle(offD + 2 * nBornuceDelta, y_startPoint + nNormalDelta, nBornuceDelta * 2, nNormalDelta));
+            g.DrawRectangle(blackPen, new Rectangle(offD + 2 * nReboundColWidth, y_startPoint + nNormalDelta, nReboundColWidth * 2, nNormalDelta));
             // The newline splits the label over the two rows of its cell.
-            DrawText(g, new Rectangle(offE, y_startPoint, nBornuceDelta * 2, 2 * nNormalDelta), normalFt, fontBrush, "角  度\n修正后", Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offE, y_startPoint, nBornuceDelta * 2, 2 * nNormalDelta));
-            DrawText(g, new Rectangle(offF, y_startPoint, (nBornuceDelta) * 2, 2 * nNormalDelta), normalFt, fontBrush, "浇筑面\n修正后", Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offF, y_startPoint, nBornuceDelta * 2, 2 * nNormalDelta));
+            DrawText(g, new Rectangle(offE, y_startPoint, nReboundColWidth * 2, 2 * nNormalDelta), normalFt, fontBrush, "角  度\n修正后", Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offE, y_startPoint, nReboundColWidth * 2, 2 * nNormalDelta));
+            DrawText(g, new Rectangle(offF, y_startPoint, (nReboundColWidth) * 2, 2 * nNormalDelta), normalFt, fontBrush, "浇筑面\n修正后", Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offF, y_startPoint, nReboundColWidth * 2, 2 * nNormalDelta));
             DrawText(g, new Rectangle(offG, y_startPoint, x_ptEnd - offG, nNormalDelta), normalFt, fontBrush, "测区强度值(MPa)", Alignment.Center);
             g.DrawRectangle(blackPen, new Rectangle(offG, y_startPoint, x_ptEnd - offG, nNormalDelta));
-            DrawText(g, new Rectangle(offG, y_startPoint + nNormalDelta, nBornuceDelta * 2, nNormalDelta), normalFt, fontBrush, "换算值", Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offG, y_startPoint + nNormalDelta, nBornuceDelta * 2, nNormalDelta));
+            DrawText(g, new Rectangle(offG, y_startPoint + nNormalDelta, nReboundColWidth * 2, nNormalDelta), normalFt, fontBrush, "换算值", Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offG, y_startPoint + nNormalDelta, nReboundColWidth * 2, nNormalDelta));
             // The heading of the last strength column says pumping correction unless the project
             // disables it or XinModify is positive, and comparison correction otherwise. Only the
             // heading changes; the rows below always show AreaStrengthHS.
             if ((!prj.IsDisablePumpingCorrection()) && part.XinModify <= 0)
             {
-                DrawText(g, new Rectangle(offG + 2 * nBornuceDelta, y_startPoint + nNormalDelta, x_ptEnd - offG - 2 * nBornuceDelta, nNormalDelta),
+                DrawText(g, new Rectangle(offG + 2 * nReboundColWidth, y_startPoint + nNormalDelta, x_ptEnd - offG - 2 * nReboundColWidth, nNormalDelta),
                     normalFt, fontBrush, "泵送修正后", Alignment.Center);
             }
             else
-                DrawText(g, new Rectangle(offG + 2 * nBornuceDelta, y_startPoint + nNormalDelta, x_ptEnd - offG - 2 * nBornuceDelta, nNormalDelta),
+                DrawText(g, new Rectangle(offG + 2 * nReboundColWidth, y_startPoint + nNormalDelta, x_ptEnd - offG - 2 * nReboundColWidth, nNormalDelta),
                     normalFt, fontBrush, "比对修正后", Alignment.Center);
 
-            g.DrawRectangle(blackPen, new Rectangle(offG + 2 * nBornuceDelta, y_startPoint + nNormalDelta, x_ptEnd - offG - 2 * nBornuceDelta, nNormalDelta));
+            g.DrawRectangle(blackPen, new Rectangle(offG + 2 * nReboundColWidth, y_startPoint + nNormalDelta, x_ptEnd - offG - 2 * nReboundColWidth, nNormalDelta));
 
             // The second header row holds the member and area labels and the reading numbers.
             y_startPoint += nNormalDelta;
@@ -267,10 +267,10 @@ namespace PrintModule
                 // used in the rows.
                 string aistr = string.Format("{0}", i + 1);
 
-                DrawText(g, new Rectangle(offA + i * nBornuceDelta, y_startPoint, nBornuceDelta, nNormalDelta),
+                DrawText(g, new Rectangle(offA + i * nReboundColWidth, y_startPoint, nReboundColWidth, nNormalDelta),
                     normalFt, fontBrush, aistr, Alignment.Center);
 
-                g.DrawRectangle(blackPen, new Rectangle(offA + i * nBornuceDelta, y_startPoint, nBornuceDelta, nNormalDelta));
+                g.DrawRectangle(blackPen, new Rectangle(offA + i * nReboundColWidth, y_startPoint, nReboundColWidth, nNormalDelta));
             }
 
             // The area rows start here.
@@ -317,9 +317,9 @@ namespace PrintModule
                         int testNumber = ad.GetRebondDataAt(j);
                         astr = testNumber.ToString();
                     }
-                    DrawText(g, new Rectangle(offA + j * nBornuceDelta, y_startPoint, nBornuceDelta, nNormalDelta),
+                    DrawText(g, new Rectangle(offA + j * nReboundColWidth, y_startPoint, nReboundColWidth, nNormalDelta),
                          normalFt, fontBrush, astr, Alignment.Center);
-                    g.DrawRectangle(blackPen, new Rectangle(offA + j * nBornuceDelta, y_startPoint, nBornuceDelta, nNormalDelta));
+                    g.DrawRectangle(blackPen, new Rectangle(offA + j * nReboundColWidth, y_startPoint, nReboundColWidth, nNormalDelta));
                 }
 
                 //
@@ -332,17 +332,17 @@ namespace PrintModule
 
                 // Rm shows AveVal to one decimal, or "--" when it is 0.01 or less, so an area
                 // without a mean shows a dash rather than 0.0.
-                DrawText(g, new Rectangle(offC, y_startPoint, nBornuceDelta * 2, nNormalDelta), normalFt, fontBrush, astr, Alignment.Center);
-                g.DrawRectangle(blackPen, new Rectangle(offC, y_startPoint, nBornuceDelta * 2, nNormalDelta));
+                DrawText(g, new Rectangle(offC, y_startPoint, nReboundColWidth * 2, nNormalDelta), normalFt, fontBrush, astr, Alignment.Center);
+                g.DrawRectangle(blackPen, new Rectangle(offC, y_startPoint, nReboundColWidth * 2, nNormalDelta));
 
                 //
                 // print carbonication value
                 //
                 astr = ad.GetAveCarb();
                 // The measured carbonation column always shows the area's own GetAveCarb text.
-                DrawText(g, new Rectangle(offD, y_startPoint, nBornuceDelta * 2, nNormalDelta), normalFt, fontBrush,
+                DrawText(g, new Rectangle(offD, y_startPoint, nReboundColWidth * 2, nNormalDelta), normalFt, fontBrush,
                     astr, Alignment.Center);
-                g.DrawRectangle(blackPen, new Rectangle(offD, y_startPoint, nBornuceDelta * 2, nNormalDelta));
+                g.DrawRectangle(blackPen, new Rectangle(offD, y_startPoint, nReboundColWidth * 2, nNormalDelta));
 
                 //
                 // print carbonication calculated.
@@ -354,10 +354,10 @@ namespace PrintModule
 
                 // The calculated column uses each area's own value under carbonation evaluation.
                 // Otherwise every row repeats the part-wide GetAveCarb.
-                DrawText(g, new Rectangle(offD + 2 * nBornuceDelta, y_startPoint, nBornuceDelta * 2, nNormalDelta),
+                DrawText(g, new Rectangle(offD + 2 * nReboundColWidth, y_startPoint, nReboundColWidth * 2, nNormalDelta),
                     normalFt, fontBrush,
                 astr, Alignment.Center);
-                g.DrawRectangle(blackPen, new Rectangle(offD + 2 * nBornuceDelta, y_startPoint, nBornuceDelta * 2, nNormalDelta));
+                g.DrawRectangle(blackPen, new Rectangle(offD + 2 * nReboundColWidth, y_startPoint, nReboundColWidth * 2, nNormalDelta));
                 //
                 // print angle modified
                 //
@@ -370,8 +370,8 @@ namespace PrintModule
                 // face-corrected adds SideModifyVal on top. For AveVal 36.2, angle -1.5 and side
                 // 0.8, the cells print 34.7 and 35.5. Each shows "--" when its sum is 0.01 or
                 // less.
-                DrawText(g, new Rectangle(offE, y_startPoint, nBornuceDelta * 2, nNormalDelta), normalFt, fontBrush, astr, Alignment.Center);
-                g.DrawRectangle(blackPen, new Rectangle(offE, y_startPoint, nBornuceDelta * 2, nNormalDelta));
+                DrawText(g, new Rectangle(offE, y_startPoint, nReboundColWidth * 2, nNormalDelta), normalFt, fontBrush, astr, Alignment.Center);
+                g.DrawRectangle(blackPen, new Rectangle(offE, y_startPoint, nReboundColWidth * 2, nNormalDelta));
 
                 //
                 // print side modified
@@ -382,8 +382,8 @@ namespace PrintModule
                     astr = (ad.AveVal + ad.AngleModifyVal + ad.SideModifyVal).ToString("N1");
 
                 // This is the angle-corrected sum plus SideModifyVal.
-                DrawText(g, new Rectangle(offF, y_startPoint, nBornuceDelta * 2, nNormalDelta), normalFt, fontBrush, astr, Alignment.Center);
-                g.DrawRectangle(blackPen, new Rectangle(offF, y_startPoint, nBornuceDelta * 2, nNormalDelta));
+                DrawText(g, new Rectangle(offF, y_startPoint, nReboundColWidth * 2, nNormalDelta), normalFt, fontBrush, astr, Alignment.Center);
+                g.DrawRectangle(blackPen, new Rectangle(offF, y_startPoint, nReboundColWidth * 2, nNormalDelta));
 
                 //
                 // print area strength
@@ -401,8 +401,8 @@ namespace PrintModule
                 // A strength of zero or less prints as "--", and that test runs first. A value
                 // equal to Configuration.STRENGTH_MIN_MASK or STRENGTH_MAX_MASK is replaced by the
                 // part's csMinStrength or csMaxStrength text. Anything else prints to one decimal.
-                DrawText(g, new Rectangle(offG, y_startPoint, nBornuceDelta * 2, nNormalDelta), normalFt, fontBrush, astr, Alignment.Center);
-                g.DrawRectangle(blackPen, new Rectangle(offG, y_startPoint, (nBornuceDelta) * 2, nNormalDelta));
+                DrawText(g, new Rectangle(offG, y_startPoint, nReboundColWidth * 2, nNormalDelta), normalFt, fontBrush, astr, Alignment.Center);
+                g.DrawRectangle(blackPen, new Rectangle(offG, y_startPoint, (nReboundColWidth) * 2, nNormalDelta));
 
 
                 //
@@ -420,8 +420,8 @@ namespace PrintModule
                 // The last column applies the same rules to AreaStrengthHS and stretches from offG
                 // + 56 to the right margin.
                 DrawText(g,
-                    new Rectangle(offG + 2 * nBornuceDelta, y_startPoint, x_ptEnd - offG - 2 * nBornuceDelta, nNormalDelta), normalFt, fontBrush, astr, Alignment.Center);
-                g.DrawRectangle(blackPen, new Rectangle(offG + 2 * nBornuceDelta, y_startPoint, x_ptEnd - offG - 2 * nBornuceDelta, nNormalDelta));
+                    new Rectangle(offG + 2 * nReboundColWidth, y_startPoint, x_ptEnd - offG - 2 * nReboundColWidth, nNormalDelta), normalFt, fontBrush, astr, Alignment.Center);
+                g.DrawRectangle(blackPen, new Rectangle(offG + 2 * nReboundColWidth, y_startPoint, x_ptEnd - offG - 2 * nReboundColWidth, nNormalDelta));
                 // Moves to the next area and row. On the last sheet of a 23-area part, rows are
                 // drawn for areas 21 to 23, and the other seven rows stay empty inside the frame.
                 nAreaOffSet++;
@@ -450,15 +450,15 @@ namespace PrintModule
             // Side strings 1, 2 and 3 combine as "A(B、C)" for values A, B and C.
             string olstr = part.GetTestSideString(1);
             olstr += string.Format("({0}、{1})", part.GetTestSideString(2), part.GetTestSideString(3));
-            DrawText(g, new Rectangle(offA, y_startPoint, nBornuceDelta * 5, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offA, y_startPoint, nBornuceDelta * 5, nNormalDelta));
+            DrawText(g, new Rectangle(offA, y_startPoint, nReboundColWidth * 5, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offA, y_startPoint, nReboundColWidth * 5, nNormalDelta));
 
             DrawText(g, new Rectangle(x_startPoint, y_startPoint + nNormalDelta, offA - x_startPoint, nNormalDelta), normalFt, fontBrush, "测试角度", Alignment.Center);
             g.DrawRectangle(blackPen, new Rectangle(x_startPoint, y_startPoint + nNormalDelta, offA - x_startPoint, nNormalDelta));
             olstr = part.GetTestSideString(0);
 
-            DrawText(g, new Rectangle(offA, y_startPoint + nNormalDelta, nBornuceDelta * 5, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offA, y_startPoint + nNormalDelta, nBornuceDelta * 5, nNormalDelta));
+            DrawText(g, new Rectangle(offA, y_startPoint + nNormalDelta, nReboundColWidth * 5, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offA, y_startPoint + nNormalDelta, nReboundColWidth * 5, nNormalDelta));
 
             DrawText(g, new Rectangle(x_startPoint, y_startPoint + 2 * nNormalDelta, offA - x_startPoint, nNormalDelta), normalFt, fontBrush, "施工日期", Alignment.Center);
             g.DrawRectangle(blackPen, new Rectangle(x_startPoint, y_startPoint + 2 * nNormalDelta, offA - x_startPoint, nNormalDelta));
@@ -477,19 +477,19 @@ namespace PrintModule
                 olstr = dt.ToString("yyyy年M月d日");
             }
 
-            DrawText(g, new Rectangle(offA, y_startPoint + 2 * nNormalDelta, nBornuceDelta * 5, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offA, y_startPoint + 2 * nNormalDelta, nBornuceDelta * 5, nNormalDelta));
+            DrawText(g, new Rectangle(offA, y_startPoint + 2 * nNormalDelta, nReboundColWidth * 5, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offA, y_startPoint + 2 * nNormalDelta, nReboundColWidth * 5, nNormalDelta));
 
             
 
             //
             // 设计强度
             //
-            DrawText(g, new Rectangle(offA + 5 * nBornuceDelta, y_startPoint, 4 * nBornuceDelta, nNormalDelta), normalFt, fontBrush, "砼设计等级", Alignment.Center);
+            DrawText(g, new Rectangle(offA + 5 * nReboundColWidth, y_startPoint, 4 * nReboundColWidth, nNormalDelta), normalFt, fontBrush, "砼设计等级", Alignment.Center);
             // In the middle block, labels take four rebound-cell widths starting after the fifth
             // cell, and values take the next eight. The block ends at offA + 17 * 28 = offC + 28,
             // where the instrument block begins.
-            g.DrawRectangle(blackPen, new Rectangle(offA + 5 * nBornuceDelta, y_startPoint, 4 * nBornuceDelta, nNormalDelta));
+            g.DrawRectangle(blackPen, new Rectangle(offA + 5 * nReboundColWidth, y_startPoint, 4 * nReboundColWidth, nNormalDelta));
 
             // An UNKOWN design class prints a backslash; any other class prints its enum name.
             if (part.DesignClass != DesignClass.UNKOWN)
@@ -498,12 +498,12 @@ namespace PrintModule
                 olstr = "\\";
 
             DrawText(g,
-                new Rectangle(offA + 9 * nBornuceDelta, y_startPoint, 8 * nBornuceDelta, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offA + 9 * nBornuceDelta, y_startPoint, 8 * nBornuceDelta, nNormalDelta));
+                new Rectangle(offA + 9 * nReboundColWidth, y_startPoint, 8 * nReboundColWidth, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offA + 9 * nReboundColWidth, y_startPoint, 8 * nReboundColWidth, nNormalDelta));
 
 
-            DrawText(g, new Rectangle(offA + 5 * nBornuceDelta, y_startPoint + nNormalDelta, 4 * nBornuceDelta, nNormalDelta), normalFt, fontBrush, "混凝土输送方式", Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offA + 5 * nBornuceDelta, y_startPoint + nNormalDelta, 4 * nBornuceDelta, nNormalDelta));
+            DrawText(g, new Rectangle(offA + 5 * nReboundColWidth, y_startPoint + nNormalDelta, 4 * nReboundColWidth, nNormalDelta), normalFt, fontBrush, "混凝土输送方式", Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offA + 5 * nReboundColWidth, y_startPoint + nNormalDelta, 4 * nReboundColWidth, nNormalDelta));
 
             // The delivery method is chosen by part.IsPump: pumped or not pumped.
             if (part.IsPump)
@@ -511,10 +511,10 @@ namespace PrintModule
             else
                 olstr = "非泵送";
 
-            DrawText(g, new Rectangle(offA + 9 * nBornuceDelta, y_startPoint + nNormalDelta, 8 * nBornuceDelta, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offA + 9 * nBornuceDelta, y_startPoint + nNormalDelta, 8 * nBornuceDelta, nNormalDelta));
-            DrawText(g, new Rectangle(offA + 5 * nBornuceDelta, y_startPoint + 2 * nNormalDelta, 4 * nBornuceDelta, nNormalDelta), normalFt, fontBrush, "检测日期", Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offA + 5 * nBornuceDelta, y_startPoint + 2 * nNormalDelta, 4 * nBornuceDelta, nNormalDelta));
+            DrawText(g, new Rectangle(offA + 9 * nReboundColWidth, y_startPoint + nNormalDelta, 8 * nReboundColWidth, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offA + 9 * nReboundColWidth, y_startPoint + nNormalDelta, 8 * nReboundColWidth, nNormalDelta));
+            DrawText(g, new Rectangle(offA + 5 * nReboundColWidth, y_startPoint + 2 * nNormalDelta, 4 * nReboundColWidth, nNormalDelta), normalFt, fontBrush, "检测日期", Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offA + 5 * nReboundColWidth, y_startPoint + 2 * nNormalDelta, 4 * nReboundColWidth, nNormalDelta));
 
             if (!part.TestTime.HasValue)
                 olstr = "--";
@@ -529,62 +529,62 @@ namespace PrintModule
 
             }
 
-            DrawText(g, new Rectangle(offA + 9 * nBornuceDelta, y_startPoint + 2 * nNormalDelta, 8 * nBornuceDelta, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offA + 9 * nBornuceDelta, y_startPoint + 2 * nNormalDelta, 8 * nBornuceDelta, nNormalDelta));
+            DrawText(g, new Rectangle(offA + 9 * nReboundColWidth, y_startPoint + 2 * nNormalDelta, 8 * nReboundColWidth, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offA + 9 * nReboundColWidth, y_startPoint + 2 * nNormalDelta, 8 * nReboundColWidth, nNormalDelta));
 
             //
             // 回弹仪
             //
-            DrawText(g, new Rectangle(offC + nBornuceDelta, y_startPoint, nBornuceDelta, 4 * nNormalDelta), normalFt, fontBrush, "回\n弹\n仪", Alignment.Center);
+            DrawText(g, new Rectangle(offC + nReboundColWidth, y_startPoint, nReboundColWidth, 4 * nNormalDelta), normalFt, fontBrush, "回\n弹\n仪", Alignment.Center);
             // The instrument block has a one-column title cell four rows tall. Its label cells are
             // 2 * 28 + 10 wide and its value cells 5 * 28 - 10 wide, so it ends at offC + 9 * 28 =
             // offF + 28, where the remarks begin.
-            g.DrawRectangle(blackPen, new Rectangle(offC + nBornuceDelta, y_startPoint, nBornuceDelta, 4 * nNormalDelta));
+            g.DrawRectangle(blackPen, new Rectangle(offC + nReboundColWidth, y_startPoint, nReboundColWidth, 4 * nNormalDelta));
 
             // Full-width spaces pad the two-character label to the width of the four-character
             // labels below it.
-            DrawText(g, new Rectangle(offC + 2 * nBornuceDelta, y_startPoint, 2 * nBornuceDelta + 10, nNormalDelta), normalFt, fontBrush, "型\u3000\u3000号", Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offC + 2 * nBornuceDelta, y_startPoint, 2 * nBornuceDelta + 10, nNormalDelta));
+            DrawText(g, new Rectangle(offC + 2 * nReboundColWidth, y_startPoint, 2 * nReboundColWidth + 10, nNormalDelta), normalFt, fontBrush, "型\u3000\u3000号", Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offC + 2 * nReboundColWidth, y_startPoint, 2 * nReboundColWidth + 10, nNormalDelta));
 
             olstr = part.GetStrings(11);
-            DrawText(g, new Rectangle(offC + 4 * nBornuceDelta + 10, y_startPoint, 5 * nBornuceDelta - 10, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offC + 4 * nBornuceDelta + 10, y_startPoint, 5 * nBornuceDelta - 10, nNormalDelta));
+            DrawText(g, new Rectangle(offC + 4 * nReboundColWidth + 10, y_startPoint, 5 * nReboundColWidth - 10, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offC + 4 * nReboundColWidth + 10, y_startPoint, 5 * nReboundColWidth - 10, nNormalDelta));
 
-            DrawText(g, new Rectangle(offC + 2 * nBornuceDelta, y_startPoint + nNormalDelta, 2 * nBornuceDelta + 10, nNormalDelta), normalFt, fontBrush, "编\u3000\u3000号", Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offC + 2 * nBornuceDelta, y_startPoint + nNormalDelta, 2 * nBornuceDelta + 10, nNormalDelta));
+            DrawText(g, new Rectangle(offC + 2 * nReboundColWidth, y_startPoint + nNormalDelta, 2 * nReboundColWidth + 10, nNormalDelta), normalFt, fontBrush, "编\u3000\u3000号", Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offC + 2 * nReboundColWidth, y_startPoint + nNormalDelta, 2 * nReboundColWidth + 10, nNormalDelta));
 
             olstr = part.GetStrings(10);
-            DrawText(g, new Rectangle(offC + 4 * nBornuceDelta + 10, y_startPoint + nNormalDelta, 5 * nBornuceDelta - 10, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offC + 4 * nBornuceDelta + 10, y_startPoint + nNormalDelta, 5 * nBornuceDelta - 10, nNormalDelta));
+            DrawText(g, new Rectangle(offC + 4 * nReboundColWidth + 10, y_startPoint + nNormalDelta, 5 * nReboundColWidth - 10, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offC + 4 * nReboundColWidth + 10, y_startPoint + nNormalDelta, 5 * nReboundColWidth - 10, nNormalDelta));
 
-            DrawText(g, new Rectangle(offC + 2 * nBornuceDelta, y_startPoint + 2 * nNormalDelta, 2 * nBornuceDelta + 10, nNormalDelta), normalFt, fontBrush, "检定证号", Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offC + 2 * nBornuceDelta, y_startPoint + 2 * nNormalDelta, 2 * nBornuceDelta + 10, nNormalDelta));
+            DrawText(g, new Rectangle(offC + 2 * nReboundColWidth, y_startPoint + 2 * nNormalDelta, 2 * nReboundColWidth + 10, nNormalDelta), normalFt, fontBrush, "检定证号", Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offC + 2 * nReboundColWidth, y_startPoint + 2 * nNormalDelta, 2 * nReboundColWidth + 10, nNormalDelta));
 
             olstr = part.GetStrings(19);
-            DrawText(g, new Rectangle(offC + 4 * nBornuceDelta + 10, y_startPoint + 2 * nNormalDelta, 5 * nBornuceDelta - 10, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offC + 4 * nBornuceDelta + 10, y_startPoint + 2 * nNormalDelta, 5 * nBornuceDelta - 10, nNormalDelta));
+            DrawText(g, new Rectangle(offC + 4 * nReboundColWidth + 10, y_startPoint + 2 * nNormalDelta, 5 * nReboundColWidth - 10, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offC + 4 * nReboundColWidth + 10, y_startPoint + 2 * nNormalDelta, 5 * nReboundColWidth - 10, nNormalDelta));
 
-            DrawText(g, new Rectangle(offC + 2 * nBornuceDelta, y_startPoint + 3 * nNormalDelta, 2 * nBornuceDelta + 10, nNormalDelta), normalFt, fontBrush, "生产厂家", Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offC + 2 * nBornuceDelta, y_startPoint + 3 * nNormalDelta, 2 * nBornuceDelta + 10, nNormalDelta));
+            DrawText(g, new Rectangle(offC + 2 * nReboundColWidth, y_startPoint + 3 * nNormalDelta, 2 * nReboundColWidth + 10, nNormalDelta), normalFt, fontBrush, "生产厂家", Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offC + 2 * nReboundColWidth, y_startPoint + 3 * nNormalDelta, 2 * nReboundColWidth + 10, nNormalDelta));
 
             olstr = part.GetStrings(12);
-            DrawText(g, new Rectangle(offC + 4 * nBornuceDelta + 10, y_startPoint + 3 * nNormalDelta, 5 * nBornuceDelta - 10, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
-            g.DrawRectangle(blackPen, new Rectangle(offC + 4 * nBornuceDelta + 10, y_startPoint + 3 * nNormalDelta, 5 * nBornuceDelta - 10, nNormalDelta));
+            DrawText(g, new Rectangle(offC + 4 * nReboundColWidth + 10, y_startPoint + 3 * nNormalDelta, 5 * nReboundColWidth - 10, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Center);
+            g.DrawRectangle(blackPen, new Rectangle(offC + 4 * nReboundColWidth + 10, y_startPoint + 3 * nNormalDelta, 5 * nReboundColWidth - 10, nNormalDelta));
 
 
             //
             // 备注
             //
 
-            DrawText(g, new Rectangle(offF + nBornuceDelta, y_startPoint, nBornuceDelta, 5 * nNormalDelta), normalFt, fontBrush, "备\n\n注", Alignment.Center);
+            DrawText(g, new Rectangle(offF + nReboundColWidth, y_startPoint, nReboundColWidth, 5 * nNormalDelta), normalFt, fontBrush, "备\n\n注", Alignment.Center);
             // The remarks block is five rows tall. Its title column sits at offF + 28, and the
             // left-aligned text runs from offF + 56 to the right margin.
-            g.DrawRectangle(blackPen, new Rectangle(offF + nBornuceDelta, y_startPoint, nBornuceDelta, 5 * nNormalDelta));
+            g.DrawRectangle(blackPen, new Rectangle(offF + nReboundColWidth, y_startPoint, nReboundColWidth, 5 * nNormalDelta));
 
             olstr = part.GetStrings(1);
 
-            DrawText(g, new Rectangle(offF + 2 * nBornuceDelta, y_startPoint, (x_ptEnd) - (offF + 2 * nBornuceDelta), 5 * nNormalDelta), normalFt, fontBrush, olstr, Alignment.Left);
-            g.DrawRectangle(blackPen, new Rectangle(offF + 2 * nBornuceDelta, y_startPoint, (x_ptEnd) - (offF + 2 * nBornuceDelta), 5 * nNormalDelta));
+            DrawText(g, new Rectangle(offF + 2 * nReboundColWidth, y_startPoint, (x_ptEnd) - (offF + 2 * nReboundColWidth), 5 * nNormalDelta), normalFt, fontBrush, olstr, Alignment.Left);
+            g.DrawRectangle(blackPen, new Rectangle(offF + 2 * nReboundColWidth, y_startPoint, (x_ptEnd) - (offF + 2 * nReboundColWidth), 5 * nNormalDelta));
 
             //
             // 底部一行
@@ -597,9 +597,9 @@ namespace PrintModule
             DrawText(g, new Rectangle(x_startPoint, y_startPoint, offA - x_startPoint, nNormalDelta), normalFt, fontBrush, "强度(MPa)", Alignment.Center);
             g.DrawRectangle(blackPen, new Rectangle(x_startPoint, y_startPoint, offA - x_startPoint, nNormalDelta));
             olstr = part.PartConclusion;
-            DrawText(g, new Rectangle(offA, y_startPoint, offC + nBornuceDelta - offA, nNormalDelta), normalFt, fontBrush,
+            DrawText(g, new Rectangle(offA, y_startPoint, offC + nReboundColWidth - offA, nNormalDelta), normalFt, fontBrush,
                 olstr, Alignment.Left);
-            g.DrawRectangle(blackPen, new Rectangle(offA, y_startPoint, offC + nBornuceDelta - offA, nNormalDelta));
+            g.DrawRectangle(blackPen, new Rectangle(offA, y_startPoint, offC + nReboundColWidth - offA, nNormalDelta));
             y_startPoint += nNormalDelta;
             DrawText(g, new Rectangle(x_startPoint, y_startPoint, offA - x_startPoint, nNormalDelta), normalFt, fontBrush,
                 "执行标准", Alignment.Center);
@@ -609,25 +609,25 @@ namespace PrintModule
             olstr = prj.GetSpecName(0);
             olstr += ", 测区强度换算采用";
             olstr += prj.GetCurveName(part.CalMode);
-            DrawText(g, new Rectangle(offA, y_startPoint, offF + nBornuceDelta - offA, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Left);
-            g.DrawRectangle(blackPen, new Rectangle(offA, y_startPoint, offF + nBornuceDelta - offA, nNormalDelta));
+            DrawText(g, new Rectangle(offA, y_startPoint, offF + nReboundColWidth - offA, nNormalDelta), normalFt, fontBrush, olstr, Alignment.Left);
+            g.DrawRectangle(blackPen, new Rectangle(offA, y_startPoint, offF + nReboundColWidth - offA, nNormalDelta));
 
             // The signature line is a sixth row below the footer and has no borders.
             y_startPoint += nNormalDelta;
 
-            DrawText(g, new Rectangle(x_startPoint + nBornuceDelta, y_startPoint, 3 * nBornuceDelta, nNormalDelta), normalFt, fontBrush, "检测:", Alignment.Left);
+            DrawText(g, new Rectangle(x_startPoint + nReboundColWidth, y_startPoint, 3 * nReboundColWidth, nNormalDelta), normalFt, fontBrush, "检测:", Alignment.Left);
             // The tester label always prints. The reviewer and approver labels appear only when
             // settings 2 and 3 are on.
             if (this.GetSetting(2))
-                DrawText(g, new Rectangle(x_startPoint + 6 * nBornuceDelta, y_startPoint, 3 * nBornuceDelta, nNormalDelta), normalFt, fontBrush, "复核:", Alignment.Left);
+                DrawText(g, new Rectangle(x_startPoint + 6 * nReboundColWidth, y_startPoint, 3 * nReboundColWidth, nNormalDelta), normalFt, fontBrush, "复核:", Alignment.Left);
 
             if (this.GetSetting(3))
-                DrawText(g, new Rectangle(x_startPoint + 11 * nBornuceDelta, y_startPoint, 3 * nBornuceDelta, nNormalDelta), normalFt, fontBrush, "审核:", Alignment.Left);
+                DrawText(g, new Rectangle(x_startPoint + 11 * nReboundColWidth, y_startPoint, 3 * nReboundColWidth, nNormalDelta), normalFt, fontBrush, "审核:", Alignment.Left);
 
             // Names or images start 40 past the left edge of each label.
-            int nStart1 = x_startPoint + nBornuceDelta + 40;
-            int nStart2 = x_startPoint + 6 * nBornuceDelta + 40;
-            int nStart3 = x_startPoint + 11 * nBornuceDelta + 40;
+            int nStart1 = x_startPoint + nReboundColWidth + 40;
+            int nStart2 = x_startPoint + 6 * nReboundColWidth + 40;
+            int nStart3 = x_startPoint + 11 * nReboundColWidth + 40;
 
             // Setting 4 prints names from GetPersons and takes precedence over setting 5, which
             // prints images from GetPersonPath. With neither on, only the labels appear. Settings
@@ -635,14 +635,14 @@ namespace PrintModule
             if (this.GetSetting(4))
             {
 
-                DrawText(g, new Rectangle(nStart1, y_startPoint, 3 * nBornuceDelta, nNormalDelta), normalFt, fontBrush,
+                DrawText(g, new Rectangle(nStart1, y_startPoint, 3 * nReboundColWidth, nNormalDelta), normalFt, fontBrush,
                     part.GetPersons(0), Alignment.Left);
                 if (this.GetSetting(2))
-                    DrawText(g, new Rectangle(nStart2, y_startPoint, 3 * nBornuceDelta, nNormalDelta), normalFt, fontBrush,
+                    DrawText(g, new Rectangle(nStart2, y_startPoint, 3 * nReboundColWidth, nNormalDelta), normalFt, fontBrush,
                         part.GetPersons(1), Alignment.Left);
 
                 if (this.GetSetting(3))
-                    DrawText(g, new Rectangle(nStart3, y_startPoint, 3 * nBornuceDelta, nNormalDelta), normalFt, fontBrush,
+                    DrawText(g, new Rectangle(nStart3, y_startPoint, 3 * nReboundColWidth, nNormalDelta), normalFt, fontBrush,
                          part.GetPersons(2), Alignment.Left);
             }
             else if (this.GetSetting(5))
