@@ -62,7 +62,7 @@ namespace PrintModule
             // wide, so the 16 reading columns take 448 in total.
             int unitHigh = 25;
             int unitHightView = 30;
-            int summerWidth = 28;
+            int reboundColWidth = 28;
             // 计算宽度
             int width = x2 - x1;
             Graphics g = e.Graphics;
@@ -175,11 +175,11 @@ namespace PrintModule
             // remains up to x2.
             int x2_2 = x + 100;
             int x2_3 = x + 50;
-            int x2_4 = x2_2 + summerWidth*16;
-            int x2_5 = x2_4 + summerWidth*2;
-            int x2_6 = x2_5 + summerWidth*4;
-            int x2_7 = x2_6 + summerWidth*2;
-            int x2_8 = x2_7 + summerWidth*2;
+            int x2_4 = x2_2 + reboundColWidth*16;
+            int x2_5 = x2_4 + reboundColWidth*2;
+            int x2_6 = x2_5 + reboundColWidth*4;
+            int x2_7 = x2_6 + reboundColWidth*2;
+            int x2_8 = x2_7 + reboundColWidth*2;
 
             // 抬头
 
@@ -189,56 +189,56 @@ namespace PrintModule
             g.DrawRectangle(pen, new Rectangle(x, y, 100, unitHigh));
 
             DrawText(g,
-                     new Rectangle(x2_2, y, summerWidth*16, unitHigh), font2, brush,
+                     new Rectangle(x2_2, y, reboundColWidth*16, unitHigh), font2, brush,
                      "回           弹           值", Alignment.Center);
             g.DrawRectangle(pen,
-                            new Rectangle(x2_2, y, summerWidth*16, unitHigh));
+                            new Rectangle(x2_2, y, reboundColWidth*16, unitHigh));
             // Rm and the two corrected-value headings are two rows tall, so they span both heading
             // rows. The carbonation and strength headings split into sub-columns on the second
             // row.
             DrawText(g,
-                     new Rectangle(x2_4, y, summerWidth*2, 2*unitHigh), font2, brush,
+                     new Rectangle(x2_4, y, reboundColWidth*2, 2*unitHigh), font2, brush,
                      "Rm", Alignment.Center);
             g.DrawRectangle(pen,
-                            new Rectangle(x2_4, y, summerWidth*2, 2*unitHigh));
+                            new Rectangle(x2_4, y, reboundColWidth*2, 2*unitHigh));
 
             // 画第一行
 
             DrawText(g,
-                     new Rectangle(x2_5, y, summerWidth*4, unitHigh), font2, brush,
+                     new Rectangle(x2_5, y, reboundColWidth*4, unitHigh), font2, brush,
                      "碳化深度(mm)", Alignment.Center);
-            g.DrawRectangle(pen, new Rectangle(x2_5, y, summerWidth*4, unitHigh));
+            g.DrawRectangle(pen, new Rectangle(x2_5, y, reboundColWidth*4, unitHigh));
 
             DrawText(g,
-                     new Rectangle(x2_5, y + unitHigh, summerWidth*2, unitHigh), font2, brush,
+                     new Rectangle(x2_5, y + unitHigh, reboundColWidth*2, unitHigh), font2, brush,
                      "测值", Alignment.Center);
             g.DrawRectangle(pen,
-                            new Rectangle(x2_5, y + unitHigh, summerWidth*2, unitHigh));
+                            new Rectangle(x2_5, y + unitHigh, reboundColWidth*2, unitHigh));
             DrawText(g,
-                     new Rectangle(x2_5 + 2*summerWidth, y + unitHigh, summerWidth*2, unitHigh), font2, brush,
+                     new Rectangle(x2_5 + 2*reboundColWidth, y + unitHigh, reboundColWidth*2, unitHigh), font2, brush,
                      "计算", Alignment.Center);
             g.DrawRectangle(pen,
-                            new Rectangle(x2_5 + 2*summerWidth, y + unitHigh, summerWidth*2, unitHigh));
+                            new Rectangle(x2_5 + 2*reboundColWidth, y + unitHigh, reboundColWidth*2, unitHigh));
             DrawText(g,
-                     new Rectangle(x2_6, y, summerWidth*2, 2*unitHigh), font2, brush,
+                     new Rectangle(x2_6, y, reboundColWidth*2, 2*unitHigh), font2, brush,
                      "角  度\n修正后", Alignment.Center);
             g.DrawRectangle(pen,
-                            new Rectangle(x2_6, y, summerWidth*2, 2*unitHigh));
+                            new Rectangle(x2_6, y, reboundColWidth*2, 2*unitHigh));
             DrawText(g,
-                     new Rectangle(x2_7, y, summerWidth*2, 2*unitHigh), font2, brush,
+                     new Rectangle(x2_7, y, reboundColWidth*2, 2*unitHigh), font2, brush,
                      "浇筑面\n修正后", Alignment.Center);
             g.DrawRectangle(pen,
-                            new Rectangle(x2_7, y, summerWidth*2, 2*unitHigh));
+                            new Rectangle(x2_7, y, reboundColWidth*2, 2*unitHigh));
             DrawText(g,
                      new Rectangle(x2_8, y, x2 - x2_8, unitHigh), font2, brush,
                      "测区强度值(MPa)", Alignment.Center);
             g.DrawRectangle(pen,
                             new Rectangle(x2_8, y, x2 - x2_8, unitHigh));
             DrawText(g,
-                     new Rectangle(x2_8, y + unitHigh, summerWidth*2, unitHigh), font2, brush,
+                     new Rectangle(x2_8, y + unitHigh, reboundColWidth*2, unitHigh), font2, brush,
                      "换算值", Alignment.Center);
             g.DrawRectangle(pen,
-                            new Rectangle(x2_8, y + unitHigh, summerWidth*2, unitHigh));
+                            new Rectangle(x2_8, y + unitHigh, reboundColWidth*2, unitHigh));
 
             // Title of the last column: it reads as pumping correction when the project allows it
             // and XinModify is not positive, and as comparison correction otherwise. The values
@@ -246,18 +246,18 @@ namespace PrintModule
             if (prj.IsDisablePumpingCorrection() == false && part.XinModify <= 0)
             {
                 DrawText(g,
-                         new Rectangle(x2_8 + 2*summerWidth, y + unitHigh, x2 - x2_8 - 2*summerWidth, unitHigh), font2,
+                         new Rectangle(x2_8 + 2*reboundColWidth, y + unitHigh, x2 - x2_8 - 2*reboundColWidth, unitHigh), font2,
                          brush,
                          "泵送修正后", Alignment.Center);
             }
             else
                 DrawText(g,
-                         new Rectangle(x2_8 + 2*summerWidth, y + unitHigh, x2 - x2_8 - 2*summerWidth, unitHigh), font2,
+                         new Rectangle(x2_8 + 2*reboundColWidth, y + unitHigh, x2 - x2_8 - 2*reboundColWidth, unitHigh), font2,
                          brush,
                          "比对修正后", Alignment.Center);
 
             g.DrawRectangle(pen,
-                            new Rectangle(x2_8 + 2*summerWidth, y + unitHigh, x2 - x2_8 - 2*summerWidth, unitHigh));
+                            new Rectangle(x2_8 + 2*reboundColWidth, y + unitHigh, x2 - x2_8 - 2*reboundColWidth, unitHigh));
 
             y += unitHigh;
             // 画第二行
@@ -269,10 +269,10 @@ namespace PrintModule
             {
                 txt = String.Format("{0}", i + 1);
                 DrawText(g,
-                         new Rectangle(x2_2 + i*summerWidth, y, summerWidth, unitHigh), font2, brush,
+                         new Rectangle(x2_2 + i*reboundColWidth, y, reboundColWidth, unitHigh), font2, brush,
                          txt, Alignment.Center);
                 g.DrawRectangle(pen,
-                                new Rectangle(x2_2 + i*summerWidth, y, summerWidth, unitHigh));
+                                new Rectangle(x2_2 + i*reboundColWidth, y, reboundColWidth, unitHigh));
             }
 
             y += unitHigh;
@@ -305,10 +305,10 @@ namespace PrintModule
                         txt = t.ToString();
                     }
                     DrawText(g,
-                             new Rectangle(x2_2 + j*summerWidth, y, summerWidth, unitHigh), font2, brush,
+                             new Rectangle(x2_2 + j*reboundColWidth, y, reboundColWidth, unitHigh), font2, brush,
                              txt, Alignment.Center);
                     g.DrawRectangle(pen,
-                                    new Rectangle(x2_2 + j*summerWidth, y, summerWidth, unitHigh));
+                                    new Rectangle(x2_2 + j*reboundColWidth, y, reboundColWidth, unitHigh));
                 }
 
 
@@ -321,18 +321,18 @@ namespace PrintModule
                 // Mean rebound Rm prints with one decimal, so 35.47 shows as 35.5. An average of
                 // 0.01 or less counts as no value and prints dashes.
                 DrawText(g,
-                         new Rectangle(x2_4, y, summerWidth*2, unitHigh), font2, brush,
+                         new Rectangle(x2_4, y, reboundColWidth*2, unitHigh), font2, brush,
                          txt, Alignment.Center);
                 g.DrawRectangle(pen,
-                                new Rectangle(x2_4, y, summerWidth*2, unitHigh));
+                                new Rectangle(x2_4, y, reboundColWidth*2, unitHigh));
 
                 // 测区n强度 实测碳化深度
                 txt = area.GetAveCarb();
                 // The measured column always uses this area's own average carbonation depth.
                 DrawText(g,
-                         new Rectangle(x2_5, y, summerWidth*2, unitHigh), font2, brush, txt, Alignment.Center);
+                         new Rectangle(x2_5, y, reboundColWidth*2, unitHigh), font2, brush, txt, Alignment.Center);
                 g.DrawRectangle(pen,
-                                new Rectangle(x2_5, y, summerWidth*2, unitHigh));
+                                new Rectangle(x2_5, y, reboundColWidth*2, unitHigh));
 
                 // 测区n强度 计算碳化深度
                 if (part.PartEva == PartEvaluation.E_PART_CES13)
@@ -343,10 +343,10 @@ namespace PrintModule
                 // In the calculated column each area keeps its own depth under E_PART_CES13.
                 // Otherwise every row repeats the member-wide depth from part.GetAveCarb.
                 DrawText(g,
-                         new Rectangle(x2_5 + 2*summerWidth, y, summerWidth*2, unitHigh), font2, brush,
+                         new Rectangle(x2_5 + 2*reboundColWidth, y, reboundColWidth*2, unitHigh), font2, brush,
                          txt, Alignment.Center);
                 g.DrawRectangle(pen,
-                                new Rectangle(x2_5 + 2*summerWidth, y, summerWidth*2, unitHigh));
+                                new Rectangle(x2_5 + 2*reboundColWidth, y, reboundColWidth*2, unitHigh));
 
                 // 测区n强度 角度修正后
                 if ((area.AveVal + area.AngleModifyVal) <= 0.01)
@@ -356,10 +356,10 @@ namespace PrintModule
                 // The angle-corrected value is Rm plus AngleModifyVal, for example 35.0 + (-1.2) =
                 // 33.8. A sum of 0.01 or less prints dashes.
                 DrawText(g,
-                         new Rectangle(x2_6, y, summerWidth*2, unitHigh), font2, brush,
+                         new Rectangle(x2_6, y, reboundColWidth*2, unitHigh), font2, brush,
                          txt, Alignment.Center);
                 g.DrawRectangle(pen,
-                                new Rectangle(x2_6, y, summerWidth*2, unitHigh));
+                                new Rectangle(x2_6, y, reboundColWidth*2, unitHigh));
 
                 // 侧面修正后  (角度修正+测面修正)
                 if ((area.AveVal + area.AngleModifyVal + area.SideModifyVal) <= 0.01)
@@ -370,9 +370,9 @@ namespace PrintModule
                 // The surface-corrected value adds SideModifyVal on top of the angle correction,
                 // for example 33.8 + 0.6 = 34.4, and follows the same dash rule.
                 DrawText(g,
-                         new Rectangle(x2_7, y, summerWidth*2, unitHigh), font2, brush, txt, Alignment.Center);
+                         new Rectangle(x2_7, y, reboundColWidth*2, unitHigh), font2, brush, txt, Alignment.Center);
                 g.DrawRectangle(pen,
-                                new Rectangle(x2_7, y, summerWidth*2, unitHigh));
+                                new Rectangle(x2_7, y, reboundColWidth*2, unitHigh));
 
                 // 测区n强度换算值
                 if (area.AreaStrength <= 0)
@@ -387,10 +387,10 @@ namespace PrintModule
                 // values are compared exactly and print the member's csMinStrength or
                 // csMaxStrength text instead of a number; every other value prints with one
                 // decimal.
-                DrawText(g, new Rectangle(x2_8, y, summerWidth*2, unitHigh), font2, brush,
+                DrawText(g, new Rectangle(x2_8, y, reboundColWidth*2, unitHigh), font2, brush,
                          txt, Alignment.Center);
                 g.DrawRectangle(pen,
-                                new Rectangle(x2_8, y, summerWidth*2, unitHigh));
+                                new Rectangle(x2_8, y, reboundColWidth*2, unitHigh));
 
                 if (area.AreaStrengthHS <= 0)
                     txt = "--";
@@ -404,10 +404,10 @@ namespace PrintModule
                 // The corrected strength follows the same dash and mask rules, using
                 // AreaStrengthHS, and fills the stretched last column.
                 DrawText(g,
-                         new Rectangle(x2_8 + 2*summerWidth, y, x2 - x2_8 - 2*summerWidth, unitHigh), font2, brush, txt,
+                         new Rectangle(x2_8 + 2*reboundColWidth, y, x2 - x2_8 - 2*reboundColWidth, unitHigh), font2, brush, txt,
                          Alignment.Center);
                 g.DrawRectangle(pen,
-                                new Rectangle(x2_8 + 2*summerWidth, y, x2 - x2_8 - 2*summerWidth, unitHigh));
+                                new Rectangle(x2_8 + 2*reboundColWidth, y, x2 - x2_8 - 2*reboundColWidth, unitHigh));
 
                 // Moves to the next area. The check below stops the loop after the member's last
                 // area, which leaves the remaining rows of the last page blank inside the frame.
@@ -432,18 +432,18 @@ namespace PrintModule
             // joined by an ideographic comma.
             txt = part.GetTestSideString(1);
             txt += String.Format("({0}、{1})", part.GetTestSideString(2), part.GetTestSideString(3));
-            DrawText(g, new Rectangle(x2_2, y, 8*summerWidth, unitHigh), font2,
+            DrawText(g, new Rectangle(x2_2, y, 8*reboundColWidth, unitHigh), font2,
                      brush, txt, Alignment.Center);
-            g.DrawRectangle(pen, new Rectangle(x2_2, y, 8*summerWidth, unitHigh));
+            g.DrawRectangle(pen, new Rectangle(x2_2, y, 8*reboundColWidth, unitHigh));
 
             DrawText(g, new Rectangle(x, y + unitHigh, x2_2 - x, unitHigh), font2, brush,
                      "测试角度", Alignment.Center);
             g.DrawRectangle(pen, new Rectangle(x, y + unitHigh, x2_2 - x, unitHigh));
             // The test-angle text is GetTestSideString(0), printed as stored.
             txt = part.GetTestSideString(0);
-            DrawText(g, new Rectangle(x2_2, y + unitHigh, 8*summerWidth, unitHigh), font2,
+            DrawText(g, new Rectangle(x2_2, y + unitHigh, 8*reboundColWidth, unitHigh), font2,
                      brush, txt, Alignment.Center);
-            g.DrawRectangle(pen, new Rectangle(x2_2, y + unitHigh, 8*summerWidth, unitHigh));
+            g.DrawRectangle(pen, new Rectangle(x2_2, y + unitHigh, 8*reboundColWidth, unitHigh));
 
             DrawText(g, new Rectangle(x, y + 2*unitHigh, x2_2 - x, unitHigh), font2, brush,
                      "泵送混凝土", Alignment.Center);
@@ -453,53 +453,53 @@ namespace PrintModule
                 txt = "泵送";
             else
                 txt = "非泵送";
-            DrawText(g, new Rectangle(x2_2, y + 2*unitHigh, 8*summerWidth, unitHigh), font2,
+            DrawText(g, new Rectangle(x2_2, y + 2*unitHigh, 8*reboundColWidth, unitHigh), font2,
                      brush, txt, Alignment.Center);
-            g.DrawRectangle(pen, new Rectangle(x2_2, y + 2*unitHigh, 8*summerWidth, unitHigh));
+            g.DrawRectangle(pen, new Rectangle(x2_2, y + 2*unitHigh, 8*reboundColWidth, unitHigh));
 
             DrawText(g,
-                     new Rectangle(x2_2 + 8*summerWidth, y, 5*summerWidth, unitHigh), font2, brush,
+                     new Rectangle(x2_2 + 8*reboundColWidth, y, 5*reboundColWidth, unitHigh), font2, brush,
                      "砼设计等级", Alignment.Center);
-            g.DrawRectangle(pen, new Rectangle(x2_2 + 8*summerWidth, y, 5*summerWidth, unitHigh));
+            g.DrawRectangle(pen, new Rectangle(x2_2 + 8*reboundColWidth, y, 5*reboundColWidth, unitHigh));
             // The design class prints its enum name, or a backslash when no class is set.
             if (part.DesignClass == DesignClass.E_CLASS_NULL)
                 txt = @"\";
             else
                 txt = part.DesignClass.ToString();
-            DrawText(g, new Rectangle(x2_2 + 13*summerWidth, y, 8*summerWidth, unitHigh), font2,
+            DrawText(g, new Rectangle(x2_2 + 13*reboundColWidth, y, 8*reboundColWidth, unitHigh), font2,
                      brush, txt, Alignment.Center);
-            g.DrawRectangle(pen, new Rectangle(x2_2 + 13*summerWidth, y, 8*summerWidth, unitHigh));
+            g.DrawRectangle(pen, new Rectangle(x2_2 + 13*reboundColWidth, y, 8*reboundColWidth, unitHigh));
 
             DrawText(g,
-                     new Rectangle(x2_2 + 8*summerWidth, y + unitHigh, 5*summerWidth, unitHigh), font2,
+                     new Rectangle(x2_2 + 8*reboundColWidth, y + unitHigh, 5*reboundColWidth, unitHigh), font2,
                      brush,
                      "环境温度", Alignment.Center);
-            g.DrawRectangle(pen, new Rectangle(x2_2 + 8*summerWidth, y + unitHigh, 5*summerWidth, unitHigh));
+            g.DrawRectangle(pen, new Rectangle(x2_2 + 8*reboundColWidth, y + unitHigh, 5*reboundColWidth, unitHigh));
             // The ambient temperature comes from GetStrings(3) and is printed as stored.
             DrawText(g,
-                     new Rectangle(x2_2 + 13*summerWidth, y + unitHigh, 8*summerWidth, unitHigh), font2,
+                     new Rectangle(x2_2 + 13*reboundColWidth, y + unitHigh, 8*reboundColWidth, unitHigh), font2,
                      brush, part.GetStrings(3),
                      Alignment.Center);
-            g.DrawRectangle(pen, new Rectangle(x2_2 + 13*summerWidth, y + unitHigh, 8*summerWidth, unitHigh));
+            g.DrawRectangle(pen, new Rectangle(x2_2 + 13*reboundColWidth, y + unitHigh, 8*reboundColWidth, unitHigh));
 
-            DrawText(g, new Rectangle(x2_2 + 8*summerWidth, y + 2*unitHigh, 5*summerWidth, unitHigh), font2,
+            DrawText(g, new Rectangle(x2_2 + 8*reboundColWidth, y + 2*unitHigh, 5*reboundColWidth, unitHigh), font2,
                      brush,
                      "测区强度换算", Alignment.Center);
             g.DrawRectangle(pen,
-                            new Rectangle(x2_2 + 8*summerWidth, y + 2*unitHigh, 5*summerWidth, unitHigh));
+                            new Rectangle(x2_2 + 8*reboundColWidth, y + 2*unitHigh, 5*reboundColWidth, unitHigh));
             // The strength-conversion row names the curve the project gives for part.CalMode.
             txt = "采用" + prj.GetCurveName(part.CalMode);
             DrawText(g,
-                     new Rectangle(x2_2 + 13*summerWidth, y + 2*unitHigh, 8*summerWidth, unitHigh), font2, brush, txt,
+                     new Rectangle(x2_2 + 13*reboundColWidth, y + 2*unitHigh, 8*reboundColWidth, unitHigh), font2, brush, txt,
                      Alignment.Center);
             g.DrawRectangle(pen,
-                            new Rectangle(x2_2 + 13*summerWidth, y + 2*unitHigh, 8*summerWidth, unitHigh));
+                            new Rectangle(x2_2 + 13*reboundColWidth, y + 2*unitHigh, 8*reboundColWidth, unitHigh));
 
             // The remarks label and text span five rows, from x2_6 - 28 to the right margin. These
             // cover the three condition rows plus the strength and standard rows drawn below.
-            DrawText(g, new Rectangle(x2_6 - summerWidth, y, summerWidth, 5*unitHigh), font2, brush,
+            DrawText(g, new Rectangle(x2_6 - reboundColWidth, y, reboundColWidth, 5*unitHigh), font2, brush,
                      "备\n\n注", Alignment.Center);
-            g.DrawRectangle(pen, new Rectangle(x2_6 - summerWidth, y, summerWidth, 5*unitHigh));
+            g.DrawRectangle(pen, new Rectangle(x2_6 - reboundColWidth, y, reboundColWidth, 5*unitHigh));
 
             txt = part.GetStrings(1);
             DrawText(g,
@@ -520,11 +520,11 @@ namespace PrintModule
             txt = part.PartConclusion;
 
             DrawText(g,
-                     new Rectangle(x2_2, y, x2_6 - x2_2 - summerWidth, unitHigh), font2, brush,
+                     new Rectangle(x2_2, y, x2_6 - x2_2 - reboundColWidth, unitHigh), font2, brush,
                      txt, Alignment.Left);
 
 
-            g.DrawRectangle(pen, new Rectangle(x2_2, y, x2_6 - x2_2 - summerWidth, unitHigh));
+            g.DrawRectangle(pen, new Rectangle(x2_2, y, x2_6 - x2_2 - reboundColWidth, unitHigh));
             y += unitHigh;
             DrawText(g,
                      new Rectangle(x, y, x2_2 - x, unitHigh), font2, brush,
@@ -533,22 +533,22 @@ namespace PrintModule
             // The standard row shows project spec 0.
             txt = prj.GetSpecName(0);
             DrawText(g,
-                     new Rectangle(x2_2, y, x2_6 - x2_2 - summerWidth, unitHigh), font2, brush,
+                     new Rectangle(x2_2, y, x2_6 - x2_2 - reboundColWidth, unitHigh), font2, brush,
                      txt,
                      Alignment.Left);
-            g.DrawRectangle(pen, new Rectangle(x2_2, y, x2_6 - x2_2 - summerWidth, unitHigh));
+            g.DrawRectangle(pen, new Rectangle(x2_2, y, x2_6 - x2_2 - reboundColWidth, unitHigh));
 
             // The signature line sits directly under the standard row, outside the table frame.
             y += unitHigh;
-            DrawText(g, new Rectangle(x + summerWidth, y, 3*summerWidth, unitHigh), font2, brush, "校核:",
+            DrawText(g, new Rectangle(x + reboundColWidth, y, 3*reboundColWidth, unitHigh), font2, brush, "校核:",
                      Alignment.Left);
             DrawText(g,
-                     new Rectangle(x + 6*summerWidth, y, 3*summerWidth, unitHigh), font2, brush, "主检:",
+                     new Rectangle(x + 6*reboundColWidth, y, 3*reboundColWidth, unitHigh), font2, brush, "主检:",
                      Alignment.Left);
 
             // Names or signature images start 40 to the right of their labels.
-            int x2_9 = x + summerWidth + 40;
-            int x2_10 = x + 6*summerWidth + 40;
+            int x2_9 = x + reboundColWidth + 40;
+            int x2_10 = x + 6*reboundColWidth + 40;
 
             // Setting 4 prints the checker and chief-inspector names as text. Only when it is off
             // does setting 5 draw their signature images from stored paths, and with both off the
@@ -556,10 +556,10 @@ namespace PrintModule
             // chief-inspector slot.
             if (GetSetting(4))
             {
-                DrawText(g, new Rectangle(x2_9, y, 3*summerWidth, unitHigh), font2, brush, part.GetPersons(5),
+                DrawText(g, new Rectangle(x2_9, y, 3*reboundColWidth, unitHigh), font2, brush, part.GetPersons(5),
                          Alignment.Left);
                 DrawText(g,
-                         new Rectangle(x2_10, y, 3*summerWidth, unitHigh), font2, brush, part.GetPersons(0),
+                         new Rectangle(x2_10, y, 3*reboundColWidth, unitHigh), font2, brush, part.GetPersons(0),
                          Alignment.Left);
             }
             else if (GetSetting(5))
@@ -583,7 +583,7 @@ namespace PrintModule
             }
 
             DrawText(g,
-                     new Rectangle(x2_2 + 13*summerWidth, y, 3*summerWidth, unitHigh), font2, brush,
+                     new Rectangle(x2_2 + 13*reboundColWidth, y, 3*reboundColWidth, unitHigh), font2, brush,
                      txt, Alignment.Left);
 
             // The fixed issuer text is right-aligned against the right margin on the signature
