@@ -180,7 +180,7 @@ namespace DataProcessModule
             if (!area.IsEffective) return;
 
             double dbRm = 0;
-            double kalugin = 0;
+            double dbAngleVal = 0;
             double dbSingleStrengthVal = 0; //测区推定值
             double dbSinStrengthHS = 0;
 
@@ -204,11 +204,11 @@ namespace DataProcessModule
             area.AveVal = dbRm;
 
             /* GB修正 */
-            kalugin = GetAngleModifyVal(dbRm, (int)area.SurState.angle);
+            dbAngleVal = GetAngleModifyVal(dbRm, (int)area.SurState.angle);
             // The uncorrected mean stays in AveVal and the correction is kept separately, so both
             // can be shown.
-            area.AngleModifyVal = kalugin;
-            dbRm += kalugin;
+            area.AngleModifyVal = dbAngleVal;
+            dbRm += dbAngleVal;
 
             /* 经过角度修正后的平均回弹值 */
 

@@ -135,7 +135,7 @@ namespace DataProcessModule
             if (!area.IsEffective) return;
 
             double dbRm = 0;
-            double kalugin = 0;
+            double dbAngleVal = 0;
             double dbSingleStrengthVal = 0; //测区推定值
             double dbSinStrengthHS = 0;
 
@@ -157,9 +157,9 @@ namespace DataProcessModule
             area.AveVal = dbRm;
 
             /* GB修正 */
-            kalugin = GetAngleModifyVal(dbRm, (int)area.SurState.angle);
-            area.AngleModifyVal = kalugin;
-            dbRm += kalugin;
+            dbAngleVal = GetAngleModifyVal(dbRm, (int)area.SurState.angle);
+            area.AngleModifyVal = dbAngleVal;
+            dbRm += dbAngleVal;
 
             /* 经过角度修正后的平均回弹值 */
 
