@@ -334,7 +334,7 @@ namespace DataProcessModule
             // 注意：调用cArea的属性记得择优
 
             double dbNow = 0;
-            double dbTag = 0;
+            double dbAngleVal = 0;
             double dbTsm = 0;
             double dbStr = 0;
             double dbHsv = 0;
@@ -355,13 +355,13 @@ namespace DataProcessModule
             area.AveVal = dbNow;
 
             // 角度系数
-            dbTag = 0;
+            dbAngleVal = 0;
             // The angle correction applies only to curves below 4 and comes before the face
             // correction, so the face correction is taken at the angle-corrected reading.
             if (nIndex < 4)
-                dbTag = GetAngleModifyVal(dbNow, (int)area.SurState.angle);
-            area.AngleModifyVal = dbTag;
-            dbNow += dbTag;
+                dbAngleVal = GetAngleModifyVal(dbNow, (int)area.SurState.angle);
+            area.AngleModifyVal = dbAngleVal;
+            dbNow += dbAngleVal;
 
             // 多面系数
             dbTsm = GetTestSideModifyVal(dbNow, (int)area.SurState.side, nIndex);
