@@ -465,16 +465,16 @@ namespace MainApp
         /// </summary>
         public byte[] getCurveData(int indexCarb)
         {
-            List<byte> listForest = new List<byte>();
+            List<byte> curveBytes = new List<byte>();
             // CurveDataSize is evaluated on every pass, and half of it equals the table's row
             // count computed from the rebound range.
             for (int i = 0; i < CurveDataSize() / 2; i++)
             {
                 int intId = (int)(_curveTable.GetRecoveryVal(i, indexCarb) * 10);
-                listForest.Add((byte)(intId));
-                listForest.Add((byte)(intId >> 8));
+                curveBytes.Add((byte)(intId));
+                curveBytes.Add((byte)(intId >> 8));
             }
-            return listForest.ToArray();
+            return curveBytes.ToArray();
         }
     }
 }
