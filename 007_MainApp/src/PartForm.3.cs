@@ -477,11 +477,11 @@ namespace MainApp
         {
             DatabaseControl db = new DatabaseControl(MyDB);
             string code = null;
-            string farm = Application.StartupPath + "\\Picture\\";
+            string picPath = Application.StartupPath + "\\Picture\\";
             if (!String.IsNullOrEmpty(code))
-                farm= "\\" + code + "\\Picture\\";
+                picPath= "\\" + code + "\\Picture\\";
 
-            return farm;
+            return picPath;
         }
         
         /// <summary>
