@@ -49,7 +49,7 @@ namespace ExcelFileCore
         /// <summary>
         /// 添加折线3D图表
         /// </summary>
-        public Boolean CreateLine3D(ExcelCharParam papam)
+        public Boolean CreateLine3D(ExcelCharParam param)
         {
             // The new chart becomes ActiveChart, and all the steps that follow depend on it
             // staying active.
@@ -58,16 +58,16 @@ namespace ExcelFileCore
             var sheets2 = _workBook.Worksheets[2];
             // Excel indexes sheets from 1, so this reads the second worksheet, and xlColumns makes
             // each column of the range a series.
-            _workBook.ActiveChart.SetSourceData(sheets2.Range[papam.DataStartSocure, papam.DataEndSocure], XlRowCol.xlColumns);
+            _workBook.ActiveChart.SetSourceData(sheets2.Range[param.DataStartSocure, param.DataEndSocure], XlRowCol.xlColumns);
             // Embeds the chart in the sheet with this fixed name, so the workbook must contain it;
             // the sizes below apply to the embedded chart object.
             _workBook.ActiveChart.Location(XlChartLocation.xlLocationAsObject, "回弹数值图标");
             // For example, a PicWidth of 400 gives a chart area 550 wide, and a PicHeight of 300
             // gives one 450 high.
-            _workBook.ActiveChart.ChartArea.Width = papam.PicWidth + TITLEOFFSET * 3;//设置图表区宽度
-            _workBook.ActiveChart.ChartArea.Height = papam.PicHeight + TITLEOFFSET * 3;//设置图表区高度
-            _workBook.ActiveChart.ChartArea.Top = papam.Top; //图表区顶端距离 
-            _workBook.ActiveChart.ChartArea.Left = papam.Left;//图表区左上角距离
+            _workBook.ActiveChart.ChartArea.Width = param.PicWidth + TITLEOFFSET * 3;//设置图表区宽度
+            _workBook.ActiveChart.ChartArea.Height = param.PicHeight + TITLEOFFSET * 3;//设置图表区高度
+            _workBook.ActiveChart.ChartArea.Top = param.Top; //图表区顶端距离 
+            _workBook.ActiveChart.ChartArea.Left = param.Left;//图表区左上角距离
             _workBook.ActiveChart.ChartArea.Border.LineStyle = XlLineStyle.xlContinuous;//图表区边框
 
 
@@ -75,9 +75,9 @@ namespace ExcelFileCore
             _workBook.ActiveChart.PlotArea.Border.LineStyle = XlLineStyle.xlContinuous;//绘图区边框
             // With the same example the plot area is 350 wide and 240 high, leaving room for the
             // axis titles and the bottom legend.
-            _workBook.ActiveChart.PlotArea.Width = papam.PicWidth - TITLEOFFSET; //绘图区宽度
+            _workBook.ActiveChart.PlotArea.Width = param.PicWidth - TITLEOFFSET; //绘图区宽度
             _workBook.ActiveChart.PlotArea.Top = 15;//绘图区顶端距离
-            _workBook.ActiveChart.PlotArea.Height = papam.PicHeight - TITLEOFFSET - 10;//绘图区高度
+            _workBook.ActiveChart.PlotArea.Height = param.PicHeight - TITLEOFFSET - 10;//绘图区高度
             _workBook.ActiveChart.PlotArea.Left = 45;//  绘图区左上角距离
 
 
@@ -97,16 +97,16 @@ namespace ExcelFileCore
             var axis = (Axis)(_workBook.ActiveChart.Axes(XlAxisType.xlCategory, XlAxisGroup.xlPrimary));
             // The category labels are replaced only when both corner addresses are given;
             // otherwise Excel keeps its default labels.
-            if (!string.IsNullOrEmpty(papam.XStartSocure) && !string.IsNullOrEmpty(papam.XEndSocure))
+            if (!string.IsNullOrEmpty(param.XStartSocure) && !string.IsNullOrEmpty(param.XEndSocure))
             {
-                axis.CategoryNames = sheets2.Range[papam.XStartSocure, papam.XEndSocure];
+                axis.CategoryNames = sheets2.Range[param.XStartSocure, param.XEndSocure];
             }
             axis.HasTitle = true;//XTitle
             axis.AxisTitle.AutoScaleFont = false;
             axis.AxisTitle.Font.Size = 12;
-            axis.AxisTitle.Text = papam.XAxisName;
+            axis.AxisTitle.Text = param.XAxisName;
             // Centres the title by hand: a PicWidth of 400 puts it at 180.
-            axis.AxisTitle.Left = papam.PicWidth / 2 - 20;
+            axis.AxisTitle.Left = param.PicWidth / 2 - 20;
             axis.AxisTitle.Font.Bold = false;
             axis.AxisTitle.Font.Name = "宋体";
             axis.TickLabels.AutoScaleFont = false;
@@ -120,11 +120,11 @@ namespace ExcelFileCore
 
             //设置Y坐标轴
             var axis2 = (Axis)(_workBook.ActiveChart.Axes(XlAxisType.xlValue, XlAxisGroup.xlPrimary));
-            if (axis2.Type == XlAxisType.xlCategory && !string.IsNullOrEmpty(papam.YStartSocure) && !string.IsNullOrEmpty(papam.YEndSocure))
+            if (axis2.Type == XlAxisType.xlCategory && !string.IsNullOrEmpty(param.YStartSocure) && !string.IsNullOrEmpty(param.YEndSocure))
             {
                 // Runs only when the axis takes category names and both Y addresses are set, and
                 // reads them from the same second worksheet as the data.
-                axis2.CategoryNames = sheets2.Range[papam.YStartSocure, papam.YEndSocure];
+                axis2.CategoryNames = sheets2.Range[param.YStartSocure, param.YEndSocure];
             }
             axis2.MajorGridlines.Border.LineStyle = XlLineStyle.xlContinuous;
             axis2.MajorGridlines.Border.ColorIndex = 1;
@@ -133,9 +133,9 @@ namespace ExcelFileCore
             axis2.AxisTitle.Font.Size = 12;
             axis2.AxisTitle.Font.Bold = false;
             axis2.AxisTitle.Font.Name = "宋体";
-            axis2.AxisTitle.Text = papam.YAxisName;
+            axis2.AxisTitle.Text = param.YAxisName;
             // With a PicHeight of 300 the title sits at 110, about halfway down the plot area.
-            axis2.AxisTitle.Top = papam.PicHeight / 2 - 40;
+            axis2.AxisTitle.Top = param.PicHeight / 2 - 40;
             axis2.AxisTitle.Left = 5;
             axis2.TickLabels.AutoScaleFont = false;
             axis2.TickLabels.Font.Size = 10;
@@ -165,40 +165,40 @@ namespace ExcelFileCore
         /// <summary>
         /// 添加折线3D图表1
         /// </summary>
-        public Boolean CreateLine3D_1(ExcelCharParam papam)
+        public Boolean CreateLine3D_1(ExcelCharParam param)
         {
             _workBook.Charts.Add(Type.Missing, Type.Missing, 1, Type.Missing);
             _workBook.ActiveChart.ChartType = XlChartType.xlLineMarkers;
             // xlRows makes each row of the range its own series, one per test zone, which the
             // styling loop relies on.
-            _workBook.ActiveChart.SetSourceData(_workSheet.Range[papam.DataStartSocure, papam.DataEndSocure], XlRowCol.xlRows);
+            _workBook.ActiveChart.SetSourceData(_workSheet.Range[param.DataStartSocure, param.DataEndSocure], XlRowCol.xlRows);
             // Embeds the chart in the same worksheet that holds its data.
             _workBook.ActiveChart.Location(XlChartLocation.xlLocationAsObject, _workSheet.Name);
-            _workBook.ActiveChart.ChartArea.Width = papam.PicWidth + TITLEOFFSET * 3;//设置图表区宽度
-            _workBook.ActiveChart.ChartArea.Height = papam.PicHeight + TITLEOFFSET * 3;//设置图表区高度
-            _workBook.ActiveChart.ChartArea.Top = papam.Top; //图表区顶端距离 
-            _workBook.ActiveChart.ChartArea.Left = papam.Left;//图表区左上角距离
+            _workBook.ActiveChart.ChartArea.Width = param.PicWidth + TITLEOFFSET * 3;//设置图表区宽度
+            _workBook.ActiveChart.ChartArea.Height = param.PicHeight + TITLEOFFSET * 3;//设置图表区高度
+            _workBook.ActiveChart.ChartArea.Top = param.Top; //图表区顶端距离 
+            _workBook.ActiveChart.ChartArea.Left = param.Left;//图表区左上角距离
             _workBook.ActiveChart.ChartArea.Border.LineStyle = XlLineStyle.xlContinuous;//图表区边框
 
 
             //设置绘图区的属性
             _workBook.ActiveChart.PlotArea.Interior.ColorIndex = 15;//绘图区背景
             _workBook.ActiveChart.PlotArea.Border.LineStyle = XlLineStyle.xlContinuous;//绘图区边框
-            _workBook.ActiveChart.PlotArea.Width = papam.PicWidth - TITLEOFFSET; //绘图区宽度
+            _workBook.ActiveChart.PlotArea.Width = param.PicWidth - TITLEOFFSET; //绘图区宽度
             _workBook.ActiveChart.PlotArea.Top = 2;//绘图区顶端距离
             // Here the plot area starts at 2 and is 30 shorter than in CreateLine3D, so a
             // PicHeight of 300 gives 220, leaving more space below for a multi-entry legend.
-            _workBook.ActiveChart.PlotArea.Height = papam.PicHeight - TITLEOFFSET - 30;//绘图区高度
+            _workBook.ActiveChart.PlotArea.Height = param.PicHeight - TITLEOFFSET - 30;//绘图区高度
             _workBook.ActiveChart.PlotArea.Left = 45;//  绘图区左上角距离
 
 
             //设置折线图的属性
-            if (papam.InstallCount <= 16)
+            if (param.InstallCount <= 16)
             {
                 // InstallCount must not exceed the number of rows in the data range, because
                 // SeriesCollection(i) needs a series for every i; above sixteen the whole loop is
                 // skipped and Excel's default styling remains.
-                for (int i = 1; i <= papam.InstallCount; i++)
+                for (int i = 1; i <= param.InstallCount; i++)
                 {
                     Series ser = ((Series)_workBook.ActiveChart.SeriesCollection(i));
                     //设置缺省点的属性
@@ -220,15 +220,15 @@ namespace ExcelFileCore
             //设置X坐标轴
             var sheets2 = _workBook.Worksheets[1];
             var axis = (Axis)(_workBook.ActiveChart.Axes(XlAxisType.xlCategory, XlAxisGroup.xlPrimary));
-            if (!string.IsNullOrEmpty(papam.XStartSocure) && !string.IsNullOrEmpty(papam.XEndSocure))
+            if (!string.IsNullOrEmpty(param.XStartSocure) && !string.IsNullOrEmpty(param.XEndSocure))
             {
-                axis.CategoryNames = sheets2.Range[papam.XStartSocure, papam.XEndSocure];
+                axis.CategoryNames = sheets2.Range[param.XStartSocure, param.XEndSocure];
             }
             axis.HasTitle = true;//XTitle
             axis.AxisTitle.AutoScaleFont = false;
             axis.AxisTitle.Font.Size = 12;
-            axis.AxisTitle.Text = papam.XAxisName;
-            axis.AxisTitle.Left = papam.PicWidth / 2 - 20;
+            axis.AxisTitle.Text = param.XAxisName;
+            axis.AxisTitle.Left = param.PicWidth / 2 - 20;
             axis.AxisTitle.Font.Bold = false;
             axis.AxisTitle.Font.Name = "宋体";
             axis.TickLabels.AutoScaleFont = false;
@@ -238,11 +238,11 @@ namespace ExcelFileCore
 
             //设置Y坐标轴
             var axis2 = (Axis)(_workBook.ActiveChart.Axes(XlAxisType.xlValue, XlAxisGroup.xlPrimary));
-            if (axis2.Type == XlAxisType.xlCategory && !string.IsNullOrEmpty(papam.YStartSocure) && !string.IsNullOrEmpty(papam.YEndSocure))
+            if (axis2.Type == XlAxisType.xlCategory && !string.IsNullOrEmpty(param.YStartSocure) && !string.IsNullOrEmpty(param.YEndSocure))
             {
                 // Takes its addresses from the first worksheet as well, and runs only when the
                 // axis takes category names and both ends are given.
-                axis2.CategoryNames = sheets2.Range[papam.YStartSocure, papam.YEndSocure];
+                axis2.CategoryNames = sheets2.Range[param.YStartSocure, param.YEndSocure];
             }
             axis2.MajorGridlines.Border.LineStyle = XlLineStyle.xlContinuous;
             axis2.MajorGridlines.Border.ColorIndex = 1;
@@ -251,8 +251,8 @@ namespace ExcelFileCore
             axis2.AxisTitle.Font.Size = 12;
             axis2.AxisTitle.Font.Bold = false;
             axis2.AxisTitle.Font.Name = "宋体";
-            axis2.AxisTitle.Text = papam.YAxisName;
-            axis2.AxisTitle.Top = papam.PicHeight / 2 - 40;
+            axis2.AxisTitle.Text = param.YAxisName;
+            axis2.AxisTitle.Top = param.PicHeight / 2 - 40;
             axis2.AxisTitle.Left = 5;
             axis2.TickLabels.AutoScaleFont = false;
             axis2.TickLabels.Font.Size = 10;
