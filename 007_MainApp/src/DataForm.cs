@@ -1644,7 +1644,7 @@ namespace MainApp
             DelReport.Enabled = false;
             if (e.Page == tabControlPanel2 && MyProject.PartCount > 0)
             {
-                PartView.Update();
+                PartView.UpdatePartEditors();
                 PartView.UpdatePartListGrid();
                 DelPart.Enabled = true;
             }

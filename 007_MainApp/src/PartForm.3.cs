@@ -1,7 +1,7 @@
 /*
  * Drives the member view of the rebound-hammer tool. InitControls shapes the form for the
- * project's specification, and Update copies the current member (m_curPart) of MyPrj into the
- * editors and then shows its first photo. Update sets indices into the curve and carbonation lists
+ * project's specification, and UpdatePartEditors copies the current member (m_curPart) of MyPrj into the
+ * editors and then shows its first photo. UpdatePartEditors sets indices into the curve and carbonation lists
  * that InitControls builds, so those lists need to be filled first. Member commands (add, delete,
  * random fill, move, print) act on the indices from GetSelectPartsIndex, change MyPrj, remove
  * saved rows through MyDB when the project is not new, and then refresh the tree, grids and menus.
@@ -190,7 +190,7 @@ namespace MainApp
         /// <summary>
         /// 控件关联数据
         /// </summary>
-        public void Update()
+        public void UpdatePartEditors()
         {
             
             // Without a current member the editors keep whatever they showed before.
@@ -643,7 +643,7 @@ namespace MainApp
                     // The member list, the editors and the area grid are all refreshed after every
                     // selected member has been filled.
                     UpdatePartListGrid();
-                    Update();
+                    UpdatePartEditors();
                     UpdateGridControl();
                 }
             }

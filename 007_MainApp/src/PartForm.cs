@@ -89,7 +89,7 @@ namespace MainApp
         private void PartForm_Load(object sender, EventArgs e)
         {
             UpdateShow(true);
-            this.Update();
+            this.UpdatePartEditors();
             this.gridPartList.Width = panelBottom.Width * 4 / 5;
             this.gridPartList.Height = advTree.Height -74; 
             this.gridPartList.Location = new Point(20, 37);
@@ -242,7 +242,7 @@ namespace MainApp
                     _modifyFirst = true;
                     // The spin box is one-based: the part at index 2 shows 3.
                     this.spinEdit.Value = nIndex + 1;
-                    this.Update();
+                    this.UpdatePartEditors();
                     UpdateGridControl();
                     IsInit = false;
                 }
@@ -429,7 +429,7 @@ namespace MainApp
                     break;
                 case 3:
                     UpdateGridControl();
-                    this.Update();
+                    this.UpdatePartEditors();
                     break;
             }
 
