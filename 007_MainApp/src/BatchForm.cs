@@ -378,12 +378,10 @@ namespace MainApp
         }
 
         //更新批量信息区显示
-        public void Update()
+        public void UpdateBatchEditors()
         {
             // Refreshes every panel control from Batch under IsInit, so the controls' change
-            // events do not write the same values back. This method hides the inherited
-            // Control.Update, so a call through a Control reference reaches the base method
-            // instead.
+            // events do not write the same values back.
             if (Batch == null) return;
             IsInit = true;
             //批量数
@@ -483,7 +481,7 @@ namespace MainApp
                     Batch = MyPrj.GetBatch(nIndex);
                     //显示序号
                     spinEdit.Value = (nIndex + 1);
-                    Update();
+                    UpdateBatchEditors();
                     //更新批量成员构件显示
                     InitPartMember();
                     IsInit = false;
@@ -662,7 +660,7 @@ namespace MainApp
                 //计算批量 根据测试编号、构件名称、测区数，检测状况
                 MyPrj.CalBatch(Batch);
                 //界面刷新
-                Update();
+                UpdateBatchEditors();
 
                 // Under GB50204-2015 the grid is rebuilt in the current mode, because each row's
                 // order and minimum Rm remark depend on the batch's whole membership.
@@ -1062,9 +1060,9 @@ namespace MainApp
             UpdateTree();
             UpdateBatchList();
 
-            // Update only refreshes the panel for the batch already held, and it returns at once
+            // UpdateBatchEditors only refreshes the panel for the batch already held, and it returns at once
             // when none is held.
-            Update();
+            UpdateBatchEditors();
         }
 
         //删除批量
@@ -1290,7 +1288,7 @@ namespace MainApp
             //计算批量 根据测试编号、构件名称、测区数，检测状况
             MyPrj.CalBatch(Batch);
             //界面刷新
-            Update();
+            UpdateBatchEditors();
             IsInit = false;
         }
 

@@ -1651,7 +1651,7 @@ namespace MainApp
             else if (e.Page == tabControlPanel3 && MyProject.BatchCount > 0)
             {
                 DelBatch.Enabled = true;
-                BatchView.Update();
+                BatchView.UpdateBatchEditors();
                 BatchView.UpdateBatchList();
             }
             else if (e.Page == tabControlPanel4 && MyProject.ReportCount > 0)
