@@ -1,8 +1,8 @@
 /*
  * Keeps a report's edit controls and its in-memory report object in step, and builds the grid rows
  * used to assign parts and batches to reports. Change handlers copy control text into numbered
- * string slots or typed properties of Report, and Update writes the same slots back into the
- * controls. While Update runs, IsInit is true, and every handler checks IsInit first, so loading a
+ * string slots or typed properties of Report, and UpdateReportEditors writes the same slots back into the
+ * controls. While UpdateReportEditors runs, IsInit is true, and every handler checks IsInit first, so loading a
  * report never writes back into it. The report tree (root node plus one child per report) and the
  * ReportList grid both list reports by position. Delete, print and double-click turn grid rows or
  * tree nodes into report indices through that shared order.
@@ -398,7 +398,7 @@ namespace MainApp
                 #region 更多
 
                 // The non-person combos write fixed slot numbers. Each must equal the slot that
-                // Update reads back into the same control, or an edited value reloads into a
+                // UpdateReportEditors reads back into the same control, or an edited value reloads into a
                 // different field.
                 case "More_ConcreteType":
                     Report.SetString(11, sValue);
@@ -429,7 +429,7 @@ namespace MainApp
         private void Sample_Changed(object sender, EventArgs e)
         {
             // Sampling text boxes map to slots 28 to 30. Sample_Add keeps slot 30 even though
-            // Update relabels it by spec.
+            // UpdateReportEditors relabels it by spec.
             if (Report == null || IsInit == true) return;
             string sValue = ((TextEdit)sender).Text;
             if (string.IsNullOrEmpty(sValue))
@@ -454,7 +454,7 @@ namespace MainApp
         }
         private void Custom_DefineCahnged(object sender, EventArgs e)
         {
-            // The five custom fields map in order to slots 33 to 37, which Update reads back at
+            // The five custom fields map in order to slots 33 to 37, which UpdateReportEditors reads back at
             // the end.
             if (Report == null || IsInit == true) return;
             string sValue = ((TextEdit)sender).Text;
@@ -666,7 +666,7 @@ namespace MainApp
         /// <summary>
         /// 更新指定报告界面
         /// </summary>
-        private void Update()
+        private void UpdateReportEditors()
         {
             // Loads every stored field into the control that writes it. IsInit is set for the
             // whole load so that each Text assignment's change handler returns without writing
@@ -769,7 +769,7 @@ namespace MainApp
                 MyPrj.AddReport(report);
                 UpdateTree();
                 UpdateReportList();
-                Update();
+                UpdateReportEditors();
             }
         }
 

@@ -429,7 +429,7 @@ namespace MainApp
                     int nIndex = currentNode.Index;
                     Report = MyPrj.GetReport(nIndex);
                     spinEdit.Value = nIndex + 1;
-                    Update();
+                    UpdateReportEditors();
 
                     // Every newly selected report opens in content mode, whichever member view was
                     // active before.
