@@ -344,7 +344,7 @@ namespace DataModule
 
         /// <summary>
         /// Active specification, null until SetMySpec runs. AddPart, CalParts, CalBatch, SetCurve,
-        /// the name helpers and GetGB8170MoidfyVal all read it directly, so SetMySpec must come
+        /// the name helpers and GetGB8170ModifyVal all read it directly, so SetMySpec must come
         /// first.
         /// </summary>
         private ISpecification MySpec=null;
@@ -1375,7 +1375,7 @@ namespace DataModule
         /// </summary>
         /// <param name="dbval"></param>
         /// <returns></returns>
-        public static double GetGB8170MoidfyValImpl(double dbval)
+        public static double GetGB8170ModifyValImpl(double dbval)
         {
             // Rounds to one decimal, sending an exact tie to the even tenth and everything else to
             // the nearest tenth. The sign is removed first and restored at the end, so −2.25 is
@@ -1433,7 +1433,7 @@ namespace DataModule
 /// 获取修正过的数值
 /// </summary>
 /// <param name="dbValue"></param>
-        public double GetGB8170MoidfyVal(double dbValue)
+        public double GetGB8170ModifyVal(double dbValue)
         {
             
             // With the spec's IsResultModify set, ties go to the even tenth through the routine
@@ -1442,7 +1442,7 @@ namespace DataModule
             // −2.2.
             if (MySpec.IsResultModify) //在广东规范模式下
             {
-                return GetGB8170MoidfyValImpl(dbValue);
+                return GetGB8170ModifyValImpl(dbValue);
             }
             else
             {

@@ -100,7 +100,7 @@ namespace DataProcessModule
 
             if (_isResultModify)
             {
-                dbStrengthHS = GetGB8170MoidfyVal(dbStrengthHS);
+                dbStrengthHS = GetGB8170ModifyVal(dbStrengthHS);
             }
             else
             {
@@ -121,7 +121,7 @@ namespace DataProcessModule
             if (nIndex < 0)
                 nIndex = 0;
             if (_isResultModify)
-                dbRm = GetGB8170MoidfyVal(dbRm);
+                dbRm = GetGB8170ModifyVal(dbRm);
             else
                 dbRm = Math.Floor(dbRm * 10 + 0.5001) / 10;
 
@@ -134,7 +134,7 @@ namespace DataProcessModule
 
             dbVal = 32.4922 * Math.Exp(0.021 * dbRm - 0.051 * dbCarb);
             if (_isResultModify)
-                dbVal = GetGB8170MoidfyVal(dbVal);
+                dbVal = GetGB8170ModifyVal(dbVal);
             else
                 dbVal = Math.Floor(dbVal * 10 + 0.5001) / 10;
 
@@ -212,7 +212,7 @@ namespace DataProcessModule
             dbAverVal = dbValSum / nAreaCount;
 
             if (_isResultModify)
-                part.PartAve = GetGB8170MoidfyVal(dbAverVal);
+                part.PartAve = GetGB8170ModifyVal(dbAverVal);
             else
                 part.PartAve = Math.Floor(dbAverVal * 10 + 0.5001) / 10;
 
@@ -239,7 +239,7 @@ namespace DataProcessModule
             dbSD = Math.Sqrt(Math.Abs(dbRValSqSum) / (nAreaCount - 1));
 
             if (_isResultModify)
-                part.PartSD = (GetGB8170MoidfyVal(10 * dbSD)) / 10.0;
+                part.PartSD = (GetGB8170ModifyVal(10 * dbSD)) / 10.0;
             else
                 part.PartSD = Math.Floor(dbSD * 100.0 + 0.5001) / 100.0;
 
@@ -251,7 +251,7 @@ namespace DataProcessModule
             }
             dbStrength = dbAverVal - 1.645 * dbSD;
             if (_isResultModify)
-                part.PartStren = GetGB8170MoidfyVal(dbStrength);
+                part.PartStren = GetGB8170ModifyVal(dbStrength);
             else
                 part.PartStren = Math.Floor(dbStrength * 10 + 0.5001) / 10;
 

@@ -93,7 +93,7 @@ namespace DataProcessModule
             if (IsResultModify)
             {
                 Angle += A2;
-                Angle = GetGB8170MoidfyVal(Angle);
+                Angle = GetGB8170ModifyVal(Angle);
                 return Angle;
             }
             else
@@ -184,7 +184,7 @@ namespace DataProcessModule
             }
             if (_isResultModify)
             {
-                fStrengthMoidfy = GetGB8170MoidfyVal(fStrengthMoidfy);
+                fStrengthMoidfy = GetGB8170ModifyVal(fStrengthMoidfy);
             }
             else
             {
@@ -199,7 +199,7 @@ namespace DataProcessModule
             // range, whatever index the caller passes.
             nIndex = 0;
             // The corrected rebound is rounded to one decimal before it enters the formula.
-            if (_isResultModify) dbRm = GetGB8170MoidfyVal(dbRm); else dbRm = Math.Floor(dbRm * 10.0 + 0.5001) / 10.0;
+            if (_isResultModify) dbRm = GetGB8170ModifyVal(dbRm); else dbRm = Math.Floor(dbRm * 10.0 + 0.5001) / 10.0;
             double Strength = 0.0;
             // Carbonation depth is clamped to 0–6, so negative depths count as 0 and deeper ones
             // as 6.
@@ -212,7 +212,7 @@ namespace DataProcessModule
                 case 0: Strength = 0.03622 * Math.Pow(dbRm, 1.949) * Math.Pow(10.0, -0.0165 * dbCarb); break;
                 case 1: Strength = 32.4922 * Math.Exp(0.021 * dbRm - 0.051 * dbCarb); break;
             }
-            if (_isResultModify) Strength = GetGB8170MoidfyVal(Strength); else Strength = Math.Floor(Strength * 10.0 + 0.5001) / 10.0;
+            if (_isResultModify) Strength = GetGB8170ModifyVal(Strength); else Strength = Math.Floor(Strength * 10.0 + 0.5001) / 10.0;
             switch (nIndex)
             {
                 case 0:
@@ -287,7 +287,7 @@ namespace DataProcessModule
             fStrengthAve = fStrengthSum / nAreaSum;
             if (_isResultModify)
             {
-                part.PartAve = GetGB8170MoidfyVal(fStrengthAve);
+                part.PartAve = GetGB8170ModifyVal(fStrengthAve);
             }
             else
             {
@@ -322,9 +322,9 @@ namespace DataProcessModule
             fStrengthSD = Math.Sqrt(Math.Abs(fStrengthSum2) / (nAreaSum - 1));
             if (_isResultModify)
             {
-                // Scaling by ten around GetGB8170MoidfyVal moves its rounding one decimal further
+                // Scaling by ten around GetGB8170ModifyVal moves its rounding one decimal further
                 // than for strengths. The plain path rounds to two decimals.
-                part.PartSD = GetGB8170MoidfyVal(10.0 * fStrengthSD) / 10.0;
+                part.PartSD = GetGB8170ModifyVal(10.0 * fStrengthSD) / 10.0;
             }
             else
             {
@@ -342,7 +342,7 @@ namespace DataProcessModule
             fStrengthPart = fStrengthAve - 1.645 * fStrengthSD;
             if (_isResultModify)
             {
-                part.PartStren = GetGB8170MoidfyVal(fStrengthPart);
+                part.PartStren = GetGB8170ModifyVal(fStrengthPart);
             }
             else
             {

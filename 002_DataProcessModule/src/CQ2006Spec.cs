@@ -87,7 +87,7 @@ namespace DataProcessModule
                         part_ave = ave / ((double) areaCount);
                         if (this._isResultModify)
                         {
-                            part.PartAve = CSpecification.GetGB8170MoidfyVal(part_ave);
+                            part.PartAve = CSpecification.GetGB8170ModifyVal(part_ave);
                         }
                         else
                         {
@@ -119,7 +119,7 @@ namespace DataProcessModule
                             sd = Math.Sqrt(Math.Abs(squareSum) / ((double) (areaCount - 1)));
                             if (this._isResultModify)
                             {
-                                part.PartSD = CSpecification.GetGB8170MoidfyVal(10.0 * sd) / 10.0;
+                                part.PartSD = CSpecification.GetGB8170ModifyVal(10.0 * sd) / 10.0;
                             }
                             else
                             {
@@ -133,7 +133,7 @@ namespace DataProcessModule
                             part_stren = part_ave - (1.645 * sd);
                             if (this._isResultModify)
                             {
-                                part.PartStren = CSpecification.GetGB8170MoidfyVal(part_stren);
+                                part.PartStren = CSpecification.GetGB8170ModifyVal(part_stren);
                             }
                             else
                             {

@@ -135,7 +135,7 @@ namespace DataProcessModule
             // The final area value is rounded to one decimal by the selected method.
             if (_isResultModify)
             {
-                dbValTempHs = GetGB8170MoidfyVal(dbValTempHs);
+                dbValTempHs = GetGB8170ModifyVal(dbValTempHs);
             }
             else
             {
@@ -154,7 +154,7 @@ namespace DataProcessModule
             // The rebound is rounded to one decimal first. The int cast truncates, which for
             // positive values matches Math.Floor.
             if (_isResultModify)
-                dbRm = GetGB8170MoidfyVal(dbRm);
+                dbRm = GetGB8170ModifyVal(dbRm);
             else
                 dbRm = (((int)(dbRm * 10 + 0.5001))) / 10.0;
 
@@ -169,9 +169,9 @@ namespace DataProcessModule
             double dbValTemp = _datas[nIndexTemp];
 
             // The table value is rounded again so that the result also follows the
-            // GetGB8170MoidfyVal mode.
+            // GetGB8170ModifyVal mode.
             if (_isResultModify)
-                dbValTemp = GetGB8170MoidfyVal(dbValTemp);
+                dbValTemp = GetGB8170ModifyVal(dbValTemp);
             else dbValTemp = (((int)(dbValTemp * 10 + 0.5001))) / 10.0;
             return dbValTemp;
         }
@@ -252,7 +252,7 @@ namespace DataProcessModule
 
                 if (_isResultModify)
                 {
-                    part.PartAve = GetGB8170MoidfyVal(dbStandard);
+                    part.PartAve = GetGB8170ModifyVal(dbStandard);
                 }
                 else
                 {
@@ -288,7 +288,7 @@ namespace DataProcessModule
                     dbHighVal = Math.Sqrt(Math.Abs(dbSqrt) / (cc - 1));
                     if (_isResultModify)
                     {
-                        part.PartSD = GetGB8170MoidfyVal(dbHighVal * 10.0) / 10.0;
+                        part.PartSD = GetGB8170ModifyVal(dbHighVal * 10.0) / 10.0;
                     }
                     else
                     {
@@ -306,7 +306,7 @@ namespace DataProcessModule
                     dbStrenVal = dbStandard - 1.645 * dbHighVal;   //构件强度推定值{{{{
                     if (_isResultModify)
                     {
-                        part.PartStren = GetGB8170MoidfyVal(dbStrenVal);
+                        part.PartStren = GetGB8170ModifyVal(dbStrenVal);
                     }
                     else
                     {
@@ -435,14 +435,14 @@ namespace DataProcessModule
                 dbSqrtval -= dbSumval * dbSumval / nAreaCount;
                 dbStdval = nAreaCount > 1 ? Math.Sqrt(Math.Abs(dbSqrtval) / (nAreaCount - 1)) : 0.0;
                 dbStdval = Math.Floor(dbStdval * 100.0 + 0.5001) / 100.0;
-                // In GetGB8170MoidfyVal mode the deviation is scaled by 10 before rounding and
+                // In GetGB8170ModifyVal mode the deviation is scaled by 10 before rounding and
                 // divided back afterwards, so it keeps two decimals.
                 if (_isResultModify)
                 {
-                    batch.BatchStandardDeviation = GetGB8170MoidfyVal(dbStdval * 10.0) / 10.0;                //批量强度标准差
-                    batch.BatchAve = GetGB8170MoidfyVal(dbAver);								//批量强度平均值
-                    batch.BatchMin = GetGB8170MoidfyVal(dbMinVal);								//批量强度最小值
-                    dbAveModifyVal = GetGB8170MoidfyVal(dbAveModifyVal);
+                    batch.BatchStandardDeviation = GetGB8170ModifyVal(dbStdval * 10.0) / 10.0;                //批量强度标准差
+                    batch.BatchAve = GetGB8170ModifyVal(dbAver);								//批量强度平均值
+                    batch.BatchMin = GetGB8170ModifyVal(dbMinVal);								//批量强度最小值
+                    dbAveModifyVal = GetGB8170ModifyVal(dbAveModifyVal);
                 }
                 else
                 {
@@ -459,7 +459,7 @@ namespace DataProcessModule
                 else dbStrenVal = dbAver - 1.645 * dbStdval;
 
                 if (_isResultModify)
-                    batch.BatchStrenVal = GetGB8170MoidfyVal(dbStrenVal);
+                    batch.BatchStrenVal = GetGB8170ModifyVal(dbStrenVal);
                 else
                     batch.BatchStrenVal = Math.Floor(dbStrenVal * 10.0 + 0.5001) / 10.0;
 

@@ -175,10 +175,10 @@ namespace DataProcessModule
                     sd = Math.Floor((double) ((sd * 100.0) + 0.5001)) / 100.0;
                     if (this._isResultModify)
                     {
-                        batch.BatchStandardDeviation = CSpecification.GetGB8170MoidfyVal(10.0 * sd) / 10.0;
-                        batch.BatchAve = CSpecification.GetGB8170MoidfyVal(ave);
-                        batch.BatchMin = CSpecification.GetGB8170MoidfyVal(batchMin);
-                        partMinSum = CSpecification.GetGB8170MoidfyVal(partMinSum);
+                        batch.BatchStandardDeviation = CSpecification.GetGB8170ModifyVal(10.0 * sd) / 10.0;
+                        batch.BatchAve = CSpecification.GetGB8170ModifyVal(ave);
+                        batch.BatchMin = CSpecification.GetGB8170ModifyVal(batchMin);
+                        partMinSum = CSpecification.GetGB8170ModifyVal(partMinSum);
                     }
                     else
                     {
@@ -197,7 +197,7 @@ namespace DataProcessModule
                     }
                     if (this._isResultModify)
                     {
-                        batch.BatchStrenVal = CSpecification.GetGB8170MoidfyVal(stren);
+                        batch.BatchStrenVal = CSpecification.GetGB8170ModifyVal(stren);
                     }
                     else
                     {
@@ -270,7 +270,7 @@ namespace DataProcessModule
                     carbAveVal = carbSum / ((double) inputCount);
                     if (this.IsResultModify)
                     {
-                        carbAveVal = 5.0 * CSpecification.GetGB8170MoidfyVal((0.1 * carbAveVal) * 2.0);
+                        carbAveVal = 5.0 * CSpecification.GetGB8170ModifyVal((0.1 * carbAveVal) * 2.0);
                     }
                     else
                     {
@@ -370,7 +370,7 @@ namespace DataProcessModule
                     part_ave = ave / ((double) areaCount);
                     if (this._isResultModify)
                     {
-                        part.PartAve = CSpecification.GetGB8170MoidfyVal(part_ave);
+                        part.PartAve = CSpecification.GetGB8170ModifyVal(part_ave);
                     }
                     else
                     {
@@ -402,7 +402,7 @@ namespace DataProcessModule
                         sd = Math.Sqrt(Math.Abs(squareSum) / ((double) (areaCount - 1)));
                         if (this._isResultModify)
                         {
-                            part.PartSD = CSpecification.GetGB8170MoidfyVal(10.0 * sd) / 10.0;
+                            part.PartSD = CSpecification.GetGB8170ModifyVal(10.0 * sd) / 10.0;
                         }
                         else
                         {
@@ -416,7 +416,7 @@ namespace DataProcessModule
                         part_stren = part_ave - (1.645 * sd);
                         if (this._isResultModify)
                         {
-                            part.PartStren = CSpecification.GetGB8170MoidfyVal(part_stren);
+                            part.PartStren = CSpecification.GetGB8170ModifyVal(part_stren);
                         }
                         else
                         {
@@ -539,7 +539,7 @@ namespace DataProcessModule
                     angleModifyVal = areaStrength;
                     if (this._isResultModify)
                     {
-                        angleModifyVal = CSpecification.GetGB8170MoidfyVal(angleModifyVal);
+                        angleModifyVal = CSpecification.GetGB8170ModifyVal(angleModifyVal);
                     }
                     else
                     {
@@ -620,7 +620,7 @@ namespace DataProcessModule
             if (this.IsResultModify)
             {
                 modifyVal += delta;
-                modifyVal = GetGB8170MoidfyVal(modifyVal);
+                modifyVal = GetGB8170ModifyVal(modifyVal);
                 return modifyVal;
             }
             modifyVal += delta;
@@ -667,7 +667,7 @@ namespace DataProcessModule
             }
             if (this._isResultModify)
             {
-                dbRm = GetGB8170MoidfyVal(dbRm);
+                dbRm = GetGB8170ModifyVal(dbRm);
             }
             else
             {
@@ -680,7 +680,7 @@ namespace DataProcessModule
             }
             if (this._isResultModify)
             {
-                recoverVal = GetGB8170MoidfyVal(recoverVal);
+                recoverVal = GetGB8170ModifyVal(recoverVal);
                 return recoverVal;
             }
             recoverVal = Math.Floor((double) ((recoverVal * 10.0) + 0.5001)) / 10.0;
@@ -709,7 +709,7 @@ namespace DataProcessModule
             if (this.IsResultModify)
             {
                 modifyVal += delta;
-                modifyVal = GetGB8170MoidfyVal(modifyVal);
+                modifyVal = GetGB8170ModifyVal(modifyVal);
                 return modifyVal;
             }
             modifyVal += delta;
@@ -803,7 +803,7 @@ namespace DataProcessModule
             return this.CurveTablses[0].GetRecoveryVal(n, m);
         }
 
-        public static double GetGB8170MoidfyVal(double dbval)
+        public static double GetGB8170ModifyVal(double dbval)
         {
             int sign = 1;
             if (dbval < 0.0)

@@ -83,7 +83,7 @@ namespace DataProcessModule
             if (IsResultModify)
             {
                 Angle += A2;
-                Angle = GetGB8170MoidfyVal(Angle);
+                Angle = GetGB8170ModifyVal(Angle);
                 return Angle;
             }
             else
@@ -173,7 +173,7 @@ namespace DataProcessModule
             }
             if (_isResultModify)
             {
-                fStrengthMoidfy = GetGB8170MoidfyVal(fStrengthMoidfy);
+                fStrengthMoidfy = GetGB8170ModifyVal(fStrengthMoidfy);
             }
             else
             {
@@ -239,7 +239,7 @@ namespace DataProcessModule
             fStrengthAve = fStrengthSum / nAreaSum;
             if (_isResultModify)
             {
-                part.PartAve = GetGB8170MoidfyVal(fStrengthAve);
+                part.PartAve = GetGB8170ModifyVal(fStrengthAve);
             }
             else
             {
@@ -273,7 +273,7 @@ namespace DataProcessModule
             fStrengthSD = Math.Sqrt(Math.Abs(fStrengthSum2) / (nAreaSum - 1));
             if (_isResultModify)
             {
-                part.PartSD = GetGB8170MoidfyVal(10.0 * fStrengthSD) / 10.0;
+                part.PartSD = GetGB8170ModifyVal(10.0 * fStrengthSD) / 10.0;
             }
             else
             {
@@ -290,7 +290,7 @@ namespace DataProcessModule
             fStrengthPart = fStrengthAve - 1.645 * fStrengthSD;
             if (_isResultModify)
             {
-                part.PartStren = GetGB8170MoidfyVal(fStrengthPart);
+                part.PartStren = GetGB8170ModifyVal(fStrengthPart);
             }
             else
             {

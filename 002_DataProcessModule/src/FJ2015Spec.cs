@@ -88,7 +88,7 @@ namespace DataProcessModule
             if (IsResultModify)
             {
                 Angle += A2;
-                Angle = GetGB8170MoidfyVal(Angle);
+                Angle = GetGB8170ModifyVal(Angle);
                 return Angle;
             }
             else
@@ -174,7 +174,7 @@ namespace DataProcessModule
             }
             if (_isResultModify)
             {
-                fStrengthMoidfy = GetGB8170MoidfyVal(fStrengthMoidfy);
+                fStrengthMoidfy = GetGB8170ModifyVal(fStrengthMoidfy);
             }
             else
             {
@@ -191,7 +191,7 @@ namespace DataProcessModule
             if (nIndex < 0) nIndex = 0;
             if (nIndex > 2) nIndex = 2;
             // The rebound is rounded to one decimal first, and carbonation is then clamped to 0–6.
-            if (_isResultModify) dbRm = GetGB8170MoidfyVal(dbRm); else dbRm = Math.Floor(dbRm * 10.0 + 0.5001) / 10.0;
+            if (_isResultModify) dbRm = GetGB8170ModifyVal(dbRm); else dbRm = Math.Floor(dbRm * 10.0 + 0.5001) / 10.0;
             double Strength = 0.0;
             if (dbCarb < 0.0) dbCarb = 0.0;
             if (dbCarb > 6.0) dbCarb = 6.0;
@@ -203,7 +203,7 @@ namespace DataProcessModule
                 // 30^2.03222 × 10^(−0.021474) ≈ 24.51 × 0.952 ≈ 23.3 MPa.
                 case 2: Strength = 0.024408 * Math.Pow(dbRm, 2.03222) * Math.Pow(10.0, -0.010737 * dbCarb); break;
             }
-            if (_isResultModify) Strength = GetGB8170MoidfyVal(Strength); else Strength = Math.Floor(Strength * 10.0 + 0.5001) / 10.0;
+            if (_isResultModify) Strength = GetGB8170ModifyVal(Strength); else Strength = Math.Floor(Strength * 10.0 + 0.5001) / 10.0;
             // All three curves share the 10–60 MPa range; results outside it become sentinels.
             if (Strength < 10.0) return CCurveTable.STRENGTH_MIN_MASK;
             else if (Strength > 60.0) return CCurveTable.STRENGTH_MAX_MASK;
@@ -266,7 +266,7 @@ namespace DataProcessModule
             fStrengthAve = fStrengthSum / nAreaSum;
             if (_isResultModify)
             {
-                part.PartAve = GetGB8170MoidfyVal(fStrengthAve);
+                part.PartAve = GetGB8170ModifyVal(fStrengthAve);
             }
             else
             {
@@ -300,7 +300,7 @@ namespace DataProcessModule
             fStrengthSD = Math.Sqrt(Math.Abs(fStrengthSum2) / (nAreaSum - 1));
             if (_isResultModify)
             {
-                part.PartSD = GetGB8170MoidfyVal(10.0 * fStrengthSD) / 10.0;
+                part.PartSD = GetGB8170ModifyVal(10.0 * fStrengthSD) / 10.0;
             }
             else
             {
@@ -317,7 +317,7 @@ namespace DataProcessModule
             fStrengthPart = fStrengthAve - 1.645 * fStrengthSD;
             if (_isResultModify)
             {
-                part.PartStren = GetGB8170MoidfyVal(fStrengthPart);
+                part.PartStren = GetGB8170ModifyVal(fStrengthPart);
             }
             else
             {

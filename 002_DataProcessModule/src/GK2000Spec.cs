@@ -71,7 +71,7 @@ namespace DataProcessModule
             if (IsResultModify)
             {
                 fSmallModify += fVariation;
-                fSmallModify = GetGB8170MoidfyVal(fSmallModify);
+                fSmallModify = GetGB8170ModifyVal(fSmallModify);
                 return fSmallModify;
             }
             else
@@ -129,7 +129,7 @@ namespace DataProcessModule
         {
             // The reading is rounded first so the formula works on the value that is displayed.
             if (_isResultModify)
-                dbRm = GetGB8170MoidfyVal(dbRm);
+                dbRm = GetGB8170ModifyVal(dbRm);
             else
                 dbRm = Math.Floor(dbRm * 10.0 + 0.5001) / 10.0;
 
@@ -164,7 +164,7 @@ namespace DataProcessModule
             else
             {
                 if (_isResultModify)
-                    fVal = GetGB8170MoidfyVal(fVal);
+                    fVal = GetGB8170ModifyVal(fVal);
                 else
                     fVal = Math.Floor(fVal * 10.0 + 0.5001) / 10.0;
                 return fVal;
@@ -254,7 +254,7 @@ namespace DataProcessModule
             // AreaStrength keeps the value before adjustment.
             dbSinStrengthHS = dbSingleStrengthVal;
             if (_isResultModify)
-                dbSinStrengthHS = GetGB8170MoidfyVal(dbSinStrengthHS);
+                dbSinStrengthHS = GetGB8170ModifyVal(dbSinStrengthHS);
             else
                 dbSinStrengthHS = 0.1 * Math.Floor(dbSinStrengthHS * 10 + 0.5001);
 
@@ -346,7 +346,7 @@ namespace DataProcessModule
 
                 if (_isResultModify)
                 {
-                    part.PartAve = GetGB8170MoidfyVal(dbAveStrength);
+                    part.PartAve = GetGB8170ModifyVal(dbAveStrength);
                 }
                 else
                 {
@@ -363,7 +363,7 @@ namespace DataProcessModule
                 {
                     // The deviation is scaled by 10 before the shared rounding and divided
                     // afterwards, so it keeps two decimals.
-                    part.PartSD = GetGB8170MoidfyVal(10 * dbStandSD) / 10;
+                    part.PartSD = GetGB8170ModifyVal(10 * dbStandSD) / 10;
                 }
                 else
                 {
@@ -386,7 +386,7 @@ namespace DataProcessModule
                     dbMinus = dbMinStrength;
                 if (_isResultModify)
                 {
-                    part.PartStren = GetGB8170MoidfyVal(dbMinus);
+                    part.PartStren = GetGB8170ModifyVal(dbMinus);
                 }
                 else
                 {
@@ -528,10 +528,10 @@ namespace DataProcessModule
 
                     if (_isResultModify)
                     {
-                        batch.BatchStandardDeviation = GetGB8170MoidfyVal(10 * fStandardDev) / 10;
-                        batch.BatchAve = GetGB8170MoidfyVal(fPartStrength);
-                        batch.BatchMin = GetGB8170MoidfyVal(dbMinStrBatch);
-                        dbPartStrength = GetGB8170MoidfyVal(dbPartStrength);
+                        batch.BatchStandardDeviation = GetGB8170ModifyVal(10 * fStandardDev) / 10;
+                        batch.BatchAve = GetGB8170ModifyVal(fPartStrength);
+                        batch.BatchMin = GetGB8170ModifyVal(dbMinStrBatch);
+                        dbPartStrength = GetGB8170ModifyVal(dbPartStrength);
                     }
                     else
                     {

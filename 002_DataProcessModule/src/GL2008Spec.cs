@@ -59,7 +59,7 @@ namespace DataProcessModule
             if (IsResultModify)
             {
                 fSmallModify += fVariation;
-                fSmallModify = GetGB8170MoidfyVal(fSmallModify);
+                fSmallModify = GetGB8170ModifyVal(fSmallModify);
                 return fSmallModify;
             }
             else
@@ -200,12 +200,12 @@ namespace DataProcessModule
 
             dbSinStrengthHS = dbSingleStrengthVal;
             if (_isResultModify)
-                dbSinStrengthHS = GetGB8170MoidfyVal(dbSinStrengthHS);
+                dbSinStrengthHS = GetGB8170ModifyVal(dbSinStrengthHS);
             else
                 dbSinStrengthHS = 0.1 * Math.Floor(dbSinStrengthHS * 10 + 0.5001);
 
             // AreaStrengthHS holds the adjusted strength rounded to one decimal, or rounded by
-            // GetGB8170MoidfyVal when that option is set.
+            // GetGB8170ModifyVal when that option is set.
             area.AreaStrengthHS = dbSinStrengthHS;
         }
 

@@ -73,7 +73,7 @@ namespace DataProcessModule
             if (IsResultModify)
             {
                 dRet += (double)dA;
-                dRet = GetGB8170MoidfyVal(dRet);
+                dRet = GetGB8170ModifyVal(dRet);
                 return (double)(dRet);
             }
             else
@@ -142,7 +142,7 @@ namespace DataProcessModule
         {   
             //此处区域推定值与GetAreaVal中计算的值不一致 是由于此处的值已经经过修为了
             if (_isResultModify)
-                dbRm = GetGB8170MoidfyVal(dbRm);//标准修正
+                dbRm = GetGB8170ModifyVal(dbRm);//标准修正
             else
                 dbRm = System.Math.Floor(dbRm * 10.0 + 0.5001) / 10.0;//只有小数点后二未
             // Carbonation is clamped to 1.0–10.0 before the formula, so a depth of 0 counts as 1.0
@@ -169,7 +169,7 @@ namespace DataProcessModule
                 return dRet;
             }
             if (_isResultModify)
-                dRet = GetGB8170MoidfyVal(dRet);//标准修正
+                dRet = GetGB8170ModifyVal(dRet);//标准修正
             else
                 dRet = Math.Floor(dRet * 10.0 + 0.5001) / 10.0;//只有小数点后二未
 
@@ -277,10 +277,10 @@ namespace DataProcessModule
                 dbStrande = Math.Floor((100.0 * dbStrande) + 0.5001) / 100.0;
                 if (_isResultModify)
                 {
-                    batch.BatchStandardDeviation = GetGB8170MoidfyVal(10.0 * dbStrande) / 10.0;
-                    batch.BatchAve = GetGB8170MoidfyVal(dbBatchAve);
-                    batch.BatchMin = GetGB8170MoidfyVal(dbMin);
-                    dbMinSum = GetGB8170MoidfyVal(dbMinSum);
+                    batch.BatchStandardDeviation = GetGB8170ModifyVal(10.0 * dbStrande) / 10.0;
+                    batch.BatchAve = GetGB8170ModifyVal(dbBatchAve);
+                    batch.BatchMin = GetGB8170ModifyVal(dbMin);
+                    dbMinSum = GetGB8170ModifyVal(dbMinSum);
                 }
                 else
                 {
@@ -302,7 +302,7 @@ namespace DataProcessModule
                     dbStrVal = dbMin;
                 }
                 if (_isResultModify)
-                    batch.BatchStrenVal = GetGB8170MoidfyVal(dbStrVal);//标准修正
+                    batch.BatchStrenVal = GetGB8170ModifyVal(dbStrVal);//标准修正
                 else
                     batch.BatchStrenVal = Math.Floor(dbStrVal * 10.0 + 0.5001) / 10.0;//只有小数点后二未
 
@@ -420,7 +420,7 @@ namespace DataProcessModule
                 dbStrength = dbRecoverVal;
                 if (_isResultModify)
                 {
-                    dbStrength = GetGB8170MoidfyVal(dbStrength);
+                    dbStrength = GetGB8170ModifyVal(dbStrength);
                 }
                 else
                 {
@@ -515,7 +515,7 @@ namespace DataProcessModule
                 dbMiddle = dbStrengthSum / nNum;
                 if (_isResultModify)
                 {
-                    part.PartAve = GetGB8170MoidfyVal(dbMiddle);
+                    part.PartAve = GetGB8170ModifyVal(dbMiddle);
                 }
                 else
                 {
@@ -548,7 +548,7 @@ namespace DataProcessModule
                     dbStrande = Math.Sqrt(Math.Abs(dbTempSum) / (nNum - 1));
                     if (_isResultModify)
                     {
-                        part.PartSD = GetGB8170MoidfyVal(10.0 * dbStrande) / 10.0;
+                        part.PartSD = GetGB8170ModifyVal(10.0 * dbStrande) / 10.0;
                     }
                     else
                     {
@@ -564,7 +564,7 @@ namespace DataProcessModule
                         dbStrVal = dbMin;
                     if (_isResultModify)
                     {
-                        part.PartStren = GetGB8170MoidfyVal(dbStrVal);
+                        part.PartStren = GetGB8170ModifyVal(dbStrVal);
                     }
                     else
                     {

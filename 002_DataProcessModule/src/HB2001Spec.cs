@@ -112,11 +112,11 @@ namespace DataProcessModule
                         }
                         break;
                 }
-                // Rounds half-up to one decimal, or through GetGB8170MoidfyVal when
+                // Rounds half-up to one decimal, or through GetGB8170ModifyVal when
                 // _isResultModify is set.
                 if (_isResultModify)
                 {
-                    dbStrength = GetGB8170MoidfyVal(dbStrength);
+                    dbStrength = GetGB8170ModifyVal(dbStrength);
                 }
                 else
                 {

@@ -87,7 +87,7 @@ namespace DataProcessModule
                 dbStrength = dbRecoverVal;
                 if (_isResultModify)
                 {
-                    dbStrength = GetGB8170MoidfyVal(dbStrength);
+                    dbStrength = GetGB8170ModifyVal(dbStrength);
                 }
                 else
                 {
@@ -115,7 +115,7 @@ namespace DataProcessModule
             // The average is rounded before the range checks, so 28.04 becomes 28.0 and is masked
             // on curve 0.
             if (_isResultModify)
-                dbRm = GetGB8170MoidfyVal(dbRm);//标准修正
+                dbRm = GetGB8170ModifyVal(dbRm);//标准修正
             else
                 dbRm = Math.Floor(dbRm * 10.0 + 0.5001) / 10.0;//只有小数点后二未;
             double dbRet = 0;
@@ -146,7 +146,7 @@ namespace DataProcessModule
             // The converted strength gets the same rounding as the average, so values stored in
             // AreaStrength have one decimal.
             if (_isResultModify)
-                dbRet = GetGB8170MoidfyVal(dbRet);//标准修正
+                dbRet = GetGB8170ModifyVal(dbRet);//标准修正
             else
                 dbRet = Math.Floor(dbRet * 10.0 + 0.5001) / 10.0;//只有小数点后二未
             return dbRet;
@@ -229,7 +229,7 @@ namespace DataProcessModule
                 dbMiddle = dbStrengthSum / nNum;
                 if (_isResultModify)
                 {
-                    part.PartAve = GetGB8170MoidfyVal(dbMiddle);
+                    part.PartAve = GetGB8170ModifyVal(dbMiddle);
                 }
                 else
                 {
@@ -261,7 +261,7 @@ namespace DataProcessModule
                     dbStrande = Math.Sqrt(Math.Abs(dbTempSum) / (nNum - 1));
                     if (_isResultModify)
                     {
-                        part.PartSD = GetGB8170MoidfyVal(10.0 * dbStrande) / 10.0;
+                        part.PartSD = GetGB8170ModifyVal(10.0 * dbStrande) / 10.0;
                     }
                     else
                     {
@@ -277,7 +277,7 @@ namespace DataProcessModule
                     dbStrVal = dbMiddle - 1.645 * dbStrande;
                     if (_isResultModify)
                     {
-                        part.PartStren = GetGB8170MoidfyVal(dbStrVal);
+                        part.PartStren = GetGB8170ModifyVal(dbStrVal);
                     }
                     else
                     {
@@ -386,10 +386,10 @@ namespace DataProcessModule
                 dbStrande = Math.Floor((100.0 * dbStrande) + 0.5001) / 100.0;
                 if (_isResultModify)
                 {
-                    batch.BatchStandardDeviation = GetGB8170MoidfyVal(10.0 * dbStrande) / 10.0;
-                    batch.BatchAve = GetGB8170MoidfyVal(dbBatchAve);
-                    batch.BatchMin = GetGB8170MoidfyVal(dbMin);
-                    dbMinSum = GetGB8170MoidfyVal(dbMinSum);
+                    batch.BatchStandardDeviation = GetGB8170ModifyVal(10.0 * dbStrande) / 10.0;
+                    batch.BatchAve = GetGB8170ModifyVal(dbBatchAve);
+                    batch.BatchMin = GetGB8170ModifyVal(dbMin);
+                    dbMinSum = GetGB8170ModifyVal(dbMinSum);
                 }
                 else
                 {
@@ -405,7 +405,7 @@ namespace DataProcessModule
                 else
                     dbStrVal = dbBatchAve - 1.645 * dbStrande;
                 if (_isResultModify)
-                    batch.BatchStrenVal = GetGB8170MoidfyVal(dbStrVal);//标准修正
+                    batch.BatchStrenVal = GetGB8170ModifyVal(dbStrVal);//标准修正
                 else
                     batch.BatchStrenVal = Math.Floor(dbStrVal * 10.0 + 0.5001) / 10.0;//只有小数点后二未
 

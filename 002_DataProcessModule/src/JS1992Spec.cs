@@ -5,7 +5,7 @@
  * CalAreaVal, then reduces the areas' strengths to a member mean, minimum, standard deviation,
  * estimated strength and conclusion text. CalBatchVal then reads the AreaStrengthHS values those
  * part calculations left in every area, so parts must be calculated before their batch. Results
- * pass through GetGB8170MoidfyVal when _isResultModify is set and are otherwise rounded half up to
+ * pass through GetGB8170ModifyVal when _isResultModify is set and are otherwise rounded half up to
  * one or two decimals.
  */
 using System;
@@ -208,11 +208,11 @@ namespace DataProcessModule
             delta = (delta - ret) * dbFrac;
             // Linear interpolation between the two whole-value entries. Example: side 0 at 34.5
             // gives 2.6 + (2.7 - 2.6) × 0.5 = 2.65, which the else branch rounds to 2.7. With
-            // IsResultModify set, the sum goes to GetGB8170MoidfyVal instead.
+            // IsResultModify set, the sum goes to GetGB8170ModifyVal instead.
             if (IsResultModify)
             {
                 ret += delta;
-                ret = GetGB8170MoidfyVal(ret);
+                ret = GetGB8170ModifyVal(ret);
                 return ret;
             }
             else
@@ -362,15 +362,15 @@ namespace DataProcessModule
             double dbDeanStren;
             double dbRecStren;
 
-            // With _isResultModify the rounding goes through GetGB8170MoidfyVal. The deviation is
+            // With _isResultModify the rounding goes through GetGB8170ModifyVal. The deviation is
             // scaled by 10 before and after that call, so the helper works on it one decimal place
             // higher. The mean of part minima is rounded the same way before it is used below.
             if (_isResultModify)
             {
-                batch.BatchStandardDeviation = GetGB8170MoidfyVal(dbTemp * 10) / 10;
-                batch.BatchAve = GetGB8170MoidfyVal(dbMean_old);
-                batch.BatchMin = GetGB8170MoidfyVal(dbResult);
-                dbMeanMin = GetGB8170MoidfyVal(dbMeanMin);
+                batch.BatchStandardDeviation = GetGB8170ModifyVal(dbTemp * 10) / 10;
+                batch.BatchAve = GetGB8170ModifyVal(dbMean_old);
+                batch.BatchMin = GetGB8170ModifyVal(dbResult);
+                dbMeanMin = GetGB8170ModifyVal(dbMeanMin);
             }
             else
             {
@@ -395,7 +395,7 @@ namespace DataProcessModule
                 dbDeanStren = dbRecStren;
 
             if (_isResultModify)
-                batch.BatchStrenVal = GetGB8170MoidfyVal(dbDeanStren);
+                batch.BatchStrenVal = GetGB8170ModifyVal(dbDeanStren);
             else
                 batch.BatchStrenVal = Math.Floor((dbDeanStren) * 10 + 0.5001) / 10;
 
@@ -506,7 +506,7 @@ namespace DataProcessModule
 
             if (_isResultModify)
             {
-                part.PartAve = GetGB8170MoidfyVal(dbMean);
+                part.PartAve = GetGB8170ModifyVal(dbMean);
             }
             else
             {
@@ -542,7 +542,7 @@ namespace DataProcessModule
 
 
             if (_isResultModify)
-                part.PartSD = GetGB8170MoidfyVal(drSigma * 10) / 10;
+                part.PartSD = GetGB8170ModifyVal(drSigma * 10) / 10;
             else
                 part.PartSD = Math.Floor((drSigma) * 100 + 0.5001) / 100;
 
@@ -561,7 +561,7 @@ namespace DataProcessModule
             if (dbTemp < dbStrenth) dbStrenth = dbTemp;
 
             if (_isResultModify)
-                part.PartStren = GetGB8170MoidfyVal(dbStrenth);
+                part.PartStren = GetGB8170ModifyVal(dbStrenth);
             else
                 part.PartStren = Math.Floor((dbStrenth) * 10 + 0.5001) / 10;
 

@@ -56,7 +56,7 @@ namespace DataProcessModule
             if (IsResultModify)
             {
                 ret += delta;
-                ret = GetGB8170MoidfyVal(ret);
+                ret = GetGB8170ModifyVal(ret);
                 return ret;
             }
             else

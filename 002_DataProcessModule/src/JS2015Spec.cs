@@ -1,6 +1,6 @@
 /*
  * Turns a test area's mean rebound value and carbonation depth into a compressive strength by a
- * single power formula, not a lookup table. The same rounding (GetGB8170MoidfyVal or half-up to
+ * single power formula, not a lookup table. The same rounding (GetGB8170ModifyVal or half-up to
  * 0.1) is applied both to the rebound input and to the strength output. Values outside 10–60 MPa
  * come back as the CCurveTable mask values. The batch check then looks for those masks and checks
  * the batch standard deviation.
@@ -69,7 +69,7 @@ namespace DataProcessModule
             if (nIndex != 0)
                 nIndex = 0;
             if (_isResultModify)
-                dbRm = GetGB8170MoidfyVal(dbRm);
+                dbRm = GetGB8170ModifyVal(dbRm);
             else
                 dbRm = Math.Floor(dbRm * 10 + 0.5001) / 10;
 
@@ -92,7 +92,7 @@ namespace DataProcessModule
 
 
             if (_isResultModify)
-                dbVal = GetGB8170MoidfyVal(dbVal);
+                dbVal = GetGB8170ModifyVal(dbVal);
             else
                 dbVal = Math.Floor(dbVal * 10 + 0.5001) / 10;
 

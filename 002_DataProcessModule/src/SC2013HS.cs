@@ -145,7 +145,7 @@ namespace DataProcessModule
             val = dbVal;
             if (_isResultModify)
             {
-                val = GetGB8170MoidfyVal(val);
+                val = GetGB8170ModifyVal(val);
             }
             else
             {
@@ -177,7 +177,7 @@ namespace DataProcessModule
                     dbCarb = 0.0f;
 
                 if (_isResultModify)
-                    dbRm = GetGB8170MoidfyVal(dbRm);
+                    dbRm = GetGB8170ModifyVal(dbRm);
                 else
                     dbRm = Math.Floor(dbRm * 10.0f + 0.5001) / 10.0f;
                 // Index = (Rm − 30)·50 + 2·carbonation, rounded by adding 0.5 and truncating. Rm
@@ -195,7 +195,7 @@ namespace DataProcessModule
                     // rounding.
                     val /= 10.0f;
                     if (_isResultModify)
-                        val = GetGB8170MoidfyVal(val);
+                        val = GetGB8170ModifyVal(val);
                     else
                         val = Math.Floor(val * 10.0f + 0.5001) / 10.0f;
                     return val;
@@ -280,7 +280,7 @@ namespace DataProcessModule
                 AveVal = Sum / nAreaCount;
                 if (_isResultModify)
                 {
-                    part.PartAve = GetGB8170MoidfyVal(AveVal);
+                    part.PartAve = GetGB8170ModifyVal(AveVal);
                 }
                 else
                 {
@@ -309,7 +309,7 @@ namespace DataProcessModule
                     StdDev = Math.Sqrt(Math.Abs(SumSD) / (double)(nAreaCount - 1));
                     if (_isResultModify)
                     {
-                        part.PartSD = GetGB8170MoidfyVal(10.0f * StdDev) / 10.0f;
+                        part.PartSD = GetGB8170ModifyVal(10.0f * StdDev) / 10.0f;
                     }
                     else
                     {
@@ -327,7 +327,7 @@ namespace DataProcessModule
                     Val = AveVal - 1.645 * StdDev;
                     if (_isResultModify)
                     {
-                        part.PartStren = GetGB8170MoidfyVal(Val);
+                        part.PartStren = GetGB8170ModifyVal(Val);
                     }
                     else
                     {
@@ -454,10 +454,10 @@ namespace DataProcessModule
 
                 if (_isResultModify)
                 {
-                    batch.BatchStandardDeviation = GetGB8170MoidfyVal(tempSD * 10.0f) / 10.0f;
-                    batch.BatchAve = GetGB8170MoidfyVal(ave);
-                    batch.BatchMin = GetGB8170MoidfyVal(Min);
-                    dbFinalSum = GetGB8170MoidfyVal(dbFinalSum);
+                    batch.BatchStandardDeviation = GetGB8170ModifyVal(tempSD * 10.0f) / 10.0f;
+                    batch.BatchAve = GetGB8170ModifyVal(ave);
+                    batch.BatchMin = GetGB8170ModifyVal(Min);
+                    dbFinalSum = GetGB8170ModifyVal(dbFinalSum);
                 }
                 else
                 {
@@ -475,7 +475,7 @@ namespace DataProcessModule
                 else
                     ave = ave - 1.645 * tempSD;
                 if (_isResultModify)
-                    batch.BatchStrenVal = GetGB8170MoidfyVal(ave);
+                    batch.BatchStrenVal = GetGB8170ModifyVal(ave);
                 else
                     batch.BatchStrenVal = Math.Floor(ave * 10.0f + 0.5001) / 10.0f;
                 batch.CalConclusion = string.Format("推定值 = {0:N1}(MPa)    标准差 = {1:N2}  平均值/最小值 = {2:N1}/{3:N1}",

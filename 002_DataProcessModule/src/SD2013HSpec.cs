@@ -6,7 +6,7 @@
  * strengths to a mean, standard deviation and estimated value. CalBatchVal only reads the
  * AreaStrengthHS values that CalPartVal left on each area, so parts must be computed first. It
  * then repeatedly strips the most extreme value against thresholds from GetSDGLBS before
- * estimating. Each rounding step uses GetGB8170MoidfyVal when _isResultModify is set and half-up
+ * estimating. Each rounding step uses GetGB8170ModifyVal when _isResultModify is set and half-up
  * rounding to one decimal otherwise.
  */
 using System;
@@ -143,7 +143,7 @@ namespace DataProcessModule
             if (this.IsResultModify)
             {
                 dbVal1 += dbVal;
-                dbVal1 = GetGB8170MoidfyVal(dbVal1);
+                dbVal1 = GetGB8170ModifyVal(dbVal1);
                 return dbVal1;
             }
             else
@@ -179,7 +179,7 @@ namespace DataProcessModule
                 nIndex = 1;
 
             if (_isResultModify)
-                dbRm = GetGB8170MoidfyVal(dbRm);
+                dbRm = GetGB8170ModifyVal(dbRm);
             else
                 dbRm = Math.Floor(dbRm * 10 + 0.5001) / 10;
 
@@ -205,7 +205,7 @@ namespace DataProcessModule
             }
 
             if (_isResultModify)
-                dbVal = GetGB8170MoidfyVal(dbVal);
+                dbVal = GetGB8170ModifyVal(dbVal);
             else
                 dbVal = Math.Floor(dbVal * 10 + 0.5001) / 10;
 
@@ -319,7 +319,7 @@ namespace DataProcessModule
             if (_isResultModify)
             {
                 //小于50.12，就+0.1,否则就+0.15
-                dbPumpMod = GetGB8170MoidfyVal(dbPumpMod);
+                dbPumpMod = GetGB8170ModifyVal(dbPumpMod);
             }
             else
             {
@@ -420,7 +420,7 @@ namespace DataProcessModule
 
             if (_isResultModify)
             {
-                part.PartAve = GetGB8170MoidfyVal(fAve);
+                part.PartAve = GetGB8170ModifyVal(fAve);
             }
             else
             {
@@ -460,8 +460,8 @@ namespace DataProcessModule
                 {
                     // SD and the coefficient of variation are kept to two decimals on the half-up
                     // path, unlike the one-decimal strengths.
-                    part.PartSD = GetGB8170MoidfyVal(dbPartStandardDeviation * 10) / 10;
-                    part.BianYi = GetGB8170MoidfyVal(dbBianYi * 10) / 10;
+                    part.PartSD = GetGB8170ModifyVal(dbPartStandardDeviation * 10) / 10;
+                    part.BianYi = GetGB8170ModifyVal(dbBianYi * 10) / 10;
                 }
                 else
                 {
@@ -481,7 +481,7 @@ namespace DataProcessModule
                 dbArea = fAve - 1.645 * dbPartStandardDeviation;
                 if (_isResultModify)
                 {
-                    part.PartStren = GetGB8170MoidfyVal(dbArea); //部位推定值
+                    part.PartStren = GetGB8170ModifyVal(dbArea); //部位推定值
                 }
                 else
                 {
@@ -797,10 +797,10 @@ namespace DataProcessModule
 
                 if (_isResultModify)
                 {
-                    batch.BatchStandardDeviation = GetGB8170MoidfyVal(dbS * 10) / 10;
-                    batch.BatchAve = GetGB8170MoidfyVal(fAve);
-                    batch.BatchMin = GetGB8170MoidfyVal(fMinVal);
-                    fMinTemp = GetGB8170MoidfyVal(fMinTemp);
+                    batch.BatchStandardDeviation = GetGB8170ModifyVal(dbS * 10) / 10;
+                    batch.BatchAve = GetGB8170ModifyVal(fAve);
+                    batch.BatchMin = GetGB8170ModifyVal(fMinVal);
+                    fMinTemp = GetGB8170ModifyVal(fMinTemp);
                 }
                 else
                 {
@@ -818,7 +818,7 @@ namespace DataProcessModule
                     dbX1X2 = fAve - 1.645 * dbS;//1.645=(0.05)
 
                 if (_isResultModify)
-                    batch.BatchStrenVal = GetGB8170MoidfyVal(dbX1X2);
+                    batch.BatchStrenVal = GetGB8170ModifyVal(dbX1X2);
                 else
                     batch.BatchStrenVal = Math.Floor(dbX1X2 * 10 + 0.5001) / 10;
 

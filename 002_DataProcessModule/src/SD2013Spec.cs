@@ -7,7 +7,7 @@
  * GetRecoverVal. Out-of-range strengths are carried as CCurveTable mask values, and both
  * CalPartVal and CalBatchVal switch to a minimum-value estimate when they meet one. CalBatchVal
  * reuses the AreaStrengthHS values already stored on each area, so members must be calculated
- * before their batch. Rounding uses either GetGB8170MoidfyVal or a half-up one-decimal rule,
+ * before their batch. Rounding uses either GetGB8170ModifyVal or a half-up one-decimal rule,
  * chosen by _isResultModify.
  */
 using System;
@@ -137,7 +137,7 @@ namespace DataProcessModule
             if (IsResultModify) //滨海新区规程
             {
                 dbLs += dbNext;
-                dbLs = GetGB8170MoidfyVal(dbLs);
+                dbLs = GetGB8170ModifyVal(dbLs);
                 return dbLs;
             }
             else
@@ -229,7 +229,7 @@ namespace DataProcessModule
             // The corrected reading is rounded to one decimal before it enters the curve, so the
             // formula sees the same value that is reported.
             if (_isResultModify)
-                dbRm = GetGB8170MoidfyVal(dbRm);
+                dbRm = GetGB8170ModifyVal(dbRm);
             else
                 dbRm = Math.Floor(dbRm * 10 + 0.5001) / 10;
 
@@ -292,7 +292,7 @@ namespace DataProcessModule
             // The result is rounded before the range check, so the limits apply to the one-decimal
             // value.
             if (_isResultModify)
-                dbOut = GetGB8170MoidfyVal(dbOut);
+                dbOut = GetGB8170ModifyVal(dbOut);
             else
                 dbOut = Math.Floor(dbOut * 10 + 0.5001) / 10;
 
@@ -415,7 +415,7 @@ namespace DataProcessModule
             dbHsv = dbStr;
             if (_isResultModify)
             {
-                dbHsv = GetGB8170MoidfyVal(dbHsv);
+                dbHsv = GetGB8170ModifyVal(dbHsv);
             }
             else
             {
@@ -520,7 +520,7 @@ namespace DataProcessModule
             // 规程要求1位小数
             if (_isResultModify)
             {
-                part.PartAve = GetGB8170MoidfyVal(dbTag);
+                part.PartAve = GetGB8170ModifyVal(dbTag);
             }
             else
             {
@@ -561,10 +561,10 @@ namespace DataProcessModule
             // 规程要求2位小数
             if (_isResultModify)
             {
-                // Deviation and variation are passed to GetGB8170MoidfyVal at ten times their
+                // Deviation and variation are passed to GetGB8170ModifyVal at ten times their
                 // value and then divided back. The other branch rounds half-up to two decimals.
-                part.PartSD = GetGB8170MoidfyVal(10 * dbSst) / 10;//规程要小数点后2位有效
-                part.BianYi = GetGB8170MoidfyVal(10 * dbCv) / 10;
+                part.PartSD = GetGB8170ModifyVal(10 * dbSst) / 10;//规程要小数点后2位有效
+                part.BianYi = GetGB8170ModifyVal(10 * dbCv) / 10;
             }
             else
             {
@@ -586,7 +586,7 @@ namespace DataProcessModule
             // 规程要求1位小数
             if (_isResultModify)
             {
-                part.PartStren = GetGB8170MoidfyVal(dbSig);
+                part.PartStren = GetGB8170ModifyVal(dbSig);
             }
             else
             {
@@ -837,9 +837,9 @@ namespace DataProcessModule
             dbVCV = dbCV / dbBatch;
             if (_isResultModify)
             {
-                batch.BatchStandardDeviation = GetGB8170MoidfyVal(10 * dbCV) / 10;
-                batch.BatchAve = GetGB8170MoidfyVal(dbBatch);
-                batch.BatchMin = GetGB8170MoidfyVal(dbMin);
+                batch.BatchStandardDeviation = GetGB8170ModifyVal(10 * dbCV) / 10;
+                batch.BatchAve = GetGB8170ModifyVal(dbBatch);
+                batch.BatchMin = GetGB8170ModifyVal(dbMin);
             }
             else
             {
@@ -858,7 +858,7 @@ namespace DataProcessModule
                 dbSst = (dbBatch - 1.645 * dbCV);
 
             if (_isResultModify)
-                batch.BatchStrenVal = GetGB8170MoidfyVal(dbSst);
+                batch.BatchStrenVal = GetGB8170ModifyVal(dbSst);
             else
                 batch.BatchStrenVal = Math.Floor(dbSst * 10 + 0.5001) / 10;
 

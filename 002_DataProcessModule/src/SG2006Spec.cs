@@ -84,7 +84,7 @@ namespace DataProcessModule
         {
             //平均回弹取整
             if (_isResultModify)
-                dbRm = GetGB8170MoidfyVal(dbRm);
+                dbRm = GetGB8170ModifyVal(dbRm);
             else
                 dbRm = Math.Floor(dbRm * 10.0f + 0.5001) / 10.0f;
 
@@ -145,7 +145,7 @@ namespace DataProcessModule
                 // products such as 12.35·10 that land just below 123.5 in binary, so 12.35 still
                 // becomes 12.4.
                 if (_isResultModify)
-                    val = GetGB8170MoidfyVal(val);
+                    val = GetGB8170ModifyVal(val);
                 else
                     val = Math.Floor(val * 10.0f + 0.5001) / 10.0f;
                 return val;
@@ -200,7 +200,7 @@ namespace DataProcessModule
             part.PartMin = dbMin;
             dbPartAve = dbSum / (double)nAreaCount;
             if (_isResultModify)
-                part.PartAve = GetGB8170MoidfyVal(dbPartAve);
+                part.PartAve = GetGB8170ModifyVal(dbPartAve);
             else
                 part.PartAve = Math.Floor(dbPartAve * 10.0f + 0.5001) / 10.0f;
             // Sum-of-squares form (Σx² − (Σx)²/n)/(n−1). Example with 60, 62, 64: Σx = 186, Σx² =
@@ -213,8 +213,8 @@ namespace DataProcessModule
             dbBanZhi = dbPartSD / dbPartAve;
             if (_isResultModify)
             {
-                part.PartSD = GetGB8170MoidfyVal((double)(dbPartSD) * 10.0f) / 10.0f;
-                part.BianYi = GetGB8170MoidfyVal((double)(dbBanZhi) * 10.0f) / 10.0f;
+                part.PartSD = GetGB8170ModifyVal((double)(dbPartSD) * 10.0f) / 10.0f;
+                part.BianYi = GetGB8170ModifyVal((double)(dbBanZhi) * 10.0f) / 10.0f;
             }
             else
             {

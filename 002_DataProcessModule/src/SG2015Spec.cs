@@ -32,7 +32,7 @@ namespace DataProcessModule
         protected override double GetRecoverVal(double dbRm, double dbCarb, int nIndex)
         {
             if (_isResultModify)
-                dbRm = GetGB8170MoidfyVal(dbRm);
+                dbRm = GetGB8170ModifyVal(dbRm);
             else
                 dbRm = Math.Floor(dbRm * 10 + 0.5001) / 10;
 
@@ -79,7 +79,7 @@ namespace DataProcessModule
             dbVal = dbVal * fModifyFactor[nIndexBZ1, nIndexBZ2];
 
             if (_isResultModify)
-                dbVal = GetGB8170MoidfyVal(dbVal);
+                dbVal = GetGB8170ModifyVal(dbVal);
             else
                 dbVal = Math.Floor(dbVal * 10 + 0.5001) / 10;
 

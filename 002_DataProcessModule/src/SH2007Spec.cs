@@ -6,7 +6,7 @@
  * and derives the part's mean, deviation and estimated strength from those values. CalBatchVal
  * only reads the AreaStrengthHS values already stored on each part's areas, so parts must be
  * calculated before their batch. Results are rounded to one decimal (deviations to two) either by
- * GetGB8170MoidfyVal or by half-up rounding, as _isResultModify selects.
+ * GetGB8170ModifyVal or by half-up rounding, as _isResultModify selects.
  */
 using System;
 using System.Linq;
@@ -62,7 +62,7 @@ namespace DataProcessModule
             if (IsResultModify)
             {
                 dbAngle1 += dbVal2;
-                dbAngle1 = GetGB8170MoidfyVal(dbAngle1);
+                dbAngle1 = GetGB8170ModifyVal(dbAngle1);
                 return dbAngle1;
             }
             else
@@ -119,7 +119,7 @@ namespace DataProcessModule
             // The mean rebound is rounded to one decimal before it enters the curve, so the
             // strength is computed from the rounded value.
             if (_isResultModify)
-                dbRm = GetGB8170MoidfyVal(dbRm);
+                dbRm = GetGB8170ModifyVal(dbRm);
             else
                 dbRm = Math.Floor(dbRm * 10 + 0.5001) / 10.0;
             // Carbonation depth is clamped to the range 0 to 6 that the curve accepts.
@@ -140,7 +140,7 @@ namespace DataProcessModule
             else
             {
                 if (_isResultModify)
-                    dbStren = GetGB8170MoidfyVal(dbStren);
+                    dbStren = GetGB8170ModifyVal(dbStren);
                 else
                     dbStren = Math.Floor(dbStren * 10 + 0.5001) / 10.0;
                 return dbStren;
@@ -262,15 +262,15 @@ namespace DataProcessModule
                 // equal.
                 dbStdval = nAreaCount > 1 ? Math.Sqrt(Math.Abs(dbSqrtval) / (nAreaCount - 1)) : 0.0;
                 dbStdval = Math.Floor(dbStdval * 100.0 + 0.5001) / 100.0;
-                // In GetGB8170MoidfyVal mode the deviation is scaled by 10 before rounding and
+                // In GetGB8170ModifyVal mode the deviation is scaled by 10 before rounding and
                 // divided back afterwards, so it keeps two decimals while the other values keep
                 // one.
                 if (_isResultModify)
                 {
-                    batch.BatchStandardDeviation = GetGB8170MoidfyVal(dbStdval * 10.0) / 10.0;                //批量强度标准差
-                    batch.BatchAve = GetGB8170MoidfyVal(dbAver);								//批量强度平均值
-                    batch.BatchMin = GetGB8170MoidfyVal(dbMinVal);								//批量强度最小值
-                    dbAveModifyVal = GetGB8170MoidfyVal(dbAveModifyVal);
+                    batch.BatchStandardDeviation = GetGB8170ModifyVal(dbStdval * 10.0) / 10.0;                //批量强度标准差
+                    batch.BatchAve = GetGB8170ModifyVal(dbAver);								//批量强度平均值
+                    batch.BatchMin = GetGB8170ModifyVal(dbMinVal);								//批量强度最小值
+                    dbAveModifyVal = GetGB8170ModifyVal(dbAveModifyVal);
                 }
                 else
                 {
@@ -287,7 +287,7 @@ namespace DataProcessModule
                 else dbStrenVal = dbAver - 1.645 * dbStdval;
 
                 if (_isResultModify)
-                    batch.BatchStrenVal = GetGB8170MoidfyVal(dbStrenVal);
+                    batch.BatchStrenVal = GetGB8170ModifyVal(dbStrenVal);
                 else
                     batch.BatchStrenVal = Math.Floor(dbStrenVal * 10.0 + 0.5001) / 10.0;
 
@@ -416,7 +416,7 @@ namespace DataProcessModule
 
                 if (_isResultModify)
                 {
-                    part.PartAve = GetGB8170MoidfyVal(dbStandard);
+                    part.PartAve = GetGB8170ModifyVal(dbStandard);
                 }
                 else
                 {
@@ -453,7 +453,7 @@ namespace DataProcessModule
                     dbHighVal = Math.Sqrt(Math.Abs(dbSqrt) / (cc - 1));
                     if (_isResultModify)
                     {
-                        part.PartSD = GetGB8170MoidfyVal(dbHighVal * 10.0) / 10.0;
+                        part.PartSD = GetGB8170ModifyVal(dbHighVal * 10.0) / 10.0;
                     }
                     else
                     {
@@ -471,7 +471,7 @@ namespace DataProcessModule
                     dbStrenVal = dbStandard - 1.645 * dbHighVal;   //构件强度推定值{{{{
                     if (_isResultModify)
                     {
-                        part.PartStren = GetGB8170MoidfyVal(dbStrenVal);
+                        part.PartStren = GetGB8170ModifyVal(dbStrenVal);
                     }
                     else
                     {

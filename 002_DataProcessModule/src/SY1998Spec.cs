@@ -69,7 +69,7 @@ namespace DataProcessModule
             if (IsResultModify)
             {
                 k += R1;
-                k = CSpecification.GetGB8170MoidfyVal(k);
+                k = CSpecification.GetGB8170ModifyVal(k);
                 return k;
             }
             else
@@ -145,7 +145,7 @@ namespace DataProcessModule
         protected override double GetRecoverVal(double dbRm, double dbCarb, int nIndex)
         {
             if (this._isResultModify)
-                dbRm = CSpecification.GetGB8170MoidfyVal(dbRm);
+                dbRm = CSpecification.GetGB8170ModifyVal(dbRm);
             else
                 dbRm = Math.Floor(dbRm * 10.0 + 0.5001) / 10.0;
 
@@ -176,7 +176,7 @@ namespace DataProcessModule
             }
 
             if (this._isResultModify)
-                dbStrength = CSpecification.GetGB8170MoidfyVal(dbStrength);
+                dbStrength = CSpecification.GetGB8170ModifyVal(dbStrength);
             else
                 dbStrength = Math.Floor(dbStrength * 10.0 + 0.5001) / 10.0;
 
@@ -265,7 +265,7 @@ namespace DataProcessModule
                 md4 = md2;
                 if (this._isResultModify)
                 {
-                    md4 = CSpecification.GetGB8170MoidfyVal(md4);
+                    md4 = CSpecification.GetGB8170ModifyVal(md4);
                 }
                 else
                 {
@@ -377,7 +377,7 @@ namespace DataProcessModule
             d1 = md2 / nTemp;
             if (this._isResultModify)
             {
-                part.PartAve = CSpecification.GetGB8170MoidfyVal(d1);
+                part.PartAve = CSpecification.GetGB8170ModifyVal(d1);
             }
             else
             {
@@ -413,9 +413,9 @@ namespace DataProcessModule
 
             if (this._isResultModify)
             {
-                // The deviation goes through GetGB8170MoidfyVal at ten times its size and is
+                // The deviation goes through GetGB8170ModifyVal at ten times its size and is
                 // scaled back. The other branch rounds directly to two decimals.
-                part.PartSD = CSpecification.GetGB8170MoidfyVal(md3 * 10) / 10;
+                part.PartSD = CSpecification.GetGB8170ModifyVal(md3 * 10) / 10;
             }
             else
             {
@@ -435,7 +435,7 @@ namespace DataProcessModule
             m1 = d1 - 1.645 * md3;
             if (this._isResultModify)
             {
-                part.PartStren = CSpecification.GetGB8170MoidfyVal(m1);
+                part.PartStren = CSpecification.GetGB8170ModifyVal(m1);
             }
             else
             {
@@ -555,10 +555,10 @@ namespace DataProcessModule
 
             if (this._isResultModify)
             {
-                batch.BatchStandardDeviation = CSpecification.GetGB8170MoidfyVal(10.0 * fSD) / 10.0;
-                batch.BatchAve = CSpecification.GetGB8170MoidfyVal(fBatchAverage);
-                batch.BatchMin = CSpecification.GetGB8170MoidfyVal(fMin);
-                fAverge = CSpecification.GetGB8170MoidfyVal(fAverge);
+                batch.BatchStandardDeviation = CSpecification.GetGB8170ModifyVal(10.0 * fSD) / 10.0;
+                batch.BatchAve = CSpecification.GetGB8170ModifyVal(fBatchAverage);
+                batch.BatchMin = CSpecification.GetGB8170ModifyVal(fMin);
+                fAverge = CSpecification.GetGB8170ModifyVal(fAverge);
             }
             else
             {
@@ -576,7 +576,7 @@ namespace DataProcessModule
                 fStrength = fBatchAverage - 1.645 * fSD;
 
             if (this._isResultModify)
-                batch.BatchStrenVal = CSpecification.GetGB8170MoidfyVal(fStrength);
+                batch.BatchStrenVal = CSpecification.GetGB8170ModifyVal(fStrength);
             else
                 batch.BatchStrenVal = Math.Floor(fStrength * 10.0 + 0.5001) / 10.0;
 

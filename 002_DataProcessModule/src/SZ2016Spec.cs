@@ -53,7 +53,7 @@ namespace DataProcessModule
                 nIndex = 3;
 
             if (_isResultModify)
-                dbRm = GetGB8170MoidfyVal(dbRm);
+                dbRm = GetGB8170ModifyVal(dbRm);
             else
                 dbRm = Math.Floor(dbRm * 10 + 0.5001) / 10;
 
@@ -83,7 +83,7 @@ namespace DataProcessModule
             }
 
             if (_isResultModify)
-                dbVal = GetGB8170MoidfyVal(dbVal);
+                dbVal = GetGB8170ModifyVal(dbVal);
             else
                 dbVal = Math.Floor(dbVal * 10 + 0.5001) / 10;
 
@@ -185,7 +185,7 @@ namespace DataProcessModule
             if (_isResultModify)
             {
                 //小于50.12，就+0.1,否则就+0.15
-                dbPumpMod = GetGB8170MoidfyVal(dbPumpMod);
+                dbPumpMod = GetGB8170ModifyVal(dbPumpMod);
             }
             else
             {
@@ -283,7 +283,7 @@ namespace DataProcessModule
 
             if (_isResultModify)
             {
-                part.PartAve = GetGB8170MoidfyVal(fAve);
+                part.PartAve = GetGB8170ModifyVal(fAve);
             }
             else
             {
@@ -316,8 +316,8 @@ namespace DataProcessModule
 
                 if (_isResultModify)
                 {
-                    part.PartSD = GetGB8170MoidfyVal(dbPartStandardDeviation * 10) / 10;
-                    part.BianYi = GetGB8170MoidfyVal(dbBianYi * 10) / 10;
+                    part.PartSD = GetGB8170ModifyVal(dbPartStandardDeviation * 10) / 10;
+                    part.BianYi = GetGB8170ModifyVal(dbBianYi * 10) / 10;
                 }
                 else
                 {
@@ -335,7 +335,7 @@ namespace DataProcessModule
                 dbArea = fAve - 1.645 * dbPartStandardDeviation;
                 if (_isResultModify)
                 {
-                    part.PartStren = GetGB8170MoidfyVal(dbArea); //部位推定值
+                    part.PartStren = GetGB8170ModifyVal(dbArea); //部位推定值
                 }
                 else
                 {

@@ -122,7 +122,7 @@ namespace DataProcessModule
                 // 入库时要修改后的强度
                 if (this._isResultModify)
                 {
-                    md4 = CSpecification.GetGB8170MoidfyVal(md4);
+                    md4 = CSpecification.GetGB8170ModifyVal(md4);
                 }
                 else
                 {

@@ -145,15 +145,15 @@ namespace DataProcessModule
                     sum2 -= sum1 * sum1 / ai;
                     batchSD = ai > 1 ? Math.Sqrt(Math.Abs(sum2) / (ai - 1)) : 0;
                     batchSD = Math.Floor(100 * batchSD + 0.5001) / 100;     // 舍
-                    // Picks between GetGB8170MoidfyVal and plain half-up rounding for the stored
+                    // Picks between GetGB8170ModifyVal and plain half-up rounding for the stored
                     // values. SD is scaled by 10 so that the one-decimal routine yields two
                     // decimals.
                     if (_isResultModify)
                     {
-                        batch.BatchStandardDeviation = GetGB8170MoidfyVal(batchSD * 10.0) / 10.0;
-                        batch.BatchAve = GetGB8170MoidfyVal(batchAve);
-                        batch.BatchMin = GetGB8170MoidfyVal(dMin);
-                        sumAveMin = GetGB8170MoidfyVal(sumAveMin);
+                        batch.BatchStandardDeviation = GetGB8170ModifyVal(batchSD * 10.0) / 10.0;
+                        batch.BatchAve = GetGB8170ModifyVal(batchAve);
+                        batch.BatchMin = GetGB8170ModifyVal(dMin);
+                        sumAveMin = GetGB8170ModifyVal(sumAveMin);
                     }
                     else
                     {
@@ -173,7 +173,7 @@ namespace DataProcessModule
                     else
                         batchVal = batchAve - 1.645 * batchSD;
                     if (_isResultModify)
-                        batch.BatchStrenVal = GetGB8170MoidfyVal(batchVal);
+                        batch.BatchStrenVal = GetGB8170ModifyVal(batchVal);
                     else
                         batch.BatchStrenVal = Math.Floor(batchVal * 10 + 0.5001) / 10;
                     #endregion
@@ -289,7 +289,7 @@ namespace DataProcessModule
 
                 if (_isResultModify)
                 {
-                    part.PartAve = GetGB8170MoidfyVal(ru);
+                    part.PartAve = GetGB8170ModifyVal(ru);
                 }
                 else
                 {
@@ -328,7 +328,7 @@ namespace DataProcessModule
                     partSD = Math.Sqrt(Math.Abs(dSchmX2) / (partNum - 1)); //标准差
                     if (_isResultModify)
                     {
-                        part.PartSD = GetGB8170MoidfyVal(partSD * 10.0) / 10.0;
+                        part.PartSD = GetGB8170ModifyVal(partSD * 10.0) / 10.0;
                     }
                     else
                     {
@@ -352,7 +352,7 @@ namespace DataProcessModule
 
                     if (_isResultModify)
                     {
-                        part.PartStren = GetGB8170MoidfyVal(schmitt);
+                        part.PartStren = GetGB8170ModifyVal(schmitt);
                     }
                     else
                     {

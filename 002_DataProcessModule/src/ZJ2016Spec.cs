@@ -53,7 +53,7 @@ namespace DataProcessModule
             }
 
             if (this._isResultModify)
-                dbRm = CSpecification.GetGB8170MoidfyVal(dbRm);
+                dbRm = CSpecification.GetGB8170ModifyVal(dbRm);
             else
                 dbRm = Math.Floor(dbRm * 10.0 + 0.5001) / 10.0;
 
@@ -82,7 +82,7 @@ namespace DataProcessModule
             }
 
             if (this._isResultModify)
-                md1 = CSpecification.GetGB8170MoidfyVal(md1);
+                md1 = CSpecification.GetGB8170ModifyVal(md1);
             else
                 md1 = Math.Floor(md1 * 10.0 + 0.5001) / 10.0;
 
@@ -230,10 +230,10 @@ namespace DataProcessModule
 
             if (this._isResultModify)
             {
-                batch.BatchStandardDeviation = CSpecification.GetGB8170MoidfyVal(10.0 * fSD) / 10.0;
-                batch.BatchAve = CSpecification.GetGB8170MoidfyVal(fBatchAverage);
-                batch.BatchMin = CSpecification.GetGB8170MoidfyVal(fMin);
-                fAverge = CSpecification.GetGB8170MoidfyVal(fAverge);
+                batch.BatchStandardDeviation = CSpecification.GetGB8170ModifyVal(10.0 * fSD) / 10.0;
+                batch.BatchAve = CSpecification.GetGB8170ModifyVal(fBatchAverage);
+                batch.BatchMin = CSpecification.GetGB8170ModifyVal(fMin);
+                fAverge = CSpecification.GetGB8170ModifyVal(fAverge);
             }
             else
             {
@@ -249,7 +249,7 @@ namespace DataProcessModule
                 fStrength = fBatchAverage - 1.645 * fSD;
 
             if (this._isResultModify)
-                batch.BatchStrenVal = CSpecification.GetGB8170MoidfyVal(fStrength);
+                batch.BatchStrenVal = CSpecification.GetGB8170ModifyVal(fStrength);
             else
                 batch.BatchStrenVal = Math.Floor(fStrength * 10.0 + 0.5001) / 10.0;
 
@@ -390,7 +390,7 @@ namespace DataProcessModule
             d1 = md2 / nTemp;
             if (this._isResultModify)
             {
-                part.PartAve = CSpecification.GetGB8170MoidfyVal(d1);
+                part.PartAve = CSpecification.GetGB8170ModifyVal(d1);
             }
             else
             {
@@ -435,7 +435,7 @@ namespace DataProcessModule
 
             if (this._isResultModify)
             {
-                part.PartSD = CSpecification.GetGB8170MoidfyVal(md3 * 10) / 10;
+                part.PartSD = CSpecification.GetGB8170ModifyVal(md3 * 10) / 10;
             }
             else
             {
@@ -451,7 +451,7 @@ namespace DataProcessModule
             m1 = d1 - 1.645 * md3;
             if (this._isResultModify)
             {
-                part.PartStren = CSpecification.GetGB8170MoidfyVal(m1);
+                part.PartStren = CSpecification.GetGB8170ModifyVal(m1);
             }
             else
             {

@@ -318,10 +318,10 @@ namespace PrintModule
             g.DrawRectangle(pen, tarea);
             str = "--";
             // If no member on this page gave a value above 0, the percentage shows "--". Example:
-            // average 26.4 with design value 30 gives 88 before GetGB8170MoidfyVal is applied.
+            // average 26.4 with design value 30 gives 88 before GetGB8170ModifyVal is applied.
             if (designclass > 0)
             {
-                str = prj.GetGB8170MoidfyVal(averageClass / designclass * 100).ToString("N1");
+                str = prj.GetGB8170ModifyVal(averageClass / designclass * 100).ToString("N1");
             }
             DrawText(g, tarea, ft12, bru,
                        str, Alignment.Center);
@@ -330,7 +330,7 @@ namespace PrintModule
             str = "--";
             if (designclass > 0)
             {
-                str = prj.GetGB8170MoidfyVal(minClass / designclass * 100).ToString("N1");
+                str = prj.GetGB8170ModifyVal(minClass / designclass * 100).ToString("N1");
             }
             DrawText(g, tarea, ft12, bru,
                         str, Alignment.Center);
