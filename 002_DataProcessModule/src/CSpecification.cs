@@ -699,12 +699,12 @@ namespace DataProcessModule
             }
             int nRm = (int) dbRm;
             double testSideModifyVal = dbRm - nRm;
-            double modifyVal = this.GetTestSideMoidfyInTable(nRm, nTestSide, nIndex);
+            double modifyVal = this.GetTestSideModifyInTable(nRm, nTestSide, nIndex);
             if (testSideModifyVal < 0.1)
             {
                 return modifyVal;
             }
-            double nextVal = this.GetTestSideMoidfyInTable(nRm + 1, nTestSide, nIndex);
+            double nextVal = this.GetTestSideModifyInTable(nRm + 1, nTestSide, nIndex);
             double delta = (nextVal - modifyVal) * testSideModifyVal;
             if (this.IsResultModify)
             {
@@ -716,7 +716,7 @@ namespace DataProcessModule
             return Math.Floor((double) ((modifyVal * 10.0) + 0.5001)) / 10.0;
         }
 
-        protected virtual double GetTestSideMoidfyInTable(int nRm, int nTestSide, int nIndex = 0)
+        protected virtual double GetTestSideModifyInTable(int nRm, int nTestSide, int nIndex = 0)
         {
             double modifyVal = 0.0;
             if (nTestSide == 0)

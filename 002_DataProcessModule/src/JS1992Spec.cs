@@ -91,7 +91,7 @@ namespace DataProcessModule
         /// those ranges, gets 0, which GetTestSideModifyVal treats as the end of the table. nIndex
         /// is not used here.
         /// </summary>
-        protected override double GetTestSideMoidfyInTable(int nRm, int nTestSide, int nIndex = 0)     //16: m+=1.4; ==> nRm: 16 m+=1.4
+        protected override double GetTestSideModifyInTable(int nRm, int nTestSide, int nIndex = 0)     //16: m+=1.4; ==> nRm: 16 m+=1.4
         {
             if (nTestSide == 0)
             {
@@ -181,7 +181,7 @@ namespace DataProcessModule
 		//**
 		// * 重要功能函数，功能描述如下：
 		// * 根据输入的回弹值和检测面，计算测试面的修正值
-		// * 要用到上面的GetTestSideMoidfyInTable这个函数
+		// * 要用到上面的GetTestSideModifyInTable这个函数
 		// * \param dbRm：回弹值
 		// * \param nTestSide：测试面
 		// * \return 返回测试面修正值
@@ -195,12 +195,12 @@ namespace DataProcessModule
             double dbFrac, ret, delta;
             int temp = (int)dbRm;
             dbFrac = dbRm - temp;
-            ret = GetTestSideMoidfyInTable(temp, nTestSide, nIndex);
+            ret = GetTestSideModifyInTable(temp, nTestSide, nIndex);
             // A near-whole reading (fraction under 0.1) returns the table entry as it is, skipping
             // the rounding applied below.
             if (dbFrac < 0.1)   return ret;
 
-            delta = GetTestSideMoidfyInTable(temp + 1, nTestSide, nIndex);
+            delta = GetTestSideModifyInTable(temp + 1, nTestSide, nIndex);
             // If the next whole value has no entry, the result is forced to 0 instead of being
             // interpolated; with both values 0 the delta is 0 too. Example: side 0 at 46.5 reads
             // 3.4 at 46 and 0 at 47, so it returns 0.

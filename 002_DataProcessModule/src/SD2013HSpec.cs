@@ -159,7 +159,7 @@ namespace DataProcessModule
         /// Returns 0 for every reading and side, so the side table contributes nothing under this
         /// specification.
         /// </summary>
-        protected override double GetTestSideMoidfyInTable(int nRm, int nTestSide, int nIndex = 0)
+        protected override double GetTestSideModifyInTable(int nRm, int nTestSide, int nIndex = 0)
         {
             return 0;
         }

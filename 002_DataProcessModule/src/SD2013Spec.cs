@@ -157,7 +157,7 @@ namespace DataProcessModule
         /// <param name="nTestSide"></param>
         /// <param name="nIndex"></param>
         /// <returns></returns>
-        protected override double GetTestSideMoidfyInTable(int nRm, int nTestSide, int nIndex = 0)
+        protected override double GetTestSideModifyInTable(int nRm, int nTestSide, int nIndex = 0)
         {
             double dbTSM = 0;
             // The face correction is looked up at whole readings clamped to 20 to 50. nIndex picks
