@@ -111,7 +111,7 @@ namespace DataProcessModule
             // Ineffective areas return at once, so none of their stored values are touched.
             if (!area.IsEffective) return;
             double R = 0.0;
-            double m_AngleModif = 0.0, fStrengthMoidfy = 0.0, fStrength = 0.0, fCarb = 0.0;
+            double m_AngleModif = 0.0, fStrengthModify = 0.0, fStrength = 0.0, fCarb = 0.0;
             int nRmLessSum = 0;
             //计算平均值
             R = 0;
@@ -153,13 +153,13 @@ namespace DataProcessModule
             area.AreaStrength = fStrength;
 
             area.PumpModifyVal = 0.0;
-            fStrengthMoidfy = fStrength + area.PumpModifyVal;
+            fStrengthModify = fStrength + area.PumpModifyVal;
             // Sentinels from GetRecoverVal are stored unchanged and skip the core correction and
             // rounding, so CalPartVal can still match them by equality.
             if (fStrength <= CCurveTable.STRENGTH_MIN_MASK || fStrength >= CCurveTable.STRENGTH_MAX_MASK)
             {
-                fStrengthMoidfy = fStrength;
-                area.AreaStrengthHS = fStrengthMoidfy;
+                fStrengthModify = fStrength;
+                area.AreaStrengthHS = fStrengthModify;
                 return;
             }			
             // STRENGTH_CALBADD multiplies the strength by XinModifyVal, and STRENGTH_BADDONLY adds
@@ -171,26 +171,26 @@ namespace DataProcessModule
                     if (area.XinModifyVal != CPartData.NullModify)
                     {
                         fStrength *= area.XinModifyVal;
-                        fStrengthMoidfy = fStrength;
+                        fStrengthModify = fStrength;
                     }
                     break;
                 case (int)DataProcessModule.StengthModifyMode.STRENGTH_BADDONLY://芯样相加
                     if (area.XinModifyVal != CPartData.NullModify)
                     {
                         fStrength += area.XinModifyVal;
-                        fStrengthMoidfy = fStrength;
+                        fStrengthModify = fStrength;
                     }
                     break;
             }
             if (_isResultModify)
             {
-                fStrengthMoidfy = GetGB8170ModifyVal(fStrengthMoidfy);
+                fStrengthModify = GetGB8170ModifyVal(fStrengthModify);
             }
             else
             {
-                fStrengthMoidfy = 0.1 * Math.Floor(fStrengthMoidfy * 10.0 + 0.5001);
+                fStrengthModify = 0.1 * Math.Floor(fStrengthModify * 10.0 + 0.5001);
             }
-            area.AreaStrengthHS = fStrengthMoidfy;
+            area.AreaStrengthHS = fStrengthModify;
         }
         //对Rm与fCarb计算混凝土强度换算值
         protected override double GetRecoverVal(double dbRm, double dbCarb, int nIndex)

@@ -97,7 +97,7 @@ namespace DataProcessModule
         {
             if (!area.IsEffective) return;
             double R = 0.0;
-            double m_AngleModif = 0.0, m_SideModif = 0.0, fStrengthMoidfy = 0.0, fStrength = 0.0, fCarb = 0.0;
+            double m_AngleModif = 0.0, m_SideModif = 0.0, fStrengthModify = 0.0, fStrength = 0.0, fCarb = 0.0;
             int n_RmLessSum = 0;
             //计算平均值
             R = 0;
@@ -147,11 +147,11 @@ namespace DataProcessModule
             // match them by equality.
             if (fStrength <= CCurveTable.STRENGTH_MIN_MASK || fStrength >= CCurveTable.STRENGTH_MAX_MASK)
             {
-                fStrengthMoidfy = fStrength;
-                area.AreaStrengthHS = fStrengthMoidfy;
+                fStrengthModify = fStrength;
+                area.AreaStrengthHS = fStrengthModify;
                 return;
             }
-            fStrengthMoidfy = fStrength + area.PumpModifyVal;
+            fStrengthModify = fStrength + area.PumpModifyVal;
             // STRENGTH_CALBADD multiplies by XinModifyVal and STRENGTH_BADDONLY adds it. Both are
             // skipped when the area holds CPartData.NullModify.
             switch (_nStengthModifyMode)
@@ -160,26 +160,26 @@ namespace DataProcessModule
                     if (area.XinModifyVal != CPartData.NullModify)
                     {
                         fStrength *= area.XinModifyVal;
-                        fStrengthMoidfy = fStrength;
+                        fStrengthModify = fStrength;
                     }
                     break;
                 case (int)DataProcessModule.StengthModifyMode.STRENGTH_BADDONLY://芯样相加
                     if (area.XinModifyVal != CPartData.NullModify)
                     {
                         fStrength += area.XinModifyVal;
-                        fStrengthMoidfy = fStrength;
+                        fStrengthModify = fStrength;
                     }
                     break;
             }
             if (_isResultModify)
             {
-                fStrengthMoidfy = GetGB8170ModifyVal(fStrengthMoidfy);
+                fStrengthModify = GetGB8170ModifyVal(fStrengthModify);
             }
             else
             {
-                fStrengthMoidfy = 0.1 * Math.Floor(fStrengthMoidfy * 10.0 + 0.5001);
+                fStrengthModify = 0.1 * Math.Floor(fStrengthModify * 10.0 + 0.5001);
             }
-            area.AreaStrengthHS = fStrengthMoidfy;
+            area.AreaStrengthHS = fStrengthModify;
         }
 
         public override void CalPartVal(CPartData part)
