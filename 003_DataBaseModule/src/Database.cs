@@ -439,7 +439,7 @@ namespace DataBaseModule
         /// saved; edits in other tables that SaveProject did not already write go away with the
         /// DataSet.
         /// </summary>
-        public void ClsoeProject(CProject prjInfo, ref string str)
+        public void CloseProject(CProject prjInfo, ref string str)
         {
             prjInfo.DataSet.Tables["工程表"].Rows[0]["用户"] = 0;
             SavePrjTable(prjInfo, ref str);

@@ -2,7 +2,7 @@
  * Wraps a Database object with project-level operations on the 工程表 table and on stored project
  * data. Methods that write a project follow one sequence: load the named project into a temporary
  * CProject, change the working CProject, call DoSave, ImportDataSet and SaveProject, then
- * ClsoeProject. Each Database call reports failure through an error string that is checked right
+ * CloseProject. Each Database call reports failure through an error string that is checked right
  * after the call, and a non-empty string becomes an Exception. Names are quote-escaped before they
  * are put into SQL or DataTable filter text.
  */
@@ -100,7 +100,7 @@ namespace DataBaseModule
                     throw new Exception("保存工程：" + project.PrjName + "错误。错误信息：" + error);
 
                 //3.关闭工程   
-                _database.ClsoeProject(project, ref error);
+                _database.CloseProject(project, ref error);
                 if (!String.IsNullOrEmpty(error))
                     throw new Exception("关闭工程：" + project.PrjName + "错误。错误信息：" + error);
             }
@@ -163,7 +163,7 @@ namespace DataBaseModule
                     throw new Exception("保存工程：" + sourceprj.PrjName + "错误。错误信息：" + error);
 
                 //3.关闭工程   
-                _database.ClsoeProject(sourceprj, ref error);
+                _database.CloseProject(sourceprj, ref error);
                 if (!String.IsNullOrEmpty(error))
                     throw new Exception("关闭工程：" + sourceprj.PrjName + "错误。错误信息：" + error);
             }
@@ -212,7 +212,7 @@ namespace DataBaseModule
                     throw new Exception("打开工程：" + prjname + "错误。错误信息：" + error);
 
                 //3.关闭工程   
-                _database.ClsoeProject(project, ref error);
+                _database.CloseProject(project, ref error);
                 if (!String.IsNullOrEmpty(error))
                     throw new Exception("打开工程：" + prjname + "错误。错误信息：" + error);
                 return project;
@@ -286,14 +286,14 @@ namespace DataBaseModule
                 //面板上新的构件数据
                 project.AddPart(partdata, partdata.PartID.IndexOf("M") > -1);
                 // The part added just above goes through the same DoSave, ImportDataSet,
-                // SaveProject and ClsoeProject order as the other methods that write.
+                // SaveProject and CloseProject order as the other methods that write.
                 project.DoSave();
                 _database.ImportDataSet(project);
                 _database.SaveProject(project, out error);
                 if (!String.IsNullOrEmpty(error))                    
                     throw new Exception("保存工程：" + project.PrjName + "错误。错误信息：" + error);
 
-                _database.ClsoeProject(project, ref error);
+                _database.CloseProject(project, ref error);
                 if (!String.IsNullOrEmpty(error))
                     throw new Exception("关闭工程：" + project.PrjName + "错误。错误信息：" + error);
             }

@@ -644,7 +644,7 @@ namespace MainApp
         private void CloseProject()
         {
             string strClsoe = null;
-            MyDB.ClsoeProject(MyProject, ref strClsoe);
+            MyDB.CloseProject(MyProject, ref strClsoe);
             if (!string.IsNullOrEmpty(strClsoe))
             {
                 XtraMessageBox.Show(strClsoe);
