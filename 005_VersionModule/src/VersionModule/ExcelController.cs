@@ -252,7 +252,7 @@ namespace VersionModule
         /// <summary>
         /// close opened file
         /// </summary>
-        public void Colse()
+        public void Close()
         {
             _excelEdit.CloseFile();
         }

@@ -1963,7 +1963,7 @@ namespace VersionModule
             {
                 // The controller is closed in finally, so a failed write still releases it before
                 // the exception reaches the caller.
-                _excel.Colse();
+                _excel.Close();
             }
 
         }
