@@ -1625,7 +1625,7 @@ namespace DataBaseModule
         /// are ignored. Rows deleted earlier are no longer counted, so deleting index 0 twice
         /// removes the first two areas.
         /// </summary>
-        public void DelAreaReocrd(CProject prj, string partID, int nRowIndex)
+        public void DelAreaRecord(CProject prj, string partID, int nRowIndex)
         {
             DataTable dt = prj.DataSet.Tables["测区表"];
             DataRow[] drs = dt.Select("构件ID = '" + partID + "'");
@@ -1968,8 +1968,8 @@ namespace DataBaseModule
                 m_da.UpdateCommand = builder.GetUpdateCommand();
                 m_da.InsertCommand = builder.GetInsertCommand();
                 m_da.DeleteCommand = builder.GetDeleteCommand();
-                // Area rows added by ImportAreaTable, and rows deleted by DelAreaRecord or
-                // DelAreaReocrd, are written here in one transaction.
+                // Area rows added by ImportAreaTable, and rows deleted by either DelAreaRecord
+                // overload, are written here in one transaction.
                 m_da.Update(prj.DataSet, "测区表");
                 prj.DataSet.Tables["测区表"].AcceptChanges();
                 transaction.Commit();

@@ -813,7 +813,7 @@ namespace MainApp
                 int i = gridView1.FocusedRowHandle;
                 m_curPart.DelArea(i);
                 if (!MyPrj.IsNewPrj)
-                    MyDB.DelAreaReocrd(MyPrj, m_curPart.PartID, i);
+                    MyDB.DelAreaRecord(MyPrj, m_curPart.PartID, i);
                 ReCalPart(false, 2);
             }
         }
