@@ -220,7 +220,7 @@ namespace DataModule
         }
 
         /// <summary>
-        /// PartNum, BatchNum and ReoportNum are stored numbers that Init resets to 0. They are not
+        /// PartNum, BatchNum and ReportNum are stored numbers that Init resets to 0. They are not
         /// tied to the list sizes, which PartCount, BatchCount and ReportCount report.
         /// </summary>
         public int PartNum
@@ -235,7 +235,7 @@ namespace DataModule
             set { batchNum = value; }
         }
 
-        public int ReoportNum
+        public int ReportNum
         {
             get { return reoportNum; }
             set { reoportNum = value; }

@@ -621,7 +621,7 @@ namespace DataBaseModule
                 }
             }
             // The counters at 22 to 27 are read in schema order. The child Export methods later
-            // overwrite PartNum, BatchNum and ReoportNum with the actual row counts. Column 30
+            // overwrite PartNum, BatchNum and ReportNum with the actual row counts. Column 30
             // (用户) is not read here.
             i++;
             if (!dr.IsNull(i))
@@ -651,7 +651,7 @@ namespace DataBaseModule
             i++;
             if (!dr.IsNull(i))
             {
-                prjInfo.ReoportNum = Convert.ToInt32(dr[i].ToString());
+                prjInfo.ReportNum = Convert.ToInt32(dr[i].ToString());
             }
             i++;
             if (!dr.IsNull(i))
@@ -1062,9 +1062,9 @@ namespace DataBaseModule
         {
 
             int n = dt.Rows.Count;
-            if (prj.ReoportNum != n)
+            if (prj.ReportNum != n)
             {
-                prj.ReoportNum = n;
+                prj.ReportNum = n;
             }
             if (n <= 0)
                 return;
