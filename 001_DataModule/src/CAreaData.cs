@@ -2,7 +2,7 @@
  * Holds one test area: up to 16 rebound readings, one or three carbonation depths, the correction
  * values and the computed strengths. Readings and depths use -1 for an empty slot, and IsEffective
  * and IsInputCarb check those slots before the display methods format a number or return "--".
- * CalAveCarb rounds the carbonation average by one of two modes. Every setter that marks IsChaned
+ * CalAveCarb rounds the carbonation average by one of two modes. Every setter that marks IsChanged
  * also raises the process-wide Modify.IsModify flag.
  */
 using System;
@@ -59,7 +59,7 @@ namespace DataModule
         public double AveVal//测区平均值
         {
             get { return _aveVal; }
-            set { _aveVal = value; IsChaned = true; }
+            set { _aveVal = value; IsChanged = true; }
         }
         //求修正后强度代表值
         public double GetModifyRm()
@@ -72,43 +72,43 @@ namespace DataModule
         public TestSurState SurState
         {
             get { return _surState; }
-            set { _surState = value; IsChaned = true; }
+            set { _surState = value; IsChanged = true; }
         }
         public double AngleModifyVal //角度修正值
         {
             get { return _angleModifyVal; }
-            set { _angleModifyVal = value; IsChaned = true; }
+            set { _angleModifyVal = value; IsChanged = true; }
         }
         public double SideModifyVal//浇筑面修正值
         {
             get { return _sideModifyVal; }
-            set { _sideModifyVal = value; IsChaned = true; }
+            set { _sideModifyVal = value; IsChanged = true; }
         }
         public double PumpModifyVal//泵送浇筑修正值
         {
             get { return _pumpModifyVal; }
-            set { _pumpModifyVal = value; IsChaned = true; }
+            set { _pumpModifyVal = value; IsChanged = true; }
         }
         public double XinModifyVal  //芯样修正值
         {
             get { return _xinModifyVal; }
-            set { _xinModifyVal = value; IsChaned = true; }
+            set { _xinModifyVal = value; IsChanged = true; }
         }
         public double AreaStrength //测区强度
         {
             get { return _areaStrength; }
-            set { _areaStrength = value; IsChaned = true; }
+            set { _areaStrength = value; IsChanged = true; }
         }
         public double AreaStrengthHS
         {
             get { return _areaStrengthHS; }
-            set { _areaStrengthHS = value; IsChaned = true; }
+            set { _areaStrengthHS = value; IsChanged = true; }
         }
        //碳化修改方式0余弦1泰勒
         public int CarbModifyMode
         {
             get { return _carbModifyMode; }
-            set { _carbModifyMode = value; IsChaned = true; }
+            set { _carbModifyMode = value; IsChanged = true; }
         }
         public double CarbAveVal //碳平均值只读
         {
@@ -133,7 +133,7 @@ namespace DataModule
             // A value outside 0 to 10 is stored as -1, meaning no value. The object is marked
             // changed in both cases.
             set { if (value < 0 || value > 10) _carbAveVal = -1;//碳化深度超出允许范围时候，未输入数据
-            else _carbAveVal = value;IsChaned = true; }
+            else _carbAveVal = value;IsChanged = true; }
         }
        /// <summary>
         /// 回弹是否有无效值
@@ -172,7 +172,7 @@ namespace DataModule
         public int CarbCount//碳化测试次数1或3
         {
             get { return _carbCount; }
-            set { _carbCount =value; IsChaned = true; }
+            set { _carbCount =value; IsChanged = true; }
         }   
         public string PartID  //构件ID
         {
@@ -187,7 +187,7 @@ namespace DataModule
         /// <summary>
         /// 对象是否进行过更改
         /// </summary>
-        public bool IsChaned
+        public bool IsChanged
         {
             get { return _ischanged; }
             // Only a true value is passed on to Modify.IsModify. Setting false clears this
@@ -296,7 +296,7 @@ namespace DataModule
             }
             else
                 _areaData[nIndex] = nData;
-            IsChaned = true;
+            IsChanged = true;
         }
        /// <summary>
         /// 删除某个数据
@@ -307,7 +307,7 @@ namespace DataModule
             if ((nIndex < 0) || nIndex >= AreaEffectiveNum)//删除无效
                 return;
             _areaData[nIndex] = -1;//代表无值
-            IsChaned = true;
+            IsChanged = true;
         }
        /// <summary>
        /// 获取碳化深度
@@ -332,7 +332,7 @@ namespace DataModule
             if ((nIndex < 0) || nIndex > 2 || db<0 || db>10 )
                 return;
             _arrCarbData[nIndex] = db;
-            IsChaned = true;
+            IsChanged = true;
 
         }
         /// <summary>
@@ -340,7 +340,7 @@ namespace DataModule
         /// </summary>
         public void ClearCarb()
         {
-            IsChaned = true;
+            IsChanged = true;
             _arrCarbData[0] = -1;
             _arrCarbData[1] = -1;
             _arrCarbData[2] = -1;
@@ -351,7 +351,7 @@ namespace DataModule
        /// <param name="index"></param>
         public void ClearCarbAt(int index)
         {
-            IsChaned = true;
+            IsChanged = true;
             // The index is not checked, so it must be 0 to 2; any other value throws
             // IndexOutOfRangeException.
             _arrCarbData[index]  = -1;

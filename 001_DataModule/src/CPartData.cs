@@ -369,7 +369,7 @@ namespace DataModule
             area.SurState = _sideState;
             area.csMaxStrength = csMaxStrength;
             area.csMinStrength = csMinStrength;
-            area.IsChaned = false;
+            area.IsChanged = false;
             _listAreaData.Add(area);
         }
 
@@ -1116,13 +1116,13 @@ namespace DataModule
         //在导出Excel的时候调用
         public void setIsModifyFalse()
         {
-            // Clears this member's flags and each area's IsChaned; the shared Modify.IsModify flag
+            // Clears this member's flags and each area's IsChanged; the shared Modify.IsModify flag
             // is not reset here, since these setters only ever raise it.
             IsModify = false;
             PicModify = false;
             foreach (CAreaData Area in _listAreaData)
             {
-                Area.IsChaned = false;
+                Area.IsChanged = false;
             }
         }
         #region IComparable Members

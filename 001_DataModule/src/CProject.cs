@@ -1270,7 +1270,7 @@ namespace DataModule
         public void CalProjectResult()
         {
             // Full recalculation: every part gets carbonation and then values, and each of its
-            // areas is marked through IsChaned. Batches are computed only after all parts are
+            // areas is marked through IsChanged. Batches are computed only after all parts are
             // done. Rankings are then rebuilt under GB50204-2015, as in CalParts.
             foreach (CPartData part in PartDatas) 
             {
@@ -1278,7 +1278,7 @@ namespace DataModule
                 MySpec.CalPartVal(part);
                 for (int i = 0; i < part.AreaCount; i++) 
                 {
-                    part.GetArea(i).IsChaned = true;
+                    part.GetArea(i).IsChanged = true;
                 }
                 part.IsModify = true;
             }

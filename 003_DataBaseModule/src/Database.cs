@@ -1674,7 +1674,7 @@ namespace DataBaseModule
                     // Unchanged areas keep their rows as they are. An area beyond the existing
                     // rows (changed, or come with a part moved in) gets a new ID, which maxAreaId
                     // hands out one at a time.
-                    if (!tmparea.IsChaned && drs.Length > k)
+                    if (!tmparea.IsChanged && drs.Length > k)
                         continue;
 
                     DataRow dr = null;
