@@ -1404,11 +1404,11 @@ namespace DeviceModule
         }
 
         //注册通知 USB连接消息
-        public void RegiseterToWindow( IntPtr hWndToRecieveNotification)
+        public void RegisterToWindow( IntPtr hWndToRecieveNotification)
         {
             // Passes the window handle to the base class so the window is told about USB device
             // arrival and removal.
-            RegiseterUsbHidDeviceNotificationToWindow(hWndToRecieveNotification);
+            RegisterUsbHidDeviceNotificationToWindow(hWndToRecieveNotification);
         }        
     }
 

@@ -5,7 +5,7 @@
  * the handle in HidHandle. ReadDevice and WriteDevice then move raw bytes through it. CloseDevice
  * closes the handle and frees the device information set that EnumDevices created. The expected
  * order is EnumDevices, OpenDevice, reads and writes, then CloseDevice.
- * RegiseterUsbHidDeviceNotificationToWindow separately asks Windows to notify a window when HID
+ * RegisterUsbHidDeviceNotificationToWindow separately asks Windows to notify a window when HID
  * interfaces arrive or leave.
  */
 using System;
@@ -405,7 +405,7 @@ namespace DeviceModule
         /// class. So the window gets WM_DEVICECHANGE messages for HID interfaces arriving and
         /// leaving. The returned notification handle is zero on failure.
         /// </summary>
-        public IntPtr RegiseterUsbHidDeviceNotificationToWindow(IntPtr hWndToRecieveNotification)
+        public IntPtr RegisterUsbHidDeviceNotificationToWindow(IntPtr hWndToRecieveNotification)
         {
             DEV_BROADCAST_DEVICEINTERFACE btFilter = new DEV_BROADCAST_DEVICEINTERFACE();
             btFilter.dbcc_size = Marshal.SizeOf(btFilter);

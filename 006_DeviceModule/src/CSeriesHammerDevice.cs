@@ -621,9 +621,9 @@ namespace DeviceModule
 		/// <summary>
 		/// Forwards the window handle to CHidDevice's USB HID notification registration.
 		/// </summary>
-		public void RegiseterToWindow(IntPtr hWndToRecieveNotification)
+		public void RegisterToWindow(IntPtr hWndToRecieveNotification)
 		{
-			RegiseterUsbHidDeviceNotificationToWindow(hWndToRecieveNotification);
+			RegisterUsbHidDeviceNotificationToWindow(hWndToRecieveNotification);
 		}
 
 		#endregion

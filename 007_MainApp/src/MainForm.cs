@@ -81,16 +81,16 @@ namespace MainApp
             // Reading this.Handle in the constructor forces the window handle to be created here.
             // The four drivers registered with it are the same four whose CheckVidPid runs on
             // device removal in WndProc.
-            BY2012HT.RegiseterToWindow(this.Handle);
+            BY2012HT.RegisterToWindow(this.Handle);
             BY2012HTSC = DeviceModule.BY2012HTDevSC.getInstance();
-            BY2012HTSC.RegiseterToWindow(this.Handle);
+            BY2012HTSC.RegisterToWindow(this.Handle);
             PDA = DeviceModule.CBY2012HTPDev.getInstance();
             AndroidDev = DeviceModule.CAdbDevice.getInstance();
             HT550Device = DeviceModule.C550HTDevice.getInstance();
-            HT550Device.RegiseterToWindow(this.Handle);
+            HT550Device.RegisterToWindow(this.Handle);
 
             HT225Device = DeviceModule.C225HTDevice.getInstance();
-            HT225Device.RegiseterToWindow(this.Handle);
+            HT225Device.RegisterToWindow(this.Handle);
 
             // Every driver's connect-state event feeds status bar slot 2. The same events get
             // further handlers for DataForm and DeviceSetForm below, so one state change updates
