@@ -8,12 +8,12 @@ namespace ExcelFileCore
     {
         public int InstallCount { get; set; }
         public string SheetName { get; set; }
-        public string DataStartSocure { get; set; }
-        public string DataEndSocure { get; set; }
-        public string XStartSocure { get; set; }
-        public string XEndSocure { get; set; }
-        public string YStartSocure { get; set; }
-        public string YEndSocure { get; set; }
+        public string DataStartSource { get; set; }
+        public string DataEndSource { get; set; }
+        public string XStartSource { get; set; }
+        public string XEndSource { get; set; }
+        public string YStartSource { get; set; }
+        public string YEndSource { get; set; }
         public string ChartName { get; set; }
         public string XAxisName { get; set; }
         public string YAxisName { get; set; }

@@ -58,7 +58,7 @@ namespace ExcelFileCore
             var sheets2 = _workBook.Worksheets[2];
             // Excel indexes sheets from 1, so this reads the second worksheet, and xlColumns makes
             // each column of the range a series.
-            _workBook.ActiveChart.SetSourceData(sheets2.Range[param.DataStartSocure, param.DataEndSocure], XlRowCol.xlColumns);
+            _workBook.ActiveChart.SetSourceData(sheets2.Range[param.DataStartSource, param.DataEndSource], XlRowCol.xlColumns);
             // Embeds the chart in the sheet with this fixed name, so the workbook must contain it;
             // the sizes below apply to the embedded chart object.
             _workBook.ActiveChart.Location(XlChartLocation.xlLocationAsObject, "回弹数值图标");
@@ -97,9 +97,9 @@ namespace ExcelFileCore
             var axis = (Axis)(_workBook.ActiveChart.Axes(XlAxisType.xlCategory, XlAxisGroup.xlPrimary));
             // The category labels are replaced only when both corner addresses are given;
             // otherwise Excel keeps its default labels.
-            if (!string.IsNullOrEmpty(param.XStartSocure) && !string.IsNullOrEmpty(param.XEndSocure))
+            if (!string.IsNullOrEmpty(param.XStartSource) && !string.IsNullOrEmpty(param.XEndSource))
             {
-                axis.CategoryNames = sheets2.Range[param.XStartSocure, param.XEndSocure];
+                axis.CategoryNames = sheets2.Range[param.XStartSource, param.XEndSource];
             }
             axis.HasTitle = true;//XTitle
             axis.AxisTitle.AutoScaleFont = false;
@@ -120,11 +120,11 @@ namespace ExcelFileCore
 
             //设置Y坐标轴
             var axis2 = (Axis)(_workBook.ActiveChart.Axes(XlAxisType.xlValue, XlAxisGroup.xlPrimary));
-            if (axis2.Type == XlAxisType.xlCategory && !string.IsNullOrEmpty(param.YStartSocure) && !string.IsNullOrEmpty(param.YEndSocure))
+            if (axis2.Type == XlAxisType.xlCategory && !string.IsNullOrEmpty(param.YStartSource) && !string.IsNullOrEmpty(param.YEndSource))
             {
                 // Runs only when the axis takes category names and both Y addresses are set, and
                 // reads them from the same second worksheet as the data.
-                axis2.CategoryNames = sheets2.Range[param.YStartSocure, param.YEndSocure];
+                axis2.CategoryNames = sheets2.Range[param.YStartSource, param.YEndSource];
             }
             axis2.MajorGridlines.Border.LineStyle = XlLineStyle.xlContinuous;
             axis2.MajorGridlines.Border.ColorIndex = 1;
@@ -171,7 +171,7 @@ namespace ExcelFileCore
             _workBook.ActiveChart.ChartType = XlChartType.xlLineMarkers;
             // xlRows makes each row of the range its own series, one per test zone, which the
             // styling loop relies on.
-            _workBook.ActiveChart.SetSourceData(_workSheet.Range[param.DataStartSocure, param.DataEndSocure], XlRowCol.xlRows);
+            _workBook.ActiveChart.SetSourceData(_workSheet.Range[param.DataStartSource, param.DataEndSource], XlRowCol.xlRows);
             // Embeds the chart in the same worksheet that holds its data.
             _workBook.ActiveChart.Location(XlChartLocation.xlLocationAsObject, _workSheet.Name);
             _workBook.ActiveChart.ChartArea.Width = param.PicWidth + TITLEOFFSET * 3;//设置图表区宽度
@@ -220,9 +220,9 @@ namespace ExcelFileCore
             //设置X坐标轴
             var sheets2 = _workBook.Worksheets[1];
             var axis = (Axis)(_workBook.ActiveChart.Axes(XlAxisType.xlCategory, XlAxisGroup.xlPrimary));
-            if (!string.IsNullOrEmpty(param.XStartSocure) && !string.IsNullOrEmpty(param.XEndSocure))
+            if (!string.IsNullOrEmpty(param.XStartSource) && !string.IsNullOrEmpty(param.XEndSource))
             {
-                axis.CategoryNames = sheets2.Range[param.XStartSocure, param.XEndSocure];
+                axis.CategoryNames = sheets2.Range[param.XStartSource, param.XEndSource];
             }
             axis.HasTitle = true;//XTitle
             axis.AxisTitle.AutoScaleFont = false;
@@ -238,11 +238,11 @@ namespace ExcelFileCore
 
             //设置Y坐标轴
             var axis2 = (Axis)(_workBook.ActiveChart.Axes(XlAxisType.xlValue, XlAxisGroup.xlPrimary));
-            if (axis2.Type == XlAxisType.xlCategory && !string.IsNullOrEmpty(param.YStartSocure) && !string.IsNullOrEmpty(param.YEndSocure))
+            if (axis2.Type == XlAxisType.xlCategory && !string.IsNullOrEmpty(param.YStartSource) && !string.IsNullOrEmpty(param.YEndSource))
             {
                 // Takes its addresses from the first worksheet as well, and runs only when the
                 // axis takes category names and both ends are given.
-                axis2.CategoryNames = sheets2.Range[param.YStartSocure, param.YEndSocure];
+                axis2.CategoryNames = sheets2.Range[param.YStartSource, param.YEndSource];
             }
             axis2.MajorGridlines.Border.LineStyle = XlLineStyle.xlContinuous;
             axis2.MajorGridlines.Border.ColorIndex = 1;

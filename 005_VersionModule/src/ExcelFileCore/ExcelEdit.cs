@@ -622,12 +622,12 @@ namespace ExcelFileCore
             // Collects the data, axis and title ranges into a parameter object and hands it with
             // the current workbook and sheet to ExcelChartEdit.CreateLine3D.
             ExcelCharParam workParam = new ExcelCharParam();
-            workParam.DataStartSocure = sourceData1;
-            workParam.DataEndSocure = sourceData2;
-            workParam.XStartSocure = xStartSocure;
-            workParam.XEndSocure = xEndSocure;
-            workParam.YStartSocure = yStartSocure;
-            workParam.YEndSocure = yEndSocure;
+            workParam.DataStartSource = sourceData1;
+            workParam.DataEndSource = sourceData2;
+            workParam.XStartSource = xStartSocure;
+            workParam.XEndSource = xEndSocure;
+            workParam.YStartSource = yStartSocure;
+            workParam.YEndSource = yEndSocure;
             workParam.ChartName = chartTitle;
             workParam.XAxisName = xAxisName;
             workParam.YAxisName = yAxisName;
@@ -669,12 +669,12 @@ namespace ExcelFileCore
             //设置总共安装条形码的个数
             workParam.InstallCount = count;
 
-            workParam.DataStartSocure = sourceData1;
-            workParam.DataEndSocure = sourceData2;
-            workParam.XStartSocure = xStartSocure;
-            workParam.XEndSocure = xEndSocure;
-            workParam.YStartSocure = yStartSocure;
-            workParam.YEndSocure = yEndSocure;
+            workParam.DataStartSource = sourceData1;
+            workParam.DataEndSource = sourceData2;
+            workParam.XStartSource = xStartSocure;
+            workParam.XEndSource = xEndSocure;
+            workParam.YStartSource = yStartSocure;
+            workParam.YEndSource = yEndSocure;
             workParam.ChartName = chartTitle;
             workParam.XAxisName = xAxisName;
             workParam.YAxisName = yAxisName;
