@@ -608,14 +608,14 @@ namespace ExcelFileCore
         /// </summary>
         /// <param name="sourceData1">源数据1</param>  
         /// <param name="sourceData2">源数据2</param>
-        /// <param name="xStartSocure">X坐标起始点</param>
-        /// <param name="xEndSocure">X坐标终点</param>
-        /// <param name="yStartSocure">Y坐标起始点</param>
-        /// <param name="yEndSocure">Y坐标终点</param>
+        /// <param name="xStartSource">X坐标起始点</param>
+        /// <param name="xEndSource">X坐标终点</param>
+        /// <param name="yStartSource">Y坐标起始点</param>
+        /// <param name="yEndSource">Y坐标终点</param>
         /// <param name="location">目标位置</param>
         public void DrawingShapes(string sourceData1, string sourceData2,
-            string xStartSocure, string xEndSocure,
-            string yStartSocure, string yEndSocure,
+            string xStartSource, string xEndSource,
+            string yStartSource, string yEndSource,
             string chartTitle, string xAxisName, string yAxisName,
             string location)
         {
@@ -624,10 +624,10 @@ namespace ExcelFileCore
             ExcelCharParam workParam = new ExcelCharParam();
             workParam.DataStartSource = sourceData1;
             workParam.DataEndSource = sourceData2;
-            workParam.XStartSource = xStartSocure;
-            workParam.XEndSource = xEndSocure;
-            workParam.YStartSource = yStartSocure;
-            workParam.YEndSource = yEndSocure;
+            workParam.XStartSource = xStartSource;
+            workParam.XEndSource = xEndSource;
+            workParam.YStartSource = yStartSource;
+            workParam.YEndSource = yEndSource;
             workParam.ChartName = chartTitle;
             workParam.XAxisName = xAxisName;
             workParam.YAxisName = yAxisName;
@@ -652,14 +652,14 @@ namespace ExcelFileCore
         /// </summary>
         /// <param name="sourceData1">源数据1</param>  
         /// <param name="sourceData2">源数据2</param>
-        /// <param name="xStartSocure">X坐标起始点</param>
-        /// <param name="xEndSocure">X坐标终点</param>
-        /// <param name="yStartSocure">Y坐标起始点</param>
-        /// <param name="yEndSocure">Y坐标终点</param>
+        /// <param name="xStartSource">X坐标起始点</param>
+        /// <param name="xEndSource">X坐标终点</param>
+        /// <param name="yStartSource">Y坐标起始点</param>
+        /// <param name="yEndSource">Y坐标终点</param>
         /// <param name="location">目标位置</param>
         public void DrawingShapes_1(int count, string sourceData1, string sourceData2,
-            string xStartSocure, string xEndSocure,
-            string yStartSocure, string yEndSocure,
+            string xStartSource, string xEndSource,
+            string yStartSource, string yEndSource,
             string chartTitle, string xAxisName, string yAxisName,
             string location, string endlocation)
         {
@@ -671,10 +671,10 @@ namespace ExcelFileCore
 
             workParam.DataStartSource = sourceData1;
             workParam.DataEndSource = sourceData2;
-            workParam.XStartSource = xStartSocure;
-            workParam.XEndSource = xEndSocure;
-            workParam.YStartSource = yStartSocure;
-            workParam.YEndSource = yEndSocure;
+            workParam.XStartSource = xStartSource;
+            workParam.XEndSource = xEndSource;
+            workParam.YStartSource = yStartSource;
+            workParam.YEndSource = yEndSource;
             workParam.ChartName = chartTitle;
             workParam.XAxisName = xAxisName;
             workParam.YAxisName = yAxisName;
