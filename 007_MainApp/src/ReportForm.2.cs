@@ -452,7 +452,7 @@ namespace MainApp
                     break;
             }
         }
-        private void Custom_DefineCahnged(object sender, EventArgs e)
+        private void Custom_DefineChanged(object sender, EventArgs e)
         {
             // The five custom fields map in order to slots 33 to 37, which UpdateReportEditors reads back at
             // the end.

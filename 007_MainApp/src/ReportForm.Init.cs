@@ -1419,7 +1419,7 @@ namespace MainApp
             this.Custom_Define1.Location = new System.Drawing.Point(95, 10);
             this.Custom_Define1.Name = "Custom_Define1";
             this.Custom_Define1.Size = new System.Drawing.Size(140, 20);
-            this.Custom_Define1.TextChanged += new System.EventHandler(this.Custom_DefineCahnged);
+            this.Custom_Define1.TextChanged += new System.EventHandler(this.Custom_DefineChanged);
             // 
             // layoutControlItem25
             // 
@@ -1435,7 +1435,7 @@ namespace MainApp
             this.Custom_Define2.Location = new System.Drawing.Point(325, 10);
             this.Custom_Define2.Name = "Custom_Define2";
             this.Custom_Define2.Size = new System.Drawing.Size(140, 20);
-            this.Custom_Define2.TextChanged += new System.EventHandler(this.Custom_DefineCahnged);
+            this.Custom_Define2.TextChanged += new System.EventHandler(this.Custom_DefineChanged);
             // 
             // layoutControlItem26
             // 
@@ -1451,7 +1451,7 @@ namespace MainApp
             this.Custom_Define3.Location = new System.Drawing.Point(95, 36);
             this.Custom_Define3.Name = "Custom_Define3";
             this.Custom_Define3.Size = new System.Drawing.Size(140, 20);
-            this.Custom_Define3.TextChanged += new System.EventHandler(this.Custom_DefineCahnged);
+            this.Custom_Define3.TextChanged += new System.EventHandler(this.Custom_DefineChanged);
             // 
             // layoutControlItem27
             // 
@@ -1467,7 +1467,7 @@ namespace MainApp
             this.Custom_Define4.Location = new System.Drawing.Point(325, 36);
             this.Custom_Define4.Name = "Custom_Define4";
             this.Custom_Define4.Size = new System.Drawing.Size(140, 20);
-            this.Custom_Define4.TextChanged += new System.EventHandler(this.Custom_DefineCahnged);
+            this.Custom_Define4.TextChanged += new System.EventHandler(this.Custom_DefineChanged);
             // 
             // layoutControlItem28
             // 
@@ -1483,7 +1483,7 @@ namespace MainApp
             this.Custom_Define5.Location = new System.Drawing.Point(95, 62);
             this.Custom_Define5.Name = "Custom_Define5";
             this.Custom_Define5.Size = new System.Drawing.Size(140, 20);
-            this.Custom_Define5.TextChanged += new System.EventHandler(this.Custom_DefineCahnged);
+            this.Custom_Define5.TextChanged += new System.EventHandler(this.Custom_DefineChanged);
             // 
             // layoutControlItem29
             // 
