@@ -82,14 +82,14 @@ namespace DataProcessModule
 
             switch (_nStengthModifyMode)
             {
-                case 1: //乘以
+                case CSpecification.MODIFY_MULITPLY: //乘以
                     if (area.XinModifyVal != CPartData.NullModify)
                     {
                         dbStrength *= area.XinModifyVal;
                         dbStrengthHS = dbStrength;
                     }
                     break;
-                case 2: //加上
+                case CSpecification.MODIFY_ADD: //加上
                     if (area.XinModifyVal != CPartData.NullModify)
                     {
                         dbStrength += area.XinModifyVal;

@@ -522,14 +522,14 @@ namespace DataProcessModule
                             area.XinModifyVal = 0.0;
                             break;
 
-                        case 1:
+                        case MODIFY_MULITPLY:
                             if ((area.XinModifyVal != CPartData.NullModify) && (area.XinModifyVal > 0.0))
                             {
                                 areaStrength *= area.XinModifyVal;
                             }
                             break;
 
-                        case 2:
+                        case MODIFY_ADD:
                             if (area.XinModifyVal != CPartData.NullModify)
                             {
                                 areaStrength += area.XinModifyVal;

@@ -188,11 +188,11 @@ namespace DataProcessModule
             // NullModify.
             switch (_nStengthModifyMode)
             {
-                case 1:
+                case CSpecification.MODIFY_MULITPLY:
                     if (area.XinModifyVal != CPartData.NullModify)	//新率定修正系数
                         dbSingleStrengthVal *= area.XinModifyVal;
                     break;
-                case 2:
+                case CSpecification.MODIFY_ADD:
                     if (area.XinModifyVal != CPartData.NullModify)	//加XinModifyVal
                         dbSingleStrengthVal += area.XinModifyVal;
                     break;

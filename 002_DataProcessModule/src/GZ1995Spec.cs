@@ -408,11 +408,11 @@ namespace DataProcessModule
                 // CPartData.NullModify; any other mode applies neither.
                 switch (_nStengthModifyMode)
                 {
-                    case 1:
+                    case CSpecification.MODIFY_MULITPLY:
                         if (area.XinModifyVal != CPartData.NullModify)
                             dbRecoverVal *= (double)area.XinModifyVal;
                         break;
-                    case 2:
+                    case CSpecification.MODIFY_ADD:
                         if (area.XinModifyVal != CPartData.NullModify)
                             dbRecoverVal += (double)area.XinModifyVal;
                         break;

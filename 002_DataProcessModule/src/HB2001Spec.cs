@@ -97,14 +97,14 @@ namespace DataProcessModule
                 dbStrength = dbRecoverVal + area.PumpModifyVal;
                 switch (_nStengthModifyMode)
                 {
-                    case 1:
+                    case CSpecification.MODIFY_MULITPLY:
                         if (area.XinModifyVal != CPartData.NullModify)
                         {
                             dbRecoverVal *= (double)area.XinModifyVal;
                             dbStrength = dbRecoverVal;
                         }
                         break;
-                    case 2:
+                    case CSpecification.MODIFY_ADD:
                         if (area.XinModifyVal != CPartData.NullModify)
                         {
                             dbRecoverVal += (double)area.XinModifyVal;

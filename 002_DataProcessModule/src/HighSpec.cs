@@ -75,11 +75,11 @@ namespace DataProcessModule
                 // CPartData.NullModify; masked values never reach this point.
                 switch (_nStengthModifyMode)
                 {
-                    case 1:
+                    case CSpecification.MODIFY_MULITPLY:
                         if (area.XinModifyVal != CPartData.NullModify)
                             dbRecoverVal *= (double)area.XinModifyVal;
                         break;
-                    case 2:
+                    case CSpecification.MODIFY_ADD:
                         if (area.XinModifyVal != CPartData.NullModify)
                             dbRecoverVal += (double)area.XinModifyVal;
                         break;

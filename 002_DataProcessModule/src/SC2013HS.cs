@@ -130,11 +130,11 @@ namespace DataProcessModule
             // unchanged.
             switch (_nStengthModifyMode)
             {
-                case 1:
+                case CSpecification.MODIFY_MULITPLY:
                     if (area.XinModifyVal != CPartData.NullModify)
                         dbVal *= area.XinModifyVal;
                     break;
-                case 2:
+                case CSpecification.MODIFY_ADD:
                     if (area.XinModifyVal != CPartData.NullModify)
                         dbVal += area.XinModifyVal;
                     break;

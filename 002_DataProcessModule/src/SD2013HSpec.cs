@@ -300,13 +300,13 @@ namespace DataProcessModule
                     area.XinModifyVal = 0;
                     break;
 
-                case 1:	//乘以修正系数
+                case CSpecification.MODIFY_MULITPLY:	//乘以修正系数
                     if (area.XinModifyVal != CPartData.NullModify
                         && area.XinModifyVal > 0)
                         dbVal *= area.XinModifyVal;
                     break;
 
-                case 2://加上修正系数
+                case CSpecification.MODIFY_ADD://加上修正系数
 
                     if (area.XinModifyVal
                         != CPartData.NullModify)

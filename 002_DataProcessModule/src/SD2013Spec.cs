@@ -403,11 +403,11 @@ namespace DataProcessModule
                 case 0:
                     area.XinModifyVal = 0; // 无
                     break;
-                case 1:
+                case CSpecification.MODIFY_MULITPLY:
                     if (area.XinModifyVal != CPartData.NullModify && area.XinModifyVal > 0)
                         dbStr *= area.XinModifyVal;
                     break;
-                case 2:
+                case CSpecification.MODIFY_ADD:
                     if (area.XinModifyVal != CPartData.NullModify)
                         dbStr += area.XinModifyVal;
                     break;
