@@ -117,9 +117,9 @@ namespace Tests
                 return part.GetArea(0).AreaStrengthHS;
             };
             double none = strength(0, 1.1);
-            Assert.Equal(none * 1.1, strength(1, 1.1), 1);
-            Assert.Equal(none + 3.0, strength(2, 3.0), 6);
-            Assert.Equal(none, strength(1, CPartData.NullModify), 6);
+            Assert.Equal(none * 1.1, strength(CSpecification.MODIFY_MULITPLY, 1.1), 1);
+            Assert.Equal(none + 3.0, strength(CSpecification.MODIFY_ADD, 3.0), 6);
+            Assert.Equal(none, strength(CSpecification.MODIFY_MULITPLY, CPartData.NullModify), 6);
         }
 
         [Fact]
