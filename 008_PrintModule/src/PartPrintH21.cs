@@ -275,7 +275,7 @@ namespace PrintModule
             {
                 // Spec modify mode 1 labels the comparison column as a coefficient; any other mode
                 // labels it as a value.
-                if (prj.GetSpecModifyMode() != 1)
+                if (prj.GetSpecModifyMode() != CPrjModifyVal.ModifyCoef)
                     DrawText(gLarge, new Rectangle(areaX, y, modX - areaX, 2 * hl), font, brush, "比 对\n修正值", Alignment.Center);
                 else
                     DrawText(gLarge, new Rectangle(areaX, y, modX - areaX, 2 * hl), font, brush, "比 对\n修正系数", Alignment.Center);
@@ -400,7 +400,7 @@ namespace PrintModule
                 {
                     // The comparison correction prints as dashes when the area holds the
                     // NullModify marker or the spec modify mode is 0.
-                    if(ad.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
+                    if(ad.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)
                         s = "--";
                     else
                         s = ad.XinModifyVal.ToString("N1");

@@ -425,7 +425,7 @@ namespace PrintModule
                 personString = "泵送\n修正值";
                 flag2 = true;
             }
-            else if (prj.GetSpecModifyMode() == 1)
+            else if (prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef)
             {
                 personString = "比对修\n正系数";
             }
@@ -554,7 +554,7 @@ namespace PrintModule
                         personString = data2.PumpModifyVal.ToString("N1");
                     }
                 }
-                else if ((data2.XinModifyVal == CPartData.NullModify) || (prj.GetSpecModifyMode() == 0))
+                else if ((data2.XinModifyVal == CPartData.NullModify) || (prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone))
                 {
                     personString = "--";
                 }

@@ -482,7 +482,7 @@ namespace PrintModule
             {
                 // Mode 1 labels the comparison row as a coefficient; any other mode labels it as a
                 // value in MPa.
-                if (prj.GetSpecModifyMode() == 1)
+                if (prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef)
                     DrawText(g, new Rectangle(left, y, w1 - left, oneLineWidth), textFont, brush, "比对修正系数", Alignment.Center);
                 else
                     DrawText(g, new Rectangle(left, y, w1 - left, oneLineWidth), textFont, brush, "比对修正值(MPa)", Alignment.Center);
@@ -648,10 +648,10 @@ namespace PrintModule
                 {
                     // The comparison correction prints "--" when the area holds
                     // CPartData.NullModify or when the project's modify mode is 0.
-                    if (oneA.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
+                    if (oneA.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)
                         str = "--";
                     else
-                        str = oneA.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
+                        str = oneA.XinModifyVal.ToString(prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef ? "N2" : "N1");
 
                     DrawText(g, new Rectangle(w1, y, h1, oneLineWidth), textFont, brush, str, Alignment.Center);
 

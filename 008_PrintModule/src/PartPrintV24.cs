@@ -507,7 +507,7 @@ namespace PrintModule
             {
                 // GetSpecModifyMode() of 1 labels the correction as a coefficient. Any other mode
                 // labels it as a value in MPa.
-                if (prj.GetSpecModifyMode() == 1)   //比对修正系数
+                if (prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef)   //比对修正系数
                     DrawText(g,
                         new Rectangle(markLeft, markTop, writerSecondLeft - markLeft, textSize),
                         fontText,
@@ -724,10 +724,10 @@ namespace PrintModule
                 {
                     // The comparison value prints "--" when the area holds CPartData.NullModify or
                     // when the project's modify mode is 0.
-                    if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
+                    if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)
                         strTemp = "--";
                     else
-                        strTemp = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
+                        strTemp = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef ? "N2" : "N1");
                     DrawText(g,
                         new Rectangle(writerSecondLeft, markTop, litterwide, textSize),
                         fontText,
