@@ -340,7 +340,7 @@ namespace VersionModule
                                 part.DesignClass = (DesignClass)(classdesign / 5);
                         }
                         else
-                            part.DesignClass = (DesignClass)(0);
+                            part.DesignClass = DesignClass.UnInput;
 
                         part.ImportTime = stime;
 
@@ -443,7 +443,7 @@ namespace VersionModule
                                 batch.BatchDesignClass = (DesignClass)(classdesign / 5);
                         }
                         else
-                            batch.BatchDesignClass = (DesignClass)(0);
+                            batch.BatchDesignClass = DesignClass.UnInput;
 
 
                         List<uint> dwParam = new List<uint>();
@@ -801,7 +801,7 @@ namespace VersionModule
                                 part.DesignClass = (DesignClass)(classdesign / 5);
                         }
                         else
-                            part.DesignClass = (DesignClass)(0);
+                            part.DesignClass = DesignClass.UnInput;
 
                         TestSurState testSur = new TestSurState();
                         int nAngle = (int)(GetDWFromListDW(3, dwParam));
