@@ -222,7 +222,7 @@ namespace PrintModule
             DrawText(g, new Rectangle(posX5, posY, posX6 - posX5, lineHeight),
                         tableFont, brush, "砼设计强度等级", PartPrintFormat.Alignment.Center);
             //设计强度等级
-            if ((int)part.DesignClass == 0)
+            if (part.DesignClass == DesignClass.UnInput)
                 strTemp = "--";
             else
                 strTemp = part.DesignClass.ToString();

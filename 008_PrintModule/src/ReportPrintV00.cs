@@ -286,7 +286,7 @@ namespace PrintModule
                     g.DrawRectangle(pen, rec);
                     // A design class whose integer value is 0 prints as "--", and so does a
                     // negative age below.
-                    if ((int)obj.DesignClass == 0) DrawText(g, rec, fontstr, brush, "--", Alignment.Center);
+                    if (obj.DesignClass == DesignClass.UnInput) DrawText(g, rec, fontstr, brush, "--", Alignment.Center);
                     else DrawText(g, rec, fontstr, brush, obj.DesignClass.ToString(), Alignment.Center);
                     rec = new Rectangle(pt5, nTop, pt4 - pt5, fontheight);
                     g.DrawRectangle(pen, rec);
