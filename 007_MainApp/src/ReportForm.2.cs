@@ -189,7 +189,7 @@ namespace MainApp
                         row[index] = null;
                     index++;
                     //添加备用列：构件排序
-                    row[index] = (int)-1;
+                    row[index] = -1;
 
                     ReportTable.Rows.Add(row);
                 }
@@ -307,7 +307,7 @@ namespace MainApp
                 row[index] = null;
                 index++;
                 //添加备用列：构件排序
-                row[index] = (int)-1;
+                row[index] = -1;
                 ReportTable.Rows.Add(row);
             }
         }
@@ -491,7 +491,7 @@ namespace MainApp
             // Shared handler for the device, test and basic text boxes. Slot numbers are not in
             // control order: for example Dev_Sta uses 17 and Dev_Date uses 18, while Dev_Cer sits
             // at 23.
-            string sValue = (string)((TextEdit)sender).Text;
+            string sValue = ((TextEdit)sender).Text;
             if (string.IsNullOrEmpty(sValue))
             {
                 sValue = null;
@@ -577,7 +577,7 @@ namespace MainApp
             // Also needs a selected tree node, because the node caption is renamed along with the
             // report.
             if (Report == null || IsInit == true || advTree.SelectedNode == null) return;
-            string sValue = (string)((TextEdit)sender).Text;
+            string sValue = ((TextEdit)sender).Text;
             if (string.IsNullOrEmpty(sValue))
             {
                 sValue = null;
