@@ -217,8 +217,8 @@ namespace MainApp {
                 new DevExpress.XtraEditors.DXErrorProvider.ConditionValidationRule();
 
             rule.ConditionOperator = DevExpress.XtraEditors.DXErrorProvider.ConditionOperator.Between;
-            rule.Value1 = (int)1;
-            rule.Value2 = (int)100;
+            rule.Value1 = 1;
+            rule.Value2 = 100;
             rule.ErrorText = "请输入1-100之间任意一数字！";
             rule.ErrorType = DevExpress.XtraEditors.DXErrorProvider.ErrorType.Critical;
 
