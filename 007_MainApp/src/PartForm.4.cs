@@ -37,7 +37,7 @@ namespace MainApp
             {
                 // FileMode.Create truncates an existing file, so the export always replaces the
                 // file's whole content.
-                System.IO.FileStream fs = (System.IO.FileStream)(System.IO.File.Open(saveFileView.FileName, System.IO.FileMode.Create, System.IO.FileAccess.Write));
+                System.IO.FileStream fs = System.IO.File.Open(saveFileView.FileName, System.IO.FileMode.Create, System.IO.FileAccess.Write);
 
                 // The output is plain text with tabs, not a binary workbook; the .xls name and
                 // GB2312 encoding let a spreadsheet program open it with the Chinese captions
