@@ -536,7 +536,7 @@ namespace MainApp
                 xRow[index] = dataPart.AreaCount.ToString();
                 index++;
 
-                ISpecification xSpec = MyPrj.GetMySpec() as ISpecification;
+                ISpecification xSpec = MyPrj.GetMySpec();
                 // GB50204-2015 fills the four result columns with backslashes and shows only the
                 // design class. Other specifications fill them from the part's results,
                 // design-class percentage and maximum carbonation.
