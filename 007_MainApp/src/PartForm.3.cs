@@ -312,7 +312,7 @@ namespace MainApp
             ISpecification ispec = MyPrj.GetMySpec();
             // The curve choice defaults to the member's CalMode; the branches below override it
             // for specific specifications.
-            Modify_Curve.SelectedIndex = (int)m_curPart.CalMode;
+            Modify_Curve.SelectedIndex = m_curPart.CalMode;
             // For these two specifications the curve index follows the pump flag (1 pumped, 0 not)
             // rather than CalMode, matching the pump list's meaning.
             if (ispec.ID == "JGJ/T23—2011" ||
@@ -325,14 +325,14 @@ namespace MainApp
             }
             else if (ispec.ID == "SJG28-2016")
             {
-                Modify_Curve.SelectedIndex = (int)m_curPart.CalMode;
+                Modify_Curve.SelectedIndex = m_curPart.CalMode;
                 // For SJG28-2016 the side choice is also driven by CalMode, so both lists show the
                 // same index.
-                Modify_Side.SelectedIndex = (int)m_curPart.CalMode;
+                Modify_Side.SelectedIndex = m_curPart.CalMode;
             }
             else if (ispec.ID == "DB33/T1049—2008")
             {
-                Modify_Curve.SelectedIndex = (int)m_curPart.CalMode;
+                Modify_Curve.SelectedIndex = m_curPart.CalMode;
                 // For DB33/T1049—2008 the carbonation list depends on the mode: CalMode 0 extends
                 // it to 18 items (adding 6.5 to 8.0, which keeps item k labelled 0.5*(k-1)), any
                 // other mode trims it back to 14 items, ending at 6.0.
