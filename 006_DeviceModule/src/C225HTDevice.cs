@@ -211,7 +211,7 @@ namespace DeviceModule
             // Unlike the getters above, an out-of-range index yields null rather than an
             // exception.
             if (nIndex < 0 || nIndex > (_partInforList.Count - 1)) return null;
-            return ((PartInforList_225)_partInforList[nIndex]) as PartInforList_225;
+            return (PartInforList_225)_partInforList[nIndex];
         }
 
         public void SetPartInforAt(int nIndex, bool Selected)
@@ -221,7 +221,7 @@ namespace DeviceModule
             if (nIndex < 0 || nIndex >= _partInforList.Count) return;
             PartInforList_225 part = (PartInforList_225)_partInforList[nIndex];
             part.IsSelected = Selected;
-            _partInforList[nIndex] = part as CommandDataInformation;
+            _partInforList[nIndex] = part;
         }
         /// <summary>
         /// 读取构件前测量构件中的测区数

@@ -182,7 +182,7 @@ namespace DeviceModule
         {
             // Returns null for a bad index instead of throwing.
             if (nIndex < 0 || nIndex > (_partInforList.Count - 1)) return null;
-            return ((PartInforList_550)_partInforList[nIndex]) as PartInforList_550;
+            return (PartInforList_550)_partInforList[nIndex];
             
         }
 
@@ -192,7 +192,7 @@ namespace DeviceModule
             if (nIndex < 0 || nIndex >= _partInforList.Count) return;
             PartInforList_550 part = (PartInforList_550)_partInforList[nIndex];
             part.IsSelected = Selected;
-            _partInforList[nIndex] = part as CommandDataInformation;
+            _partInforList[nIndex] = part;
         }
         /// <summary>
         /// 读取构件前测量构件中的测区数
