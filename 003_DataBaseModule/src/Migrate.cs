@@ -125,7 +125,7 @@ namespace DataBaseModule
             DbColumn[] columns = new DbColumn[table.Rows.Count];
             for (int i = 0; i < table.Rows.Count; i++)
             {
-                var row = (DataRow)table.Rows[i];
+                var row = table.Rows[i];
                 columns[i] = new DbColumn
                 {
                     name = row["ColumnName"] as string,
