@@ -328,7 +328,7 @@ namespace DataBaseModule
                             DbColumn sourceCol = sourceCols.SingleOrDefault(col => col.name.Equals(destCol.name));
                             if (sourceCol == null)
                             {
-                                // handle 浇筑日期 => 浇注日期 #45
+                                // handle 浇筑日期 => 浇注日期
                                 if (destCol.name == "浇筑日期")
                                 {
                                     // A destination column 浇筑日期 falls back to a source column
