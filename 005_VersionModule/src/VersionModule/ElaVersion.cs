@@ -335,7 +335,7 @@ namespace VersionModule
                         if (strDesign.IndexOf('C') == 0 && strDesign.Length >= 2)
                         {
                             int classdesign;
-                            classdesign = (int)(int.Parse(strDesign.Trim("C".ToCharArray())));
+                            classdesign = int.Parse(strDesign.Trim("C".ToCharArray()));
                             if (classdesign >= 5 && classdesign <= 60)
                                 part.DesignClass = (DesignClass)(classdesign / 5);
                         }
@@ -796,7 +796,7 @@ namespace VersionModule
                         if (strDesign.IndexOf('C') == 0 && strDesign.Length >= 2)
                         {
                             int classdesign;
-                            classdesign = (int)(int.Parse(strDesign.Trim("C".ToCharArray())));
+                            classdesign = int.Parse(strDesign.Trim("C".ToCharArray()));
                             if (classdesign >= 5 && classdesign <= 60)
                                 part.DesignClass = (DesignClass)(classdesign / 5);
                         }
