@@ -878,7 +878,7 @@ namespace VersionModule
         {
             // The value is widened to long before multiplying by TicksPerSecond, so the product
             // cannot overflow an int.
-            TimeSpan ts = TimeSpan.FromTicks((long)nTime * (long)System.TimeSpan.TicksPerSecond);
+            TimeSpan ts = TimeSpan.FromTicks((long)nTime * System.TimeSpan.TicksPerSecond);
             DateTime dt = new DateTime(1970, 1, 1).Add(ts);
             dt = dt.ToLocalTime();
             return dt;
