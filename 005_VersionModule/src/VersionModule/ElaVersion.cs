@@ -621,11 +621,11 @@ namespace VersionModule
                                 // Entries carry a one-byte length. The value 255 means the real
                                 // length follows as two bytes, low byte first, so 255, 0x2C, 0x01
                                 // skips 300 bytes. A zero length has no payload.
-                                int nLen = (int)(br.ReadByte());
+                                int nLen = br.ReadByte();
                                 if (nLen == 255)
                                 {
-                                    int nPos1 = (int)br.ReadByte();
-                                    int nPos2 = (int)br.ReadByte();
+                                    int nPos1 = br.ReadByte();
+                                    int nPos2 = br.ReadByte();
                                     nPos2 = (nPos2 << 8) + nPos1;
                                     br.ReadBytes(nPos2);
                                 }
