@@ -187,7 +187,7 @@ namespace DeviceModule
                 {
                     // The version is read only to move past it in the stream; the layout read
                     // afterwards does not depend on it.
-                    fileVersion = (UInt16)(stream.ReadUInt16());
+                    fileVersion = stream.ReadUInt16();
                     DeviceSN = ReadString(stream);
                     DeviceSoftwareVersion = stream.ReadUInt16();
                     RunTime = stream.ReadUInt32();
