@@ -332,7 +332,7 @@ namespace DeviceModule
                 ShowTip("请求构件信息失败!", "", true);
                 return;
             }
-            for (int i = 0; i < (int)count; i++)
+            for (int i = 0; i < count; i++)
             {
                 PART_PARAM param = new PART_PARAM();
                 param.Init();
