@@ -44,9 +44,9 @@ namespace PrintModule
 		public override void Print(CProject prj, CPartData part, PrintPageEventArgs e)
 		{
 			/// 确定起始坐标
-			int x1 = (int)e.MarginBounds.Left;
-			int y0 = (int)e.MarginBounds.Top;
-			int x9 = (int)e.MarginBounds.Right;
+			int x1 = e.MarginBounds.Left;
+			int y0 = e.MarginBounds.Top;
+			int x9 = e.MarginBounds.Right;
 			// h0 is the row height, d0 the base column unit and dd0 the width of the member and
 			// area columns; each of the 16 reading cells is 1.5 * d0 = 45 wide, giving 24 * d0 =
 			// 720 in total.
