@@ -139,7 +139,7 @@ namespace DataProcessModule
                 int areaCount = batch.AreaCount;
                 if (partCount > 0)
                 {
-                    partMinSum /= (double) partCount;
+                    partMinSum /= partCount;
                 }
                 if (hasMask)
                 {
