@@ -169,10 +169,10 @@ namespace DataProcessModule
                 {
                     double stren;
                     batch.AreaMaxCarb = maxCarb;
-                    double ave = Math.Floor((double) (((10.0 * strengthSum) / ((double) areaCount)) + 0.5001)) * 0.1;
+                    double ave = Math.Floor(((10.0 * strengthSum) / ((double) areaCount)) + 0.5001) * 0.1;
                     squareSum -= (strengthSum * strengthSum) / ((double) areaCount);
                     double sd = areaCount > 1 ? Math.Sqrt(Math.Abs(squareSum) / ((double) (areaCount - 1))) : 0.0;
-                    sd = Math.Floor((double) ((sd * 100.0) + 0.5001)) / 100.0;
+                    sd = Math.Floor((sd * 100.0) + 0.5001) / 100.0;
                     if (this._isResultModify)
                     {
                         batch.BatchStandardDeviation = CSpecification.GetGB8170ModifyVal(10.0 * sd) / 10.0;
@@ -182,10 +182,10 @@ namespace DataProcessModule
                     }
                     else
                     {
-                        batch.BatchStandardDeviation = Math.Floor((double) ((sd * 100.0) + 0.5001)) / 100.0;
-                        batch.BatchAve = Math.Floor((double) ((ave * 10.0) + 0.5001)) / 10.0;
-                        batch.BatchMin = Math.Floor((double) ((batchMin * 10.0) + 0.5001)) / 10.0;
-                        partMinSum = Math.Floor((double) ((partMinSum * 10.0) + 0.5001)) / 10.0;
+                        batch.BatchStandardDeviation = Math.Floor((sd * 100.0) + 0.5001) / 100.0;
+                        batch.BatchAve = Math.Floor((ave * 10.0) + 0.5001) / 10.0;
+                        batch.BatchMin = Math.Floor((batchMin * 10.0) + 0.5001) / 10.0;
+                        partMinSum = Math.Floor((partMinSum * 10.0) + 0.5001) / 10.0;
                     }
                     if (this._isResultModify2)
                     {
@@ -201,7 +201,7 @@ namespace DataProcessModule
                     }
                     else
                     {
-                        batch.BatchStrenVal = Math.Floor((double) ((stren * 10.0) + 0.5001)) / 10.0;
+                        batch.BatchStrenVal = Math.Floor((stren * 10.0) + 0.5001) / 10.0;
                     }
                     batch.CalConclusion = string.Format("推定值 = {0:N1}(MPa)    标准差 = {1:N2}  平均值/最小值 = {2:N1}/{3:N1}", new object[] { batch.BatchStrenVal, batch.BatchStandardDeviation, batch.BatchAve, batch.BatchMin });
                     if (batch.PartCount < 10)
@@ -274,7 +274,7 @@ namespace DataProcessModule
                     }
                     else
                     {
-                        carbAveVal = 0.5 * Math.Floor((double) ((carbAveVal * 2.0) + 0.5));
+                        carbAveVal = 0.5 * Math.Floor((carbAveVal * 2.0) + 0.5);
                     }
                     part.CarbAve = carbAveVal;
                     part.CarbConclusion = string.Format("平均值={0:N1}mm, 最大值={1:N1}mm,  按构件平均值计算", carbAveVal, maxCarb);
@@ -374,7 +374,7 @@ namespace DataProcessModule
                     }
                     else
                     {
-                        part.PartAve = Math.Floor((double) ((part_ave * 10.0) + 0.5001)) / 10.0;
+                        part.PartAve = Math.Floor((part_ave * 10.0) + 0.5001) / 10.0;
                     }
                     if (areaCount < 10)
                     {
@@ -406,7 +406,7 @@ namespace DataProcessModule
                         }
                         else
                         {
-                            part.PartSD = Math.Floor((double) ((sd * 100.0) + 0.5001)) / 100.0;
+                            part.PartSD = Math.Floor((sd * 100.0) + 0.5001) / 100.0;
                         }
                         if (this._isResultModify2)
                         {
@@ -420,7 +420,7 @@ namespace DataProcessModule
                         }
                         else
                         {
-                            part.PartStren = Math.Floor((double) ((part_stren * 10.0) + 0.5001)) / 10.0;
+                            part.PartStren = Math.Floor((part_stren * 10.0) + 0.5001) / 10.0;
                         }
                         part.PartConclusion = string.Format("推定值={0:N1}(MPa), 标准差={1:N2}, 平均值/最小值={2:N1}/{3:N1}", new object[] { part.PartStren, part.PartSD, part.PartAve, part.PartMin });
                     }
@@ -467,7 +467,7 @@ namespace DataProcessModule
                     modifyVal = 0.0;
                 }
             }
-            return Math.Floor((double) ((modifyVal * 10.0) + 0.5001)) / 10.0;
+            return Math.Floor((modifyVal * 10.0) + 0.5001) / 10.0;
         }
 
         public virtual void CalAreaVal(CAreaData area, PartEvaluation Eva, double dbPartCarb, int nIndex, bool IsPump)
@@ -543,7 +543,7 @@ namespace DataProcessModule
                     }
                     else
                     {
-                        angleModifyVal = 0.1 * Math.Floor((double) ((angleModifyVal * 10.0) + 0.5001));
+                        angleModifyVal = 0.1 * Math.Floor((angleModifyVal * 10.0) + 0.5001);
                     }
                     area.AreaStrengthHS = angleModifyVal;
                 }
@@ -624,7 +624,7 @@ namespace DataProcessModule
                 return modifyVal;
             }
             modifyVal += delta;
-            return Math.Floor((double) ((modifyVal * 10.0) + 0.5001)) / 10.0;
+            return Math.Floor((modifyVal * 10.0) + 0.5001) / 10.0;
         }
 
         public virtual int GetCurveCount()
@@ -671,7 +671,7 @@ namespace DataProcessModule
             }
             else
             {
-                dbRm = Math.Floor((double) ((dbRm * 10.0) + 0.5001)) / 10.0;
+                dbRm = Math.Floor((dbRm * 10.0) + 0.5001) / 10.0;
             }
             double recoverVal = this.CurveTablses[nIndex].GetRecoverVal(dbRm, dbCarb);
             if ((recoverVal <= CCurveTable.STRENGTH_MIN_MASK) || (recoverVal >= CCurveTable.STRENGTH_MAX_MASK))
@@ -683,7 +683,7 @@ namespace DataProcessModule
                 recoverVal = GetGB8170ModifyVal(recoverVal);
                 return recoverVal;
             }
-            recoverVal = Math.Floor((double) ((recoverVal * 10.0) + 0.5001)) / 10.0;
+            recoverVal = Math.Floor((recoverVal * 10.0) + 0.5001) / 10.0;
             return recoverVal;
         }
 
@@ -713,7 +713,7 @@ namespace DataProcessModule
                 return modifyVal;
             }
             modifyVal += delta;
-            return Math.Floor((double) ((modifyVal * 10.0) + 0.5001)) / 10.0;
+            return Math.Floor((modifyVal * 10.0) + 0.5001) / 10.0;
         }
 
         protected virtual double GetTestSideModifyInTable(int nRm, int nTestSide, int nIndex = 0)
@@ -824,21 +824,21 @@ namespace DataProcessModule
                     intPart = (int) (((source * 10.0) - (intPart * 10)) + 0.0001);
                     if ((intPart % 2) == 0)
                     {
-                        dbval = 0.1 * Math.Floor((double) ((dbval * 10.0) + 0.0));
+                        dbval = 0.1 * Math.Floor((dbval * 10.0) + 0.0);
                     }
                     else
                     {
-                        dbval = 0.1 * Math.Floor((double) ((dbval * 10.0) + 1.0));
+                        dbval = 0.1 * Math.Floor((dbval * 10.0) + 1.0);
                     }
                 }
                 else
                 {
-                    dbval = 0.1 * Math.Floor((double) ((dbval * 10.0) + 0.5001));
+                    dbval = 0.1 * Math.Floor((dbval * 10.0) + 0.5001);
                 }
             }
             else
             {
-                dbval = 0.1 * Math.Floor((double) ((dbval * 10.0) + 0.5001));
+                dbval = 0.1 * Math.Floor((dbval * 10.0) + 0.5001);
             }
             return sign * dbval;
         }
