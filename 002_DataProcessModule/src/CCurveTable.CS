@@ -109,8 +109,7 @@ namespace DataProcessModule
         {
             get
             {
-                int nCount = (int)(((m_dbMaxElasticOfCurve- m_dbMinElasticOfCurve)/m_dbElasticStep)+1.01);
-                return nCount;
+                return (int)(((m_dbMaxElasticOfCurve- m_dbMinElasticOfCurve)/m_dbElasticStep)+1.01);
             }
 
         }
@@ -121,8 +120,7 @@ namespace DataProcessModule
         {
             get
             {
-               int nCount = (int)(((m_dbMaxCarbVal- m_dbMinCarbVal)/m_dbCarbStep)+1.01);
-                return nCount;
+               return (int)(((m_dbMaxCarbVal- m_dbMinCarbVal)/m_dbCarbStep)+1.01);
             }
 
         }
