@@ -170,8 +170,7 @@ namespace PrintModule
         public virtual int PrintTotalPages(CBatch batch)
         {
             int nTotal = batch.PartCount;
-            int nTotalPages = (nTotal - 1) / this.CountOfPage + 1;
-            return nTotalPages;
+            return (nTotal - 1) / this.CountOfPage + 1;
         }
 
         public virtual void Print(CProject prj, CBatch batch, PrintPageEventArgs e)

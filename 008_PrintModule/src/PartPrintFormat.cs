@@ -298,8 +298,7 @@ namespace PrintModule
             // Ceiling division of the area count by areas per page: 23 areas at 10 per page gives
             // 22 / 10 + 1 = 3. Zero areas gives -1 / 10 = 0 (integer division truncates toward
             // zero), plus 1, so a part always counts as at least one page.
-            int pageCount = (part.AreaCount - 1) / AreaCountOfPage + 1;
-            return pageCount;
+            return (part.AreaCount - 1) / AreaCountOfPage + 1;
         }
 
         // 横式打印
