@@ -163,8 +163,7 @@ namespace VersionModule
             DateTime startTime = new DateTime(1970, 1, 1);
             long CtimeBase = startTime.Ticks;
             long newTime = CtimeBase + nTime * 10000;
-            DateTime dt = new DateTime(newTime);
-            return dt;
+            return new DateTime(newTime);
         }
 
         /// <summary>
