@@ -484,9 +484,7 @@ namespace DeviceModule
                 //在将ANSIC编码字节数组直接转成ANSIC的文本
                 byte[] arrAnsiNew = Encoding.Convert(Encoding.Unicode, Encoding.GetEncoding("gb2312"), arrAnsi);
                 //将转换后的ANSIC字节数组,直接转成文本
-                string newAnsi = Encoding.GetEncoding("gb2312").GetString(arrAnsiNew);
-
-                return newAnsi;
+                return Encoding.GetEncoding("gb2312").GetString(arrAnsiNew);
             }
             catch (Exception ex)
             {
