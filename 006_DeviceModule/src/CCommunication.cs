@@ -379,7 +379,7 @@ namespace DeviceModule
 
 		/// <summary>
 		/// Called by SetCommunication before any communication object exists. The reply payload
-		/// holds two version bytes, and only the second, commandVer, is returned.
+		/// holds two version bytes, the one in use first, and only the second is returned.
 		/// </summary>
 		public static byte GetCommandVersion(CSeriesHammerDevice serieshammerdevice)
 		{
@@ -389,10 +389,7 @@ namespace DeviceModule
 
 				SendCommand(serieshammerdevice, (byte)CmdCode.COMMAND_ID_GET_COMMAND_VERSION, null, readBytes);
 
-				byte commandVerInUse = readBytes[0];
-				byte commandVer = readBytes[1];
-
-				return commandVer;
+				return readBytes[1];
 			}
 			catch (Exception e)
 			{
