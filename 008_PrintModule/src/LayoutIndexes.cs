@@ -89,6 +89,6 @@ namespace PrintModule
 
     // strength-modify mode (CProject.GetSpecModifyMode: 0 none, 1 coefficient)
     static class CPrjModifyVal { public const int ModifyNone = 0, ModifyCoef = 1; }
-    static class ModifyStrengthMode { public const int DCT_EQUA = 0, ADD_VAL = 1; }
+    static class ModifyStrengthMode { public const int DCT_EQUA = 0, MULTIPLY_VAL = 1; }
     enum SpecModifyMode { None = 0, 保持不变 = 0, 比强度的系数 = 1 }
 }

@@ -423,9 +423,9 @@ namespace PrintModule
                 bNeedPumpModifier = true;
             }
             else {
-                // In ADD_VAL mode the first comparison row is labelled as a coefficient, in any
+                // In MULTIPLY_VAL mode the first comparison row is labelled as a coefficient, in any
                 // other mode as a value in MPa.
-                if (prj.GetSpecModifyMode() != ModifyStrengthMode.ADD_VAL)
+                if (prj.GetSpecModifyMode() != ModifyStrengthMode.MULTIPLY_VAL)
                     DrawText(g, new Rectangle(tx, ty, bx21 - tx, step), font1, brush, "比对修正值(MPa)", Alignment.Center);
                 else
                     DrawText(g, new Rectangle(tx, ty, bx21 - tx, step), font1, brush, "比对修正系数", Alignment.Center);
@@ -564,7 +564,7 @@ namespace PrintModule
                         || prj.GetSpecModifyMode() == ModifyStrengthMode.DCT_EQUA)
                         strarea = "--";
                     else
-                        strarea = part1.XinModifyVal.ToString(prj.GetSpecModifyMode() == ModifyStrengthMode.ADD_VAL ? "N2" : "N1");
+                        strarea = part1.XinModifyVal.ToString(prj.GetSpecModifyMode() == ModifyStrengthMode.MULTIPLY_VAL ? "N2" : "N1");
                     DrawText(g, new Rectangle(bx21, ty, every, step), font1, brush, strarea, Alignment.Center);
                     ty += step;
 
