@@ -51,7 +51,7 @@ namespace PrintModule
     static class BasicName { public const int Client = 1, EntrustID = 2; public enum XinModifyMode { XinModifyMode_none = 0 } }
     static class ProjectBasicType { public const int ConsignUnit = 1, ContractID = 2, WitnessUnit = 5, WitnessPerson = 6, TestProp = 13, ProjectID = 15; }
     static class BasicKey { public const int Client = 1, EntrustCode = 2, DesignUnit = 3, IWConstructUnit = 5, IWTester = 6, ConstructUnit = 7; }
-    enum BasicInfo { specOne = 1, flag = 2, specTwo = 2, contractor = 7 }
+    enum BasicInfo { entrustUnit = 1, entrustID = 2, specTwo = 2, contractor = 7 }
     enum eInputData { ClientUnit = 1, Number = 2, ConstructUnit = 7, SurpervisionUnit = 9 }
     static class ProjectBasicIndex { public const int Builder = 1, ApplicNo = 2, Designer = 3, Witness = 5, Witnesser = 6, Supervisor = 8; }
     enum BasicInProject { Address = 0, EntrustUnit = 1, EntrustID = 2, DesignUnit = 3, ConstructionUnit = 7, SuperviseUnit = 9 }

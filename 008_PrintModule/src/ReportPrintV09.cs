@@ -187,11 +187,11 @@ namespace PrintModule
             // thirdColumnLeft + thirdColumnWidth - thirdColumnLeft is simply thirdColumnWidth,
             // 130.
             DrawText(g, new Rectangle(thirdColumnLeft, top, thirdColumnLeft+thirdColumnWidth - thirdColumnLeft, g_RowLittleHeigh),
-                     f2, b, "委托编号：" + prj.GetBasicString((int)BasicInfo.flag), Alignment.Left);
+                     f2, b, "委托编号：" + prj.GetBasicString((int)BasicInfo.entrustID), Alignment.Left);
             top += g_RowLittleHeigh;
 
             DrawText(g, new Rectangle(firstColumnLeft, top, secondColumnLeft - firstColumnLeft, g_RowLittleHeigh),
-                     f2, b, "委托单位：" + prj.GetBasicString((int)BasicInfo.specOne), Alignment.Left);
+                     f2, b, "委托单位：" + prj.GetBasicString((int)BasicInfo.entrustUnit), Alignment.Left);
             DrawText(g, new Rectangle(thirdColumnLeft, top, thirdColumnLeft + thirdColumnWidth - thirdColumnLeft, g_RowLittleHeigh),
                      f2, b, "合同编号：" + prj.GetBasicString((int)BasicInfo.specTwo), Alignment.Left);
             top += g_RowLittleHeigh;
