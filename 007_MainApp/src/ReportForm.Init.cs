@@ -3,7 +3,7 @@
  * information at the top, with the persons, instruments, more, custom and sampling information in
  * drop-down popups; the report member grid and the report list below, whose context menus switch
  * how members are shown and create, delete and print reports. Each editor's Name matches the
- * handlers in ReportForm.2.cs that dispatch by Name.
+ * handlers in ReportForm.EditorsAndList.cs that dispatch by Name.
  */
 namespace MainApp
 {
