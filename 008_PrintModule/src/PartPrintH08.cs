@@ -286,7 +286,7 @@ namespace PrintModule
                 gPage.DrawRectangle(pen, new Rectangle(x7, baseY, segWidth * 2, rowHeight));
 
                 //泵送、角度、95水平修正后
-                bool bt = prj.GetSpecModifyMode() == 0;
+                bool bt = prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone;
                 // When the project's special correction mode is 0 the corrected-strength column is
                 // left as "--" for every area. Otherwise AreaStrengthHS is shown with the same
                 // dash and mask rules as the unmodified strength.

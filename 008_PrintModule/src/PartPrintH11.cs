@@ -395,14 +395,14 @@ namespace PrintModule
 
             // The label reads correction amount unless GetSpecModifyMode returns 1, in which case
             // it reads correction coefficient.
-            if (prj.GetSpecModifyMode() != 1)
+            if (prj.GetSpecModifyMode() != CPrjModifyVal.ModifyCoef)
                 DrawText(g, new Rectangle(sideColXLeft, yPos, 4 * defaultSpace, rowH), fontSmall, brush, "芯样修正量", Alignment.Center);
             else
                 DrawText(g, new Rectangle(sideColXLeft, yPos, 4 * defaultSpace, rowH), fontSmall, brush, "芯样修正系数", Alignment.Center);
             g.DrawRectangle(mPen, new Rectangle(sideColXLeft, yPos, 4 * defaultSpace, rowH));
 
             //设置对芯样修正量的显示
-            if (prj.GetSpecModifyMode() != 0 && part.XinModify != CPartData.NullModify)
+            if (prj.GetSpecModifyMode() != CPrjModifyVal.ModifyNone && part.XinModify != CPartData.NullModify)
                 DrawText(g, new Rectangle(sideColXLeft + 4 * defaultSpace, yPos, rightMargin - sideColXLeft - 4 * defaultSpace, rowH), fontSmall, brush, part.XinModify.ToString("N2"), Alignment.Center);
             else
                 DrawText(g, new Rectangle(sideColXLeft + 4 * defaultSpace, yPos, rightMargin - sideColXLeft - 4 * defaultSpace, rowH), fontSmall, brush, "--", Alignment.Center);

@@ -263,7 +263,7 @@ namespace PrintModule
                 // The corrected strength is dashed whenever the area's correction equals
                 // CPartData.NullModify or the project's correction mode is 0; otherwise
                 // AreaStrengthHS is formatted with the same dash and mask rules as AreaStrength.
-                if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
+                if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)
                 {
                     szNum = "--";
                 }

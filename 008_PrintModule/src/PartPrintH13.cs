@@ -249,7 +249,7 @@ namespace PrintModule
                 {
                     // "--" shows when the area holds the NullModify marker or the project's
                     // special correction mode is 0.
-                    if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
+                    if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)
                     {
                         aStr = "--";
                     }

@@ -446,7 +446,7 @@ namespace PrintModule
                     // or when the project's spec modify mode is 0. The final strength column still
                     // uses the same dash and mask rules.
                     if (tempArea.XinModifyVal == CPartData.NullModify
-                        || prj.GetSpecModifyMode() == 0)
+                        || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)
                     {
                         tempStr1 = "--";
                     }

@@ -588,7 +588,7 @@ namespace PrintModule
             {
                 // In mode 1 the comparison correction is labelled as a unitless coefficient; in
                 // any other mode it is labelled as a value in MPa.
-                if (prj.GetSpecModifyMode() == 1)
+                if (prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef)
                     DrawText(g, new Rectangle(x, y, x2 - x, iRowHeight), ContentFont, brush, "比对修正系数",
                           PartPrintFormat.Alignment.Center);
                 else
@@ -752,10 +752,10 @@ namespace PrintModule
                     y += iRowHeight;
                     // The comparison correction shows "--" when it holds the NullModify marker or
                     // when the project's mode is 0, whatever the stored value is.
-                    if (areadata.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
+                    if (areadata.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)
                         strOutput = "--";
                     else
-                        strOutput = areadata.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
+                        strOutput = areadata.XinModifyVal.ToString(prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef ? "N2" : "N1");
                     DrawText(g, new Rectangle(x2, y, x16, iRowHeight), ContentFont, brush, strOutput,
                         PartPrintFormat.Alignment.Center);
 

@@ -416,7 +416,7 @@ namespace PrintModule
             }
             else
             {
-                if (prj.GetSpecModifyMode() != 1)
+                if (prj.GetSpecModifyMode() != CPrjModifyVal.ModifyCoef)
                     DrawText(g, new Rectangle(x0_baseboardLeft, y0_baseboardTop, DataColumnRightOfBaseBoard0 - x0_baseboardLeft, LINE_HEIGHT), font, brush, "比对修正值(MPa)", PartPrintFormat.Alignment.Center);
                 else
                     DrawText(g, new Rectangle(x0_baseboardLeft, y0_baseboardTop, DataColumnRightOfBaseBoard0 - x0_baseboardLeft, LINE_HEIGHT), font, brush, "比对修正系数", PartPrintFormat.Alignment.Center);
@@ -551,7 +551,7 @@ namespace PrintModule
                     if (dat.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == (int)BasicName.XinModifyMode.XinModifyMode_none)
                         str4 = "--";
                     else
-                        str4 = dat.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
+                        str4 = dat.XinModifyVal.ToString(prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef ? "N2" : "N1");
                     DrawText(g, new Rectangle(endWindow0, y0_baseboardTop, DataColumnDeltaOfBaseBoard0, LINE_HEIGHT), font, brush, str4, PartPrintFormat.Alignment.Center);
                     y0_baseboardTop += LINE_HEIGHT;
                     if (dat.AreaStrengthHS <= 0)

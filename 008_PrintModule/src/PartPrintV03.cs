@@ -476,7 +476,7 @@ namespace PrintModule
             {
                 // In specification modify mode 1 the comparison row is labelled as a coefficient.
                 // Any other mode labels it as a value in MPa.
-                if (prj.GetSpecModifyMode() == 1)
+                if (prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef)
                     DrawText(g, new Rectangle(xRangeMin, yRangeMin, x3Offset - xRangeMin, h),
                         fText1, TextBrush, "比对修正系数", Alignment.Center);
                 else
@@ -621,10 +621,10 @@ namespace PrintModule
                 {
                     // The comparison value is blank when the area has the NullModify marker or the
                     // specification modify mode is 0, even if a value is stored.
-                    if (a.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
+                    if (a.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)
                         str = "--";
                     else
-                        str = a.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
+                        str = a.XinModifyVal.ToString(prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef ? "N2" : "N1");
                     DrawText(g, new Rectangle(x3Offset, yRangeMin, rollLength, h),
                         fText1, TextBrush, str, Alignment.Center);
                     yRangeMin += h;

@@ -435,7 +435,7 @@ namespace PrintModule
             {
                 // Mode 1 labels the comparison correction as a coefficient; any other mode labels
                 // it as a value in MPa.
-                if (prj.GetSpecModifyMode() == 1)
+                if (prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef)
                     DrawText(graph, new Rectangle(l, t, t1 - l, b_height), ft_Name, brush, "比对修正系数", Alignment.Center);
                 else
                     DrawText(graph, new Rectangle(l, t, t1 - l, b_height), ft_Name, brush, "比对修正值(MPa)", Alignment.Center);
@@ -587,10 +587,10 @@ namespace PrintModule
                     // The comparison value prints -- when it equals NullModify or when the
                     // project's comparison mode is 0; the corrected strength below uses
                     // AreaStrengthHS, as in pumping mode.
-                    if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
+                    if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)
                         ts = "--";
                     else
-                        ts = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
+                        ts = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef ? "N2" : "N1");
                     DrawText(graph, new Rectangle(t1, t, tn, b_height), ft_Name, brush, ts, Alignment.Center);
                     t += b_height;
 

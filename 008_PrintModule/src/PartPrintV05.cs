@@ -439,7 +439,7 @@ namespace PrintModule
             {
                 // Spec modify mode 1 labels the comparison as a coefficient; any other mode labels
                 // it as a value in MPa.
-                if(prj.GetSpecModifyMode() == 1)
+                if(prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef)
                     this.DrawText(g, new Rectangle(x, y, tX - x, lineHeight), normalFont, blackBrush, "比对修正系数", Alignment.Center);
                 else
                     this.DrawText(g, new Rectangle(x, y, tX - x, lineHeight), normalFont, blackBrush, "比对修正值(MPa)", Alignment.Center);
@@ -569,8 +569,8 @@ namespace PrintModule
                 {
                     // The comparison correction is blank when it is unset or when spec modify mode
                     // 0 is active.
-                    if(areaData.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)   tmpString   = "--";
-                    else tmpString  = areaData.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
+                    if(areaData.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)   tmpString   = "--";
+                    else tmpString  = areaData.XinModifyVal.ToString(prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef ? "N2" : "N1");
                     this.DrawText(g, new Rectangle(tX, y, wdth, lineHeight), normalFont, blackBrush, tmpString, Alignment.Center);
                     y           += lineHeight;
 

@@ -407,7 +407,7 @@ namespace PrintModule
             {
                 // A spec modify mode of 1 labels the comparison row as a coefficient; any other
                 // mode labels it as a value in MPa.
-                if (prj.GetSpecModifyMode() != 1)
+                if (prj.GetSpecModifyMode() != CPrjModifyVal.ModifyCoef)
                     DrawText(graphics, new Rectangle(myX, myY, describelength - myX, finerow), contentFont, brush, "比对修正值(MPa)", Alignment.Center);
                 else
                     DrawText(graphics, new Rectangle(myX, myY, describelength - myX, finerow), contentFont, brush, "比对修正系数", Alignment.Center);
@@ -541,10 +541,10 @@ namespace PrintModule
                     // The comparison value prints as dashes when it equals CPartData.NullModify or
                     // when the spec modify mode is 0; otherwise it prints with one decimal, or two for
                     // the coefficient of mode 1.
-                    if (area.XinModifyVal == DataModule.CPartData.NullModify || prj.GetSpecModifyMode() == 0)
+                    if (area.XinModifyVal == DataModule.CPartData.NullModify || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)
                         str = "--";
                     else
-                        str = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
+                        str = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef ? "N2" : "N1");
                     DrawText(graphics, new Rectangle(describelength, myY, width, finerow), contentFont, brush, str, Alignment.Center);
                     myY += finerow;
                     if (area.AreaStrengthHS <= 0)

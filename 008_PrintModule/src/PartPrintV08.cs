@@ -433,7 +433,7 @@ namespace PrintModule
             {
                 // Without pumping rows, the first caption depends on GetSpecModifyMode(): mode 1
                 // labels the row as a coefficient, any other mode as a value in MPa.
-                if (prj.GetSpecModifyMode() != 1)
+                if (prj.GetSpecModifyMode() != CPrjModifyVal.ModifyCoef)
                     DrawText(g, new Rectangle(temp_x, temp_y, tempX0 - temp_x, rowHeight), font, brush, "比对修正值(MPa)", Alignment.Center);
                 else
                     DrawText(g, new Rectangle(temp_x, temp_y, tempX0 - temp_x, rowHeight), font, brush, "比对修正系数", Alignment.Center);
@@ -572,10 +572,10 @@ namespace PrintModule
                 {
                     // The comparison correction shows "--" when the area carries the NullModify
                     // marker or the project's modify mode is 0, even if a value is stored.
-                    if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
+                    if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)
                         dateStr = "--";
                     else
-                        dateStr = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
+                        dateStr = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef ? "N2" : "N1");
                     DrawText(g, new Rectangle(tempX0, temp_y, tempSingleWidth, rowHeight), font, brush, dateStr, Alignment.Center);
                     temp_y += rowHeight;
                     if (area.AreaStrengthHS <= 0)

@@ -388,7 +388,7 @@ namespace PrintModule
             }
             else
             {
-                if (prj.GetSpecModifyMode() == 1)
+                if (prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef)
                 {
                     DrawText(graph, new Rectangle(index_of_page, print_React, zhuhao - index_of_page, dheight), font11, brush, "比对修正系数", Alignment.Center);
                 }
@@ -544,10 +544,10 @@ namespace PrintModule
                     // Comparison branch: prints "--" when the area has the null modify marker or
                     // the spec modify mode is 0. The corrected strength comes from the same
                     // AreaStrengthHS field as in the pumping branch.
-                    if (rA.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
+                    if (rA.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)
                         text = "--";
                     else
-                        text = rA.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
+                        text = rA.XinModifyVal.ToString(prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef ? "N2" : "N1");
                     DrawText(graph, new Rectangle(zhuhao, print_React, w1, dheight), font11, brush, text, Alignment.Center);
 
                     print_React += dheight;

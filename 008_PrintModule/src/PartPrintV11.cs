@@ -505,7 +505,7 @@ namespace PrintModule
             else
             {
                 //对比修正
-                if (prj.GetSpecModifyMode() == 1)
+                if (prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef)
                 {
                     // Mode 1 labels the comparison correction as a coefficient without a unit. Any
                     // other mode labels it as a value in MPa.
@@ -667,8 +667,8 @@ namespace PrintModule
                 {
                     //对比修正
                     if (area.XinModifyVal == CPartData.NullModify ||
-                        prj.GetSpecModifyMode() == 0) s1 = "--"; else
-                        s1 = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
+                        prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone) s1 = "--"; else
+                        s1 = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef ? "N2" : "N1");
                     // The comparison correction prints "--" when it equals CPartData.NullModify or
                     // when the project's spec modify mode is 0.
                     DrawText(g, new Rectangle(valueRectX, tableRectY, valueRectY, h1),

@@ -413,7 +413,7 @@ namespace PrintModule
             {
                 // Mode 1 labels the comparison correction as a coefficient. Any other mode labels
                 // it as a value in MPa.
-                if (prj.GetSpecModifyMode() == 1)
+                if (prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef)
                     DrawText(g, new Rectangle(clom, top, colWidth1 - clom, height), f_cell, b, "比对修正系数", Alignment.Center);
                 else
                     DrawText(g, new Rectangle(clom, top, colWidth1 - clom, height), f_cell, b, "比对修正值(MPa)", Alignment.Center);
@@ -546,10 +546,10 @@ namespace PrintModule
                 {
                     // The comparison correction prints as "--" when the area holds the null marker
                     // or the project's modify mode is 0.
-                    if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
+                    if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)
                         str = "--";
                     else
-                        str = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
+                        str = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef ? "N2" : "N1");
                     DrawText(g, new Rectangle(colWidth1, top, colWidth2, height), f_cell, b, str, Alignment.Center);
                     top += height;
                     if (area.AreaStrengthHS <= 0)

@@ -342,7 +342,7 @@ namespace PrintModule
             else
             {
                 // 比对修正系数
-                if (prj.GetSpecModifyMode() == 1)
+                if (prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef)
                     DrawText(g, new Rectangle(x, y, W6 - x, ItemH), fontNormal, black, "比对修正系数", Alignment.Center);
                 else
                     DrawText(g, new Rectangle(x, y, W6 - x, ItemH), fontNormal, black, "比对修正值(MPa)", Alignment.Center);
@@ -493,10 +493,10 @@ namespace PrintModule
                 {
                     // The comparison value prints -- when the area holds CPartData.NullModify or
                     // when the project's correction mode is 0, whatever value is stored.
-                    if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
+                    if (area.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)
                         str = "--";
                     else
-                        str = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
+                        str = area.XinModifyVal.ToString(prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef ? "N2" : "N1");
                     DrawText(g, new Rectangle(W6, y, ItemW2, ItemH), fontNormal, black, str, Alignment.Center);
                     y += ItemH;
                     // 修正后

@@ -522,7 +522,7 @@ namespace PrintModule
             }
             else
             {
-                if (prj.GetSpecModifyMode() == 1)
+                if (prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef)
                     DrawText(g, new Rectangle(xStartPos, yStartPos, xStartPos_1 - xStartPos, aRowHeight_1), stFont_2, brush,
                     "比对修正系数", Alignment.Center);
                 else
@@ -684,10 +684,10 @@ namespace PrintModule
                     // Comparison branch: the correction prints "--" when it equals
                     // CPartData.NullModify or when the project's modify mode is 0, then the
                     // corrected strength follows the same masking.
-                    if (obj.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
+                    if (obj.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)
                         dateStr = "--";
                     else
-                        dateStr = obj.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
+                        dateStr = obj.XinModifyVal.ToString(prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef ? "N2" : "N1");
 
                     DrawText(g, new Rectangle(xStartPos_1, yStartPos, aWidthP, aRowHeight_1), stFont_2, brush,
                         dateStr, Alignment.Center);

@@ -475,7 +475,7 @@ namespace PrintModule
             {
                 // Mode 1 labels the comparison correction as a coefficient, and every other mode
                 // labels it as a value in MPa.
-                if (prj.GetSpecModifyMode() != 1)
+                if (prj.GetSpecModifyMode() != CPrjModifyVal.ModifyCoef)
                     DrawText(g, new Rectangle(plate_left, plate_top, bg_left - plate_left, ROW_HEIGHT),
                         fontNormal, brush, "比对修正值(MPa)", Alignment.Center);
                 else
@@ -627,10 +627,10 @@ namespace PrintModule
                 {
                     // The comparison correction prints "--" when the area has no correction set
                     // (NullModify) or the project's modify mode is 0.
-                    if (areaData.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
+                    if (areaData.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)
                         strTemp = "--";
                     else
-                        strTemp = areaData.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
+                        strTemp = areaData.XinModifyVal.ToString(prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef ? "N2" : "N1");
                     DrawText(g, new Rectangle(bg_left, plate_top, col_width2, ROW_HEIGHT),
                         fontNormal, brush, strTemp, Alignment.Center);
                     plate_top += ROW_HEIGHT;

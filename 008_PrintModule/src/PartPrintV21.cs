@@ -480,7 +480,7 @@ namespace PrintModule
             {
                 // In comparison mode 1 the correction is labelled a coefficient. In every other
                 // mode it is labelled a value in MPa.
-                if(prj.GetSpecModifyMode() != 1)
+                if(prj.GetSpecModifyMode() != CPrjModifyVal.ModifyCoef)
                     DrawText(g, new Rectangle(x, y, x2 - x, lineHeight), font2, brush, "比对修正值(MPa)", Alignment.Center);
                 else
                     DrawText(g, new Rectangle(x, y, x2 - x, lineHeight), font2, brush, "比对修正系数", Alignment.Center);
@@ -615,9 +615,9 @@ namespace PrintModule
                 {
                     // The comparison correction shows "--" when the area holds the NullModify
                     // marker, and also whenever the project's comparison mode is 0.
-                    if (ad.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
+                    if (ad.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)
                         strText = "--";
-                    else strText = ad.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
+                    else strText = ad.XinModifyVal.ToString(prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef ? "N2" : "N1");
                     DrawText(g, new Rectangle(x2, y, cellWidth, lineHeight), font2, brush, strText, Alignment.Center);
                     y = y + lineHeight;
 

@@ -694,7 +694,7 @@ namespace PrintModule
                 cuX += colPos[cuPent++];
 
                 //修正系数(高强0.02,高强0.04)
-                if (areaData.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() != 1)
+                if (areaData.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() != CPrjModifyVal.ModifyCoef)
                     strResult = "--";
                 else
                     strResult = areaData.XinModifyVal.ToString("N2");

@@ -434,7 +434,7 @@ namespace PrintModule
             {
                 // In mode 1 the comparison correction is labelled as a coefficient; otherwise it
                 // is labelled as a value in MPa.
-                if (prj.GetSpecModifyMode() == 1)
+                if (prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef)
                     DrawText(g, new Rectangle(x0, y0, x11 - x0, line),
                         fontMain, brush, "比对修正系数", PartPrintFormat.Alignment.Center);
                 else
@@ -576,10 +576,10 @@ namespace PrintModule
                 {
                     // The comparison correction is hidden when it holds the null marker or when
                     // the project's modify mode is 0.
-                    if (tArea.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == 0)
+                    if (tArea.XinModifyVal == CPartData.NullModify || prj.GetSpecModifyMode() == CPrjModifyVal.ModifyNone)
                         psz = "--";
                     else
-                        psz = tArea.XinModifyVal.ToString(prj.GetSpecModifyMode() == 1 ? "N2" : "N1");
+                        psz = tArea.XinModifyVal.ToString(prj.GetSpecModifyMode() == CPrjModifyVal.ModifyCoef ? "N2" : "N1");
                     DrawText(g, new Rectangle(x11, y0, areaW, line), fontMain, brush, psz, PartPrintFormat.Alignment.Center);
                     y0 += line;
 

@@ -138,7 +138,7 @@ namespace PrintModule
             // keeps GetPart(0) from being called on an empty batch. A dash is shown when the
             // project's correction mode is 0 or the part holds the NullModify marker; otherwise
             // two decimals are printed, e.g. 1.5 as "1.50".
-            if (batch.PartCount > 0 && prj.GetSpecModifyMode()!=0 && batch.GetPart(0).XinModify != CPartData.NullModify)
+            if (batch.PartCount > 0 && prj.GetSpecModifyMode() != CPrjModifyVal.ModifyNone && batch.GetPart(0).XinModify != CPartData.NullModify)
                 str = batch.GetPart(0).XinModify.ToString("N2");
             DrawText(g, rect, font, br, str, Alignment.Center);
 
@@ -217,7 +217,7 @@ namespace PrintModule
             str = "--";
             // Unlike the batch row, this needs no part-count guard because the part carries its
             // own correction value. Mode 0 or NullModify shows a dash.
-            if (prj.GetSpecModifyMode() != 0 && part.XinModify != CPartData.NullModify)
+            if (prj.GetSpecModifyMode() != CPrjModifyVal.ModifyNone && part.XinModify != CPartData.NullModify)
                 str = part.XinModify.ToString("N2");
             DrawText(g, rect, font, br, str, Alignment.Center);
 
@@ -424,7 +424,7 @@ namespace PrintModule
                 g.DrawRectangle(pen, rect);
                 // The correction caption follows the project's correction mode: mode 1 gets the
                 // coefficient caption and every other mode the MPa amount caption.
-                if (prj.GetSpecModifyMode()!= 1)
+                if (prj.GetSpecModifyMode() != CPrjModifyVal.ModifyCoef)
                     DrawText(g, rect, headFont, brush, "强  度\n修正量\n(MPa)", Alignment.Center);
                 else
                     DrawText(g, rect, headFont, brush, "强度修\n正系数", Alignment.Center);
