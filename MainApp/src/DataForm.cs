@@ -643,11 +643,11 @@ namespace MainApp
 
         private void CloseProject()
         {
-            string strClsoe = null;
-            MyDB.CloseProject(MyProject, ref strClsoe);
-            if (!string.IsNullOrEmpty(strClsoe))
+            string strClose = null;
+            MyDB.CloseProject(MyProject, ref strClose);
+            if (!string.IsNullOrEmpty(strClose))
             {
-                XtraMessageBox.Show(strClsoe);
+                XtraMessageBox.Show(strClose);
             }
             MyProject = null;
             PrjView.Attach(MyProject);
