@@ -158,17 +158,17 @@ namespace PrintModule
                 DrawText(g, new Rectangle(left0, top, left1 - left0, textLineHeight), printFontNormal, printBrush, "混凝土生产单位:", ReportPrintFormat.Alignment.Left);
                 DrawText(g, new Rectangle(left1 + 25, top, left2 - left1 - 20, textLineHeight), printFontNormal, printBrush, report.GetString((byte)Report_Field_Index.Index_Report_ProducedOrg), ReportPrintFormat.Alignment.Left);
                 DrawText(g, new Rectangle(left2, top, left3 - left2, textLineHeight), printFontNormal, printBrush, "委托单位:", ReportPrintFormat.Alignment.Left);
-                DrawText(g, new Rectangle(left3 - 10, top, marginRight - left3, textLineHeight), printFontNormal, printBrush, prj.GetBasicString((byte)ProjectBasicIndex.Builder), ReportPrintFormat.Alignment.Left);
+                DrawText(g, new Rectangle(left3 - 10, top, marginRight - left3, textLineHeight), printFontNormal, printBrush, prj.GetBasicString(ProjectBasicIndex.Builder), ReportPrintFormat.Alignment.Left);
                 top += textLineHeight;
                 DrawText(g, new Rectangle(left0, top, left1 - left0, textLineHeight), printFontNormal, printBrush, "混凝土输送方式:", ReportPrintFormat.Alignment.Left);
                 DrawText(g, new Rectangle(left1 + 25, top, left2 - left1 - 20, textLineHeight), printFontNormal, printBrush, report.GetString((byte)Report_Field_Index.Index_Report_TransportWay), ReportPrintFormat.Alignment.Left);
                 DrawText(g, new Rectangle(left2, top, left3 - left2, textLineHeight), printFontNormal, printBrush, "设计单位:", ReportPrintFormat.Alignment.Left);
-                DrawText(g, new Rectangle(left3 - 10, top, marginRight - left3, textLineHeight), printFontNormal, printBrush, prj.GetBasicString((byte)ProjectBasicIndex.Designer), ReportPrintFormat.Alignment.Left);
+                DrawText(g, new Rectangle(left3 - 10, top, marginRight - left3, textLineHeight), printFontNormal, printBrush, prj.GetBasicString(ProjectBasicIndex.Designer), ReportPrintFormat.Alignment.Left);
                 top += textLineHeight;
                 DrawText(g, new Rectangle(left0, top, left1 - left0, textLineHeight), printFontNormal, printBrush, "设计等级:", ReportPrintFormat.Alignment.Left);
                 DrawText(g, new Rectangle(left1 - 10, top, left2 - left1, textLineHeight), printFontNormal, printBrush, report.GetString((byte)Report_Field_Index.Index_Report_ConcLvl), ReportPrintFormat.Alignment.Left);
                 DrawText(g, new Rectangle(left2, top, left3 - left2, textLineHeight), printFontNormal, printBrush, "监督单位:", ReportPrintFormat.Alignment.Left);
-                DrawText(g, new Rectangle(left3 - 10, top, marginRight - left3, textLineHeight), printFontNormal, printBrush, prj.GetBasicString((byte)ProjectBasicIndex.Supervisor), ReportPrintFormat.Alignment.Left);
+                DrawText(g, new Rectangle(left3 - 10, top, marginRight - left3, textLineHeight), printFontNormal, printBrush, prj.GetBasicString(ProjectBasicIndex.Supervisor), ReportPrintFormat.Alignment.Left);
                 top += textLineHeight;
                 DrawText(g, new Rectangle(left0, top, left1 - left0, textLineHeight), printFontNormal, printBrush, "工程名称:", ReportPrintFormat.Alignment.Left);
                 DrawText(g, new Rectangle(left1 - 10, top, left2 - left1, textLineHeight), printFontNormal, printBrush, prj.PrjName, ReportPrintFormat.Alignment.Left);
@@ -183,7 +183,7 @@ namespace PrintModule
                 DrawText(g, new Rectangle(left0, top, left1 - left0, textLineHeight), printFontNormal, printBrush, "检测环境:", ReportPrintFormat.Alignment.Left);
                 DrawText(g, new Rectangle(left1 - 10, top, left2 - left1, textLineHeight), printFontNormal, printBrush, report.GetString((byte)Report_Field_Index.Index_Report_EnvCondition), ReportPrintFormat.Alignment.Left);
                 DrawText(g, new Rectangle(left2, top, left3 - left2, textLineHeight), printFontNormal, printBrush, "检测依据:", ReportPrintFormat.Alignment.Left);
-                DrawText(g, new Rectangle(left3 - 10, top, marginRight - left3, textLineHeight), printFontNormal, printBrush, prj.GetSpecName((byte)ProjectSpecifications.Specification1), ReportPrintFormat.Alignment.Left);
+                DrawText(g, new Rectangle(left3 - 10, top, marginRight - left3, textLineHeight), printFontNormal, printBrush, prj.GetSpecName(ProjectSpecifications.Specification1), ReportPrintFormat.Alignment.Left);
                 top += textLineHeight;
                 DrawText(g, new Rectangle(left0, top, left1 - left0, textLineHeight), printFontNormal, printBrush, "回弹仪生产单位:", ReportPrintFormat.Alignment.Left);
                 DrawText(g, new Rectangle(left1 + 25, top, left2 - left1 - 20, textLineHeight), printFontNormal, printBrush, report.GetString((byte)Report_Field_Index.Index_Report_HammerProdUnit), ReportPrintFormat.Alignment.Left);
@@ -204,7 +204,7 @@ namespace PrintModule
                 DrawText(g, new Rectangle(left3 - 10, top, marginRight - left3, textLineHeight), printFontNormal, printBrush, strEditDate, ReportPrintFormat.Alignment.Left);
                 top += textLineHeight;
                 DrawText(g, new Rectangle(left0, top, left1 - left0, textLineHeight), printFontNormal, printBrush, "委托编号:", ReportPrintFormat.Alignment.Left);
-                DrawText(g, new Rectangle(left1 - 10, top, left2 - left1, textLineHeight), printFontNormal, printBrush, prj.GetBasicString((byte)ProjectBasicIndex.ApplicNo), ReportPrintFormat.Alignment.Left);
+                DrawText(g, new Rectangle(left1 - 10, top, left2 - left1, textLineHeight), printFontNormal, printBrush, prj.GetBasicString(ProjectBasicIndex.ApplicNo), ReportPrintFormat.Alignment.Left);
                 DrawText(g, new Rectangle(left2, top, left3 - left2, textLineHeight), printFontNormal, printBrush, "检测时间:", ReportPrintFormat.Alignment.Left);
                 DrawText(g, new Rectangle(left3 - 10, top, marginRight - left3, textLineHeight), printFontNormal, printBrush, report.GetString((byte)Report_Field_Index.Index_Report_TestInTime), ReportPrintFormat.Alignment.Left);
                 top += textLineHeight;
@@ -400,7 +400,7 @@ namespace PrintModule
             }
             else
             {
-                DrawText(g, new Rectangle(left + 60, top, pw3 - left - 50, 6 * textLineHeight), printFontNormal, printBrush, "1、" + "检测依据：" + prj.GetSpecName((byte)ProjectSpecifications.Specification1) + "\n" + "2、" + "本报告评定的强度指测试当日龄期的强度，且仅对被" + "\n" + "测部位砼强度负责。" + "\n" + "3、" + "本工程构件按单个构件检测。", ReportPrintFormat.Alignment.Multiline);
+                DrawText(g, new Rectangle(left + 60, top, pw3 - left - 50, 6 * textLineHeight), printFontNormal, printBrush, "1、" + "检测依据：" + prj.GetSpecName(ProjectSpecifications.Specification1) + "\n" + "2、" + "本报告评定的强度指测试当日龄期的强度，且仅对被" + "\n" + "测部位砼强度负责。" + "\n" + "3、" + "本工程构件按单个构件检测。", ReportPrintFormat.Alignment.Multiline);
             }
             // Declaration column is seven lines tall while top advances by only six, so it runs
             // down beside the inspection-type row that follows.
@@ -428,10 +428,10 @@ namespace PrintModule
             g.DrawRectangle(printPen, new Rectangle(left, top, 60, textLineHeight));
             g.DrawRectangle(printPen, new Rectangle(left, top, pw3 - left, textLineHeight));
             DrawText(g, new Rectangle(left, top, 60, textLineHeight), printFontNormal, printBrush, "见证单位", ReportPrintFormat.Alignment.Left);
-            DrawText(g, new Rectangle(left + 60, top, pw0 - left - 60, textLineHeight), printFontNormal, printBrush, prj.GetBasicString((byte)ProjectBasicIndex.Witness), ReportPrintFormat.Alignment.Left);
+            DrawText(g, new Rectangle(left + 60, top, pw0 - left - 60, textLineHeight), printFontNormal, printBrush, prj.GetBasicString(ProjectBasicIndex.Witness), ReportPrintFormat.Alignment.Left);
             g.DrawRectangle(printPen, new Rectangle(pw0, top, 60, textLineHeight));
             DrawText(g, new Rectangle(pw0, top, 60, textLineHeight), printFontNormal, printBrush, "见证人", ReportPrintFormat.Alignment.Left);
-            DrawText(g, new Rectangle(pw0 + 60, top, pw3 - pw0 - 60, textLineHeight), printFontNormal, printBrush, prj.GetBasicString((byte)ProjectBasicIndex.Witnesser), ReportPrintFormat.Alignment.Left);
+            DrawText(g, new Rectangle(pw0 + 60, top, pw3 - pw0 - 60, textLineHeight), printFontNormal, printBrush, prj.GetBasicString(ProjectBasicIndex.Witnesser), ReportPrintFormat.Alignment.Left);
             // Remark gets its own cells in the column the declaration used above, since this row
             // lies below the declaration's seven lines.
             g.DrawRectangle(printPen, new Rectangle(pw3, top, 40, textLineHeight));

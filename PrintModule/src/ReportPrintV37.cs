@@ -308,16 +308,16 @@ namespace PrintModule
             // middle cell is drawn 400 − 2×133 = 134 px wide, so the three cells exactly fill the
             // column.
             widthOne = (wColFour - wColOneMerged) / 3;
-            g.DrawRectangle(penLine, new Rectangle(wColOneMerged,  nCntCurPrintTop + itemTextHeight, (int)widthOne, itemTextHeight));
-            DrawText(g, new Rectangle(wColOneMerged,  nCntCurPrintTop + itemTextHeight, (int)widthOne, itemTextHeight),
+            g.DrawRectangle(penLine, new Rectangle(wColOneMerged,  nCntCurPrintTop + itemTextHeight, widthOne, itemTextHeight));
+            DrawText(g, new Rectangle(wColOneMerged,  nCntCurPrintTop + itemTextHeight, widthOne, itemTextHeight),
                 fontText, b, "平均值", Alignment.Center);
             // Middle-cell width absorbs the division remainder. The data rows below reuse the same
             // expression so their borders line up with the header.
-            g.DrawRectangle(penLine, new Rectangle(wColOneMerged + (int)widthOne, nCntCurPrintTop + itemTextHeight, (int)(wColFour - wColOneMerged - 2 * widthOne), itemTextHeight));
-            DrawText(g, new Rectangle( wColOneMerged + (int)widthOne,  nCntCurPrintTop + itemTextHeight, (int)widthOne, itemTextHeight),
+            g.DrawRectangle(penLine, new Rectangle(wColOneMerged + widthOne, nCntCurPrintTop + itemTextHeight, wColFour - wColOneMerged - 2 * widthOne, itemTextHeight));
+            DrawText(g, new Rectangle( wColOneMerged + widthOne,  nCntCurPrintTop + itemTextHeight, widthOne, itemTextHeight),
                 fontText, b, "标准差", Alignment.Center);
-            g.DrawRectangle(penLine, new Rectangle(wColFour - (int)widthOne,  nCntCurPrintTop + itemTextHeight, (int)widthOne, itemTextHeight));
-            DrawText(g, new Rectangle(wColFour - (int)widthOne,  nCntCurPrintTop + itemTextHeight, (int)widthOne, itemTextHeight),
+            g.DrawRectangle(penLine, new Rectangle(wColFour - widthOne,  nCntCurPrintTop + itemTextHeight, widthOne, itemTextHeight));
+            DrawText(g, new Rectangle(wColFour - widthOne,  nCntCurPrintTop + itemTextHeight, widthOne, itemTextHeight),
                 fontText, b, "最小值", Alignment.Center);
             // The estimated-strength column spans both header rows and runs from 500 px to the
             // right margin.
@@ -361,15 +361,15 @@ namespace PrintModule
                         // Each data cell uses the same geometry as its header cell.
                         // GetResultString(1) goes under 平均值, 3 under 标准差, 2 under 最小值 and 0 under
                         // the estimated value, in both branches and for batches and parts alike.
-                        rect = new Rectangle(wColOneMerged, nCntCurPrintTop, (int)widthOne, itemTextHeight);
+                        rect = new Rectangle(wColOneMerged, nCntCurPrintTop, widthOne, itemTextHeight);
                         g.DrawRectangle(penLine, rect);
                         DrawText(g, rect, fontText, b, task.GetResultString(1), Alignment.Center);
 
-                        rect = new Rectangle(wColOneMerged + (int)widthOne, nCntCurPrintTop, (int)(wColFour - wColOneMerged - 2 * widthOne), itemTextHeight);
+                        rect = new Rectangle(wColOneMerged + widthOne, nCntCurPrintTop, wColFour - wColOneMerged - 2 * widthOne, itemTextHeight);
                         g.DrawRectangle(penLine, rect);
                         DrawText(g, rect, fontText, b, task.GetResultString(3), Alignment.Center);
 
-                        rect = new Rectangle(wColFour - (int)widthOne, nCntCurPrintTop, (int)widthOne, itemTextHeight);
+                        rect = new Rectangle(wColFour - widthOne, nCntCurPrintTop, widthOne, itemTextHeight);
                         g.DrawRectangle(penLine, rect);
                         DrawText(g, rect, fontText, b, task.GetResultString(2), Alignment.Center);
 
@@ -396,15 +396,15 @@ namespace PrintModule
                         g.DrawRectangle(penLine, rect);
                         DrawText(g, rect, fontText, b, item.PartName, Alignment.Center);
 
-                        rect = new Rectangle(wColOneMerged, nCntCurPrintTop, (int)widthOne, itemTextHeight);
+                        rect = new Rectangle(wColOneMerged, nCntCurPrintTop, widthOne, itemTextHeight);
                         g.DrawRectangle(penLine, rect);
                         DrawText(g, rect, fontText, b, item.GetResultString(1), Alignment.Center);
 
-                        rect = new Rectangle(wColOneMerged + (int)widthOne, nCntCurPrintTop, (int)(wColFour - wColOneMerged - 2 * widthOne), itemTextHeight);
+                        rect = new Rectangle(wColOneMerged + widthOne, nCntCurPrintTop, wColFour - wColOneMerged - 2 * widthOne, itemTextHeight);
                         g.DrawRectangle(penLine, rect);
                         DrawText(g, rect, fontText, b, item.GetResultString(3), Alignment.Center);
 
-                        rect = new Rectangle(wColFour - (int)widthOne, nCntCurPrintTop, (int)widthOne, itemTextHeight);
+                        rect = new Rectangle(wColFour - widthOne, nCntCurPrintTop, widthOne, itemTextHeight);
                         g.DrawRectangle(penLine, rect);
                         DrawText(g, rect, fontText, b, item.GetResultString(2), Alignment.Center);
 
@@ -432,15 +432,15 @@ namespace PrintModule
                         g.DrawRectangle(penLine, rect);
                         DrawText(g, rect, fontText, b, item.PartName, Alignment.Center);
 
-                        rect = new Rectangle(wColOneMerged, nCntCurPrintTop, (int)widthOne, itemTextHeight);
+                        rect = new Rectangle(wColOneMerged, nCntCurPrintTop, widthOne, itemTextHeight);
                         g.DrawRectangle(penLine, rect);
                         DrawText(g, rect, fontText, b, item.GetResultString(1), Alignment.Center);
 
-                        rect = new Rectangle(wColOneMerged + (int)widthOne, nCntCurPrintTop, (int)(wColFour - wColOneMerged - 2 * widthOne), itemTextHeight);
+                        rect = new Rectangle(wColOneMerged + widthOne, nCntCurPrintTop, wColFour - wColOneMerged - 2 * widthOne, itemTextHeight);
                         g.DrawRectangle(penLine, rect);
                         DrawText(g, rect, fontText, b, item.GetResultString(3), Alignment.Center);
 
-                        rect = new Rectangle(wColFour - (int)widthOne, nCntCurPrintTop, (int)widthOne, itemTextHeight);
+                        rect = new Rectangle(wColFour - widthOne, nCntCurPrintTop, widthOne, itemTextHeight);
                         g.DrawRectangle(penLine, rect);
                         DrawText(g, rect, fontText, b, item.GetResultString(2), Alignment.Center);
 
@@ -465,15 +465,15 @@ namespace PrintModule
                         g.DrawRectangle(penLine, rect);
                         DrawText(g, rect, fontText, b, task.Name, Alignment.Center);
 
-                        rect = new Rectangle(wColOneMerged, nCntCurPrintTop, (int)widthOne, itemTextHeight);
+                        rect = new Rectangle(wColOneMerged, nCntCurPrintTop, widthOne, itemTextHeight);
                         g.DrawRectangle(penLine, rect);
                         DrawText(g, rect, fontText, b, task.GetResultString(1), Alignment.Center);
 
-                        rect = new Rectangle(wColOneMerged + (int)widthOne, nCntCurPrintTop, (int)(wColFour - wColOneMerged - 2 * widthOne), itemTextHeight);
+                        rect = new Rectangle(wColOneMerged + widthOne, nCntCurPrintTop, wColFour - wColOneMerged - 2 * widthOne, itemTextHeight);
                         g.DrawRectangle(penLine, rect);
                         DrawText(g, rect, fontText, b, task.GetResultString(3), Alignment.Center);
 
-                        rect = new Rectangle(wColFour - (int)widthOne, nCntCurPrintTop, (int)widthOne, itemTextHeight);
+                        rect = new Rectangle(wColFour - widthOne, nCntCurPrintTop, widthOne, itemTextHeight);
                         g.DrawRectangle(penLine, rect);
                         DrawText(g, rect, fontText, b, task.GetResultString(2), Alignment.Center);
 
@@ -502,14 +502,14 @@ namespace PrintModule
                 fontText, b, "测强曲线", Alignment.Center);
 
             // The curve name spans the first two thirds of the value column, 2 × 133 = 266 px.
-            g.DrawRectangle(penLine, new Rectangle(wColOneMerged, nCntCurPrintTop, (int)(widthOne*2), itemTextHeight));
-            DrawText(g, new Rectangle(wColOneMerged, nCntCurPrintTop, (int)(widthOne*2), itemTextHeight),
+            g.DrawRectangle(penLine, new Rectangle(wColOneMerged, nCntCurPrintTop, widthOne * 2, itemTextHeight));
+            DrawText(g, new Rectangle(wColOneMerged, nCntCurPrintTop, widthOne * 2, itemTextHeight),
                 fontText, b, prj.GetSpecName(3), Alignment.Center);
 
             // The remarks cell takes everything from the third value sub-column to the right
             // margin, with GetString(4) appended after the 备注 label.
-            g.DrawRectangle(penLine, new Rectangle(wColOneMerged + (int)(widthOne * 2), nCntCurPrintTop, nRight - (int)(wColOneMerged + widthOne * 2), itemTextHeight));
-            DrawText(g, new Rectangle(wColOneMerged + (int)(widthOne * 2), nCntCurPrintTop, nRight - (int)(wColOneMerged + widthOne * 2), itemTextHeight),
+            g.DrawRectangle(penLine, new Rectangle(wColOneMerged + widthOne * 2, nCntCurPrintTop, nRight - (wColOneMerged + widthOne * 2), itemTextHeight));
+            DrawText(g, new Rectangle(wColOneMerged + widthOne * 2, nCntCurPrintTop, nRight - (wColOneMerged + widthOne * 2), itemTextHeight),
                 fontText, b, "备注" + report.GetString(4), Alignment.Center);
 
             nCntCurPrintTop += itemTextHeight;
