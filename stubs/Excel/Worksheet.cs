@@ -297,24 +297,6 @@ namespace Microsoft.Office.Interop.Excel
             return true;
         }
 
-        /// <summary>
-        /// Splits the text of each cell in the range's first column at runs of spaces and puts
-        /// the pieces into consecutive columns, starting at the destination (or the cell itself).
-        /// </summary>
-        public object Parse(object ParseLine = null, object Destination = null)
-        {
-            Range start = Arg.IsMissing(Destination) ? this : (Range)Destination;
-            for (int r = Area.Row1; r <= Area.Row2; r++)
-            {
-                if (!(Sheet.Values.TryGetValue((r, Area.Col1), out object v) && v is string text))
-                    continue;
-                string[] pieces = text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                for (int i = 0; i < pieces.Length; i++)
-                    new Range(start.Sheet, new CellArea(start.Area.Row1 + r - Area.Row1, start.Area.Col1 + i, start.Area.Row1 + r - Area.Row1, start.Area.Col1 + i)).Value2 = pieces[i];
-            }
-            return true;
-        }
-
         /// <summary>"B3", "$AB$12" or "A1:C3" to a rectangle.</summary>
         internal static CellArea ParseAddress(string address)
         {
