@@ -326,12 +326,7 @@ namespace Tests
                 for (int i = 1; i <= (name == "甲" ? 3 : 1); i++) AddPart(prj, name + i, 34);
                 control.InsertNewProject(prj);
             }
-            var open = new CProject();
-            string err = null;
-            db.OpenProject("甲", open, ref err);
-            data.SetCurrentProject(open, true);
-            View<DevExpress.XtraTab.XtraTabControl>(data, "tabControl1").SelectedTabPage = View<DevExpress.XtraTab.XtraTabPage>(data, "tabControlPanel2");
-            var parts = View<PartForm>(data, "PartView");
+            var parts = OpenOnPartPage(data, "甲");
             parts.SetSelectTreeIndex(1);    // 甲1 selected; a right click on 甲3 (M003, M002 in 乙) moves 甲3
             var tree = (TreeView)Find<Control>(parts, "advTree").Controls[0];
             var bounds = tree.Nodes[0].Nodes[2].Bounds;
@@ -668,13 +663,18 @@ namespace Tests
             var prj = new CProject { PrjName = "构件工程", CreateDate = DateTime.Now };
             prj.SetMySpec(new SG2015Spec());
             foreach (string name in names) AddPart(prj, name, 34);
-            Database db = View<Database>(data, "MyDB");
-            new DatabaseControl(db).InsertNewProject(prj);
+            new DatabaseControl(View<Database>(data, "MyDB")).InsertNewProject(prj);
+            return OpenOnPartPage(data, prj.PrjName);
+        }
+
+        // Opens the saved project as the current one of data and shows its part page.
+        static PartForm OpenOnPartPage(DataForm data, string prjName)
+        {
             var open = new CProject();
             string err = null;
-            db.OpenProject(prj.PrjName, open, ref err);
+            View<Database>(data, "MyDB").OpenProject(prjName, open, ref err);
             data.SetCurrentProject(open, true);
-            View<DevExpress.XtraTab.XtraTabControl>(data, "tabControl1").SelectedTabPageIndex = 1;
+            View<DevExpress.XtraTab.XtraTabControl>(data, "tabControl1").SelectedTabPage = View<DevExpress.XtraTab.XtraTabPage>(data, "tabControlPanel2");
             return View<PartForm>(data, "PartView");
         }
 
