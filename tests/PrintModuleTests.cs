@@ -138,17 +138,23 @@ namespace Tests
         public void BatchPrintsItsPageThenItsPartSheets() =>
             AssertPrinted(2, (prj, p) => prj.GetBatch(0).IsSelPrint = true, 4, "WT2026018", "滨江花园三期", "柱KZ1");
 
-        // Layout 21 (纵向20): the columns after the sixteen readings hold the average, then the
-        // carbonation depth, then the strength, and are headed in that order.
-        [Fact]
-        public void ReadingsTableHeadsAverageThenCarbonation()
+        // The text of the part sheets of both parts, printed with the record layout of the index.
+        static string PrintSheets(int layout, string textArgs = "-layout")
         {
             var prj = MakeProject();
             prj.SetPartsSel(true);
             var print = new Print(Path.GetTempFileName());
             print.SelMode = 1;
-            print.SelRecordIndex = 21;
-            Assert.Matches("16 +平均 +碳化 +强度", PrintToPdf(print, prj).text);
+            print.SelRecordIndex = layout;
+            return PrintToPdf(print, prj, textArgs).text;
+        }
+
+        // Layout 21 (纵向20): the columns after the sixteen readings hold the average, then the
+        // carbonation depth, then the strength, and are headed in that order.
+        [Fact]
+        public void ReadingsTableHeadsAverageThenCarbonation()
+        {
+            Assert.Matches("16 +平均 +碳化 +强度", PrintSheets(21));
         }
 
         // Layout 25 (纵向24): Rm, the carbonation depths and their average stand right of the
@@ -156,12 +162,7 @@ namespace Tests
         [Fact]
         public void ReadingsTableWordsDoNotOverlap()
         {
-            var prj = MakeProject();
-            prj.SetPartsSel(true);
-            var print = new Print(Path.GetTempFileName());
-            print.SelMode = 1;
-            print.SelRecordIndex = 25;
-            string box = PrintToPdf(print, prj, "-bbox -f 1 -l 1").text;
+            string box = PrintSheets(25, "-bbox -f 1 -l 1");
             var w = Regex.Matches(box, "xMin=\"([\\d.]+)\" yMin=\"([\\d.]+)\" xMax=\"([\\d.]+)\" yMax=\"([\\d.]+)\">([^<]*)<").Cast<Match>()
                 .Select(m => (text: m.Groups[5].Value, b: Enumerable.Range(1, 4).Select(i => double.Parse(m.Groups[i].Value, System.Globalization.CultureInfo.InvariantCulture)).ToArray())).ToList();
             Assert.Contains(w, x => x.text == "Rm");
