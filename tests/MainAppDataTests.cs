@@ -716,5 +716,20 @@ namespace Tests
             Assert.Equal(1, list.Rows.Count);
             Close(data, dir);
         }
+
+        [Fact]
+        public void ProjectStaysModifiedWhenTheDatabaseSaveFails()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "savefail" + Guid.NewGuid().ToString("N"));
+            DataForm data;
+            PartPage(dir, out data, "柱1");
+            string err = null;    // the part row changes in the file meanwhile, so the part save fails
+            View<Database>(data, "MyDB").UpdateSql("update 构件表 set 构件名称 = '柱1外'", ref err);
+            data.MyProject.GetPartAt(0).PartName = "柱1改";
+            Answering(Yes, () => Handler(data, "SavePrj_Click"));
+
+            Assert.True(Modify.IsModify);
+            Close(data, dir);
+        }
     }
 }

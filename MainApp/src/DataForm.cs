@@ -586,7 +586,8 @@ namespace MainApp
             MyDB.ImportDataSet(MyProject);
             MyDB.SaveProject(MyProject, out strSaveTag);
 
-            MyProject.setIsModifyFalse();
+            if (string.IsNullOrEmpty(strSaveTag))
+                MyProject.setIsModifyFalse();
             // The stored copy was replaced once; later saves write only the changes into it.
             MyProject.IsRestoredFromCrash = false;
             CloseDlg(dlg);
