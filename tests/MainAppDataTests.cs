@@ -731,5 +731,24 @@ namespace Tests
             Assert.True(Modify.IsModify);
             Close(data, dir);
         }
+
+        [Fact]
+        public void OpeningAFileKeepsTheChangedProjectWhoseSaveFailed()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "keepnew" + Guid.NewGuid().ToString("N"));
+            DataForm data = Hosted(dir);
+            var stored = new CProject { PrjName = "甲", CreateDate = DateTime.Now };
+            stored.SetMySpec(new SG2015Spec());
+            new DatabaseControl(View<Database>(data, "MyDB")).InsertNewProject(stored);
+            WriteProjectFile(Path.Combine(dir, "甲.elax"), "甲", 34);
+            WriteProjectFile(Path.Combine(dir, "乙.elax"), "乙", 36);
+            data.OpenProjectByFile(Path.Combine(dir, "甲.elax"));
+            data.MyProject.GetPartAt(0).PartName = "柱1改";
+            // Yes to saving 甲 first; the save stops at the name already in the database.
+            Answering(Yes, () => data.OpenProjectByFile(Path.Combine(dir, "乙.elax")));
+
+            Assert.Equal("柱1改", data.MyProject.GetPartAt(0).PartName);
+            Close(data, dir);
+        }
     }
 }

@@ -629,7 +629,7 @@ namespace MainApp
                 if (MyProject.IsNewPrj)
                 {
                     if (Modify.IsModify && dlgResult == DialogResult.Yes)
-                        return true;
+                        return false;
                     //主界面更新
                     UpdateProject(null);
                     PrjView.Attach((CProject)null);
