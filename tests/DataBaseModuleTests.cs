@@ -159,6 +159,15 @@ namespace Tests
         }
 
         [Fact]
+        public void NewProjectReportsAnExistingName()
+        {
+            CreateAndOpen().InsertNewProject(NewProject("南楼", 1));
+            string error = null;
+            _db.NewProject("南楼", ref error);
+            Assert.Contains("已存在", error);
+        }
+
+        [Fact]
         public void ProjectsFoundMergedMovedAndDeleted()
         {
             DatabaseControl control = CreateAndOpen();

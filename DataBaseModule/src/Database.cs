@@ -451,7 +451,7 @@ namespace DataBaseModule
         /// </summary>
         /// <param name="strPrjName"></param>
         /// <param name="Ex"></param>
-        public void NewProject(string strPrjName, string Ex)
+        public void NewProject(string strPrjName, ref string Ex)
         {
             if (string.IsNullOrEmpty(strPrjName))
             {
