@@ -305,6 +305,30 @@ namespace Tests
             Assert.Contains("板B11", text);
         }
 
+        // Layout V39's maximum column holds the strongest area's converted strength of the part,
+        // and of all parts of the batch, beside the minimum column.
+        [Fact]
+        public void MaximumColumnShowsTheStrongestArea()
+        {
+            var prj = MakeProject();
+            var report = prj.GetReport(0);
+            var batch = prj.GetBatch(0);
+            batch.Name = "一批";
+            batch.BatchMin = 20.0;
+            report.AddBatch(batch);
+            var strengths = new[] { new[] { 20.0, 31.0, 24.5 }, new[] { 25.5, 33.3, 28.1 } };
+            for (int i = 0; i < 2; i++)
+            {
+                var part = prj.GetPartAt(i);
+                part.PartMin = strengths[i][0];
+                for (int a = 0; a < part.AreaCount; a++) part.GetArea(a).AreaStrengthHS = strengths[i][a % 3];
+            }
+            string text = PrintReport(prj, report, "ReportPrintV39").text;
+            Assert.Matches("柱KZ1 +-- +-- +20\\.0 +31\\.0", text);
+            Assert.Matches("梁KL2 +-- +-- +25\\.5 +33\\.3", text);
+            Assert.Matches("一批 +-- +-- +20\\.0 +33\\.3", text);
+        }
+
         [Fact]
         public void PrintSettingsAreSavedAndLoadedBack()
         {

@@ -303,8 +303,9 @@ namespace PrintModule
                         DrawText(g, rct, fontBold, bsBlack, batch.Name, ReportPrintFormat.Alignment.Multiline);
                         rct = new Rectangle(nCol1a, yPos, nCol1b - nCol1a, nRowHeight);
                         g.DrawRectangle(penBlack, rct);
-                        // The five result cells take GetResultString indices 1, 3, 2, 2 and 0, in
-                        // column order from left to right.
+                        // The five result cells take GetResultString indices 1, 3 and 2, the
+                        // strongest area's converted strength and index 0, in column order from
+                        // left to right.
                         DrawText(g, rct, fontBold, bsBlack, batch.GetResultString(1), ReportPrintFormat.Alignment.Center);
                         rct = new Rectangle(nCol1b, yPos, nCol2b - nCol1b, nRowHeight);
                         g.DrawRectangle(penBlack, rct);
@@ -314,7 +315,7 @@ namespace PrintModule
                         DrawText(g, rct, fontBold, bsBlack, batch.GetResultString(2), ReportPrintFormat.Alignment.Center);
                         rct = new Rectangle(nCol2a, yPos, nCol3 - nCol2a, nRowHeight);
                         g.DrawRectangle(penBlack, rct);
-                        DrawText(g, rct, fontBold, bsBlack, batch.GetResultString(2), ReportPrintFormat.Alignment.Center);
+                        DrawText(g, rct, fontBold, bsBlack, GetMaxStrengthString(batch), ReportPrintFormat.Alignment.Center);
                         rct = new Rectangle(nCol3, yPos, nPaperRight - nCol3, nRowHeight);
                         g.DrawRectangle(penBlack, rct);
                         DrawText(g, rct, fontBold, bsBlack, batch.GetResultString(0), ReportPrintFormat.Alignment.Center);
@@ -342,7 +343,7 @@ namespace PrintModule
                         DrawText(g, rct, fontBold, bsBlack, part.GetResultString(2), ReportPrintFormat.Alignment.Center);
                         rct = new Rectangle(nCol2a, yPos, nCol3 - nCol2a, nRowHeight);
                         g.DrawRectangle(penBlack, rct);
-                        DrawText(g, rct, fontBold, bsBlack, part.GetResultString(2), ReportPrintFormat.Alignment.Center);
+                        DrawText(g, rct, fontBold, bsBlack, GetMaxStrengthString(part), ReportPrintFormat.Alignment.Center);
                         rct = new Rectangle(nCol3, yPos, nPaperRight - nCol3, nRowHeight);
                         g.DrawRectangle(penBlack, rct);
                         DrawText(g, rct, fontBold, bsBlack, part.GetResultString(0), ReportPrintFormat.Alignment.Center);
@@ -377,7 +378,7 @@ namespace PrintModule
                         DrawText(g, rct, fontBold, bsBlack, part.GetResultString(2), ReportPrintFormat.Alignment.Center);
                         rct = new Rectangle(nCol2a, yPos, nCol3 - nCol2a, nRowHeight);
                         g.DrawRectangle(penBlack, rct);
-                        DrawText(g, rct, fontBold, bsBlack, part.GetResultString(2), ReportPrintFormat.Alignment.Center);
+                        DrawText(g, rct, fontBold, bsBlack, GetMaxStrengthString(part), ReportPrintFormat.Alignment.Center);
                         rct = new Rectangle(nCol3, yPos, nPaperRight - nCol3, nRowHeight);
                         g.DrawRectangle(penBlack, rct);
                         DrawText(g, rct, fontBold, bsBlack, part.GetResultString(0), ReportPrintFormat.Alignment.Center);
@@ -406,7 +407,7 @@ namespace PrintModule
                         DrawText(g, rct, fontBold, bsBlack, batch.GetResultString(2), ReportPrintFormat.Alignment.Center);
                         rct = new Rectangle(nCol2a, yPos, nCol3 - nCol2a, nRowHeight);
                         g.DrawRectangle(penBlack, rct);
-                        DrawText(g, rct, fontBold, bsBlack, batch.GetResultString(2), ReportPrintFormat.Alignment.Center);
+                        DrawText(g, rct, fontBold, bsBlack, GetMaxStrengthString(batch), ReportPrintFormat.Alignment.Center);
                         rct = new Rectangle(nCol3, yPos, nPaperRight - nCol3, nRowHeight);
                         g.DrawRectangle(penBlack, rct);
                         DrawText(g, rct, fontBold, bsBlack, batch.GetResultString(0), ReportPrintFormat.Alignment.Center);
@@ -464,6 +465,33 @@ namespace PrintModule
             penBlack.Dispose();
             penBlackBold.Dispose();
             bsBlack.Dispose();
+        }
+
+        /// <summary>
+        /// Text of the maximum column: the converted strength (AreaStrengthHS) of the strongest
+        /// area of the parts, as the area prints it, or "--" without areas or computed strengths.
+        /// </summary>
+        static string GetMaxStrengthString(params CPartData[] parts)
+        {
+            CAreaData max = null;
+            foreach (CPartData part in parts)
+                for (int j = 0; j < part.AreaCount; j++)
+                    if (max == null || part.GetArea(j).AreaStrengthHS > max.AreaStrengthHS)
+                        max = part.GetArea(j);
+            if (max == null || max.AreaStrengthHS < 0.001)
+                return "--";
+            return max.GetAreaStrengthHS();
+        }
+
+        /// <summary>
+        /// The maximum column of a batch row: the strongest area of all its parts.
+        /// </summary>
+        static string GetMaxStrengthString(CBatch batch)
+        {
+            CPartData[] parts = new CPartData[batch.PartCount];
+            for (int j = 0; j < parts.Length; j++)
+                parts[j] = batch.GetPart(j);
+            return GetMaxStrengthString(parts);
         }
     }
 }
