@@ -192,6 +192,18 @@ namespace Tests
                 p.SelRecordIndex = layout;
             }, 3, "0.95");
 
+        // Layout 19 (纵向18) prints a negative angle or side correction with its value.
+        [Fact]
+        public void NegativeCorrectionsPrintTheirValue() =>
+            AssertPrinted(1, (prj, p) =>
+            {
+                var area = prj.GetPartAt(1).GetArea(0);
+                area.AngleModifyVal = -1.3;
+                area.SideModifyVal = -0.8;
+                prj.SetPartsSel(true);
+                p.SelRecordIndex = 19;
+            }, 3, "-1.3", "-0.8");
+
         [Fact]
         public void ReportWithPartSheetsPrintsReportThenSheets() =>
             AssertPrinted(0, (prj, p) => { prj.GetReport(0).IsSelPrint = true; p.GetReportFormat(p.SelReportIndex).WriteSetting(2, true); },

@@ -319,9 +319,9 @@ namespace PrintModule
                         brush,
                         strDate,
                         PartPrintFormat.Alignment.Center);
-                // The angle and side corrections follow the same rule, so any correction at or
-                // below 0.01, including a negative one, prints as "--".
-                if (area.AngleModifyVal <= 0.01)
+                // A correction within 0.01 of zero prints as "--"; any other, negative ones such
+                // as -1.3 included, is printed with one decimal.
+                if (Math.Abs(area.AngleModifyVal) <= 0.01)
                     strDate = "--";
                 else
                     strDate = area.AngleModifyVal.ToString("N1");
@@ -331,7 +331,7 @@ namespace PrintModule
                         brush,
                         strDate,
                         PartPrintFormat.Alignment.Center);
-                if (area.SideModifyVal <= 0.01)
+                if (Math.Abs(area.SideModifyVal) <= 0.01)
                     strDate = "--";
                 else
                     strDate = area.SideModifyVal.ToString("N1");
