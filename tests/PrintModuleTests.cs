@@ -157,6 +157,22 @@ namespace Tests
             Assert.Matches("16 +平均 +碳化 +强度", PrintSheets(21));
         }
 
+        // Layout 21 (纵向20): the calculation date row holds the date of the footer's calculation
+        // sign-off (string 14), not the inspection number (string 20).
+        [Fact]
+        public void CalculationDateRowHoldsTheDate()
+        {
+            var prj = MakeProject();
+            prj.SetPartsSel(true);
+            for (int i = 0; i < prj.PartCount; i++)
+            {
+                prj.GetPartAt(i).SetStrings(14, "2026.3.5");
+                prj.GetPartAt(i).SetStrings(20, "JY-07");
+            }
+            var print = new Print(Path.GetTempFileName()) { SelMode = 1, SelRecordIndex = 21 };
+            Assert.Matches("计算日期 +2026\\.3\\.5", PrintToPdf(print, prj).text);
+        }
+
         // Layout 25 (纵向24): Rm, the carbonation depths and their average stand right of the
         // sixteen reading columns, so no word of the sheet is drawn over another.
         [Fact]

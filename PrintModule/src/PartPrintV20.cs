@@ -186,7 +186,9 @@ namespace PrintModule
 
             m_y += row_height;
             DrawText(g, new Rectangle(m_x, m_y, (delta - m_x), row_height), font, brush, "计算日期", Alignment.Center);
-            DrawText(g, new Rectangle(delta, m_y, (delta1 - delta), row_height), font, brush, part.GetStrings(20), Alignment.Center);
+            // The calculation date is string 14, the date the footer prints beside the
+            // calculator; string 20 is the inspection number of the ninth row.
+            DrawText(g, new Rectangle(delta, m_y, (delta1 - delta), row_height), font, brush, part.GetStrings(14), Alignment.Center);
             DrawText(g, new Rectangle(delta1, m_y, (delta2 - delta1), row_height), font, brush, "报告编号", Alignment.Center);
             DrawText(g, new Rectangle(delta2, m_y, (Right - delta2), row_height), font, brush, part.GetStrings(2), Alignment.Center);
 
