@@ -65,6 +65,28 @@ namespace Tests
             return ef.FilePathName;
         }
 
+        // An older-format .ela file (main version 1) with one part of no areas and one batch of
+        // that part, each holding only the given string and number parameters.
+        static string OldEla(string[] partStrings, uint[] partNumbers, string[] batchStrings, uint[] batchNumbers)
+        {
+            string file = Temp(".ela");
+            using (var bw = new BinaryWriter(File.Create(file), Encoding.GetEncoding("GB2312")))
+            {
+                Action<string[]> strings = list => { bw.Write((ushort)list.Length); foreach (string s in list) bw.Write(s); };
+                Action<uint[]> numbers = list => { bw.Write((ushort)list.Length); foreach (uint n in list) bw.Write(n); };
+                bw.Write("ELA"); bw.Write((ushort)1); bw.Write((ushort)0); bw.Write(""); bw.Write(0u); bw.Write("PARTS");
+                bw.Write((ushort)1); bw.Write("P"); bw.Write((ushort)0); bw.Write((ushort)0); bw.Write((ushort)0);
+                strings(partStrings);
+                numbers(partNumbers);
+                bw.Write((ushort)0);    // deleted parts
+                bw.Write((ushort)1); bw.Write(""); bw.Write((ushort)0); bw.Write((ushort)1); bw.Write((ushort)0);
+                strings(batchStrings);
+                numbers(batchNumbers);
+                for (int i = 0; i < 5; i++) bw.Write((ushort)0);   // deleted batches, reports, two optional blocks, records
+            }
+            return file;
+        }
+
         [Fact]
         public void ElaFileReadsIntoProject()
         {
@@ -90,6 +112,18 @@ namespace Tests
             Assert.True(part.GetArea(0).GetCarbDataAt(0) < 0);
             // the 255 of area 0 must not clear the depths of area 1
             Assert.Equal(2.5, part.GetArea(1).GetCarbDataAt(2), 6);
+        }
+
+        [Fact]
+        public void ElaPartWithFewNumbersReadsTheMissingAsZero()
+        {
+            var ela = new ElaVersion();
+            ela.ReadFile(OldEla(new[] { "001" }, new uint[] { 0, 0, 0, 90 }, new[] { "", "", "", "批1" }, new uint[] { 1 }));
+            CPartData part = ela.GetPartList()[0];
+            Assert.Equal("001", part.PartName);
+            Assert.Equal(TestAngle.Struct90, part.SideState.angle);
+            Assert.Equal(0.0, part.CarbAve);
+            Assert.Equal("批1", ela.GetBatchList()[0].Name);
         }
 
         [Fact]

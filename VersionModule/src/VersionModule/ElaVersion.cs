@@ -321,7 +321,7 @@ namespace VersionModule
                         part.PartAve = GetDWFromListDW(20, dwParam) * 0.1;
                         // The value 0xFFFFFFFF marks a missing carbonation average, which is kept
                         // as 0.
-                        if (dwParam[6] == 0xFFFFFFFF)
+                        if (GetDWFromListDW(6, dwParam) == 0xFFFFFFFF)
                             part.CarbAve = 0;
                         else
                             part.CarbAve = GetDWFromListDW(6, dwParam) * 0.1;
@@ -786,7 +786,7 @@ namespace VersionModule
                         // the first number padded to three digits, so 12 gives 012. No part ID is
                         // set in this format.
                         if (string.IsNullOrEmpty(GetStringFromListStr(3, stringParam)))
-                            part.PartName = string.Format("构件:{0:D3}", (int)dwParam[0]);
+                            part.PartName = string.Format("构件:{0:D3}", (int)GetDWFromListDW(0, dwParam));
                         else
                             part.PartName = GetStringFromListStr(3, stringParam);
 
