@@ -127,6 +127,14 @@ namespace Tests
         }
 
         [Fact]
+        public void ElaBatchWithoutNameOrNumbersGetsANumberedName()
+        {
+            var ela = new ElaVersion();
+            ela.ReadFile(OldEla(new[] { "001" }, new uint[7], new string[0], new uint[0]));
+            Assert.Equal("批量:000", ela.GetBatchList()[0].Name);
+        }
+
+        [Fact]
         public void HtaFileReadsIntoProject()
         {
             string json = "{\"projectName\":\"H工程\",\"consignDate\":\"86400000\",\"createDate\":\"0\","

@@ -451,10 +451,10 @@ namespace VersionModule
 
                         // With no name in string 3, the batch gets a fixed prefix plus the first
                         // number padded to three digits, so 7 becomes 007.
-                        if (string.IsNullOrEmpty(stringParam[3]))
-                            batch.Name = string.Format("批量:{0:D3}", dwParam[0]);
+                        if (string.IsNullOrEmpty(GetStringFromListStr(3, stringParam)))
+                            batch.Name = string.Format("批量:{0:D3}", GetDWFromListDW(0, dwParam));
                         else
-                            batch.Name = stringParam[3];
+                            batch.Name = GetStringFromListStr(3, stringParam);
 
                         // Same seconds-since-1970 encoding as the part dates.
                         batch.TestTime = CTimeToDateTime((int)(GetDWFromListDW(4, dwParam)));
