@@ -135,6 +135,15 @@ namespace Tests
         }
 
         [Fact]
+        public void ElaGradeOfLoneLetterOrWithTrailingTextReadsAsNotEntered()
+        {
+            var ela = new ElaVersion();
+            ela.ReadFile(OldEla(new[] { "001", "", "", "", "", "C30P8" }, new uint[7], new[] { "", "", "", "批1", "", "C" }, new uint[1]));
+            Assert.Equal(DesignClass.UnInput, ela.GetPartList()[0].DesignClass);
+            Assert.Equal(DesignClass.UnInput, ela.GetBatchList()[0].BatchDesignClass);
+        }
+
+        [Fact]
         public void HtaFileReadsIntoProject()
         {
             string json = "{\"projectName\":\"H工程\",\"consignDate\":\"86400000\",\"createDate\":\"0\","

@@ -328,14 +328,15 @@ namespace VersionModule
 
                         // Design grade text such as "c30" is upper-cased, the C is trimmed from
                         // both ends, and the number is divided by 5, so 30 gives DesignClass value
-                        // 6 and 25 gives 5. Numbers outside 5 to 60 leave DesignClass unchanged.
+                        // 6 and 25 gives 5. Numbers outside 5 to 60 leave DesignClass unchanged,
+                        // and so does other text after the C, such as "C30P8", which reads as 0.
                         // Text not starting with C, or a lone "C", sets value 0.
                         string strDesign = GetStringFromListStr(5, stringParam);
                         strDesign = strDesign.ToUpper();
                         if (strDesign.IndexOf('C') == 0 && strDesign.Length >= 2)
                         {
                             int classdesign;
-                            classdesign = int.Parse(strDesign.Trim("C".ToCharArray()));
+                            int.TryParse(strDesign.Trim("C".ToCharArray()), out classdesign);
                             if (classdesign >= 5 && classdesign <= 60)
                                 part.DesignClass = (DesignClass)(classdesign / 5);
                         }
@@ -433,12 +434,13 @@ namespace VersionModule
                         batch.Name = GetStringFromListStr(3, stringParam);
 
                         // Same grade parsing as for parts, but without the length check and with
-                        // an accepted range of 0 to 60.
+                        // an accepted range of 0 to 60, so a lone "C" or other text after the C
+                        // reads as 0 and sets value 0.
                         string strDesign = GetStringFromListStr(5, stringParam);
                         strDesign = strDesign.ToUpper();
                         if (strDesign.IndexOf('C') == 0)
                         {
-                            int classdesign = int.Parse(strDesign.Trim("C".ToCharArray()));
+                            int.TryParse(strDesign.Trim("C".ToCharArray()), out int classdesign);
                             if (classdesign >= 0 && classdesign <= 60)
                                 batch.BatchDesignClass = (DesignClass)(classdesign / 5);
                         }
@@ -796,7 +798,7 @@ namespace VersionModule
                         if (strDesign.IndexOf('C') == 0 && strDesign.Length >= 2)
                         {
                             int classdesign;
-                            classdesign = int.Parse(strDesign.Trim("C".ToCharArray()));
+                            int.TryParse(strDesign.Trim("C".ToCharArray()), out classdesign);
                             if (classdesign >= 5 && classdesign <= 60)
                                 part.DesignClass = (DesignClass)(classdesign / 5);
                         }
