@@ -217,9 +217,10 @@ namespace DeviceModule
                                                          ref DevInterfaceData);
 
                 // 259 is the Win32 "no more items" code. It is the normal way the scan ends after
-                // the last interface.
+                // the last interface. The code is the one the marshaller saved right after the call,
+                // since the native last-error value may be overwritten before a later GetLastError.
                 if (!bResult)  //出错
-                    if (GetLastError() == 259) // No more data, value is 259
+                    if (Marshal.GetLastWin32Error() == 259) // No more data, value is 259
                         break;
 
                 //获取设备细节，第一次先取得数据的大小。

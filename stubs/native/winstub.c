@@ -15,6 +15,7 @@
  * card of the debugging-bridge instrument: /mnt/sdcard/... is read from that folder. With neither
  * set, no instrument is present.
  */
+#include <errno.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -76,6 +77,8 @@ static struct {
     int has_reply, open;
 } dev;
 
+/* The thread's last error, as GetLastError returns it. errno carries the same value, because Mono
+   saves errno for Marshal.GetLastWin32Error after a DllImport with SetLastError. */
 static uint32_t last_error;
 
 /* A few readings; every area takes them from its own starting point. */
@@ -345,7 +348,7 @@ EXPORT void *SetupDiGetClassDevs(void *guid, uint32_t enumerator, void *hwnd, in
 
 EXPORT int SetupDiEnumDeviceInterfaces(void *set, void *info, void *guid, uint32_t index, int32_t *data)
 {
-    if (dev.kind == KIND_NONE || index > 0) { last_error = 259; return 0; }
+    if (dev.kind == KIND_NONE || index > 0) { last_error = errno = 259; return 0; }
     return 1;
 }
 
@@ -355,7 +358,7 @@ EXPORT int SetupDiGetDeviceInterfaceDetail(void *set, void *data, uint8_t *detai
     device_path(path, sizeof path);
     int need = 4 + (int)strlen(path) + 1;
     if (required) *required = need;
-    if (!detail || size < need) { last_error = 122; return 0; }
+    if (!detail || size < need) { last_error = errno = 122; return 0; }
     memcpy(detail + 4, path, need - 4);
     return 1;
 }
@@ -374,7 +377,7 @@ EXPORT intptr_t CreateFile(const char *name, uint32_t access, uint32_t share, ui
         dev.has_reply = 0;
         return HID_HANDLE;
     }
-    last_error = 2;
+    last_error = errno = 2;
     return -1;
 }
 
