@@ -196,7 +196,7 @@ namespace DeviceModule
                  DIGCF.DIGCF_PRESENT | DIGCF.DIGCF_DEVICEINTERFACE);
 
             // -1 is the invalid handle value that SetupDiGetClassDevs returns on failure.
-            if (hDevInfo.ToInt32() == unchecked((int)-1))
+            if (hDevInfo == (IntPtr)(-1))
                 return 0;
 
             //enumerate interfaces
