@@ -77,6 +77,7 @@ namespace MainApp
             this.SensorIndex.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             this.SensorIndex.Size = new System.Drawing.Size(180, 21);
             this.SensorIndex.TabIndex = 22;
+            this.SensorIndex.SelectedIndexChanged += new System.EventHandler(this.SensorIndex_SelectedIndexChanged);
             // 
             // SensorTestCount
             // 
