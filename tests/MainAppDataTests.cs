@@ -701,6 +701,22 @@ namespace Tests
         }
 
         [Fact]
+        public void ReadingThatIsNoWholeNumberIsRefusedAndTheAreaKeepsItsReading()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "reading" + Guid.NewGuid().ToString("N"));
+            DataForm data;
+            PartForm page = PartPage(dir, out data, "柱1");
+            page.SetSelectTreeIndex(0);
+            var grid = Grid(page, "gridControl1");
+            var first = grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "FD1");
+            Answering(Yes, () => grid[first.Index, 0].Value = "35.5");
+
+            Assert.Equal(34, data.MyProject.GetPartAt(0).GetArea(0).GetRebondDataAt(0));
+            Assert.Equal("34", grid[first.Index, 0].Value);
+            Close(data, dir);
+        }
+
+        [Fact]
         public void PartListDropsThePartsDeletedBeforeOneInABatch()
         {
             string dir = Path.Combine(Path.GetTempPath(), "delparts" + Guid.NewGuid().ToString("N"));

@@ -538,13 +538,19 @@ namespace MainApp
                 if (nColIndex >= 0 && nColIndex < nReboundCount)
                 {
                     string strVal = e.Value.ToString();
+                    int nVal = 0;
                     // When a reading cell is emptied, nothing is written, so the area keeps its
-                    // previous reading.
-                    if (!string.IsNullOrEmpty(strVal))
+                    // previous reading. Readings are whole numbers: other text, such as a pasted
+                    // 35.5, is refused with a message as the correction box does, and the row
+                    // shows the area's readings again.
+                    if (!string.IsNullOrEmpty(strVal) && !int.TryParse(strVal, out nVal))
                     {
-                        // Readings are stored as integers, so cell text such as 35.5 makes
-                        // Convert.ToInt32 throw a FormatException.
-                        this.m_curPart.GetArea(nAreaIndex).SetRebondDataAt(nColIndex, System.Convert.ToInt32(strVal));
+                        XtraMessageBox.Show("填写回弹值格式不正确！");
+                        UpdateGridArea(nAreaIndex);
+                    }
+                    else if (!string.IsNullOrEmpty(strVal))
+                    {
+                        this.m_curPart.GetArea(nAreaIndex).SetRebondDataAt(nColIndex, nVal);
                         // Mode 0 recalculates without refreshing the grid; the affected rows are
                         // refreshed just below.
                         ReCalPart(false, 0);
