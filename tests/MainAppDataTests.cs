@@ -717,6 +717,27 @@ namespace Tests
         }
 
         [Fact]
+        public void OrderCellTakesNoEditAndTheCarbonationStays()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "order" + Guid.NewGuid().ToString("N"));
+            DataForm data;
+            PartForm page = PartPage(dir, out data, "柱1");
+            data.MyProject.SetMySpec(new GB2015Spec());    // the spec that shows the order column
+            page.SetSelectTreeIndex(0);
+            var grid = Grid(page, "gridControl1");
+            double carb = data.MyProject.GetPartAt(0).GetArea(0).CarbAveVal;
+            grid.CurrentCell = grid[grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "FD22").Index, 0];
+            if (grid.BeginEdit(true))
+            {
+                grid.EditingControl.Text = "3";
+                grid.EndEdit();
+            }
+
+            Assert.Equal(carb, data.MyProject.GetPartAt(0).GetArea(0).CarbAveVal);
+            Close(data, dir);
+        }
+
+        [Fact]
         public void PartListDropsThePartsDeletedBeforeOneInABatch()
         {
             string dir = Path.Combine(Path.GetTempPath(), "delparts" + Guid.NewGuid().ToString("N"));

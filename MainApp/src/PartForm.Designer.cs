@@ -1219,6 +1219,7 @@ namespace MainApp
             this.order.Caption = "顺序";
             this.order.FieldName = "FD22";
             this.order.Name = "order";
+            this.order.OptionsColumn.AllowEdit = false;
             this.order.Visible = true;
             this.order.VisibleIndex = 21;
             // 
