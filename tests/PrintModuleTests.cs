@@ -357,6 +357,20 @@ namespace Tests
             Assert.Matches("一批 +-- +-- +20\\.0 +33\\.3", text);
         }
 
+        // With members listed first, layout V21 prints a slash for the third area of a member
+        // that has two.
+        [Fact]
+        public void MemberWithTwoAreasPrintsInLayoutV21()
+        {
+            var prj = MakeProject();
+            var report = new CReport();
+            prj.AddReport(report);
+            AddPart(prj, report, "墙Q3").DelArea(2);
+            var (_, pages, text) = PrintReport(prj, report, "ReportPrintV21", f => f.WriteSetting(0, false));
+            Assert.Equal(3, pages);
+            Assert.Matches("墙Q3.* / ", text);
+        }
+
         [Fact]
         public void PrintSettingsAreSavedAndLoadedBack()
         {

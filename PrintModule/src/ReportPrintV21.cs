@@ -393,7 +393,8 @@ namespace PrintModule
                     while (iCurCount++ < iCount)
                     {
                         // This mirrors the batch-first branch with the two lists swapped. Here the
-                        // member area cells print AreaStrength for areas 0 to 2 directly.
+                        // member area cells print AreaStrength for areas 0 to 2 directly, or a
+                        // slash for an area the member does not have.
                         if (iStartRecord < report.PartCount)
                         {
                             CPartData data = report.GetPart(iStartRecord);
@@ -421,15 +422,15 @@ namespace PrintModule
 
                             rect = new Rectangle(ix3, iTH, ix4 - ix3, 2 * iRowHeight2);//测区1
                             g.DrawRectangle(pen, rect);
-                            DrawText(g, rect, textFont, brush, data.GetArea(0).AreaStrength.ToString(), Alignment.Center);
+                            DrawText(g, rect, textFont, brush, data.GetArea(0) == null ? "/" : data.GetArea(0).AreaStrength.ToString(), Alignment.Center);
 
                             rect = new Rectangle(ix4, iTH, ix5 - ix4, 2 * iRowHeight2);//测区2
                             g.DrawRectangle(pen, rect);
-                            DrawText(g, rect, textFont, brush, data.GetArea(1).AreaStrength.ToString(), Alignment.Center);
+                            DrawText(g, rect, textFont, brush, data.GetArea(1) == null ? "/" : data.GetArea(1).AreaStrength.ToString(), Alignment.Center);
 
                             rect = new Rectangle(ix5, iTH, ix6 - ix5, 2 * iRowHeight2);//测区3
                             g.DrawRectangle(pen, rect);
-                            DrawText(g, rect, textFont, brush, data.GetArea(2).AreaStrength.ToString(), Alignment.Center);
+                            DrawText(g, rect, textFont, brush, data.GetArea(2) == null ? "/" : data.GetArea(2).AreaStrength.ToString(), Alignment.Center);
 
                             rect = new Rectangle(ix6, iTH, iRight - ix6, 2 * iRowHeight2);//推定值
                             g.DrawRectangle(pen, rect);
