@@ -357,6 +357,23 @@ namespace Tests
             Assert.Matches("一批 +-- +-- +20\\.0 +33\\.3", text);
         }
 
+        // The report tables number their rows from 1.
+        [Theory]
+        [InlineData("ReportPrintH03")]
+        [InlineData("ReportPrintV04")]
+        [InlineData("ReportPrintV12")]
+        [InlineData("ReportPrintV17")]
+        [InlineData("ReportPrintV22")]
+        [InlineData("ReportPrintV42")]
+        [InlineData("ReportPrintV43")]
+        public void ReportRowsAreNumberedFromOne(string layout)
+        {
+            var prj = MakeProject();
+            string text = PrintReport(prj, prj.GetReport(0), layout).text;
+            Assert.Matches("(?m)^ *1 +柱KZ1", text);
+            Assert.Matches("(?m)^ *2 +梁KL2", text);
+        }
+
         // With members listed first, layout V21 prints a slash for the third area of a member
         // that has two.
         [Fact]

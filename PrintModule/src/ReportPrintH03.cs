@@ -280,10 +280,9 @@ namespace PrintModule
                         //序号
                         r = new Rectangle(left, drawY, x55 - left, hight);
                         g.DrawRectangle(p, r);
-                        // The number shown is partIndex itself, zero-based across the whole
-                        // report, so the first part reads 0 and the first part on page two reads
-                        // 8.
-                        DrawText(g, r, font10, b, string.Format("{0}", partIndex), Alignment.Center);
+                        // The number shown is partIndex + 1, counted across the whole report, so
+                        // the first part reads 1 and the first part on page two reads 9.
+                        DrawText(g, r, font10, b, string.Format("{0}", partIndex + 1), Alignment.Center);
                         //工程结构部位、构件名称
                         r = new Rectangle(x55, drawY, x56 - x55, hight);
                         g.DrawRectangle(p, r);

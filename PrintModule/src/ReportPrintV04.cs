@@ -282,13 +282,13 @@ namespace PrintModule
                 while (ii++ < batchNum)
                 {
                     // Indexes below BatchCount are batches. The row number printed next is this
-                    // combined zero-based index, so the first row shows 0.
+                    // combined zero-based index plus one, so the first row shows 1.
                     if (partNum < report.BatchCount)
                     {
                         CBatch part = report.GetBatch(partNum);
                         rect = new Rectangle(x0, ptrY, x1 - x0, textHeight2);
                         g.DrawRectangle(pen4, rect);
-                        DrawText(g, rect, f1, brush, partNum.ToString(), ReportPrintFormat.Alignment.Center);
+                        DrawText(g, rect, f1, brush, (partNum + 1).ToString(), ReportPrintFormat.Alignment.Center);
                         rect = new Rectangle(x1, ptrY, rgx_3 - x1, textHeight2);
                         g.DrawRectangle(pen4, rect);
                         DrawText(g, rect, f1, brush, part.Name, ReportPrintFormat.Alignment.Center);
@@ -344,7 +344,7 @@ namespace PrintModule
                         CPartData part = report.GetPart(num);
                         rect = new Rectangle(x0, ptrY, x1 - x0, textHeight2);
                         g.DrawRectangle(pen4, rect);
-                        DrawText(g, rect, f1, brush, partNum.ToString(), ReportPrintFormat.Alignment.Center);
+                        DrawText(g, rect, f1, brush, (partNum + 1).ToString(), ReportPrintFormat.Alignment.Center);
                         rect = new Rectangle(x1, ptrY, rgx_3 - x1, textHeight2);
                         g.DrawRectangle(pen4, rect);
                         DrawText(g, rect, f1, brush, part.PartName, ReportPrintFormat.Alignment.Center);
@@ -394,7 +394,7 @@ namespace PrintModule
                         CPartData part = report.GetPart(partNum);
                         rect = new Rectangle(x0, ptrY, x1 - x0, textHeight2);
                         g.DrawRectangle(pen4, rect);
-                        DrawText(g, rect, f1, brush, partNum.ToString(), ReportPrintFormat.Alignment.Center);
+                        DrawText(g, rect, f1, brush, (partNum + 1).ToString(), ReportPrintFormat.Alignment.Center);
                         rect = new Rectangle(x1, ptrY, rgx_3 - x1, textHeight2);
                         g.DrawRectangle(pen4, rect);
                         DrawText(g, rect, f1, brush, part.PartName, ReportPrintFormat.Alignment.Center);
@@ -439,7 +439,7 @@ namespace PrintModule
                         CBatch part = report.GetBatch(num);
                         rect = new Rectangle(x0, ptrY, x1 - x0, textHeight2);
                         g.DrawRectangle(pen4, rect);
-                        DrawText(g, rect, f1, brush, partNum.ToString(), ReportPrintFormat.Alignment.Center);
+                        DrawText(g, rect, f1, brush, (partNum + 1).ToString(), ReportPrintFormat.Alignment.Center);
                         rect = new Rectangle(x1, ptrY, rgx_3 - x1, textHeight2);
                         g.DrawRectangle(pen4, rect);
                         DrawText(g, rect, f1, brush, part.Name, ReportPrintFormat.Alignment.Center);

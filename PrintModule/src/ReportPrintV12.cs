@@ -228,7 +228,8 @@ namespace PrintModule
                 // check after the loops depends on that.
                 int i = 0;
                 // GetSetting(0) lists all batches before members; otherwise members come first.
-                // The serial number printed is m, the zero-based position in that combined order.
+                // The serial number printed is m + 1, the position in that combined order
+                // counted from 1.
                 // The closing page lists items in the same order.
                 if (GetSetting(0))
                 {
@@ -241,9 +242,9 @@ namespace PrintModule
 
                             rect = new Rectangle(dx, dy, x9 - dx, textHeight);
                             g.DrawRectangle(blackPen, rect);
-                            // The serial cell shows m itself, so numbering starts at 0 and
+                            // The serial cell shows m + 1, so numbering starts at 1 and
                             // continues across pages.
-                            DrawText(g, rect, font2, blackBrush, string.Format("{0}", m),
+                            DrawText(g, rect, font2, blackBrush, string.Format("{0}", m + 1),
                                 ReportPrintFormat.Alignment.Center);
                             rect = new Rectangle(x9, dy, x8 - x9, textHeight);
                             g.DrawRectangle(blackPen, rect);
@@ -307,7 +308,7 @@ namespace PrintModule
                             CPartData part = report.GetPart(pageOfMpart);
                             rect = new Rectangle(dx, dy, x9 - dx, textHeight);
                             g.DrawRectangle(blackPen, rect);
-                            DrawText(g, rect, font2, blackBrush, string.Format("{0}", m),
+                            DrawText(g, rect, font2, blackBrush, string.Format("{0}", m + 1),
                                 ReportPrintFormat.Alignment.Center);
                             rect = new Rectangle(x9, dy, x8 - x9, textHeight);
                             g.DrawRectangle(blackPen, rect);
@@ -367,7 +368,7 @@ namespace PrintModule
                             CPartData part = report.GetPart(m);
                             rect = new Rectangle(dx, dy, x9 - dx, textHeight);
                             g.DrawRectangle(blackPen, rect);
-                            DrawText(g, rect, font2, blackBrush, string.Format("{0}", m),
+                            DrawText(g, rect, font2, blackBrush, string.Format("{0}", m + 1),
                                 ReportPrintFormat.Alignment.Center);
                             rect = new Rectangle(x9, dy, x8 - x9, textHeight);
                             g.DrawRectangle(blackPen, rect);
@@ -420,7 +421,7 @@ namespace PrintModule
                             CBatch batch = report.GetBatch(pageOfBatch);
                             rect = new Rectangle(dx, dy, x9 - dx, textHeight);
                             g.DrawRectangle(blackPen, rect);
-                            DrawText(g, rect, font2, blackBrush, string.Format("{0}", m),
+                            DrawText(g, rect, font2, blackBrush, string.Format("{0}", m + 1),
                                 ReportPrintFormat.Alignment.Center);
                             rect = new Rectangle(x9, dy, x8 - x9, textHeight);
                             g.DrawRectangle(blackPen, rect);

@@ -348,9 +348,9 @@ namespace PrintModule
                     
                             rect = new Rectangle(left, curtop, xh - left, rowheight);
                             graphics.DrawRectangle(pen, rect);
-                            // The sequence column shows the zero-based combined index, so
-                            // numbering continues across pages, with 17 on the second page.
-                            DrawText(graphics, rect, fontWord, brush, string.Format("{0}", batchOffset), ReportPrintFormat.Alignment.Center);
+                            // The sequence column shows the combined index counted from 1, so
+                            // numbering continues across pages, with 18 on the second page.
+                            DrawText(graphics, rect, fontWord, brush, string.Format("{0}", batchOffset + 1), ReportPrintFormat.Alignment.Center);
                             rect = new Rectangle(xh, curtop, xg - xh, rowheight);
                             graphics.DrawRectangle(pen, rect);
                             DrawText(graphics, rect, fontWord, brush, bt.Name, ReportPrintFormat.Alignment.Center);
@@ -412,7 +412,7 @@ namespace PrintModule
 
                             rect = new Rectangle(left, curtop, xh - left, rowheight);
                             graphics.DrawRectangle(pen, rect);
-                            DrawText(graphics, rect, fontWord, brush, string.Format("{0}", batchOffset), ReportPrintFormat.Alignment.Center);
+                            DrawText(graphics, rect, fontWord, brush, string.Format("{0}", batchOffset + 1), ReportPrintFormat.Alignment.Center);
                             rect = new Rectangle(xh, curtop, xg - xh, rowheight);
                             graphics.DrawRectangle(pen, rect);
                             DrawText(graphics, rect, fontWord, brush, pt.PartName, ReportPrintFormat.Alignment.Center);
@@ -468,7 +468,7 @@ namespace PrintModule
 
                             rect = new Rectangle(left, curtop, xh - left, rowheight);
                             graphics.DrawRectangle(pen, rect);
-                            DrawText(graphics, rect, fontWord, brush, string.Format("{0}", batchOffset), ReportPrintFormat.Alignment.Center);
+                            DrawText(graphics, rect, fontWord, brush, string.Format("{0}", batchOffset + 1), ReportPrintFormat.Alignment.Center);
                             rect = new Rectangle(xh, curtop, xg - xh, rowheight);
                             graphics.DrawRectangle(pen, rect);
                             DrawText(graphics, rect, fontWord, brush, pt.PartName, ReportPrintFormat.Alignment.Center);
@@ -523,7 +523,7 @@ namespace PrintModule
 
                             rect = new Rectangle(left, curtop, xh - left, rowheight);
                             graphics.DrawRectangle(pen, rect);
-                            DrawText(graphics, rect, fontWord, brush, string.Format("{0}", batchOffset), ReportPrintFormat.Alignment.Center);
+                            DrawText(graphics, rect, fontWord, brush, string.Format("{0}", batchOffset + 1), ReportPrintFormat.Alignment.Center);
                             rect = new Rectangle(xh, curtop, xg - xh, rowheight);
                             graphics.DrawRectangle(pen, rect);
                             DrawText(graphics, rect, fontWord, brush, bt.Name, ReportPrintFormat.Alignment.Center);

@@ -295,9 +295,9 @@ namespace PrintModule
                         CBatch batch = report.GetBatch(startBatchNum);
                         rt = new Rectangle(l_x_width, y, l_y_width - l_x_width, htHeight);
                         g.DrawRectangle(pen, rt);
-                        // The serial shown is the zero-based index in the combined sequence, so it
-                        // keeps counting across pages.
-                        DrawText(g, rt, font, brush, startBatchNum.ToString(), ReportPrintFormat.Alignment.Center);
+                        // The serial shown is the index in the combined sequence counted from 1, so
+                        // it keeps counting across pages.
+                        DrawText(g, rt, font, brush, (startBatchNum + 1).ToString(), ReportPrintFormat.Alignment.Center);
                         rt = new Rectangle(l_y_width, y, r_dw_width - l_y_width, htHeight);
                         g.DrawRectangle(pen, rt);
                         DrawText(g, rt, font, brush, batch.Name, ReportPrintFormat.Alignment.Center);
@@ -345,7 +345,7 @@ namespace PrintModule
                         CPartData part = report.GetPart(r);
                         rt = new Rectangle(l_x_width, y, l_y_width - l_x_width, htHeight);
                         g.DrawRectangle(pen, rt);
-                        DrawText(g, rt, font, brush, startBatchNum.ToString(), ReportPrintFormat.Alignment.Center);
+                        DrawText(g, rt, font, brush, (startBatchNum + 1).ToString(), ReportPrintFormat.Alignment.Center);
                         rt = new Rectangle(l_y_width, y, r_dw_width - l_y_width, htHeight);
                         g.DrawRectangle(pen, rt);
                         DrawText(g, rt, font, brush, part.PartName, ReportPrintFormat.Alignment.Center);
@@ -392,7 +392,7 @@ namespace PrintModule
                         CPartData part = report.GetPart(startBatchNum);
                         rt = new Rectangle(l_x_width, y, l_y_width - l_x_width, htHeight);
                         g.DrawRectangle(pen, rt);
-                        DrawText(g, rt, font, brush, startBatchNum.ToString(), ReportPrintFormat.Alignment.Center);
+                        DrawText(g, rt, font, brush, (startBatchNum + 1).ToString(), ReportPrintFormat.Alignment.Center);
                         rt = new Rectangle(l_y_width, y, r_dw_width - l_y_width, htHeight);
                         g.DrawRectangle(pen, rt);
                         DrawText(g, rt, font, brush, part.PartName, ReportPrintFormat.Alignment.Center);
@@ -436,7 +436,7 @@ namespace PrintModule
                             CBatch batch = report.GetBatch(r);
                             rt = new Rectangle(l_x_width, y, l_y_width - l_x_width, htHeight);
                             g.DrawRectangle(pen, rt);
-                            DrawText(g, rt, font, brush, startBatchNum.ToString(), ReportPrintFormat.Alignment.Center);
+                            DrawText(g, rt, font, brush, (startBatchNum + 1).ToString(), ReportPrintFormat.Alignment.Center);
                             rt = new Rectangle(l_y_width, y, r_dw_width - l_y_width, htHeight);
                             g.DrawRectangle(pen, rt);
                             DrawText(g, rt, font, brush, batch.Name, ReportPrintFormat.Alignment.Center);

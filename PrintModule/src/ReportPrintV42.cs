@@ -314,9 +314,9 @@ namespace PrintModule
                         //序号
                         rect0 = new Rectangle(lx0, marginTop, lx8 - lx0, lineHeightHalf);
                         gfx.DrawRectangle(pn, rect0);
-                        // The serial cell shows the zero-based position in the combined sequence,
-                        // so the first row overall reads 0 and numbering runs on across pages.
-                        DrawText(gfx, rect0, font2, br, firstWillPrint.ToString(), Alignment.Center);
+                        // The serial cell shows the position in the combined sequence counted from
+                        // 1, so the first row overall reads 1 and numbering runs on across pages.
+                        DrawText(gfx, rect0, font2, br, (firstWillPrint + 1).ToString(), Alignment.Center);
                         //测点名称
                         rect0 = new Rectangle(lx8, marginTop, lx - lx8, lineHeightHalf);
                         gfx.DrawRectangle(pn, rect0);
@@ -379,7 +379,7 @@ namespace PrintModule
                         //序号
                         rect0 = new Rectangle(lx0, marginTop, lx8 - lx0, lineHeightHalf);
                         gfx.DrawRectangle(pn, rect0);
-                        DrawText(gfx, rect0, font2, br, firstWillPrint.ToString(), Alignment.Center);
+                        DrawText(gfx, rect0, font2, br, (firstWillPrint + 1).ToString(), Alignment.Center);
                         //测点名称
                         rect0 = new Rectangle(lx8, marginTop, lx - lx8, lineHeightHalf);
                         gfx.DrawRectangle(pn, rect0);
@@ -439,7 +439,7 @@ namespace PrintModule
                         //序号
                         rect0 = new Rectangle(lx0, marginTop, lx8 - lx0, lineHeightHalf);
                         gfx.DrawRectangle(pn, rect0);
-                        DrawText(gfx, rect0, font2, br, firstWillPrint.ToString(), Alignment.Center);
+                        DrawText(gfx, rect0, font2, br, (firstWillPrint + 1).ToString(), Alignment.Center);
                         //测点名称
                         rect0 = new Rectangle(lx8, marginTop, lx - lx8, lineHeightHalf);
                         gfx.DrawRectangle(pn, rect0);
@@ -496,7 +496,7 @@ namespace PrintModule
                         //序号
                         rect0 = new Rectangle(lx0, marginTop, lx8 - lx0, lineHeightHalf);
                         gfx.DrawRectangle(pn, rect0);
-                        DrawText(gfx, rect0, font2, br, firstWillPrint.ToString(), Alignment.Center);
+                        DrawText(gfx, rect0, font2, br, (firstWillPrint + 1).ToString(), Alignment.Center);
                         //构件名称
                         rect0 = new Rectangle(lx8, marginTop, lx - lx8, lineHeightHalf);
                         gfx.DrawRectangle(pn, rect0);

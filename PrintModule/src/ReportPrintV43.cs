@@ -283,9 +283,9 @@ namespace PrintModule
                         //对象行高
                         rect = new Rectangle(column0, yPos, column1 - column0, rowHeight);
                         g.DrawRectangle(pen, rect);
-                        // The number cell shows iResultIndex itself, so the numbering continues
-                        // across pages and across the two groups.
-                        DrawText(g, rect, fontNormal, brush, iResultIndex.ToString(), Alignment.Center);
+                        // The number cell shows iResultIndex + 1, so the numbering starts at 1 and
+                        // continues across pages and across the two groups.
+                        DrawText(g, rect, fontNormal, brush, (iResultIndex + 1).ToString(), Alignment.Center);
 
                         rect = new Rectangle(column1, yPos, r5_x - column1, rowHeight);
                         g.DrawRectangle(pen, rect);
@@ -340,7 +340,7 @@ namespace PrintModule
 
                         rect = new Rectangle(column0, yPos, column1 - column0, rowHeight);
                         g.DrawRectangle(pen, rect);
-                        DrawText(g, rect, fontNormal, brush, iResultIndex.ToString(), Alignment.Center);
+                        DrawText(g, rect, fontNormal, brush, (iResultIndex + 1).ToString(), Alignment.Center);
 
                         rect = new Rectangle(column1, yPos, r5_x - column1, rowHeight);
                         g.DrawRectangle(pen, rect);
@@ -395,7 +395,7 @@ namespace PrintModule
 
                         rect = new Rectangle(column0, yPos, column1 - column0, rowHeight);
                         g.DrawRectangle(pen, rect);
-                        DrawText(g, rect, fontNormal, brush, iResultIndex.ToString(), Alignment.Center);
+                        DrawText(g, rect, fontNormal, brush, (iResultIndex + 1).ToString(), Alignment.Center);
 
                         rect = new Rectangle(column1, yPos, r5_x - column1, rowHeight);
                         g.DrawRectangle(pen, rect);
@@ -444,7 +444,7 @@ namespace PrintModule
 
                         rect = new Rectangle(column0, yPos, column1 - column0, rowHeight);
                         g.DrawRectangle(pen, rect);
-                        DrawText(g, rect, fontNormal, brush, iResultIndex.ToString(), Alignment.Center);
+                        DrawText(g, rect, fontNormal, brush, (iResultIndex + 1).ToString(), Alignment.Center);
 
                         rect = new Rectangle(column1, yPos, r5_x - column1, rowHeight);
                         g.DrawRectangle(pen, rect);
