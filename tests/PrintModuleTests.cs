@@ -187,6 +187,13 @@ namespace Tests
                     Assert.False(w[i].b[0] < w[j].b[2] && w[j].b[0] < w[i].b[2] && w[i].b[1] < w[j].b[3] && w[j].b[1] < w[i].b[3], w[i].text + " over " + w[j].text);
         }
 
+        // Layout 24 (纵向23) prints the report title across its line.
+        [Fact]
+        public void SheetTitlePrintsOnOneLine()
+        {
+            Assert.Contains("回弹法检测混凝土抗压强度报告", PrintSheets(24));
+        }
+
         // A specification whose comparison correction multiplies by a coefficient (modify mode 1).
         class CoefficientSpec : FixedSpec, ISpecification
         {

@@ -71,7 +71,6 @@ namespace PrintModule
             StringFormat sfm = new StringFormat();
             sfm.Alignment = StringAlignment.Center;
             sfm.LineAlignment = StringAlignment.Center;
-            sfm.FormatFlags = StringFormatFlags.DirectionVertical;
 
             #region 打印表头
 
