@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using DataModule;
 using DataProcessModule;
 using Xunit;
@@ -191,6 +194,18 @@ namespace Tests
             Assert.Equal(25.0, part.GetArea(0).AreaStrengthHS, 6);   // row 80, column 2
             Assert.Equal(24.0, part.GetArea(1).AreaStrengthHS, 6);
             Directory.Delete(dir, true);
+        }
+
+        // A file laid out like SaveFile's but with a list of strings where the curve list belongs.
+        [Fact]
+        public void SpecFileHoldingAnotherTypeIsRefused()
+        {
+            string f = Path.GetTempFileName();
+            using (var fs = File.Create(f))
+                foreach (object o in new object[] { "回弹法", "JGJ/T23-2011", false, false, 0, 0.0, 0.0, new List<string> { "默认001" } })
+                    new BinaryFormatter().Serialize(fs, o);
+            Assert.Throws<SerializationException>(() => new HB2011Spec().LoadFile(f));
+            File.Delete(f);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ namespace DataProcessModule
     using System;
     using System.Collections.Generic;
     using System.IO;
+    using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
 
     public enum StengthModifyMode { STRENGTH_CALBADD = CSpecification.MODIFY_MULITPLY, STRENGTH_BADDONLY = CSpecification.MODIFY_ADD }
@@ -755,12 +756,34 @@ namespace DataProcessModule
             return false;
         }
 
+        /// <summary>
+        /// Admits only the types that SaveFile writes: the header values, the curve list and what
+        /// each CCurveTable holds. Any other type stops LoadFile with a SerializationException.
+        /// </summary>
+        private sealed class SpecFileBinder : SerializationBinder
+        {
+            private static readonly Type[] AllowedTypes = new Type[] {
+                typeof(string), typeof(bool), typeof(int), typeof(double), typeof(ushort), typeof(byte), typeof(byte[]),
+                typeof(CCurveTable), typeof(CCurveTable[]), typeof(List<CCurveTable>), typeof(List<byte>) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type t = Type.GetType(typeName + ", " + assemblyName, false);
+                if (Array.IndexOf(AllowedTypes, t) < 0)
+                {
+                    throw new SerializationException("Type not permitted in specification file: " + typeName);
+                }
+                return t;
+            }
+        }
+
         public bool LoadFile(string strPathName)
         {
             FileStream serializationStream = new FileStream(strPathName, FileMode.Open, FileAccess.Read);
             try
             {
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new SpecFileBinder();
                 this._name = formatter.Deserialize(serializationStream) as string;
                 this._iD = formatter.Deserialize(serializationStream) as string;
                 this._isResultModify = (bool) formatter.Deserialize(serializationStream);
