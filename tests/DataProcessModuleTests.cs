@@ -286,6 +286,21 @@ namespace Tests
             Assert.StartsWith(" 构件合格", part.PartConclusion);
         }
 
+        // A batch without masked areas gets its estimate and the result line, as a part does.
+        [Fact]
+        public void PortSpecBatchGetsItsEstimate()
+        {
+            var spec = new GK2000Spec();
+            var part = Part(spec, new[] { 34, 40, 40, 40, 40, 40, 40, 40, 40, 40 });
+            var prj = Project(spec, part);
+            var batch = new CBatch();
+            batch.AddPart(part);
+            prj.AddBatch(batch);
+            // Areas 24.4 and 9 × 33.5 MPa: 32.6 − 1.645 × 2.88 = 27.86, above the minimum.
+            Assert.Equal(27.9, batch.BatchStrenVal, 6);
+            Assert.Equal("推定值 = 27.9(MPa)    标准差 = 2.88  平均值/最小值 = 32.6/24.4", batch.CalConclusion);
+        }
+
         [Fact]
         public void ShandongBatchLeavesOutliersOutOfTheMeanAndTakesFewAreas()
         {

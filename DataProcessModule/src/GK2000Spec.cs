@@ -541,6 +541,22 @@ namespace DataProcessModule
                         dbPartStrength = Math.Floor(dbPartStrength * 10 + 0.5001) / 10;
                     }
 
+                    // As in CalPartVal, the estimate is the mean less 1.645 deviations, raised to
+                    // the batch minimum when it falls below it.
+                    double dbMinus;
+                    if (_isResultModify2)
+                        dbMinus = batch.BatchAve - 1.645 * batch.BatchStandardDeviation;
+                    else
+                        dbMinus = fPartStrength - 1.645 * fStandardDev;
+                    if (dbMinus < dbMinStrBatch)
+                        dbMinus = dbMinStrBatch;
+                    if (_isResultModify)
+                        batch.BatchStrenVal = GetGB8170ModifyVal(dbMinus);
+                    else
+                        batch.BatchStrenVal = Math.Floor(dbMinus * 10 + 0.5001) / 10;
+                    batch.CalConclusion = string.Format("推定值 = {0:N1}(MPa)    标准差 = {1:N2}  平均值/最小值 = {2:N1}/{3:N1}",
+                        batch.BatchStrenVal, batch.BatchStandardDeviation, batch.BatchAve, batch.BatchMin);
+
                     // Fewer than five parts only adds a warning; the figures are still kept.
                     if (batch.PartCount < 5)
                     {
