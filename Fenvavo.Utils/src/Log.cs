@@ -174,11 +174,11 @@ namespace Fenvavo.Utils
                         if (loggerList.Count > 0) break;
 
                         // 没有
-                        if (_instance._syncWriteComplete != null) {
+                        if (_syncWriteComplete != null) {
                             // Every queue is empty here, so a caller blocked in
                             // WaitForWriteComplete is released.
-                            lock (_instance._syncWriteComplete) {
-                                Monitor.Pulse(_instance._syncWriteComplete);
+                            lock (_syncWriteComplete) {
+                                Monitor.Pulse(_syncWriteComplete);
                             }
                         }
                         // Wait releases _syncWrite so writers and WaitForWriteComplete can pulse,
