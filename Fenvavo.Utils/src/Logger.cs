@@ -33,8 +33,11 @@ namespace Fenvavo.Utils
         public Logger AddAppender(Appender appender)
         {
             // Appenders receive items on the background writer thread, not on the thread that
-            // logs.
-            _impl.Config.Appenders.Add(appender);
+            // logs. The list is locked because that thread copies it under the same lock.
+            var appenders = _impl.Config.Appenders;
+            lock (appenders) {
+                appenders.Add(appender);
+            }
             return this;
         }
 

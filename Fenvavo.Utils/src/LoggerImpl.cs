@@ -61,7 +61,15 @@ namespace Fenvavo.Utils
                 var logItem = _queue.Dequeue();
                 Monitor.Exit(_queue);
 
-                foreach (var appender in Config.Appenders) {
+                // The appenders are copied under the list's lock, which AddAppender also takes, so
+                // an appender added meanwhile does not break this loop; it gets the next item.
+                var appenderList = Config.Appenders;
+                Appender[] appenders;
+                lock (appenderList) {
+                    appenders = appenderList.ToArray();
+                }
+
+                foreach (var appender in appenders) {
                     // Two filters apply, the logger level at enqueue and each appender's level
                     // here; e.g. a logger at Info with a Warn appender writes only Warn and above
                     // to it.
