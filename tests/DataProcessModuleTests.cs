@@ -284,6 +284,11 @@ namespace Tests
             part = Part(spec, new[] { 42, 42, 43, 42, 43 });       // mean 37.7, minimum 37.0
             Project(spec, part);
             Assert.StartsWith(" 构件合格", part.PartConclusion);
+
+            part = Part(spec, new[] { 42, 42, 43, 42, 43 });
+            part.DesignClass = DesignClass.UnInput;                 // no grade entered: no verdict
+            Project(spec, part);
+            Assert.Equal(" 构件标准差=0.99, 平均值/最小值=37.7/37.0", part.PartConclusion);
         }
 
         // A batch without masked areas gets its estimate and the result line, as a part does.

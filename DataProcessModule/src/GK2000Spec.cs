@@ -400,8 +400,16 @@ namespace DataProcessModule
                         part.PartSD, part.PartAve, part.PartMin);
                     return;
                 }
+                // With no grade entered there is nothing to judge against, so the part keeps its
+                // figures without a verdict.
+                if (part.DesignClass == DesignClass.UnInput)
+                {
+                    part.PartConclusion = string.Format(" 构件标准差={0:N2}, 平均值/最小值={1:N1}/{2:N1}",
+                        part.PartSD, part.PartAve, part.PartMin);
+                    return;
+                }
                 // The grade number comes from DesignClass with the letter C trimmed off, so "C30"
-                // gives 30. int.Parse throws if what remains is not an integer.
+                // gives 30.
                 int designClass = int.Parse(part.DesignClass.ToString().Trim("C".ToCharArray()));
                 // The verdict uses the rounded PartAve, PartMin and PartSD that are stored on the
                 // part.
