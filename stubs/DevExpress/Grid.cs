@@ -1,8 +1,8 @@
 // Stand-in for DevExpress.XtraGrid (GridControl, GridView, GridColumn, summaries, hit info and the
 // grid event args). GridControl hosts a DataGridView bound to the DataSource (a DataTable); rows are
-// never sorted, so a row handle is the row index of the bound table. Edits raise CellValueChanged,
-// focus moves raise FocusedRowChanged/FocusedColumnChanged, a double click raises DoubleClick with
-// MouseEventArgs, cell and indicator painting raise CustomDrawCell/CustomDrawRowIndicator.
+// never sorted, so a row handle is the row index of the bound table. Edits that change a value raise
+// CellValueChanged, focus moves raise FocusedRowChanged/FocusedColumnChanged, a double click raises
+// DoubleClick with MouseEventArgs, cell and indicator painting raise CustomDrawCell/CustomDrawRowIndicator.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -57,6 +57,8 @@ namespace DevExpress.XtraGrid
         object dataSource;
         readonly HashSet<Control> hookedEditors = new HashSet<Control>();
         bool editorSawKey, editorStarting;
+        // The value a cell held when its editor opened; an edit that ends on the same value changes nothing.
+        object valueAtEditStart;
 
         public GridControl()
         {
@@ -71,7 +73,14 @@ namespace DevExpress.XtraGrid
             Controls.Add(Grid);
             Controls.Add(Footer);
 
-            Grid.CellValueChanged += (s, e) => View?.OnCellValueChanged(e.RowIndex, e.ColumnIndex);
+            Grid.CellBeginEdit += (s, e) => valueAtEditStart = Grid[e.ColumnIndex, e.RowIndex].Value;
+            Grid.CellEndEdit += (s, e) => valueAtEditStart = null;
+            Grid.CellValueChanged += (s, e) =>
+            {
+                if (valueAtEditStart != null && e.RowIndex >= 0 && e.ColumnIndex >= 0
+                    && Equals(Grid[e.ColumnIndex, e.RowIndex].Value, valueAtEditStart)) return;
+                View?.OnCellValueChanged(e.RowIndex, e.ColumnIndex);
+            };
             Grid.CurrentCellChanged += (s, e) => View?.OnFocusMoved();
             Grid.CellFormatting += (s, e) => View?.OnCellFormatting(e);
             Grid.RowPrePaint += (s, e) => View?.OnRowPrePaint(e.RowIndex);
