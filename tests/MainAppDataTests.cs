@@ -684,6 +684,12 @@ namespace Tests
             return (DataGridView)Find<Control>(page, name).Controls[0];
         }
 
+        // The index of the grid column bound to the given field of the area table.
+        static int ColumnOf(DataGridView grid, string field)
+        {
+            return grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == field).Index;
+        }
+
         [Fact]
         public void ClearedCarbonationCellKeepsTheAreasCarbonation()
         {
@@ -692,9 +698,9 @@ namespace Tests
             PartForm page = PartPage(dir, out data, "柱1");
             page.SetSelectTreeIndex(0);
             var grid = Grid(page, "gridControl1");
-            var carb = grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "FD17");    // 碳化
-            grid[carb.Index, 0].Value = "2.0";
-            grid[carb.Index, 0].Value = "";
+            int carb = ColumnOf(grid, "FD17");    // 碳化
+            grid[carb, 0].Value = "2.0";
+            grid[carb, 0].Value = "";
 
             Assert.Equal(2.0, data.MyProject.GetPartAt(0).GetArea(0).CarbAveVal, 6);
             Close(data, dir);
@@ -708,11 +714,11 @@ namespace Tests
             PartForm page = PartPage(dir, out data, "柱1");
             page.SetSelectTreeIndex(0);
             var grid = Grid(page, "gridControl1");
-            var first = grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "FD1");
-            Answering(Yes, () => grid[first.Index, 0].Value = "35.5");
+            int first = ColumnOf(grid, "FD1");
+            Answering(Yes, () => grid[first, 0].Value = "35.5");
 
             Assert.Equal(34, data.MyProject.GetPartAt(0).GetArea(0).GetRebondDataAt(0));
-            Assert.Equal("34", grid[first.Index, 0].Value);
+            Assert.Equal("34", grid[first, 0].Value);
             Close(data, dir);
         }
 
@@ -726,7 +732,7 @@ namespace Tests
             page.SetSelectTreeIndex(0);
             var grid = Grid(page, "gridControl1");
             double carb = data.MyProject.GetPartAt(0).GetArea(0).CarbAveVal;
-            grid.CurrentCell = grid[grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "FD22").Index, 0];
+            grid.CurrentCell = grid[ColumnOf(grid, "FD22"), 0];
             if (grid.BeginEdit(true))
             {
                 grid.EditingControl.Text = "3";
