@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using DataModule;
 using DataProcessModule;
 using DeviceModule;
@@ -68,6 +69,22 @@ namespace Tests
             serial.ShowTip = (c, t, i) => { };
             Assert.False(serial.Connect());
             Assert.False(serial.IsConnected);
+        }
+
+        [Fact]
+        public void AdbPullsAFileAndRefusesOneMissingOnTheDevice()
+        {
+            string sdcard = Path.Combine(Path.GetTempPath(), "sdcard" + Guid.NewGuid().ToString("N"));
+            string data = Path.Combine(sdcard, "FENVAVO/by2012ht/data");
+            Directory.CreateDirectory(data);
+            File.WriteAllText(Path.Combine(data, "a.hta"), "回弹");
+            Environment.SetEnvironmentVariable("WINSTUB_ADB_DIR", sdcard);
+            var adb = CAdbDevice.getInstance();
+            adb.Pull(Path.Combine(sdcard, "got.hta"), "a.hta");
+            Assert.Equal("回弹", File.ReadAllText(Path.Combine(sdcard, "got.hta")));
+            Assert.Throws<Exception>(() => adb.Pull(Path.Combine(sdcard, "lost.hta"), "lost.hta"));
+            Environment.SetEnvironmentVariable("WINSTUB_ADB_DIR", null);
+            Directory.Delete(sdcard, true);
         }
 
         [Fact]

@@ -259,7 +259,8 @@ namespace DeviceModule
                 string remoteFile = UnicodeToAnsi("/mnt/sdcard/FENVAVO/by2012ht/data/" + fileName);
                 TempFilePath = UnicodeToAnsi(TempFilePath);
                 int n = AdbPullFile(remoteFile, TempFilePath);
-
+                if (n < 1)
+                    throw new Exception("获取设备文件信息失败！");
             }
             catch (Exception ex)
             {
@@ -276,7 +277,8 @@ namespace DeviceModule
                 // Pictures come from the Photo folder rather than the data folder.
                 string remoteFile = UnicodeToAnsi("/mnt/sdcard/FENVAVO/by2012ht/Photo/" + fileName);
                 TempFilePath = UnicodeToAnsi(TempFilePath);
-                AdbPullFile(remoteFile, TempFilePath);
+                if (AdbPullFile(remoteFile, TempFilePath) < 1)
+                    throw new Exception("获取设备文件信息失败！");
             }
             catch (Exception ex)
             {
