@@ -506,11 +506,11 @@ namespace VersionModule
                 // The "\n" inside WriteLine adds a blank line after the version header.
                 sr.WriteLine("深圳宝安区格式,V1.00,2004.4\n");
 
-                // The header reads the first part's import time through Value, which throws
-                // InvalidOperationException when unset. The empty catch below swallows that and
-                // any later exception, leaving only the lines already written.
+                // The header gives the first part's import time, or an empty field when it has
+                // none. The empty catch below swallows any later exception, leaving only the
+                // lines already written.
                 if (_parts.Count > 0)
-                    sr.WriteLine(_parts[0].GetStrings((int)CPartData.Element.EItPrinter) + "," + _parts[0].ImportTime.Value.ToString("yyyy-MM-dd HH:mm"));
+                    sr.WriteLine(_parts[0].GetStrings((int)CPartData.Element.EItPrinter) + "," + (_parts[0].ImportTime.HasValue ? _parts[0].ImportTime.Value.ToString("yyyy-MM-dd HH:mm") : ""));
                 else
                     sr.WriteLine(",");
                 sr.WriteLine("");
@@ -633,7 +633,7 @@ namespace VersionModule
                 sr.WriteLine("深圳宝安区格式,V1.01,2017.9\n");
 
                 if (_parts.Count > 0)
-                    sr.WriteLine(_parts[0].GetStrings((int)CPartData.Element.EItPrinter) + "," + _parts[0].ImportTime.Value.ToString("yyyy-MM-dd HH:mm"));
+                    sr.WriteLine(_parts[0].GetStrings((int)CPartData.Element.EItPrinter) + "," + (_parts[0].ImportTime.HasValue ? _parts[0].ImportTime.Value.ToString("yyyy-MM-dd HH:mm") : ""));
                 else
                     sr.WriteLine(",");
                 sr.WriteLine("");
