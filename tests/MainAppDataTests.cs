@@ -458,16 +458,37 @@ namespace Tests
         }
 
         [Fact]
-        public void ExportWritesTheChosenFormatWithTheTickedParts()
+        public void ImportWhoseDatabaseInsertFailsClosesItsWaitBox()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "importfail" + Guid.NewGuid().ToString("N"));
+            DataForm data = Hosted(dir);
+            string err = null;    // the database refuses the new project's row
+            View<Database>(data, "MyDB").UpdateSql("create trigger 满 before insert on 工程表 begin select raise(fail, '磁盘已满'); end", ref err);
+            string file = HtaFile("导入工程");
+            Answering(Yes, () => data.ImportDataInfor(file));
+            File.Delete(file);
+
+            Assert.Empty(Application.OpenForms.OfType<SaveForm>());
+            Close(data, dir);
+        }
+
+        // The general text layout and the two district layouts, for a first part without an import
+        // time (as a .bin file can hold it).
+        [Theory]
+        [InlineData(0)]
+        [InlineData(2)]
+        [InlineData(3)]
+        public void ExportWritesTheChosenFormatWithTheTickedParts(int format)
         {
             var prj = new CProject { PrjName = "导出工程" };
             prj.SetMySpec(new SG2015Spec());
-            AddPart(prj, "梁A", 34);
+            AddPart(prj, "梁A", 34).ImportTime = null;
             AddPart(prj, "梁B", 40);
             prj.CalProjectResult();
             string file = Path.Combine(Path.GetTempPath(), "export" + Guid.NewGuid().ToString("N") + ".txt");
             using (var form = new ExportFileForm(new ExportFormat(), prj))
             {
+                Find<ComboBox>(form, "FormatSel").SelectedIndex = format;
                 Find<CheckedListBox>(form, "PartList").SetItemChecked(1, false);
                 Export(form, file);
             }

@@ -581,10 +581,17 @@ namespace MainApp
             }
 
             strSaveTag = null;
-            MyProject.DoSave();
-            //保存工程信息
-            MyDB.ImportDataSet(MyProject);
-            MyDB.SaveProject(MyProject, out strSaveTag);
+            try
+            {
+                MyProject.DoSave();
+                //保存工程信息
+                MyDB.ImportDataSet(MyProject);
+                MyDB.SaveProject(MyProject, out strSaveTag);
+            }
+            catch (Exception ex)
+            {
+                strSaveTag = ex.Message;
+            }
 
             if (string.IsNullOrEmpty(strSaveTag))
                 MyProject.setIsModifyFalse();
@@ -1465,6 +1472,8 @@ namespace MainApp
             }
             catch (System.Exception ex)
             {
+                if (SaveThread.IsAlive)
+                    VersionThreadClose(SaveThread, showDlg);
                 MessageBox.Show(ex.Message);
                 return 0;
             }
