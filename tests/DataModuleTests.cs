@@ -36,17 +36,7 @@ namespace Tests
             prj.SetMySpec(new SG2015Spec());
             var batch = new CBatch();
             foreach (int rm in new[] { 34, 36 })   // Rm 34 gives 30.5 MPa, Rm 36 gives 34.3 MPa
-            {
-                var part = new CPartData();
-                for (int a = 0; a < 10; a++)
-                {
-                    var area = new CAreaData();
-                    for (int i = 0; i < 16; i++) area.AddRebound(rm);
-                    part.AddArea(area);
-                }
-                prj.AddPart(part, true);
-                batch.AddPart(part);
-            }
+                batch.AddPart(MainAppDataTests.AddPart(prj, null, rm));
             prj.AddBatch(batch);
 
             Assert.Equal(36.9.ToString("N1"), batch.GetFcu2());   // 1.14 * (30.5 + 34.3) / 2 parts

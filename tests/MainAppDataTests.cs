@@ -92,7 +92,7 @@ namespace Tests
         }
 
         // A part of ten areas with 16 equal readings each, added to the project like AddPartDlg does.
-        static CPartData AddPart(CProject prj, string name, int rm)
+        internal static CPartData AddPart(CProject prj, string name, int rm)
         {
             var part = new CPartData { PartName = name };
             for (int a = 0; a < 10; a++)

@@ -138,11 +138,13 @@ namespace Tests
         public void BatchPrintsItsPageThenItsPartSheets() =>
             AssertPrinted(2, (prj, p) => prj.GetBatch(0).IsSelPrint = true, 4, "WT2026018", "滨江花园三期", "柱KZ1");
 
-        // The text of the part sheets of both parts, printed with the record layout of the index.
-        static string PrintSheets(int layout, string textArgs = "-layout")
+        // The text of the part sheets of both parts, printed with the record layout of the index
+        // after set has changed the project.
+        static string PrintSheets(int layout, string textArgs = "-layout", Action<CProject> set = null)
         {
             var prj = MakeProject();
             prj.SetPartsSel(true);
+            set?.Invoke(prj);
             var print = new Print(Path.GetTempFileName());
             print.SelMode = 1;
             print.SelRecordIndex = layout;
@@ -162,15 +164,15 @@ namespace Tests
         [Fact]
         public void CalculationDateRowHoldsTheDate()
         {
-            var prj = MakeProject();
-            prj.SetPartsSel(true);
-            for (int i = 0; i < prj.PartCount; i++)
+            string text = PrintSheets(21, set: prj =>
             {
-                prj.GetPartAt(i).SetStrings(14, "2026.3.5");
-                prj.GetPartAt(i).SetStrings(20, "JY-07");
-            }
-            var print = new Print(Path.GetTempFileName()) { SelMode = 1, SelRecordIndex = 21 };
-            Assert.Matches("计算日期 +2026\\.3\\.5", PrintToPdf(print, prj).text);
+                for (int i = 0; i < prj.PartCount; i++)
+                {
+                    prj.GetPartAt(i).SetStrings(14, "2026.3.5");
+                    prj.GetPartAt(i).SetStrings(20, "JY-07");
+                }
+            });
+            Assert.Matches("计算日期 +2026\\.3\\.5", text);
         }
 
         // Layout 25 (纵向24): Rm, the carbonation depths and their average stand right of the
